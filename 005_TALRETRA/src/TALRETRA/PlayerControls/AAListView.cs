@@ -1,0 +1,102 @@
+namespace TALRETRA.PlayerControls
+{
+    using TALRETRA.PlayerControls.Properties;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    [LicenseProvider(typeof(MyLicenseProvider))]
+    public class AAListView : ListView
+    {
+        private bool isUnicodeSupportOn;
+        private bool doNotChangeFont;
+        private IContainer components;
+
+        public AAListView()
+        {
+            this.isUnicodeSupportOn = CustomControlCommon.TURN_ON_UNICODE_SUPPORT;
+            this.InitializeComponent();
+            base.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            base.SetStyle(ControlStyles.EnableNotifyMessage, true);
+        }
+
+        [Category("Zentrix Properties"), Description("Set false for the TALRETRA Default font else true..")]
+        public bool DoNotChangeFont
+        {
+            get
+            {
+                return this.doNotChangeFont;
+            }
+            set
+            {
+                this.doNotChangeFont = value;
+            }
+        }
+
+        public bool IsUnicodeSupportOn
+        {
+            get
+            {
+                return this.isUnicodeSupportOn;
+            }
+            set
+            {
+                this.isUnicodeSupportOn = value;
+            }
+        }
+
+        protected override void OnCreateControl()
+        {
+            string name = string.Empty;
+            if (this.IsUnicodeSupportOn)
+            {
+                name = "Arial Unicode MS";
+            }
+            else
+            {
+                name = FontConfig.FontFamily;
+            }
+            if (!this.doNotChangeFont && (this.Font.Name != name))
+            {
+                if (this.Font.Bold)
+                {
+                    this.Font = new Font(name, 8f, FontStyle.Bold);
+                }
+                else
+                {
+                    this.Font = new Font(name, 8f);
+                }
+            }
+            base.OnCreateControl();
+        }
+
+        protected override void OnNotifyMessage(Message m)
+        {
+            if (m.Msg != 20)
+            {
+                base.OnNotifyMessage(m);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            base.SuspendLayout();
+            this.Font = new Font(FontConfig.FontFamily, 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            base.ResumeLayout(false);
+        }
+
+        static AAListView()
+        {
+            LicenseManager.Validate(typeof(AAListView));
+        }
+    }
+}

@@ -1,0 +1,776 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using TALRETRA.CustomControls;
+using TALRETRA.CustomControls.Controls;
+using TALRETRA.EditorX.Controller;
+using AA.Resources.Properties;
+using Automation.Common;
+using Automation.Common.Communication;
+using Automation.Common.Player;
+using Automation.Common.Util;
+using Automation.Core.ImageHook;
+using Automation.Core.TaskModel;
+using Automation.Core.TaskModel.CommandModel;
+using Automation.Core.TaskModel.CommandModel.ParameterModel;
+using Automation.SSO.UI;
+using Automation.Theme.CustomControls;
+using Message = Automation.Common.Communication.Message;
+
+namespace TALRETRA.EditorX.App
+{
+	public partial class TaskEditor : AAForm
+	{
+		private void SetAllSnapPoints()
+		{
+			try
+			{
+				if (GetActiveTaskViewer() == null)
+				{
+					return;
+				}
+				TaskViewer taskViewer = GetActiveTaskViewer();
+				taskViewer.ToggleSnapPoint();
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>SetAllSnapPoints", string.Empty, ex);
+			}
+		}
+
+		private void lnkBreakPoint_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			SetBreakPoint();
+		}
+
+		private void mnuBreakPoint_Click(object sender, EventArgs e)
+		{
+			SetBreakPoint();
+		}
+
+		private void SetBreakPoint()
+		{
+			try
+			{
+				if (GetActiveTaskViewer() == null)
+				{
+					return;
+				}
+				TaskViewer taskViewer = GetActiveTaskViewer();
+				taskViewer.ToggleBreakPoint();
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>SetBreakPoint", string.Empty, ex);
+			}
+		}
+
+		private void mnuRemoveAllBreakPoints_Click(object sender, EventArgs e)
+		{
+			SetRemoveAllBreakPoints();
+		}
+
+		private void SetRemoveAllBreakPoints()
+		{
+			try
+			{
+				if (GetActiveTaskViewer() == null)
+				{
+					return;
+				}
+				bool flag = false;
+				TaskViewer taskViewer = GetActiveTaskViewer();
+				for (int i = 0; i < taskViewer.Task.Commands.Count; i++)
+				{
+					if (taskViewer.Task.Commands[i].HasBreakPoint)
+					{
+						flag = true;
+						taskViewer.Task.Commands[i].HasBreakPoint = false;
+					}
+				}
+				taskViewer.RefreshList();
+				if (!el4fhD7e8j)
+				{
+					if (!flag)
+					{
+						return;
+					}
+					taskViewer_OnTaskUpdate(TaskActions.Save);
+				}
+				else
+				{
+					if (ea1B5pguB9 == null || ea1B5pguB9.NormalView == null)
+					{
+						return;
+					}
+					ea1B5pguB9.NormalView.BreakAddedButNotSaved = true;
+				}
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>RemoveAllBreakPoints", string.Empty, ex);
+			}
+		}
+
+		private void mnuSaveTask_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				if (GetActiveTaskViewer() == null)
+				{
+					return;
+				}
+				TaskViewer taskViewer = GetActiveTaskViewer();
+				if (taskViewer != null)
+				{
+					if (taskViewer.Task.Commands.Count == 0)
+					{
+						DialogResult dialogResult = MessageBox.Show(Resources.CloseTask, AppConstants.ElveRoTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+						if (dialogResult != DialogResult.Yes)
+						{
+							return;
+						}
+					}
+
+					string text;
+					while (true)
+					{
+						text = taskViewer.SaveTask(true, taskViewer.Task);
+						if (!(text != ""))
+						{
+							break;
+						}
+						if (!text.StartsWith("MK"))
+						{
+							return;
+						}
+						MessageBox.Show(text, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
+					UnloadTaskView(false);
+					RefreshTaskList(true);
+					SelectTask(taskViewer.Task.FilePath);
+					string text2 = RemoveFileExtension(Path.GetFileName(taskViewer.Task.FilePath));
+					if (string.IsNullOrEmpty(text2))
+					{
+						return;
+					}
+					e5pBby7CnC.ActiveTasklabel.Text = text2;
+					e5pBby7CnC.ActiveTasklabel.Tag = taskViewer.Task.FilePath;
+					e5pBby7CnC.ActiveTasklabel.TabToolTip = taskViewer.Task.FilePath;
+					taskViewer.IsSaved = true;
+					e5pBby7CnC.ActiveTasklabel.IsTaskUnSaved = false;
+					RefreshEditorTitle();
+				}
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>SaveTask", string.Empty, ex);
+			}
+		}
+
+		private void treeView_GiveFeedback(object sender, GiveFeedbackEventArgs e)
+		{
+			try
+			{
+				if (GetActiveTaskViewer() == null)
+				{
+					return;
+				}
+				if (eMVByANadN.SelectedNode == null)
+				{
+					return;
+				}
+				NormalViewControl.frmitemDrag.LabelText = eMVByANadN.SelectedNode.Text;
+				efYfIZLuev = Cursor.Position;
+				efYfIZLuev.X = efYfIZLuev.X + 10;
+				NormalViewControl.frmitemDrag.Location = efYfIZLuev;
+				NormalViewControl.frmitemDrag.Visible = true;
+				NormalViewControl.frmitemDrag.BringToFront();
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>____1>GiveFeedback", string.Empty, ex);
+			}
+		}
+
+		private void SetEditorMode()
+		{
+			try
+			{
+				switch (eGTfdTibNw)
+				{
+				case Routines.CertificateTypes.Console:
+					edqftmYTy4 = false;
+					ehDjCwDoan.Visible = false;
+					e0OjuZu4CJ.Visible = false;
+					eepjL4kH3U.Visible = false;
+					elwjoGXAuO.Visible = false;
+					eeGjGxb6gr.Visible = false;
+					e8pjfkpo18.Visible = false;
+					break;
+				case Routines.CertificateTypes.ControlRoom:
+					edqftmYTy4 = false;
+					ehDjCwDoan.Visible = false;
+					e0OjuZu4CJ.Visible = false;
+					eepjL4kH3U.Visible = false;
+					elwjoGXAuO.Visible = true;
+					eeGjGxb6gr.Visible = true;
+					e8pjfkpo18.Visible = true;
+					elwjoGXAuO.Location = new Point(551, 20);
+					eeGjGxb6gr.Location = new Point(522, eXtfKBYd5o);
+					break;
+				case Routines.CertificateTypes.WorkStation:
+				case Routines.CertificateTypes.Node:
+					edqftmYTy4 = true;
+					ehDjCwDoan.Visible = true;
+					e0OjuZu4CJ.Visible = true;
+					eepjL4kH3U.Visible = true;
+					elwjoGXAuO.Visible = true;
+					eeGjGxb6gr.Visible = true;
+					e8pjfkpo18.Visible = true;
+					break;
+				case Routines.CertificateTypes.Studio:
+				case Routines.CertificateTypes.UnAttended:
+					edqftmYTy4 = true;
+					ehDjCwDoan.Visible = true;
+					e0OjuZu4CJ.Visible = true;
+					eepjL4kH3U.Visible = true;
+					elwjoGXAuO.Visible = true;
+					eeGjGxb6gr.Visible = true;
+					e8pjfkpo18.Visible = true;
+					break;
+				}
+				AppConstants.ElveRoTitle = Routines.GetProductTitle();
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>SetEditorMode()", string.Empty, ex);
+			}
+		}
+
+		private bool ConfirmCloseProgram()
+		{
+			return MessageBox.Show(Resources.CloseTask + Environment.NewLine + Resources.CloseProgram, Resources.Maestro, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes;
+		}
+
+		private int CloseAllTasks()
+		{
+			try
+			{
+				if (GetActiveTaskViewer() == null)
+				{
+					return 0;
+				}
+				bool flag = false;
+				for (int i = e5pBby7CnC.Controls.Count - 1; i >= 0; i--)
+				{
+					if (e5pBby7CnC.Controls[i].GetType() == typeof(TaskTab))
+					{
+						TaskTab taskTab = (TaskTab)e5pBby7CnC.Controls[i];
+						if (taskTab.IsTaskUnSaved && !flag)
+						{
+							flag = true;
+							ActivateEditor();
+						}
+						if (!taskTab.RaiseClosing())
+						{
+							return 0;
+						}
+					}
+				}
+				return 1;
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "clsTaskEditor>CloseAllTasks", string.Empty, ex);
+				return 2;
+			}
+		}
+
+		private void mnuCloseTask_Click(object sender, EventArgs e)
+		{
+			CloseTask_Click(null, null);
+		}
+
+		private void taskViewControl_ControlsChanged(object sender, EventArgs e)
+		{
+			EnableTaskMenus(e5pBby7CnC.Controls.Count != 0);
+		}
+
+		private void EnableTaskMenus(bool enabled)
+		{
+			eImjx3QA6k.Enabled = enabled;
+			es5jJOQcpQ.Enabled = enabled;
+			e2yBxR03Pt.Enabled = enabled;
+		}
+
+		private void MSRedo_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				GetActiveTaskViewer().HandleUndoRedoAction(true);
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>MSRedo_Click()", string.Empty, ex);
+			}
+		}
+
+		private void MSUndo_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				GetActiveTaskViewer().HandleUndoRedoAction(false);
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>MSUndo_Click()", string.Empty, ex);
+			}
+		}
+
+		private void SetRedoEnabled(bool enabled)
+		{
+			esiBJ6C9Ix.Enabled = enabled;
+		}
+
+		private void SetUndoEnabled(bool enabled)
+		{
+			e6mB0xCyRA.Enabled = enabled;
+		}
+
+		private bool HasSnapPoints()
+		{
+			try
+			{
+				TaskViewer taskViewer = GetActiveTaskViewer();
+				foreach (ICommand current in taskViewer.Task.Commands)
+				{
+					Command command = (Command)current;
+					if (command.Group.ToLower() == "snip" && command.HasHook || command.HasSnapPoint)
+					{
+						return true;
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>HasSnapPoints", string.Empty, ex);
+				return false;
+			}
+			return false;
+		}
+
+		private void SatTaskStatus()
+		{
+			try
+			{
+				while (true)
+				{
+					eMVByANadN.Update();
+					Application.DoEvents();
+					ea1B5pguB9.NormalView.VariableManager.Update();
+					Application.DoEvents();
+					base.Update();
+					Application.DoEvents();
+					Thread.Sleep(750);
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		public void DebugPlay(bool runFromStep)
+		{
+			TaskViewer taskViewer = GetActiveTaskViewer();
+			bool flag = false;
+			if (taskViewer == null)
+			{
+				return;
+			}
+			if (!eKqfkqfYap && e6ifTL16G9 && HasSnapPoints())
+			{
+				eKqfkqfYap = false;
+				eLUfMBSUXC = true;
+				HandleSnapPointDebug();
+			}
+			if (eKqfkqfYap)
+			{
+				if (eCxfqSkris == null)
+				{
+					eCxfqSkris = new Thread(new ThreadStart(SatTaskStatus));
+					eCxfqSkris.Priority = ThreadPriority.Normal;
+					eCxfqSkris.Start();
+				}
+				enbfvjFktJ = true;
+				if (!el4fhD7e8j)
+				{
+					eVFj9uu9ym.Enabled = eKqfkqfYap;
+					e2Wj83fewi.Enabled = eKqfkqfYap;
+					e5pBby7CnC.IsDebugStarted = true;
+					ea1B5pguB9.NormalView.IsDebugStarted = true;
+					if (!runFromStep)
+					{
+						eW2fCKUKLQ = 0;
+						while (eW2fCKUKLQ < taskViewer.Task.Commands.Count)
+						{
+							if (!taskViewer.Task.Commands[eW2fCKUKLQ].IsDisabled)
+							{
+								break;
+							}
+							eW2fCKUKLQ++;
+						}
+					}
+					if (!eNkfASQ0AV)
+					{
+						e7Jf2xrpUE = new Server();
+						e7Jf2xrpUE.OnClientConnected += new Server.OnClientConnectedHandler(Server_OnClientConnected);
+						e7Jf2xrpUE.OnMessageReceived += new Server.OnMessageReceivedHandler(Server_OnMessageReceived);
+						string text = e7Jf2xrpUE.Start();
+						if (!string.IsNullOrEmpty(text))
+						{
+							e5pBby7CnC.IsDebugStarted = false;
+							ea1B5pguB9.NormalView.IsDebugStarted = false;
+							MessageBox.Show(text, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							return;
+						}
+					}
+				}
+				else
+				{
+					flag = ExecuteNextStep();
+				}
+			}
+			if (!el4fhD7e8j && !flag)
+			{
+				try
+				{
+					Thread.Sleep(300);
+					evLf1kiIF5 = taskViewer.Task.FilePath;
+					CommonMethods.Start(taskViewer.Task.FilePath, eKqfkqfYap, runFromStep, eW2fCKUKLQ);
+					efJjiJWCKs.Enabled = true;
+					Thread.Sleep(300);
+				}
+				catch (Exception ex)
+				{
+					Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>DebugTask", string.Empty, ex);
+					MessageBox.Show(ex.Message, ex.Source, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
+			}
+		}
+
+		private void RunToBreakPoint()
+		{
+			while (Breakonok() && (eNkfASQ0AV && el4fhD7e8j))
+			{
+				ExecuteNextStep();
+			}
+			eHqf9Dmwpt = false;
+		}
+
+		private bool Breakonok()
+		{
+			if (eW2fCKUKLQ.Equals(-1))
+			{
+				return false;
+			}
+			TaskViewer taskViewer = GetActiveTaskViewer();
+			if (eW2fCKUKLQ >= 0 && eW2fCKUKLQ < taskViewer.Task.Commands.Count && taskViewer.Task.Commands[eW2fCKUKLQ].HasBreakPoint)
+			{
+				return false;
+			}
+			return true;
+		}
+
+		private void StopDebugPlayer()
+		{
+			try
+			{
+				if (e7Jf2xrpUE == null)
+				{
+					return;
+				}
+				Process[] processesByName = Process.GetProcessesByName("AARunTimeProcess");
+				if (processesByName.Length <= 0)
+				{
+					ResetDebugState();
+					return;
+				}
+				if (e7Jf2xrpUE.IsConnected)
+				{
+					Message message = new Message();
+					message.ActionName = Message.Actions.ClosePlayer;
+					e7Jf2xrpUE.SendMessage(message);
+					Thread.Sleep(50);
+					return;
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private bool ExecuteNextStep()
+		{
+			if (e7Jf2xrpUE == null)
+			{
+				return true;
+			}
+			Process process = Routines.GetProcessByName(Application.StartupPath, "AARunTimeProcess", true);
+			if (process == null)
+			{
+				EndDebugSession();
+				return true;
+			}
+			Thread.Sleep(100);
+			if (eW2fCKUKLQ <= -1)
+			{
+				EndDebugSession();
+				return true;
+			}
+			if (!e7Jf2xrpUE.IsConnected)
+			{
+				MessageBox.Show(Resources.Debug_ConnectFailure, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				el4fhD7e8j = false;
+				eNkfASQ0AV = false;
+				return false;
+			}
+			InvokeSelectDebugTask();
+			TaskViewer taskViewer = GetActiveTaskViewer();
+			if (eW2fCKUKLQ >= taskViewer.Task.Commands.Count)
+			{
+				return true;
+			}
+			SetCommandSelection();
+			if (eW2fCKUKLQ >= 0 && taskViewer.Task.Commands[eW2fCKUKLQ].HasHook)
+			{
+				Message hookMessage = new Message();
+				hookMessage.ActionName = Message.Actions.Hook;
+				e7Jf2xrpUE.SendMessage(hookMessage);
+				Thread.Sleep(50);
+			}
+			if (eW2fCKUKLQ >= 0 && taskViewer.Task.Commands[eW2fCKUKLQ].HasSnapPoint)
+			{
+				Message snapMessage = new Message();
+				snapMessage.ActionName = Message.Actions.SnapPoint;
+				e7Jf2xrpUE.SendMessage(snapMessage);
+				Thread.Sleep(50);
+			}
+			Message message = new Message();
+			message.ActionName = Message.Actions.CmdExecuted;
+			eOdfz8sEh7 = false;
+			e7Jf2xrpUE.SendMessage(message);
+			DateTime sentAt = DateTime.Now;
+			if (eW2fCKUKLQ != -1)
+			{
+				while (!eOdfz8sEh7)
+				{
+					Thread.Sleep(100);
+					if ((DateTime.Now - sentAt).TotalSeconds > 2.0)
+					{
+						e7Jf2xrpUE.SendMessage(message);
+						Thread.Sleep(100);
+						sentAt = DateTime.Now;
+					}
+				}
+			}
+			return false;
+		}
+
+		private void SetCommandSelection()
+		{
+			InvokeSelectDebugTask();
+			try
+			{
+				Invoke(new CommandSelectionHandler(RefreshDebugLine));
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>_SetCommandSelection", string.Empty, ex);
+			}
+		}
+
+		private void InvokeSelectDebugTask()
+		{
+			Invoke(new TaskSelectionHandler(SelectDebugTaskWindow));
+		}
+
+		private void Server_OnMessageReceived(Message message)
+		{
+			MethodInvoker debugDoneInvoker = null;
+			MethodInvoker navigateInvoker = null;
+			switch (message.ActionName)
+			{
+			case Message.Actions.InitializeVariables:
+			case Message.Actions.Hook:
+			case Message.Actions.BreakPointOccured:
+				return;
+			case Message.Actions.DebugStarted:
+				InitializeDebugVariables();
+				eNkfASQ0AV = true;
+				return;
+			case Message.Actions.DebugDone:
+				if (debugDoneInvoker == null)
+				{
+					debugDoneInvoker = new MethodInvoker(OnDebugDone);
+				}
+				base.BeginInvoke(debugDoneInvoker);
+				return;
+			case Message.Actions.NavigateCmnd:
+				eW2fCKUKLQ = Convert.ToInt32(message.Parameters["CommandIndex"]);
+				if (eW2fCKUKLQ.Equals(-1))
+				{
+					EndDebugSession();
+					return;
+				}
+				if (navigateInvoker == null)
+				{
+					navigateInvoker = new MethodInvoker(OnNavigateCommand);
+				}
+				base.BeginInvoke(navigateInvoker);
+				return;
+			case Message.Actions.TrackVariables:
+				TrackDebugVariables(message);
+				return;
+			case Message.Actions.View:
+			{
+				TaskViewer taskViewer = GetActiveTaskViewer();
+				if (taskViewer.Task.Commands[eW2fCKUKLQ].Parameters["Image"] == null || message.Parameters == null || message.Parameters.Count <= 0)
+				{
+					return;
+				}
+				string text = message.Parameters["Path"];
+				if (!File.Exists(text))
+				{
+					return;
+				}
+				taskViewer.Task.Commands[eW2fCKUKLQ].SetParameter("Image", Image.FromFile(text));
+				eNrfGqlysR = true;
+				return;
+			}
+			case Message.Actions.SingleStep:
+			{
+				TaskViewer taskViewer2 = GetActiveTaskViewer();
+				if (message.Parameters == null || message.Parameters.Count <= 0)
+				{
+					return;
+				}
+				foreach (KeyValuePair<string, string> current in message.Parameters)
+				{
+					taskViewer2.Task.Commands[eW2fCKUKLQ].SetParameter(current.Key, current.Value);
+				}
+				eNrfGqlysR = true;
+				return;
+			}
+			case Message.Actions.ClosePlayer:
+				eOdfz8sEh7 = true;
+				return;
+			}
+		}
+
+		private void InitializeDebugVariables()
+		{
+			if (e7Jf2xrpUE == null)
+			{
+				return;
+			}
+			if (e7Jf2xrpUE.IsConnected)
+			{
+				Message message = new Message();
+				message.ActionName = Message.Actions.InitializeVariables;
+				string[] array = (string[])ea1B5pguB9.NormalView.VariableManager.Invoke(new VariableNamesHandler(GetVariableNames));
+				if (array == null)
+				{
+					return;
+				}
+				string[] array2 = array;
+				for (int i = 0; i < array2.Length; i++)
+				{
+					string key = array2[i];
+					message.Parameters.Add(key, "");
+				}
+				e7Jf2xrpUE.SendMessage(message);
+				return;
+			}
+			else
+			{
+				MessageBox.Show(Resources.CannotInitializeVariables, Resources.Debug_ConnectFailure, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void Server_OnClientConnected()
+		{
+			MethodInvoker method = null;
+			SetCommandSelection();
+			el4fhD7e8j = true;
+			eSZfZTl9Wc = false;
+			eNrfGqlysR = false;
+			if (GetActiveTaskViewer() == null)
+			{
+				return;
+			}
+			if (method == null)
+			{
+				method = new MethodInvoker(OnDebugClientConnected);
+			}
+			Invoke(method);
+		}
+
+		private void RefreshDebugLine()
+		{
+			try
+			{
+				if (GetActiveTaskViewer() == null)
+				{
+					return;
+				}
+				TaskViewer taskViewer = GetActiveTaskViewer();
+				taskViewer.RefreshDebugLine(eW2fCKUKLQ);
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>_SetCommandSelection", string.Empty, ex);
+			}
+		}
+
+		private void SelectDebugTaskWindow()
+		{
+			try
+			{
+				if (GetActiveTaskViewer() == null)
+				{
+					return;
+				}
+				TaskViewer taskViewer = GetActiveTaskViewer();
+				if (evLf1kiIF5 != taskViewer.Task.FilePath)
+				{
+					Form[] mdiChildren = MdiChildren;
+					for (int i = 0; i < mdiChildren.Length; i++)
+					{
+						Form form = mdiChildren[i];
+						if (form != null && form.Controls.Count > 0)
+						{
+							taskViewer = (TaskViewer)form.Controls["TaskViewer"];
+							if (taskViewer.Task != null && evLf1kiIF5.Equals(taskViewer.Task.FilePath))
+							{
+								form.Select();
+								break;
+							}
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Log.Write(Log.Modules.AAEditor, Log.LogTypes.Error, "TaskEditor>____1>RefreshTask", string.Empty, ex);
+				Console.WriteLine(ex.Message);
+			}
+		}
+	}
+}

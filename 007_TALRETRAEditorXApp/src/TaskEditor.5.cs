@@ -1,0 +1,760 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using MouseKeyboardLibrary;
+using Automation.Common;
+using Automation.Common.Communication;
+using Automation.Util;
+using Automation.Util.Configuration;
+using TALRETRA.CustomControls;
+using TALRETRA.EditorX.App.Shared;
+using TALRETRA.EditorX.Controller;
+using Routines = Automation.Common.Routines;
+using Message = Automation.Common.Communication.Message;
+
+namespace TALRETRA.EditorX.App
+{
+    public partial class TaskEditor : AAForm
+    {
+
+        #region Private Methods
+        private void ShutDownAAEditor()
+        {
+            try
+            {
+
+                if (eCxfqSkris != null)
+                {
+                    if (eCxfqSkris.IsAlive)
+                    {
+                        eCxfqSkris.Abort();
+                        eCxfqSkris = null;
+                    }
+                }
+
+                MethodInvoker d = new MethodInvoker(endfYiGS8I);
+                Invoke(d);
+
+                try
+                {
+                    if (e7Jf2xrpUE != null && e7Jf2xrpUE.IsConnected)
+                    {
+                        Message msg = new Message();
+                        msg.ActionName = Message.Actions.ShutDownDebugger;
+                        e7Jf2xrpUE.SendMessage(msg);
+                        Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "Closed the editor from thread startCMDReceiver .", string.Empty);
+                    }
+
+                    eHqf9Dmwpt = false;
+                    el4fhD7e8j = false;
+                    enbfvjFktJ = false;
+                    eNkfASQ0AV = false;
+
+                    if (e7Jf2xrpUE != null)
+                    {
+                        e7Jf2xrpUE.Stop();
+                        e7Jf2xrpUE.OnClientConnected -= new Server.OnClientConnectedHandler(eZVN6ZxP3q);
+                        e7Jf2xrpUE.OnMessageReceived -= new Server.OnMessageReceivedHandler(ekNNJ80YUR);
+                        e7Jf2xrpUE = null;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "Unable to close the tcp connection. ", string.Empty, ex);
+                }
+
+                MethodInvoker d1 = new MethodInvoker(eI2fne1xc5);
+                Invoke(d1);
+            }
+            catch (Exception ex)
+            {
+                Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "Unable to shutdown the editor from the Thread startCMDReceiver. ", string.Empty, ex);
+            }
+        }
+
+        private void StopDebugger()
+        {
+            try
+            {
+                Process process = Routines.GetProcessByName(Application.StartupPath, "TALRETRA.Debug.exe", true);
+
+                if (process != null && e7Jf2xrpUE != null && e7Jf2xrpUE.IsConnected)
+                {
+                    Message msg = new Message();
+                    msg.ActionName = Message.Actions.ShutDownDebugger;
+
+                    e7Jf2xrpUE.SendMessage(msg);
+                }
+                else
+                {
+                    ShutDownAAEditor();
+                }
+            }
+
+            catch (Exception ex)
+            {
+                Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "Unable to shutdown the debugger.", string.Empty, ex);
+            }
+        }
+
+        private void UpdateWatchVariables(Message e)
+        {
+            ea1B5pguB9.NormalView.Invoke(new Action<SerializableDictionary<string, string>>(UpdateWatchVariableValues), new object[] { e.Parameters });
+        }
+
+        private void UpdateWatchVariableValues(SerializableDictionary<string, string> values)
+        {
+            ea1B5pguB9.NormalView.UpdateWatchVariableValues(values);
+        }
+
+        bool ExecuteRunStep(int index)
+        {
+            try
+            {
+                if (eCqjV2qVdU.Enabled)
+                {
+                    DialogResult = MessageBox.Show("", AppConstants.ElveRoTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                    if (DialogResult == DialogResult.Yes)
+                    {
+                        if (!ebQmjeM8nO(e5pBby7CnC.ActiveTasklabel))
+                        {
+                            return false;
+                        }
+                        else
+                        {
+                            string taskName = GetFormattedTaskName(Path.GetFileName(e5pBby7CnC.ActiveTasklabel.Task.FilePath));
+                            if (!string.IsNullOrEmpty(taskName))
+                            {
+                                e5pBby7CnC.ActiveTasklabel.Text = taskName;
+                                e5pBby7CnC.ActiveTasklabel.Tag = e5pBby7CnC.ActiveTasklabel.Text;
+                                e5pBby7CnC.ActiveTasklabel.TabToolTip = e5pBby7CnC.ActiveTasklabel.Task.FilePath;
+                                e5pBby7CnC.ActiveTasklabel.IsTaskUnSaved = false;
+                            }
+
+                        }
+                    }
+                    else
+                        return false;
+                }
+
+                if (index >= 0)
+                {
+                    if (!ejYmiv1xFU())
+                    {
+                        return true;
+                    }
+                    eHqf9Dmwpt = true;
+                    eW2fCKUKLQ = index;
+                    DebugPlay(true);
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        private string[] GetWatchVariables()
+        {
+            return ea1B5pguB9.NormalView.WatchVariables;
+        }
+
+        private void btnRun_Click(object sender, EventArgs e)
+        {
+        }
+        #endregion
+
+        #region Protected Methods
+
+        protected override void WndProc(ref System.Windows.Forms.Message m)
+        {
+            if (m.Msg == eXtfKBYd5o)
+            {
+                eEijDimRhV = true;
+            }
+
+            base.WndProc(ref m);
+        }
+
+        private void FormClosingAction(Object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+
+                Cursor = Cursors.WaitCursor;
+                    try
+                {
+                    if (eKqfkqfYap == true)
+                        {
+                            if (el4fhD7e8j == true || eSZfZTl9Wc == true)
+                            {
+                                MessageBox.Show("", AppConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                eBBfPouZBv = false;
+                                e.Cancel = true;
+                                return;
+                            }
+                        }
+                }
+                catch { }
+
+                if (ertmUBSFVw() > 0)
+                {
+                    ea1B5pguB9.ResetTaskViewer();
+                    if (eEijDimRhV == false)
+                    {
+                        this.Hide();
+                    }
+                    if (eBBfPouZBv || eEijDimRhV)
+                    {
+                        eBBfPouZBv = false;
+                        e.Cancel = false;
+                        ehkfDHKAE7("LastOpenTasks.json");
+                    }
+                    else
+                    {
+                        e.Cancel = true;
+                    }
+                }
+                else
+                {
+                    eBBfPouZBv = false;
+                    e.Cancel = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "Exiting the ConsoleApp ", string.Empty, ex);
+                MessageBox.Show(ex.Message, ex.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (eEijDimRhV == true)
+                {
+                    ehkfDHKAE7("LastOpenTasks.json");
+                    e.Cancel = false;
+                }
+            }
+            finally
+            {              
+                this.Cursor = Cursors.Default;
+            }
+        }
+
+        private void TaskEditor_KeyUp(Object sender, KeyEventArgs e)
+        {
+            CheckDebugMode(e);
+        }
+        #endregion
+
+        #region Private Methods
+
+        private void CheckDebugMode(KeyEventArgs e)
+        {
+            if (eKqfkqfYap && el4fhD7e8j)
+            {
+                Keys k = e.KeyCode;
+                switch (k)
+                {
+                    case Keys.Escape:
+                        StopDebugger();
+                        break;
+                }
+            }
+        }   
+
+        private void btnStop_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ea1B5pguB9.RunFromThisStep();
+            }
+            catch(Exception ex)
+            {
+                Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "Unable To Execute RunFromThisStep", string.Empty, ex);
+            }
+        }
+
+        private void btnStep_Click(object sender, EventArgs e)
+        {
+            TaskViewer taskViewer = exYmXGDHYe();
+            if (taskViewer != null && taskViewer.Task.Commands.Count > 0)
+            {
+                efUjnZdex6.Enabled = true;
+            }
+            else
+            {
+                efUjnZdex6.Enabled = false;
+            }
+        }
+
+        private void menuItem_DropDownOpening(object sender, EventArgs e)
+        {
+            if (exYmXGDHYe() == null)
+            {
+                eCJBgCS1Bh.Enabled = false;
+            }
+            else
+            {
+                eCJBgCS1Bh.Enabled = true;
+            }
+        }
+
+        private void helpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Routines.ShowHelp(85, false, default(Routines.HelpSourceFile), "");
+        }
+
+        private int GetNewTaskNumber()
+        {
+            try
+            {
+                int next = 1;
+                foreach (Control control in e5pBby7CnC.Controls)
+                {
+                    TaskTab tab = (TaskTab)control;
+                    if (tab.Text.ToLower().StartsWith(""))
+                    {
+                        string name;
+                        if (tab.Text.EndsWith(""))
+                        {
+                            name = tab.Text.Replace("", string.Empty);
+                        }
+                        else
+                        {
+                            name = tab.Text;
+                        }
+                        int number = Convert.ToInt32(name.Substring(7)) + 1;
+                        if (next < number)
+                        {
+                            next = number;
+                        }
+                    }
+                }
+                return next;
+            }
+            catch
+            {
+                return 1;
+            }
+        }
+
+        private void TaskEditor_Load(object sender, EventArgs e)
+        {
+            SingleInstanceApplication.NewInstanceMessage += new NewInstanceMessageEventHandler(NewInstanceMessageReceived);
+            if (Routines.IsSMARTAdaptorEnabled)
+            {
+                eaXBpsjatV.Visible = true;
+                eeaBECHkJ2.Top = eaXBpsjatV.Top + eaXBpsjatV.Height + 5;
+                eb9RUBRSBK();
+            }
+            CustomControlCommon.TURN_ON_UNICODE_SUPPORT = Routines.IsUnicode;
+            eCqjV2qVdU.EnabledImage = Routines.GetImage("");
+            eCqjV2qVdU.DisabledImage = Routines.GetImage("");
+            eJSjdUISWF.DisabledImage = Routines.GetImage("");
+            eJSjdUISWF.EnabledImage = eJSjdUISWF.DisabledImage;
+            e7ijcFjaWL.DisabledImage = Routines.GetImage("");
+            e7ijcFjaWL.EnabledImage = Routines.GetImage("");
+            eLNjpw9UoA.Text = Routines.GetProductTitle() + "";
+            edQfBiec1Y();
+            if (eKqfkqfYap)
+            {
+                e91RPiR1y9(true);
+                if (eYufUElk8v)
+                {
+                    ev7BYkZAkk.Text = "";
+                }
+                else
+                {
+                    ev7BYkZAkk.Text = "";
+                }
+            }
+            else
+            {
+                e91RPiR1y9(false);
+            }
+            edSBwH8igE.ButtonBackGroundImage = Routines.GetImage("");
+            if (Routines.GetProductType() == Routines.ProductTypes.Enterprise)
+            {
+                edSBwH8igE.BackColor = SystemColors.ActiveBorder;
+            }
+            edSBwH8igE.BringToFront();
+            if (TALRETRA.EditorX.App.Shared.Routines.StartUpMode == TALRETRA.EditorX.App.Shared.Routines.StartUpModes.Normal)
+            {
+                eTFfFqpsF1.Show();
+                Application.DoEvents();
+            }
+            if (!eq6B47Myjj.IsBusy)
+            {
+                eq6B47Myjj.RunWorkerAsync(bgWorkerArg.loadtask);
+            }
+        }
+
+        private void LoadCommandButtonImage()
+        {
+            e8KjMKQov2.ButtonBackGroundImage = e8KjMKQov2.ButtonDisableImage = CommonMethods.GetImage("");
+        }
+
+        private void SetChatButtonVisibility()
+        {
+            encBLyOUAZ.Visible = FeatureAvailability.IsChatEnabled();
+            if (encBLyOUAZ.Visible)
+            {
+                encBLyOUAZ.Image = Routines.GetImage("");
+            }
+            else
+            {
+                e8KjMKQov2.Left = encBLyOUAZ.Left + encBLyOUAZ.Width - e8KjMKQov2.Width;
+            }
+        }
+
+        private void BringEditorToFront()
+        {
+            try
+            {
+                this.Show();
+                if (this.WindowState == FormWindowState.Minimized)
+                {
+                    NativeMethods.ShowWindowAsync(this.Handle, 9);
+                }
+                else
+                {
+                    NativeMethods.SetForegroundWindow((int)this.Handle);
+                    Application.DoEvents();
+                    KeyboardSimulator.KeyDown(Keys.None);
+                    KeyboardSimulator.KeyUp(Keys.None);
+                    NativeMethods.SwitchToThisWindow(this.Handle, true);
+                    NativeMethods.BringWindowToTop(this.Handle);
+                }
+            }
+            catch
+            {
+            }
+            Routines.EditorHandle = this.Handle;
+        }
+
+        private void NewInstanceMessageReceived(object sender, string[] message)
+        {
+            try
+            {
+                if (message == null)
+                {
+                    return;
+                }
+                if (message.Length >= 2)
+                {
+                    string command = message[1];
+                    if (command == "")
+                    {
+                        this.Opacity = 100d;
+                        this.ShowInTaskbar = true;
+                        this.Visible = true;
+                        ejJR1jCn8w(null, null);
+                        BringEditorToFront();
+                    }
+                    else if (command == "")
+                    {
+                        eBBfPouZBv = true;
+                        this.Close();
+                    }
+                    else if (command == "")
+                    {
+                        eBBfPouZBv = false;
+                        this.Close();
+                    }
+                    else if (command == "")
+                    {
+                        eZ6fJeQ14U();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "", "", ex);
+            }
+        }
+
+        private void imgHelp_Click(object sender, EventArgs e)
+        {
+            Routines.ShowHelp(85, false, default(Routines.HelpSourceFile), "");
+        }
+
+        private void openForumToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Process.Start("");
+        }
+
+        private void submitTicketToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Process.Start("");
+        }
+
+        private void askXpertToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Routines.NavigateToAskExpertLink();
+        }
+
+        private void backgroundWorkerLoading_DoWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                RunBackgroundWork(e);
+            }
+            catch
+            {
+            }
+        }
+
+        private void RunBackgroundWork(DoWorkEventArgs e)
+        {
+            try
+            {
+                object[] args = null;
+                bgWorkerArg action;
+                if (e.Argument.GetType() == typeof(bgWorkerArg))
+                {
+                    action = (bgWorkerArg)Enum.Parse(typeof(bgWorkerArg), e.Argument.ToString());
+                }
+                else
+                {
+                    args = (object[])e.Argument;
+                    action = (bgWorkerArg)Enum.Parse(typeof(bgWorkerArg), args[0].ToString());
+                }
+
+                switch (action)
+                {
+                    case bgWorkerArg.loadtask:
+                        this.BeginInvoke(new MethodInvoker(LoadTask));
+                        break;
+                    case bgWorkerArg.gettaskviewerstatus:
+                        TaskTab taskTab = (TaskTab)args[1];
+                        object status = ea1B5pguB9.Invoke(new Func<TaskViewerStatus>(ea1B5pguB9.GetTaskViewerStatus), null);
+                        taskTab.TaskViewerStatus = (TaskViewerStatus)status;
+                        break;
+                    case bgWorkerArg.settaskviewer:
+                        ea1B5pguB9.BeginInvoke(new Action<TaskViewerStatus>(ea1B5pguB9.SetTaskviewer), new object[] { ((TaskTab)args[1]).TaskViewerStatus });
+                        break;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void backgroundWorkerLoading_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                eTFfFqpsF1.BeginInvoke(new MethodInvoker(eTFfFqpsF1.Hide));
+            }
+            catch
+            {
+            }
+        }
+
+        private void ActivateTask(TaskTab childform)
+        {
+            try
+            {
+                if (!eKqfkqfYap)
+                {
+                    ey0fmcl5Sx(childform.Task);
+                }
+                e5pBby7CnC.ActiveTasklabel = childform;
+                eDFfNR7IDF();
+                ea1B5pguB9.Task = childform.Task;
+                eTFfFqpsF1.Hide();
+                Application.DoEvents();
+                Application.DoEvents();
+                if (!eq6B47Myjj.IsBusy)
+                {
+                    eq6B47Myjj.RunWorkerAsync(new object[] { bgWorkerArg.settaskviewer, childform });
+                }
+                ea1B5pguB9.Focus();
+                ea1B5pguB9.NormalView.CloseFind();
+            }
+            catch
+            {
+            }
+        }
+
+        private bool CloseTask(TaskTab taskTab)
+        {
+            try
+            {
+                if (taskTab.IsTaskUnSaved && !string.IsNullOrEmpty(taskTab.Task.FilePath) || !string.IsNullOrEmpty(taskTab.Text) && taskTab.Text.EndsWith(""))
+                {
+                    string taskName = taskTab.Text;
+                    if (taskName.EndsWith(""))
+                    {
+                        taskName = taskName.Substring(0, taskName.Length - 1);
+                    }
+                    DialogResult result = DialogResult.No;
+                    if (taskTab.Task.Commands.Count == 0)
+                    {
+                        result = MessageBox.Show("", AppConstants.ElveRoTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                    }
+                    else
+                    {
+                        result = MessageBox.Show("" + taskName + "", AppConstants.ElveRoTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                    }
+                    if (result == DialogResult.Cancel)
+                    {
+                        e5pBby7CnC.ResetVisibleCount();
+                        e5pBby7CnC.EnsureVisible(taskTab);
+                        return false;
+                    }
+                    if (result == DialogResult.Yes && !ebQmjeM8nO(taskTab))
+                    {
+                        return false;
+                    }
+                }
+                e5pBby7CnC.MaintainDisplayTask(taskTab);
+                RemoveTask(taskTab);
+                GC.Collect();
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        private void RemoveTask(TaskTab taskTab)
+        {
+            try
+            {
+                taskTab.UpdateTaskLabelIndexes();
+                ea1B5pguB9.EmptyVisualizeView();
+                ea1B5pguB9.Task = null;
+                e5pBby7CnC.Controls.Remove(taskTab);
+                taskTab.TaskViewerStatus.SelectedIndexCollection = null;
+                taskTab.TaskViewerStatus = null;
+                ActivateTask(e5pBby7CnC.ActiveTasklabel);
+                taskTab.OnTaskActivate -= new TaskTab.TaskActivateDelegate(ActivateTask);
+                taskTab.OnClosing -= new TaskTab.ClosingDelegate(CloseTask);
+                taskTab.Task = null;
+                GC.Collect();
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// To keep the execution status of task viewer in controller
+        /// </summary>
+        private void GetTaskViewerStatus(TaskTab taskLabel)
+        {
+            if (!eq6B47Myjj.IsBusy)
+            {
+                eq6B47Myjj.RunWorkerAsync(new object[] { bgWorkerArg.gettaskviewerstatus, taskLabel });
+            }
+            else
+            {
+                eq6B47Myjj.CancelAsync();
+            }
+        }
+
+        private void DisplayErrorManager()
+        {
+            ea1B5pguB9.DisplayErrorManager();
+        }
+
+        private void DisplayVariableManager()
+        {
+            ea1B5pguB9.DisplayVariableManager();
+        }
+
+        private void lblVariable_Click(Object sender, EventArgs e)
+        {
+            DisplayErrorManager();
+        }
+
+        private void linkVariables_LinkClicked_1(Object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            DisplayErrorManager();
+        }
+
+        private void toolStripVariableManager_Click(Object sender, EventArgs e)
+        {
+            DisplayVariableManager();
+        }
+
+        private void linkVariablesDsiplay_LinkClicked(Object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            DisplayVariableManager();
+        }
+
+        private string GetFormattedTaskName(string taskName)
+        {
+            try
+            {
+                string ret = null;
+                if (taskName.EndsWith(EnvironmentVariables.EXT_TASKFILE))
+                {
+                    ret = taskName.Remove(taskName.Length - 5, 5);
+                }
+                else
+                {
+                    ret = taskName;
+                }
+                return ret;
+            }
+            catch
+            {
+                return string.Empty;
+            }
+        }
+
+        #endregion
+
+        private void ShowOpendTabs(object sender, EventArgs e)
+        {
+            this.e8uB78n2R1.Show(this, new Point( this.e5pBby7CnC.Left + this.e5pBby7CnC.Width + 90, edSBwH8igE.Top+100));
+        }
+
+        private void buildTabLayoutPanel(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            try
+            {
+                e8uB78n2R1.Items.Clear();
+                foreach (TaskTab itemTaskTab in e5pBby7CnC.Controls)
+                {
+                    ToolStripMenuItem items = new ToolStripMenuItem();
+                    items.Text = itemTaskTab.Text.ToString();
+                    if (!string.IsNullOrEmpty(itemTaskTab.Task.FilePath))
+                    {
+                        items.ToolTipText = itemTaskTab.Task.FilePath.ToString();
+                    }
+                    else
+                    {
+                        items.ToolTipText = itemTaskTab.Text;
+                    }
+
+                    if ((e5pBby7CnC.ActiveTasklabel.Text.ToLower() == itemTaskTab.Text.ToLower()))
+                    {
+                        if ((e5pBby7CnC.ActiveTasklabel.Task.FilePath.ToLower() == itemTaskTab.Task.FilePath.ToLower()))
+                        {
+                            items.Font = new Font("Microsoft Sans Serif", Convert.ToSingle(8.25), FontStyle.Bold, GraphicsUnit.Point, Convert.ToByte(0));
+                        }
+                        else
+                        {
+                            items.Font = new Font("Microsoft Sans Serif", Convert.ToSingle(8.25), FontStyle.Regular, GraphicsUnit.Point, Convert.ToByte(0));
+                        }
+                    }
+                    else
+                    {
+                        items.Font = new Font("Microsoft Sans Serif", Convert.ToSingle(8.25), FontStyle.Regular, GraphicsUnit.Point, Convert.ToByte(0));
+                    }
+
+                    items.Click += new EventHandler(eo0NUpl4ee);
+                    e8uB78n2R1.Items.Add(items);
+                }
+            }
+            catch (Exception)
+            {                
+            }
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace TALRETRA.Main.MainForm.NavigationPanel
+{
+    public delegate void OnActiveGroupChangedHandler(string ActiveSectionName);
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+namespace TALRETRA.Main.MainForm.NavigationPanel
+{
+	
+	public delegate void OnItemClickedHandler(object sender, TreeNode node);
+}

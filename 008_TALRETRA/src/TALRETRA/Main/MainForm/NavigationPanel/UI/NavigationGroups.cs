@@ -1,0 +1,10 @@
+namespace TALRETRA.Main.MainForm.NavigationPanel.UI
+{
+	public enum NavigationGroups
+	{
+		Automate,
+		Manage,
+		Define,
+		Discover
+	}
+}

@@ -1,0 +1,11 @@
+namespace TALRETRA.Main.ServerCommunication
+{
+	public enum CommunicationOperartion
+	{
+		None,
+		Upload,
+		Download,
+		Compare,
+		Delete
+	}
+}
