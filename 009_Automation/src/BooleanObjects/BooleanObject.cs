@@ -1,6 +1,6 @@
 using System;
 using Automation.Core.BaseObjects;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.Shared;
 using System.ComponentModel;
 using System.Xml;

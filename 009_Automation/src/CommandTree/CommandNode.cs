@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 
 using ReferenceSwitches;
 using ParameterValues;

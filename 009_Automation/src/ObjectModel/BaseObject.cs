@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System.Xml;
 using System.IO;
 using System.ComponentModel;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Automation.Core.Shared;
 using Automation.Core.Shared.BaseClasses;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 
 using XmlConfig;
 using CommandLicenseProvider;

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using TaskFileStorage;
 
 namespace PointValues

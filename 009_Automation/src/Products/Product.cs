@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System.Xml;
 using System.ComponentModel;
 using App.Settings;

@@ -5,7 +5,7 @@ using System.Xml;
 using System.Linq;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using TaskFileStorage;
 
 namespace RectangleValues

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.IO;
 using System.IO.Packaging;
 
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 
 namespace ResourcePackaging
 {

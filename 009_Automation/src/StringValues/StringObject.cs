@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using TaskFileStorage;
 
 namespace StringValues

@@ -4,7 +4,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using System.IO;
 using System.ComponentModel;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using CommandTree;
 using XmlConfig;
 namespace Automation.UiTree

@@ -8,7 +8,7 @@ namespace Packaging.Resources2
     using System.Collections.Generic;
     using System.ComponentModel;
     using Automation.Core.Shared;
-    using Automation.Core.Shared.Enums;
+    using static Automation.Core.Shared.Enums;
     using Automation.Core.CommonFiles.Avatar;
     using Automation.Core.TaskModel.PropertiesModel;
     using Licensing2;

@@ -1,7 +1,7 @@
 using App.Menus;
 using App.Settings;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.UiTree;
 using Automation.Xml.Licensed;
 using Integrity;

@@ -7,7 +7,7 @@
  */
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.Utilities;
 using Automation.BaseObjectModel.Controls.WebObjects;
 

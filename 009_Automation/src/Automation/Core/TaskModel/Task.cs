@@ -15,7 +15,7 @@ using Automation.Core.TaskModel.VariableModel;
 using Automation.Core.TaskModel.CommandModel.ParameterModel;
 using Automation.Core.CommonFiles.Avatar;
 using Automation.Core.TaskModel.PropertiesModel;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.Shared;
 using XmlConfig;
 using Packaging.Resources2;

@@ -1,5 +1,5 @@
 using App.Menus;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using CommandLicenseProvider;
 using Integrity;
 using System;

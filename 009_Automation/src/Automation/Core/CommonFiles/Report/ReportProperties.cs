@@ -1,5 +1,5 @@
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.Shared.TestingFramework;
 using System.ComponentModel;
 using System.Xml;

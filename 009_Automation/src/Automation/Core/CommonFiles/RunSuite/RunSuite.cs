@@ -1,5 +1,5 @@
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.PropertiesModel;
 using System;

@@ -8,7 +8,7 @@ using System.IO;
 using Automation.Core.BaseObjects;
 using Automation.Core.Properties;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.TaskModel.CommandModel.ParameterModel;
 using Automation.Core.TaskModel.WindowModel;
 using Automation.UiTree;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 
 namespace Automation.Core.TaskModel.PropertiesModel
 {

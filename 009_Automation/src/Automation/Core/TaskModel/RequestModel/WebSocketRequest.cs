@@ -9,7 +9,7 @@ using Automation.Core.BaseObjects;
 using Automation.Core.TaskModel.WindowModel;
 using Automation.Core.TaskModel.CommandModel;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System.Text.RegularExpressions;
 using Automation.Core.Shared.Models;
 using Automation.Core.TaskModel.SaveModel;

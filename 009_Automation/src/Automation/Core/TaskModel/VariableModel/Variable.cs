@@ -3,7 +3,7 @@ using System.Data;
 using System.Xml;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
 using Automation.Core.StringFactoryEngine;

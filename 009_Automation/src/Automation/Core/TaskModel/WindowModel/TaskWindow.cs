@@ -1,5 +1,5 @@
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Xml;
