@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using System.Xml;
 using Automation.Core.Shared;
-using Automation.Core.Shared.BaseClasses;
 using static Automation.Core.Shared.Enums;
 
 using XmlConfig;

@@ -29,6 +29,12 @@ namespace Automation.Core.BaseXML
     private string selectedProductName;
     private string version;
     private string currentGroupCaption;
+    public readonly string GroupExpert_AAAgents = "AAAgents";
+    public readonly string GroupExpert_AAExpAssembly = "AAExpAssembly";
+    public readonly string GroupExpert_AAMatlab = "AAMatlab";
+    public readonly string GroupExpert_AAOffice = "AAOffice";
+    public readonly string GroupExpert_AASystem = "AASystem";
+    public readonly string GroupExpert_AAWindows = "AAWindows";
 
     public string Version
     {

@@ -8,8 +8,6 @@
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
 using static Automation.Core.Shared.Enums;
-using Automation.Core.Utilities;
-using Automation.BaseObjectModel.Controls.WebObjects;
 
 namespace Automation.Core.OrchestraModel
 {

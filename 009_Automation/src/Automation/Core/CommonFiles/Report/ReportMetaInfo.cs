@@ -1,5 +1,4 @@
 using Automation.Core.Shared;
-using Automation.Core.Shared.TestingFramework;
 using System.ComponentModel;
 using System.Xml;
 

@@ -1,6 +1,5 @@
 using Automation.Core.Shared;
 using static Automation.Core.Shared.Enums;
-using Automation.Core.Shared.TestingFramework;
 using System.ComponentModel;
 using System.Xml;
 

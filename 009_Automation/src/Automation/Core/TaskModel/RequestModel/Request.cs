@@ -8,7 +8,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
-using Automation.Core.TaskModel.InformationModel;
 using Automation.Core.TaskModel.CommandModel;
 using Automation.Core.TaskModel.VariableModel;
 using Automation.Core.TaskModel.CommandModel.ParameterModel;
@@ -21,8 +20,7 @@ using TaskFileStorage;
 using Licensing2;
 using Packaging.Resources2;
 using XmlConfig;
-using ParameterResolution;
-using ImageObjects;
+using ImageValues;
 
 namespace Automation.Core.TaskModel.RequestModel
 {
@@ -169,6 +167,12 @@ namespace Automation.Core.TaskModel.RequestModel
         {
             get;
             set;
+        }
+        [System.Xml.Serialization.XmlIgnore]
+        public string GroupCaption
+        {
+            get;
+            private set;
         }
         [System.Xml.Serialization.XmlIgnore]
         public string Description
@@ -884,6 +888,7 @@ namespace Automation.Core.TaskModel.RequestModel
                 technicalTextAtrib = apiNodes[0].TechnicalText;
                 expertWordAtrib = apiNodes[0].ExpertWord;
                 Caption = apiNodes[0].Caption;
+                GroupCaption = apiNodes[0].GroupCaption;
                 foreach (UiNode api in apiNodes)
                 {
                     if (api.ArgsList != null)

@@ -11,8 +11,6 @@ using Automation.Core.TaskModel.CommandModel;
 using Automation.Core.Shared;
 using static Automation.Core.Shared.Enums;
 using System.Text.RegularExpressions;
-using Automation.Core.Shared.Models;
-using Automation.Core.TaskModel.SaveModel;
 using System.IO;
 using System.Linq;
 using Automation.UiTree;
@@ -21,9 +19,8 @@ using ParameterValues;
 using Packaging.Resources2;
 using TaskFileStorage;
 using XmlConfig;
-using ebkuuXpLBANTK4d5GA;
 using eeE9wnx5cyin8pkTcO;
-using MyXmlMap = Automation.Core.Shared.Common.MyXmlMap;
+using static Automation.Core.Shared.Common;
 
 namespace Automation.Core.TaskModel.RequestModel
 {
@@ -127,6 +124,13 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
             expWord = value;
         }
 
+    }
+
+    [XmlIgnore]
+    public string GroupCaption
+    {
+        get;
+        private set;
     }
 
     [XmlIgnore]
@@ -666,6 +670,7 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
 			xmlApi = cis[0].Api;
 			expWord = cis[0].ExpertWord;
 			caption = cis[0].Caption;
+			GroupCaption = cis[0].GroupCaption;
 			// Create parameter from Xml file with default values
 			foreach (UiNode cip in cis) {
 				if (cip.GetXmlParas() != null) {

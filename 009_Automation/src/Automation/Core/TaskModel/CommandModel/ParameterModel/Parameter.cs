@@ -263,7 +263,7 @@ namespace Automation.Core.TaskModel.CommandModel.ParameterModel
                         floatInstance.SaveToXml(engine, node);
                         break;
                     case Automation.Core.Shared.Enums.BaseObjectsTypes.Image:
-                        ebkuuXpLBANTK4d5GA.ImageObject image = (ebkuuXpLBANTK4d5GA.ImageObject)this.BaseValue;
+                        ImageValues.ImageObject image = (ImageValues.ImageObject)this.BaseValue;
                         image.SaveToXml(engine, node);
                         break;
                     case Automation.Core.Shared.Enums.BaseObjectsTypes.Integer:

@@ -1,0 +1,9 @@
+namespace Licensing
+{
+    internal partial class LicenseGate
+    {
+        internal delegate void LicenseEventHandler();
+
+        public delegate void LicenseStatusHandler();
+    }
+}
