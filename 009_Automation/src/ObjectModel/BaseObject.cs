@@ -383,7 +383,7 @@ namespace ObjectModel
                     XmlConfigReader.GetStringAttribute(
                     pNode,
                     BaseXmlAttribs.TYPE.ToString(),
-                    BaseObjectsTypes.AlphaNumeric.ToString()));
+                    BaseObjectsTypes.String.ToString()));
 
                 ExpandVisible = XmlConfigReader.GetBoolAttribute(
                     pNode,

@@ -82,7 +82,7 @@ namespace Products
                     {
                         definition = new SettingDefinition(Index);
                         definition.Product = this;
-                        _parseResult = definition.Parse(xChild);
+                        _parseResult = definition.LoadData(xChild);
                         if (_parseResult != "")
                         {
                             return "Invalid product: " + Name

@@ -228,7 +228,7 @@ namespace App.Menus
 					if (childNode.Name.Equals(BaseXmlNodes.REF.ToString()))
 					{
 						commandNode = new CommandNode(Index, Name);
-						commandNode.SetParentName(Name);
+						commandNode.SetOwner(Name);
 						commandNode.SetLevel(GetImageId());
 						lastError = commandNode.ParseCommands(childNode, ref entries, p);
 						if (!(lastError != ""))

@@ -59,7 +59,7 @@ SetHint(XmlConfigReader.GetStringAttribute(pCapNode, Enums.BaseXmlAttribs.HINT.T
 if (node.Name.Equals(Enums.BaseXmlNodes.CAT.ToString()))
                                 {
                                     LicensedXmlItem pCat = new LicensedXmlItem(Index);
-                                    errmsg = pCat.LoadData(node, pFileNames);
+                                    errmsg = pCat.ParseXmlNode(node, pFileNames);
                                     if (errmsg != "")
                                     {
                                         return "Failed to load CapFileNameCategory -  Attributes for CapFileName." + Name + " : " + errmsg;
@@ -89,9 +89,9 @@ if (node.Name.Equals(Enums.BaseXmlNodes.CAT.ToString()))
  }
 private bool CheckforExsistingProductCapFileCategory(LicensedXmlItem newfilecat)
         {
-            if (Product.CapFileNameHierarchy!=null&& Product.CapFileNameHierarchy.Count>0)
+            if (Product.Types!=null&& Product.Types.Count>0)
             {
-                foreach (SettingDefinition fname in Product.CapFileNameHierarchy)
+                foreach (SettingDefinition fname in Product.Types)
                 {
                     LicensedXmlItem pExistingcat = fname.FindCategory(newfilecat.Name);
                     if(pExistingcat!=null)

@@ -455,7 +455,7 @@ internal class UiNode
                 {
                     CommandNode commandNode = new CommandNode(Index, QualifiedName);
 
-                    commandNode.enrtHdtS01(QualifiedName + '.' + Name);
+                    commandNode.SetOwner(QualifiedName + '.' + Name);
                     commandNode.SetLevel(ImageId);
 
                     commandNode.Type = XmlConfigReader.GetStringAttribute(xmlNode, Automation.Core.Shared.Enums.BaseXmlAttribs.TYPE.ToString(), "");
@@ -820,5 +820,32 @@ internal class UiNode
 
         return null;
     }
+    #region Accessors used by the catalogue readers
+    internal string GroupCaption { get; set; }
+
+    internal string GetVisibility() { return Visibility; }
+    internal string GetCaption() { return Caption; }
+    internal List<UiNode> GetChildren() { return Children; }
+    internal string GetApiName() { return ApiName; }
+    internal string GetExpectedWord() { return ExpandWord; }
+    internal void SetExpectedWord(string value) { ExpandWord = value; }
+    internal bool IsEnabled() { return Enabled; }
+    internal bool GetEnabled() { return Enabled; }
+    internal int GetImageId() { return ImageId; }
+    internal void SetImageId(int value) { ImageId = value; }
+    internal List<ObjectModel.BaseObject> GetParameters() { return Parameters; }
+    internal void SetParameters(List<ObjectModel.BaseObject> value) { Parameters = value; }
+    internal void SetEventData(string value) { EventData = value; }
+    internal CommandNode GetCommand() { return Command; }
+    internal void SetCommand(CommandNode value) { Command = value; }
+    internal string GetCommandName() { return Name; }
+    // The owner (group, or parent command path) of a command is its qualified name.
+    internal string GetGroupName() { return QualifiedName; }
+    internal void SetOwner(string value) { QualifiedName = value; }
+    internal void SetParentName(string value) { QualifiedName = value; }
+    // The level handed down the catalogue is the image of the group.
+    internal void SetLevel(int value) { GroupImageId = value; }
+    internal void SetGroupCaption(string value) { GroupCaption = value; }
+    #endregion
 }
 }

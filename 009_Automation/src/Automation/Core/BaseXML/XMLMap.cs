@@ -159,7 +159,7 @@ namespace Automation.Core.BaseXML
         return;
       foreach (Product product in this.GetProducts())
       {
-        foreach (SettingDefinition setting in product.GetSettings())
+        foreach (SettingDefinition setting in product.Types)
         {
           foreach (LicensedXmlItem category in setting.GetCategories())
           {
@@ -413,7 +413,7 @@ namespace Automation.Core.BaseXML
               if (returnDefaultValue)
                 return expertWord.DefaultValue;
               else
-                return expertWord.DefaultText;
+                return expertWord.DefaultValue;
             }
           }
           return string.Empty;
@@ -428,9 +428,9 @@ namespace Automation.Core.BaseXML
       {
         foreach (Product product in this.GetProducts())
         {
-          if (product.Name.Equals(Common.ProductName) && product.GetSettings() != null)
+          if (product.Name.Equals(Common.ProductName) && product.Types != null)
           {
-            foreach (SettingDefinition setting in product.GetSettings())
+            foreach (SettingDefinition setting in product.Types)
             {
               if (setting.GetCategories() != null)
               {
@@ -470,9 +470,9 @@ namespace Automation.Core.BaseXML
         return;
       foreach (Product product in this.GetProducts())
       {
-        if (product.Name.Equals(Common.ProductName) && product.GetSettings() != null)
+        if (product.Name.Equals(Common.ProductName) && product.Types != null)
         {
-          foreach (SettingDefinition setting in product.GetSettings())
+          foreach (SettingDefinition setting in product.Types)
           {
             if (setting.GetCategories() != null)
             {
@@ -503,9 +503,9 @@ namespace Automation.Core.BaseXML
       {
         foreach (Product product in this.GetProducts())
         {
-          if (product.Name.Equals(Common.ProductName) && product.GetSettings() != null)
+          if (product.Name.Equals(Common.ProductName) && product.Types != null)
           {
-            foreach (SettingDefinition setting in product.GetSettings())
+            foreach (SettingDefinition setting in product.Types)
             {
               if (setting.GetCategories() != null)
               {
@@ -559,9 +559,9 @@ namespace Automation.Core.BaseXML
         return;
       foreach (Product product in this.GetProducts())
       {
-        if (product.Name.Equals(Common.ProductName) && product.GetSettings() != null)
+        if (product.Name.Equals(Common.ProductName) && product.Types != null)
         {
-          foreach (SettingDefinition setting in product.GetSettings())
+          foreach (SettingDefinition setting in product.Types)
           {
             if (setting.GetCategories() != null)
             {
@@ -666,7 +666,7 @@ namespace Automation.Core.BaseXML
       {
         foreach (Product product in this.GetProducts())
         {
-          foreach (SettingDefinition setting in product.GetSettings())
+          foreach (SettingDefinition setting in product.Types)
           {
             foreach (LicensedXmlItem category in setting.GetCategories())
             {
@@ -734,7 +734,7 @@ namespace Automation.Core.BaseXML
       {
         foreach (Product product in this.GetProducts())
         {
-          foreach (SettingDefinition setting in product.GetSettings())
+          foreach (SettingDefinition setting in product.Types)
           {
             foreach (LicensedXmlItem category in setting.GetCategories())
             {

@@ -16,6 +16,33 @@ namespace Automation.Core.CommonFiles
 
         internal abstract AbstractEntry CreateEntryObject(AbstractFile containerFile, XmlNode node);
 
+        /// <summary>
+        /// The entries stored under the given node (a new Logs node when none is given).
+        /// </summary>
+        protected AbstractEntryList(AbstractFile containerFile, XmlNode node)
+        {
+            this.containerFile = containerFile;
+            if (node == null)
+            {
+                node = containerFile.Document.CreateElement("Logs");
+                containerFile.Document.DocumentElement.AppendChild(node);
+            }
+            this.node = node;
+            this.collection = new List<AbstractEntry>();
+            foreach (XmlNode child in node.ChildNodes)
+            {
+                if (child.NodeType == XmlNodeType.Element)
+                {
+                    this.collection.Add(CreateEntryObject(containerFile, child));
+                }
+            }
+        }
+
+        protected AbstractEntryList(AbstractFile containerFile)
+            : this(containerFile, null)
+        {
+        }
+
         #region ICollection<AbstractEntry> Members
 
         /// <summary>

@@ -21,6 +21,7 @@ using Packaging.Resources2;
 namespace Automation.Core.CommonFiles
 
 {
+    using Constants = Automation.Core.Shared.Constants;
 
     /// <summary>
 
@@ -156,6 +157,44 @@ namespace Automation.Core.CommonFiles
 
             New(rootNodeName);
 
+        }
+
+        /// <summary>
+        /// Opens the file at the path for editing (read-only when not writable); a file that does not exist yet
+        /// is created in memory, to be written by Save(filePath).
+        /// </summary>
+        public AbstractFile(string filePath, bool writable)
+        {
+            if (!File.Exists(filePath))
+            {
+                New(GetType().Name);
+                return;
+            }
+            _filePath = filePath;
+            _fileOpenedMode = FileOpenedModes.Edit;
+            _pkg = Package.Open(filePath, FileMode.Open, writable ? FileAccess.ReadWrite : FileAccess.Read);
+            _doc = new XmlDocument();
+            Uri uri = new Uri("/" + Constants.PropertiesFilename, UriKind.Relative);
+            if (_pkg.PartExists(uri))
+            {
+                using (Stream stream = _pkg.GetPart(uri).GetStream(FileMode.Open, FileAccess.Read))
+                {
+                    _doc.Load(stream);
+                }
+            }
+            else
+            {
+                _doc.AppendChild(_doc.CreateElement(GetType().Name));
+            }
+        }
+
+        /// <summary>
+        /// Opens the file at the path read-only and keeps only its properties node (abstractPropertyNode).
+        /// </summary>
+        public AbstractFile(string filePath, int propertiesOnly)
+            : this(filePath, false)
+        {
+            abstractPropertyNode = _doc.DocumentElement["Properties"];
         }
 
 

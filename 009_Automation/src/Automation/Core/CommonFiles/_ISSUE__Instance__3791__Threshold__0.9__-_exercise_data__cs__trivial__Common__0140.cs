@@ -29,6 +29,31 @@ namespace Automation.Core.CommonFiles
 
 
 
+        /// <summary>
+        /// The meta info of a file: the given node, or a new one describing this product.
+        /// </summary>
+        protected AbstractMetaInfo(AbstractFile containerFile, XmlNode node)
+        {
+            this.containerFile = containerFile;
+            if (node == null)
+            {
+                node = containerFile.Document.CreateElement("MetaInfo");
+                foreach (string[] item in new string[][] {
+                    new string[] { "v", "1.0" },
+                    new string[] { "pn", Automation.Core.Shared.Common.ProductName },
+                    new string[] { "pt", Automation.Core.Shared.Common.ProductType.ToString() },
+                    new string[] { "pv", Automation.Core.Shared.Common.ProductVersion },
+                    new string[] { "pb", Automation.Core.Shared.Common.ProductBuild } })
+                {
+                    XmlNode child = containerFile.Document.CreateElement(item[0]);
+                    child.InnerText = item[1];
+                    node.AppendChild(child);
+                }
+                containerFile.Document.DocumentElement.AppendChild(node);
+            }
+            this.node = node;
+        }
+
         static AbstractMetaInfo()
 
         {

@@ -11,6 +11,7 @@ using static Automation.Core.Shared.Enums;
 
 namespace Automation.Core.OrchestraModel
 {
+    using Constants = Automation.Core.Shared.Constants;
     public class OrchestraTaskInfo
     {
         public string TaskFilePath;

@@ -148,5 +148,28 @@ namespace Automation.Core.Properties {
                 return ResourceManager.GetString("VariableDoesNotExist", resourceCulture);
             }
         }
+        internal static string ParameterNotExist {
+            get {
+                return ResourceManager.GetString("ParameterNotExist", resourceCulture);
+            }
+        }
+        
+        internal static string ParameterNotExists {
+            get {
+                return ResourceManager.GetString("ParameterNotExists", resourceCulture);
+            }
+        }
+        
+        internal static string ExceptionInSetParameter {
+            get {
+                return ResourceManager.GetString("ExceptionInSetParameter", resourceCulture);
+            }
+        }
+        
+        internal static string CommandValidationFailBecauseNOTselectCommandtoExecute {
+            get {
+                return ResourceManager.GetString("CommandValidationFailBecauseNOTselectCommandtoExecute", resourceCulture);
+            }
+        }
     }
 }

@@ -40,6 +40,9 @@ namespace Automation.Core.Shared
 
         public static short DefaultPlayModeType = 0;
 
+        /// <summary>The date formats a date parameter may be written in.</summary>
+        public static string[] validDateFormats = { "MM/dd/yyyy", "M/d/yyyy", "MM/dd/yyyy HH:mm:ss", "dd-MM-yyyy", "yyyy-MM-dd" };
+
         public static Size FixedResolution { get { return SystemInformation.PrimaryMonitorSize; } }
 
         /// <summary>The command catalogue, loaded on first use.</summary>
@@ -104,7 +107,7 @@ namespace Automation.Core.Shared
                 case BaseObjectsTypes.Rectangle: return new RectangleValues.RectangleObject();
                 case BaseObjectsTypes.Image: return new ImageValues.ImageObject();
                 case BaseObjectsTypes.List: return new ejKGYE9oldRMBCNEOt.StringListObject();
-                case BaseObjectsTypes.Array: return new Arrays.ArrayObject();
+                case BaseObjectsTypes.Array: return new Arrays.ArrayObject(new string[0]);
                 case BaseObjectsTypes.BinaryData: return new AABinaryData();
                 default:
                     StringValues.StringObject text = new StringValues.StringObject();

@@ -118,7 +118,8 @@ namespace Automation.Core.Shared
             IntegrationPack,
             Server,
             EnterpriseServer,
-            StandardExclusive
+            StandardExclusive,
+            Unknown
         }
 
         public enum ProductTypes

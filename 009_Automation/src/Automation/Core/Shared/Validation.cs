@@ -24,7 +24,7 @@ namespace Automation.Core.Shared
         /// </summary>
         /// <param name="value">Value to be converted to int</param>
         /// <returns>true if value can be converted to int else false</returns>
-        public static bool isInteger(string value)
+        public static bool isInteger(this string value)
         {
             int i = 0;
             return int.TryParse(value, out i);
@@ -35,7 +35,7 @@ namespace Automation.Core.Shared
         /// </summary>
         /// <param name="value">Value to be converted to float</param>
         /// <returns>true if value can be converted to float else false</returns>
-        public static bool isFloat(string value)
+        public static bool isFloat(this string value)
         {
             float i = 0;
             return float.TryParse(value, out i);
@@ -57,7 +57,7 @@ namespace Automation.Core.Shared
         /// </summary>
         /// <param name="value">Value to be converted to double</param>
         /// <returns>true if value can be converted to double else false</returns>
-        public static bool isDouble(string value)
+        public static bool isDouble(this string value)
         {
             double l = 0;
             return double.TryParse(value, out l);
@@ -68,7 +68,7 @@ namespace Automation.Core.Shared
         /// </summary>
         /// <param name="value">Value to be converted to double</param>
         /// <returns>true if value can be converted to double else false</returns>
-        public static bool isNumeric(string value)
+        public static bool isNumeric(this string value)
         {
             double l = 0;
             return double.TryParse(value, out l);
@@ -79,7 +79,7 @@ namespace Automation.Core.Shared
         /// </summary>
         /// <param name="value">Value to be converted to dateTime</param>
         /// <returns>true if value can be converted to double else false</returns>
-        public static bool isDate(string value)
+        public static bool isDate(this string value)
         {
             try
             {
@@ -120,7 +120,7 @@ namespace Automation.Core.Shared
         /// <param name="value">value to checked</param>
         /// <param name="command">Command from which it is to be checked</param>
         /// <returns>true if sring is a valid variabel else false</returns>
-        public static bool isVariable(string value, ICommand command)
+        public static bool isVariable(this string value, ICommand command)
         {
             if (value.StartsWith(Constants.VariableFunctionStarter) && value.EndsWith(Constants.VariableFunctionFinisher))
             {
@@ -139,7 +139,7 @@ namespace Automation.Core.Shared
         /// <param name="displayName">Diaplay name of teh variable</param>
         /// <param name="command">Command from which it is to be verified</param>
         /// <returns>Error to be displayed on the UI</returns>
-        public static string isValidVariable(string value, string displayName, ICommand command)
+        public static string isValidVariable(this string value, string displayName, ICommand command)
         {
             return "";
         }
@@ -149,7 +149,7 @@ namespace Automation.Core.Shared
         /// </summary>
         /// <param name="value">value to be checked</param>
         /// <returns>true if value is boolean or false if the value is not boolean</returns>
-        public static bool isBoolean(string value)
+        public static bool isBoolean(this string value)
         {
             if (value.ToLower().Equals("true") ||
                 value.ToLower().Equals("yes") ||
@@ -198,7 +198,7 @@ namespace Automation.Core.Shared
         /// </summary>
         /// <param name="value">Value to be checked</param>
         /// <returns>true if teh value is a list or false if value is not a List</returns>
-        public static bool isList(Object value)
+        public static bool isList(this Object value)
         {
             if (value != null && value.GetType().ToString().ToUpper().Equals(typeof(List<string>).ToString().ToUpper()))
             {

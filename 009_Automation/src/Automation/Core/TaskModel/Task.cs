@@ -26,6 +26,7 @@ using Licensing2;
 
 namespace Automation.Core.TaskModel
 {
+    using Constants = Automation.Core.Shared.Constants;
     [LicenseProvider(typeof(CommandLicenseProvider.LicenseKeyProvider))]
     public class Task : ITask
     {
@@ -154,7 +155,7 @@ namespace Automation.Core.TaskModel
                             filename += "." + Automation.Core.Shared.Enums.TaskTypeExtensions.ltmr;
                             break;
                         case TaskTypes.Task:
-                            if (Common.ProductType == ProductTypes.NONE ||
+                            if (Common.ProductType == ProductTypes.AA ||
                                 Common.ProductType == ProductTypes.AAS ||
                                 Common.ProductType == ProductTypes.AAES)
                             {
@@ -1473,7 +1474,7 @@ namespace Automation.Core.TaskModel
                 }
                 return string.Empty;
             }
-            if (Common.ProductType == ProductTypes.NONE || Common.ProductType == ProductTypes.AAS)
+            if (Common.ProductType == ProductTypes.AA || Common.ProductType == ProductTypes.AAS)
             {
                 if (command.Name.ToLower() == "screenrecording")
                 {
@@ -1703,7 +1704,7 @@ namespace Automation.Core.TaskModel
 
             Properties.LastModified = DateTime.Now.Month.ToString("00") + '/' + DateTime.Now.Day.ToString("00") + '/' + DateTime.Now.Year.ToString("0000") + ' ' + DateTime.Now.Hour.ToString("00") + ':' + DateTime.Now.Minute.ToString("00") + ':' + DateTime.Now.Second.ToString("00");
 
-            if (Common.ProductType == ProductTypes.NONE ||
+            if (Common.ProductType == ProductTypes.AA ||
                 Common.ProductType == ProductTypes.AAS ||
                 Common.ProductType == ProductTypes.AAES)
             {

@@ -140,7 +140,7 @@ namespace Automation.Core.CommonFiles.Avatar
                                 resourceName = '/' + resourceName;
                         }
                         if (this.ResourceExists(resourceName))
-                            returnString += System.Environment.NewLine + this.GetResourceFilePath(resourceName, newPackage);
+                            returnString += System.Environment.NewLine + this.CopyResource(resourceName, newPackage);
                     }
                 }
             }

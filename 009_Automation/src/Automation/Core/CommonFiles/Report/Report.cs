@@ -129,6 +129,11 @@ namespace Automation.Core.CommonFiles.Report
             LicenseManager.Validate(typeof(Report));
         }
 
+        public Report(ReportFile file)
+            : base(file, "Report")
+        {
+        }
+
         public Report(ReportFile file, XmlNode node)
             : base(file, node)
         {

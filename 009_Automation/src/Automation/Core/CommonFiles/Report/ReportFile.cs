@@ -50,6 +50,18 @@ namespace Automation.Core.CommonFiles.Report
         }
         #endregion
 
+        /// <summary>
+        /// Opens the report file at the path (or a new one to be saved there).
+        /// </summary>
+        public ReportFile(string filePath)
+            : base(filePath, true)
+        {
+            this.FilePath = filePath;
+            this.metaInfo = new ReportMetaInfo(this, this.Document.DocumentElement["MetaInfo"]);
+            this.properties = new ReportProperties(this, this.Document.DocumentElement["Properties"]);
+            this.report = new Reports(this, this.Document.DocumentElement["Logs"]);
+        }
+
         static ReportFile()
         {
             LicenseManager.Validate(typeof(ReportFile));
@@ -96,7 +108,7 @@ namespace Automation.Core.CommonFiles.Report
 
         public override void Save()
         {
-            if (this.Mode == ContainerFile.ContainerModes.File && !string.IsNullOrEmpty(this.FilePath))
+            if (this.Mode == FileOpenedModes.Edit && !string.IsNullOrEmpty(this.FilePath))
             {
                 this.Save(this.FilePath);
             }

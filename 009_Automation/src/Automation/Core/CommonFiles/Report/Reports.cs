@@ -7,6 +7,10 @@ namespace Automation.Core.CommonFiles.Report
     [LicenseProvider(typeof(CommandLicenseProvider.LicenseKeyProvider))]
     public sealed class Reports : AbstractEntryList
     {
+        public Reports(AbstractFile file, XmlNode node) : base(file, node) { }
+
+        public Reports(AbstractFile file) : base(file) { }
+
         static Reports()
         {
             LicenseManager.Validate(typeof(Reports));

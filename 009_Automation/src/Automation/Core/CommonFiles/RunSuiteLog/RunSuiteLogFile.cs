@@ -391,6 +391,8 @@ namespace Automation.Core.CommonFiles.RunSuiteLog
 	[System.ComponentModel.LicenseProvider(typeof(CommandLicenseProvider.LicenseKeyProvider))]
 	public sealed class RunSuiteLogs : AbstractEntryList 
 	{
+		public RunSuiteLogs(AbstractFile file, XmlNode node) : base(file, node) { }
+
 		internal override AbstractEntry CreateEntryObject(AbstractFile containerFile, XmlNode node)
 		{
 			RunSuiteLogFile runSuiteLogFile = containerFile as RunSuiteLogFile;

@@ -25,6 +25,8 @@ namespace Automation.Core.CommonFiles.TestLog
 			return new ObjectProperty(TestLogFile,node);
 		}
 
+		public ObjectProperties(AbstractFile file, XmlNode node) : base(file, node) { }
+
 		static ObjectProperties()
 		{
             LicenseManager.Validate(typeof(ObjectProperties));

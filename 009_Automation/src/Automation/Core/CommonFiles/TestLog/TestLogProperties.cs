@@ -11,6 +11,22 @@ namespace Automation.Core.CommonFiles.TestLog
     /// </summary>
     public sealed class TestLogProperties : AbstractProperties
     {
+        private const string PROPERTY_NAME = "Name";
+        private const string PROPERTY_TITLE = "Title";
+        private const string PROPERTY_TEST = "Test";
+        private const string PROPERTY_START_TIME = "StartTime";
+        private const string PROPERTY_END_TIME = "EndTime";
+        private const string PROPERTY_STATUS = "Status";
+        private const string PROPERTY_CP_PASSED = "CpPassed";
+        private const string PROPERTY_CP_FAILED = "CpFailed";
+        private const string PROPERTY_CP_TOTAL = "CpTotal";
+        private const string PROPERTY_SOURCE = "Source";
+        private const string PROPERTY_TOTAL_WARNING = "TotalWarning";
+        private const string PROPERTY_PLAY_BROWSER = "PlayBrowser";
+        private const string PROPERTY_MOBILE_IP = "MobileIp";
+
+        public TestLogProperties(AbstractFile file, System.Xml.XmlNode node) : base(file, node) { }
+
         /// <summary>
         /// Gets or sets the name. This is a logical name for the test to be run.
         /// </summary>

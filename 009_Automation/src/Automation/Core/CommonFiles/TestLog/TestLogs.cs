@@ -7,6 +7,10 @@ namespace Automation.Core.CommonFiles.TestLog
 {
     public sealed class TestLogs : AbstractEntryList
     {
+        public TestLogs(AbstractFile file, XmlNode node) : base(file, node) { }
+
+        public TestLogs(AbstractFile file) : base(file) { }
+
         /// <summary>
         /// Creates the entry object.
         /// </summary>

@@ -10,6 +10,9 @@ namespace Automation.Core.CommonFiles.VisualLog
 {
     public sealed class VisualLog : AbstractEntry
     {
+        private const string PROPERTY_LINE_NUMBER = "LineNumber";
+        private const string PROPERTY_VISUAL_IMAGE = "VisualImage";
+
         /// <summary>
         /// Gets or sets the line number.
         /// </summary>

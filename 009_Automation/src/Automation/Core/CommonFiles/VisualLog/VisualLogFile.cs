@@ -69,6 +69,19 @@ namespace Automation.Core.CommonFiles.VisualLog
         /// </summary>
         /// <param name="fileName">Name of the file.</param>
         /// <returns></returns>
+        /// <summary>
+        /// Loads the visual log of screenshots in the package at the path.
+        /// </summary>
+        public VisualLogFile(string fileName)
+            : base("VisualLogFile")
+        {
+            string message = Load(fileName);
+            if (!string.IsNullOrEmpty(message))
+            {
+                throw new IOException(message);
+            }
+        }
+
         private string Load(string fileName)
         {
             Package p = null;

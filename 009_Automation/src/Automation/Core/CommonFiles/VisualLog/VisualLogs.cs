@@ -8,6 +8,10 @@ namespace Automation.Core.CommonFiles.VisualLog
 {
     public sealed class VisualLogs : AbstractEntryList
     {
+        public VisualLogs(AbstractFile file, XmlNode node) : base(file, node) { }
+
+        public VisualLogs(AbstractFile file) : base(file) { }
+
         /// <summary>
         /// Creates the entry object.
         /// </summary>

@@ -123,7 +123,7 @@ namespace Automation.Core.TaskModel.CommandModel
                 API = GetAPI();
                 if (this.Parameters != null)
                 {
-                    UiNode expert = Common.MyXmlMap.GetCommandExpert(Group, API);
+                    UiNode expert = Common.MyXmlMap.FindCommand(Group, API);
                     if (expert != null)
                     {
                         if (expert.Parameters != null)
@@ -133,9 +133,9 @@ namespace Automation.Core.TaskModel.CommandModel
                                 pe.EventData = ReserveTokenParameterValue(pe);
                             }
                             string data = expert.EventData;
-                            if (readableEvenetDataCalled && !string.IsNullOrEmpty(expert.EventDataReadableFormat))
+                            if (readableEvenetDataCalled && !string.IsNullOrEmpty(expert.EventDataReadable))
                             {
-                                data = expert.EventDataReadableFormat;
+                                data = expert.EventDataReadable;
                             }
 
                             string[] expertMarks = GetTokensInExpertData(data);
@@ -416,7 +416,7 @@ namespace Automation.Core.TaskModel.CommandModel
                 }
 
                 List<UiNode> commandExperts = new List<UiNode>();
-                Common.MyXmlMap.LoadCommandExperts(Group, Name, ref commandExperts);
+                Common.MyXmlMap.CollectCommands(Group, Name, ref commandExperts);
 
                 if (parameters == null)
                     parameters = new ParameterCollection(this);
@@ -427,12 +427,12 @@ namespace Automation.Core.TaskModel.CommandModel
                 }
                 if (commandExperts.Count > 0)
                 {
-                    underProductType = commandExperts[0].UnderProductType;
-                    imageIndex = commandExperts[0].ImageIndex;
-                    allowSnap = commandExperts[0].AllowSnap;
+                    underProductType = commandExperts[0].CertificateType;
+                    imageIndex = commandExperts[0].ImageId;
+                    allowSnap = commandExperts[0].Snapshot;
                     groupCaption = commandExperts[0].GroupCaption;
-                    expertWord = commandExperts[0].CommandExpertWord;
-                    caption = commandExperts[0].CommandCaption;
+                    expertWord = commandExperts[0].ExpandWord;
+                    caption = commandExperts[0].Caption;
                     foreach (UiNode commandExpert in commandExperts)
                     {
                         if (commandExpert.Parameters != null)
@@ -494,7 +494,7 @@ namespace Automation.Core.TaskModel.CommandModel
                 if (eventdata == null || string.IsNullOrEmpty(eventdata))
                     eventdata = EventData;
                 if (!string.IsNullOrEmpty(this.parameterValue))
-                    wXmlDoc.AddChildElement(cmdNode, TaskNodes.EVENTDATA.ToString(), eventdata);
+                    wXmlDoc.AddChildElement(cmdNode, "EventData", eventdata);
                 if (Group.Trim().Length > 0 && Name.Trim().Length > 0 && Parameters != null)
                     Parameters.SaveParameters(wXmlDoc, cmdNode);
 
@@ -686,16 +686,16 @@ namespace Automation.Core.TaskModel.CommandModel
         public static ICommand Create(ITask task, string expertViewPath)
         {
             Command command = new Command(task, "", "");
-            UiNode commadExpert = Common.MyXmlMap.GetCommandExpert(expertViewPath);
+            UiNode commadExpert = Common.MyXmlMap.FindCommandByPath(expertViewPath);
             if (commadExpert != null)
             {
-                command.Group = commadExpert.CommandGroupExpert;
-                command.API = commadExpert.CommandAPIName;
+                command.Group = commadExpert.QualifiedName;
+                command.API = commadExpert.ApiName;
                 command.Name = commadExpert.Name;
-                command.Caption = commadExpert.CommandCaption;
-                command.ImageIndex = commadExpert.ImageIndex;
-                command.allowSnap = commadExpert.AllowSnap;
-                command.ExpertWord = commadExpert.CommandCaption;
+                command.Caption = commadExpert.Caption;
+                command.ImageIndex = commadExpert.ImageId;
+                command.allowSnap = commadExpert.Snapshot;
+                command.ExpertWord = commadExpert.Caption;
                 command.EventData = commadExpert.EventData;
                 command.ParentTask = (Task)task;
                 if (commadExpert.Parameters != null)
@@ -783,7 +783,7 @@ namespace Automation.Core.TaskModel.CommandModel
         internal void RebuildParameters()
         {
             this.API = GetAPI();
-            UiNode expert = Common.MyXmlMap.GetCommandExpert(this.group, this.API);
+            UiNode expert = Common.MyXmlMap.FindCommand(this.group, this.API);
             autoUpdatedParameters = new List<Parameter>();
             if (expert != null && expert.Parameters != null)
             {

@@ -201,18 +201,18 @@ namespace Automation.Core.TaskModel.RequestModel
                 API = GetAPI();
                 if (Parameters != null)
                 {
-                    UiNode apiNode = Common.MyXmlMap.GetApiNode(Group, API);
+                    UiNode apiNode = Common.MyXmlMap.FindCommand(Group, API);
                     if (apiNode != null)
                     {
-                        if (apiNode.ArgsList != null)
+                        if (apiNode.Parameters != null)
                         {
-                            foreach (BaseObject arg in apiNode.ArgsList)
+                            foreach (BaseObject arg in apiNode.Parameters)
                             {
                                 arg.EventData = GetArgumentValue(arg);
                             }
                             string eventData = apiNode.EventData;
-                            if (isPreDefinedCommandAtrib && !string.IsNullOrEmpty(apiNode.RemoteEventData))
-                                eventData = apiNode.RemoteEventData;
+                            if (isPreDefinedCommandAtrib && !string.IsNullOrEmpty(apiNode.EventDataReadable))
+                                eventData = apiNode.EventDataReadable;
 
                             string[] tokens = GetTokens(eventData);
                             if (tokens != null)
@@ -220,7 +220,7 @@ namespace Automation.Core.TaskModel.RequestModel
                                 foreach (string token in tokens)
                                 {
                                     Predicate<BaseObject> predTokens = p1 => token.Equals("{" + p1.Index + "}");
-                                    if (!apiNode.ArgsList.Exists(predTokens))
+                                    if (!apiNode.Parameters.Exists(predTokens))
                                     {
                                         eventData = eventData.Replace(token, string.Empty);
                                     }
@@ -232,7 +232,7 @@ namespace Automation.Core.TaskModel.RequestModel
                                 foreach (string token in tokens)
                                 {
                                     Predicate<BaseObject> pred = p1 => token.Equals("{" + p1.Index + "}");
-                                    BaseObject arg = apiNode.ArgsList.Find(pred);
+                                    BaseObject arg = apiNode.Parameters.Find(pred);
                                     if (arg != null)
                                     {
                                         eventData = eventData.Replace(token, arg.EventData);
@@ -866,7 +866,7 @@ namespace Automation.Core.TaskModel.RequestModel
             }
 
             List<UiNode> apiNodes = new List<UiNode>();
-            Common.MyXmlMap.GetApiNodes(Group, Name, ref apiNodes);
+            Common.MyXmlMap.CollectCommands(Group, Name, ref apiNodes);
 
             if (parametersAtrib == null)
             {
@@ -882,18 +882,18 @@ namespace Automation.Core.TaskModel.RequestModel
             }
             if (apiNodes.Count > 0)
             {
-                defineProductTypeAtrib = apiNodes[0].UnderProductType;
-                imageTypeAtrib = apiNodes[0].ImageType;
-                allowSnapAtrib = apiNodes[0].AllowSnap;
-                technicalTextAtrib = apiNodes[0].TechnicalText;
-                expertWordAtrib = apiNodes[0].ExpertWord;
+                defineProductTypeAtrib = apiNodes[0].CertificateType;
+                imageTypeAtrib = apiNodes[0].ImageId;
+                allowSnapAtrib = apiNodes[0].Snapshot;
+                technicalTextAtrib = apiNodes[0].Hint;
+                expertWordAtrib = apiNodes[0].ExpandWord;
                 Caption = apiNodes[0].Caption;
                 GroupCaption = apiNodes[0].GroupCaption;
                 foreach (UiNode api in apiNodes)
                 {
-                    if (api.ArgsList != null)
+                    if (api.Parameters != null)
                     {
-                        foreach (var arg in api.ArgsList)
+                        foreach (var arg in api.Parameters)
                         {
                             parametersAtrib.AddFromDefinition(arg);
 
@@ -1293,11 +1293,11 @@ namespace Automation.Core.TaskModel.RequestModel
         internal void LoadParameterDefinitions()
         {
             API = GetAPI();
-            UiNode apiNode = Common.MyXmlMap.GetApiNode(Group, API);
+            UiNode apiNode = Common.MyXmlMap.FindCommand(Group, API);
             mainParameters = new List<Parameter>();
-            if (apiNode != null && apiNode.ArgsList != null)
+            if (apiNode != null && apiNode.Parameters != null)
             {
-                foreach (BaseObject arg in apiNode.ArgsList)
+                foreach (BaseObject arg in apiNode.Parameters)
                 {
                     GetSetOfValueProperties(arg);
                 }
@@ -1384,7 +1384,7 @@ namespace Automation.Core.TaskModel.RequestModel
 
                 if (!string.IsNullOrEmpty(rawCommandTextAtrib))
                 {
-                    e.AddChildElement(node, Enums.CommandAttribs.ETCM.ToString(), eventDataStr);
+                    e.AddChildElement(node, "FileEventData", eventDataStr);
                 }
 
                 if ((Group.Trim().Length > 0) && (Name.Trim().Length > 0))

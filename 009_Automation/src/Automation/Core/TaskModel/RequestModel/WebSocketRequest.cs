@@ -19,6 +19,7 @@ using ParameterValues;
 using Packaging.Resources2;
 using TaskFileStorage;
 using XmlConfig;
+using ImageValues;
 using eeE9wnx5cyin8pkTcO;
 using static Automation.Core.Shared.Common;
 
@@ -172,19 +173,19 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
             if (Parameters != null)
             {
                 UiNode map;
-                map = MyXmlMap.GetXmlMap(Group, API);
+                map = MyXmlMap.FindCommand(Group, API);
                 if (map != null)
                 {
-                    if (map.GetXmlParas() != null)
+                    if (map.Parameters != null)
                     {
-                        foreach (BaseObject s in map.GetXmlParas())
+                        foreach (BaseObject s in map.Parameters)
                         {
                             s.EventData = GetInputValue(s);
                         }
                        
-                        string readablestr = map.GetReadableExp();
-                        if(SetReadableValue && !string.IsNullOrEmpty(map.XmlEventData))
-                            readablestr = map.XmlEventData;
+                        string readablestr = map.EventData;
+                        if(SetReadableValue && !string.IsNullOrEmpty(map.EventDataReadable))
+                            readablestr = map.EventDataReadable;
 
                         string[] findStrings = ExtractTokens(readablestr);
 
@@ -192,7 +193,7 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
                         {
                             foreach (string token in findStrings)
                             {
-                                if (map.GetXmlParas().Exists(p1 => token.Equals('{' + p1.Index + '}')) == false)
+                                if (map.Parameters.Exists(p1 => token.Equals('{' + p1.Index + '}')) == false)
                                 {
                                     readablestr = readablestr.Replace(token, string.Empty);
                                 }
@@ -202,7 +203,7 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
                         {
                             foreach (string token in findStrings)
                             {
-                                BaseObject p = map.GetXmlParas().Find(p1 => token.Equals('{' + p1.Index + '}'));
+                                BaseObject p = map.Parameters.Find(p1 => token.Equals('{' + p1.Index + '}'));
                                 if (p != null)
                                 {
                                     readablestr = readablestr.Replace(token, p.EventData);
@@ -213,7 +214,7 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
                         return readablestr;
                         
                     }
-                     return map.GetReadableExp();
+                     return map.EventData;
                     
                 }
             }
@@ -655,7 +656,7 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
 			this.currRequestName = Name;
 		}
 		List<UiNode> cis = new List<UiNode>();
-		MyXmlMap.Init(Group, Name, ref cis);
+		MyXmlMap.CollectCommands(Group, Name, ref cis);
 		if (parameters == null) {
 			parameters = new ParameterCollection(this);
 		}
@@ -664,17 +665,17 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
 			parameters.ParentCommand = this;
 		}
 		if (cis.Count > 0) {
-			minProductType = cis[0].CertType;
-			MaxNumofParms = cis[0].CPCount;
-			AllowSnap = cis[0].AllowDragXpath;
-			xmlApi = cis[0].Api;
-			expWord = cis[0].ExpertWord;
+			minProductType = cis[0].CertificateType;
+			MaxNumofParms = (cis[0].Parameters == null ? 0 : cis[0].Parameters.Count);
+			AllowSnap = cis[0].Snapshot;
+			xmlApi = cis[0].ApiName;
+			expWord = cis[0].ExpandWord;
 			caption = cis[0].Caption;
 			GroupCaption = cis[0].GroupCaption;
 			// Create parameter from Xml file with default values
 			foreach (UiNode cip in cis) {
-				if (cip.GetXmlParas() != null) {
-					foreach (BaseObject para in cip.GetXmlParas()) {
+				if (cip.Parameters != null) {
+					foreach (BaseObject para in cip.Parameters) {
 						parameters.AddFromDefinition(para);
 						if (para.Switches != null) {
 							foreach (ParameterNode p in para.Switches) {
@@ -940,11 +941,11 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
     internal void RebuildParameters()
     {
         API = GetAPI();
-        UiNode map = MyXmlMap.GetXmlMap(Group, API);
+        UiNode map = MyXmlMap.FindCommand(Group, API);
         parameters_save = new List<Parameter>();
-        if (map != null && map.GetXmlParas() != null)
+        if (map != null && map.Parameters != null)
         {
-            foreach (BaseObject definition in map.GetXmlParas())
+            foreach (BaseObject definition in map.Parameters)
             {
                 CollectSavedParameter(definition);
             }

@@ -8,6 +8,7 @@ using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
 using Automation.Core.Arrays;
 using StringValues;
+using ejKGYE9oldRMBCNEOt;
 using TaskFileStorage;
 using XmlConfig;
 

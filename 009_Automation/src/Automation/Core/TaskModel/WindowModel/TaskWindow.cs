@@ -219,7 +219,7 @@ namespace Automation.Core.TaskModel.WindowModel
                             }
                             else if (n1.Name.Equals(WindowAttribs.STA.ToString()))
                             {
-                                WindowStates w = (WindowStates)Enum.Parse(typeof(WindowStates),XmlConfigReader.GetStringAttribute(n1,WindowAttribs.NAM.ToString(),WindowStates.Default.ToString()));
+                                WindowStates w = (WindowStates)Enum.Parse(typeof(WindowStates),XmlConfigReader.GetStringAttribute(n1,WindowAttribs.NAM.ToString(),Enums.WindowStates.SW_NORMAL.ToString()));
                                 this.WindowStates.Add(this.WindowStates.Count + 1, w);
                             }
                             else if (n1.Name.Equals(WindowAttribs.RES.ToString()))
