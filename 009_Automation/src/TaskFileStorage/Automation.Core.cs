@@ -211,7 +211,7 @@ namespace TaskFileStorage
             {
                 string result = "";
                 commands.Clear();
-                XmlNode node = this.Document.SelectSingleNode(Integrity.StringTable.eP6ceQ9J7g(64604));
+                XmlNode node = this.Document.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64284)];
                 if (node != null)
                 {
                     if (!XmlConfig.XmlConfigReader.ComputeChecksum(node).Equals(checksum) && !this.AllowMissingNodes)
@@ -303,7 +303,7 @@ namespace TaskFileStorage
             try
             {
                 variables.Clear();
-                XmlNode node = this.Document.SelectSingleNode(Integrity.StringTable.eP6ceQ9J7g(65278));
+                XmlNode node = this.Document.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64328)];
                 if (node != null)
                 {
                     if (!XmlConfig.XmlConfigReader.ComputeChecksum(node).Equals(checksum) && !this.AllowMissingNodes)
@@ -351,7 +351,7 @@ namespace TaskFileStorage
             {
                 string result = "";
                 windows.Clear();
-                XmlNode node = this.Document.SelectSingleNode(Integrity.StringTable.eP6ceQ9J7g(65926));
+                XmlNode node = this.Document.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64360)];
                 windows.Clear();
                 if (node != null)
                 {

@@ -72,7 +72,15 @@ namespace XmlConfig
             {
                 return;
             }
-            node.InnerText = Convert.ToBase64String(Encoding.UTF8.GetBytes(node.InnerXml));
+            string encoded = Convert.ToBase64String(Encoding.UTF8.GetBytes(node.InnerXml));
+            if (encoded.Length == 0)
+            {
+                node.InnerXml = string.Empty;
+            }
+            else
+            {
+                node.InnerText = encoded;
+            }
         }
 
         /// <summary>Restores the content of an encoded node (in place) and returns it; null if it cannot be decoded.</summary>

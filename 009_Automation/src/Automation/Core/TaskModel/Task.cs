@@ -60,8 +60,8 @@ namespace Automation.Core.TaskModel
         private IResourcePackage _Package;
         #endregion
 
-        [DllImport("user32.dll")]
-        private static extern short GetKeyState(int nVirtKey);
+        // user32 GetKeyState through its stand-in (stubs/User32), which works where user32 is missing
+        private static short GetKeyState(int nVirtKey) { return User32.GetKeyState(nVirtKey); }
 
         #region Properties
 

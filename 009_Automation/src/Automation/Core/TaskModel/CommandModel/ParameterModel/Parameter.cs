@@ -236,17 +236,19 @@ namespace Automation.Core.TaskModel.CommandModel.ParameterModel
             System.Xml.XmlNode node = engine.CreateElement(TaskNodes.PAR.ToString());
             try
             {
-                engine.AddAttribute(node, "name", Name);
-                engine.AddAttribute(node, "type", BaseValue.Type.ToString());
+                engine.AddAttribute(node, "NAM", Name);
+                engine.AddAttribute(node, "TYP", BaseValue.Type.ToString());
                 switch (_base_value.Type)
                 {
                     case Automation.Core.Shared.Enums.BaseObjectsTypes.List:
                         engine.AddAttribute(node, "classType", "eLiPVAB");
+                        engine.AddAttribute(node, "ENCODE", "true");
                         ejKGYE9oldRMBCNEOt.StringListObject list = (ejKGYE9oldRMBCNEOt.StringListObject)this.BaseValue;
                         list.WriteXml(engine, node);
                         break;
                     case Automation.Core.Shared.Enums.BaseObjectsTypes.Array:
                         engine.AddAttribute(node, "classType", "Array.ekVMyUI");
+                        engine.AddAttribute(node, "ENCODE", "true");
                         Automation.Core.Arrays.ArrayObject array = (Automation.Core.Arrays.ArrayObject)this.BaseValue;
                         array.WriteToXml(engine, node);
                         break;
