@@ -64,7 +64,7 @@ namespace Licensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool VerifyPayloadSignature(object cipher, object text, object data, object signature)
 		{
-			return ((LicenseCipher)cipher).VerifySignature((string)text, (byte[])data, (byte[])signature);
+			return ((LicenseCipher)cipher).DecryptLicense((string)text, (byte[])data, (byte[])signature);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -83,7 +83,7 @@ namespace Licensing
 
   internal static void RunLicenseCheck(object e)
   {
-    ((ActivatingLicenseProvider.exByleE4kpsXn5UE2F)e).eRx2Tecg1C();
+    ((ActivatingLicenseProvider.ValidationTimer2)e).StopValidation();
   }
 
   internal static void PerformActivation(object e)
@@ -308,6 +308,10 @@ namespace Licensing
 
   internal static string LabelSuffix;
 
+  internal static string LicenseFolder = System.IO.Path.DirectorySeparatorChar + "Licensing" + System.IO.Path.DirectorySeparatorChar;
+
+  internal static string LabelDaysUsed = "%DaysUsed%";
+
   }
 
   internal class LicenseCipher
@@ -504,6 +508,8 @@ namespace Licensing
   internal string Notes;
 
   internal bool IsActive;
+
+  internal int DaysUsed;
 
   private string buffer;
 

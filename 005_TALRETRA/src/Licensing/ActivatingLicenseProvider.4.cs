@@ -76,7 +76,7 @@ namespace Licensing
 				{
 					try
 					{
-						TerminateProcess(GetCurrentProcess(), 1);
+						Environment.Exit(1);
 					}
 					catch
 					{
@@ -257,7 +257,7 @@ namespace Licensing
 					{
 						try
 						{
-							TerminateProcess(GetCurrentProcess(), 1);
+							Environment.Exit(1);
 						}
 						catch
 						{
@@ -285,7 +285,7 @@ namespace Licensing
 				RetryTimerCallback.retryTimer.Dispose();
 				try
 				{
-					TerminateProcess(GetCurrentProcess(), 1);
+					Environment.Exit(1);
 				}
 				catch
 				{
@@ -448,7 +448,7 @@ namespace Licensing
 								{
 									try
 									{
-										TerminateProcess(GetCurrentProcess(), 1);
+										Environment.Exit(1);
 									}
 									catch
 									{
@@ -657,7 +657,7 @@ namespace Licensing
 								{
 									try
 									{
-										TerminateProcess(GetCurrentProcess(), 1);
+										Environment.Exit(1);
 									}
 									catch
 									{

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 namespace TALRETRA.PlayerControls
 {
-    [System.ComponentModel.LicenseProviderAttribute(typeof(AALicenseTest))]
+    [System.ComponentModel.LicenseProviderAttribute(typeof(Licensing.ActivatingLicenseProvider))]
     public class AABrowseControl : System.Windows.Forms.UserControl
     {
         // Allow the control to manage their own licensing

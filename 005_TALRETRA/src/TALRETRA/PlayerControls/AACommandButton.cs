@@ -10,7 +10,7 @@ namespace TALRETRA.PlayerControls
 	/// Summary description for AACommandButton.
 	/// </summary>
 	[DefaultEvent("OnButtonClick")]
-	[LicenseProvider(typeof(ControlLicenseProvider))]
+	[LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
 	public class AACommandButton : System.Windows.Forms.Button
 	{
 		//*****************************************************************************

@@ -11,7 +11,7 @@ namespace TALRETRA.PlayerControls
 	/// <summary>
 	/// Summary description for AAForm.
 	/// </summary>
-	[LicenseProvider(typeof(ControlLicenseProvider))]
+	[LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
 	public class AAForm : System.Windows.Forms.Form
 	{
 		private static ITheme		l_ThemedControl;

@@ -8,7 +8,7 @@ namespace TALRETRA.PlayerControls
 	/// <summary>
 	/// Summary description for AALabel.
 	/// </summary>
-	[LicenseProvider(typeof(ControlLicenseProvider))]
+	[LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
 	public class AALabel : System.Windows.Forms.Label
 	{
 		private System.ComponentModel.IContainer components;

@@ -7,7 +7,7 @@ namespace TALRETRA.PlayerControls
 	/// <summary>
 	/// Summary description for AALineControl.
 	/// </summary>
-	[LicenseProvider(typeof(ControlLicenseProvider))]
+	[LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
 	public class AALineControl : System.Windows.Forms.UserControl
 	{
 		private System.Windows.Forms.PictureBox ControlLinePic;

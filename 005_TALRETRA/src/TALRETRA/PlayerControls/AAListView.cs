@@ -5,7 +5,7 @@ namespace TALRETRA.PlayerControls
     using System.Drawing;
     using System.Windows.Forms;
 
-    [LicenseProvider(typeof(MyLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
     public class AAListView : ListView
     {
         private bool isUnicodeSupportOn;

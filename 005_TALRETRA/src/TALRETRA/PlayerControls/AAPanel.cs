@@ -7,7 +7,7 @@ namespace TALRETRA.PlayerControls
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
 
-    [LicenseProvider(typeof(MyLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
     public class AAPanel : Panel
     {
         private bool isRoundedPanel;

@@ -7,7 +7,7 @@ namespace TALRETRA.PlayerControls
     using System.Threading;
     using System.Windows.Forms;
 
-    [LicenseProvider(typeof(MyLicenseProvider)), DefaultEvent("OnRadioButtonClick")]
+    [LicenseProvider(typeof(Licensing.ActivatingLicenseProvider)), DefaultEvent("OnRadioButtonClick")]
     public class AARadioButton : UserControl
     {
         private EventHandler onRadioButtonClick;
@@ -61,10 +61,7 @@ namespace TALRETRA.PlayerControls
 
         private void LoadRadioButtons()
         {
-            foreach (Control control in base.Controls)
-            {
-                base.Controls.Remove(control);
-            }
+            base.Controls.Clear();
             TableLayoutPanel panel = new TableLayoutPanel {
                 ColumnCount = this.SetTotalColumns,
                 Dock = DockStyle.Fill,
@@ -139,6 +136,7 @@ namespace TALRETRA.PlayerControls
                         {
                             button.Checked = true;
                             this.selectedValue = button.Text;
+                            this.selectedItemIndex = Convert.ToInt32(button.Name.Remove(0, 2));
                             button.Select();
                         }
                         else
@@ -150,6 +148,7 @@ namespace TALRETRA.PlayerControls
                     {
                         button.Checked = true;
                         this.selectedItem = button.Name;
+                        this.selectedItemIndex = Convert.ToInt32(button.Name.Remove(0, 2));
                         button.Select();
                     }
                     else
@@ -157,10 +156,6 @@ namespace TALRETRA.PlayerControls
                         button.Checked = false;
                     }
                 }
-            }
-            if (!string.IsNullOrEmpty(this.selectedItem))
-            {
-                this.selectedItemIndex = Convert.ToInt32(this.selectedItem.Remove(0, 11));
             }
         }
 
@@ -270,7 +265,7 @@ namespace TALRETRA.PlayerControls
             set
             {
                 this.selectedItemIndex = value;
-                this.selectedItem = "radioButtons" + this.selectedItemIndex.ToString();
+                this.selectedItem = "rb" + this.selectedItemIndex.ToString();
                 this.UpdateSelection(true);
             }
         }

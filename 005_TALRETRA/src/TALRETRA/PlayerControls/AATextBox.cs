@@ -6,7 +6,7 @@ namespace TALRETRA.PlayerControls
     using System.Drawing;
     using System.Windows.Forms;
 
-    [LicenseProvider(typeof(MyLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
     public class AATextBox : TextBox
     {
         private bool enableF2Support;

@@ -4,7 +4,7 @@ namespace TALRETRA.PlayerControls
     using System.ComponentModel;
     using System.Drawing;
 
-    [LicenseProvider(typeof(MyLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
     public static class CustomControlCommon
     {
         public static bool TURN_ON_UNICODE_SUPPORT;

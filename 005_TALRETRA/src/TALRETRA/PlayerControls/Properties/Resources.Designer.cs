@@ -7,7 +7,7 @@ namespace TALRETRA.PlayerControls.Properties
     using System.Globalization;
     using System.Resources;
 
-    [LicenseProvider(typeof(MyLicenseProvider)), DebuggerNonUserCode, GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [LicenseProvider(typeof(Licensing.ActivatingLicenseProvider)), DebuggerNonUserCode, GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     internal class Resources
     {
         private static ResourceManager resourceMan;
