@@ -9,7 +9,6 @@ using DevExpress.Utils;
 using Automation.Util;
 using Automation.Theme;
 using System.Management;
-using AAWindowTheme;
 
 namespace Licensing {
 	internal partial class CipherLicenseProvider : LicenseProvider {

@@ -113,13 +113,11 @@ namespace Licensing
         [DllImport("kernel32.dll", EntryPoint = "GetModuleFileName", SetLastError = true)]
         public static extern uint GetModuleFileName([In] IntPtr hModule, [Out] StringBuilder fileName, [In][MarshalAs(UnmanagedType.U4)] Int32 size);
         /// <summary>
-        /// Called with the pseudo-handle from GetCurrentProcess, TerminateProcess ends this process
-        /// at once, without unwinding or running finalizers.
+        /// Called with a process handle, TerminateProcess ends that process at once, without unwinding
+        /// or running finalizers. GetCurrentProcess is the managed wrapper in CipherLicenseProvider.2.cs.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "TerminateProcess", SetLastError = true, CharSet = CharSet.Auto)]
         internal static extern bool TerminateProcess([In] IntPtr processHandle, [In] int exitCode);
-        [DllImport("kernel32.dll", EntryPoint = "GetCurrentProcess", SetLastError = true, CharSet = CharSet.Ansi)]
-        internal static extern IntPtr GetCurrentProcess();
         [DllImport("kernel32", EntryPoint = "GetFileSize", SetLastError = true)]
         private static extern UInt32 GetFileSize(UInt32 fileHandle, IntPtr fileSizeHigh);
         [DllImport("kernel32", EntryPoint = "ReadFile", SetLastError = true)]

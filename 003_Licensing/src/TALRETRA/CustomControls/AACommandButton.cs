@@ -157,8 +157,40 @@ namespace TALRETRA.CustomControls
             set { _borderColor = value; }
         }
 
+        private Color _borderInnerColor = Color.Empty;
+        [Description("Set Button Inner Border Color")]
+        [Category("Fabrikam Properties")]
+        public Color BorderInnerColor
+        {
+            get { return _borderInnerColor; }
+            set { _borderInnerColor = value; Invalidate(); }
+        }
+
+        private int _borderRadius = 6;
+        [Description("Set Button Corner Radius")]
+        [Category("Fabrikam Properties")]
+        public int BorderRadius
+        {
+            get { return _borderRadius; }
+            set { _borderRadius = value; Invalidate(); }
+        }
+
+        private int _borderSize = 0;
+        [Description("Set Button Border Width; 0 draws the default border")]
+        [Category("Fabrikam Properties")]
+        public int BorderSize
+        {
+            get { return _borderSize; }
+            set { _borderSize = value; Invalidate(); }
+        }
+
+        [Description("Name of the list configuration the button belongs to")]
+        [Category("Fabrikam Properties")]
+        public string ListConfigurationName { get; set; }
+
         public AACommandButton()
         {
+            toolTip = new System.Windows.Forms.ToolTip();
             InitializeComponent();
             this.BackColor = Color.FromArgb(210, 210, 190);
         }
@@ -241,11 +273,12 @@ namespace TALRETRA.CustomControls
 
             Pen borderPen;
             graphic.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+            float borderWidth = _borderSize > 0 ? _borderSize : 1.5f;
             if (this.Enabled)
-                borderPen = new Pen(_bordercolor, 1.5f);
+                borderPen = new Pen(_bordercolor, borderWidth);
             else
-                borderPen = new Pen(_borderColor, 1.5f);
-            int adjust = 6;
+                borderPen = new Pen(_borderColor, borderWidth);
+            int adjust = Math.Max(1, _borderRadius);
             System.Drawing.Drawing2D.GraphicsPath rectGraph = new System.Drawing.Drawing2D.GraphicsPath();
             rectGraph.AddArc(rect.X, rect.Y, adjust, adjust, 180, 90);
             rectGraph.AddArc(rect.X + rect.Width - adjust, rect.Y, adjust, adjust, 270, 90);
@@ -261,6 +294,11 @@ namespace TALRETRA.CustomControls
 
             graphic.FillPath(lgb, rectGraph);
             graphic.DrawPath(borderPen, rectGraph);
+            if (!_borderInnerColor.IsEmpty)
+            {
+                using (Pen innerPen = new Pen(_borderInnerColor, 1f))
+                    graphic.DrawRectangle(innerPen, rect.X + borderWidth, rect.Y + borderWidth, rect.Width - 2 * borderWidth, rect.Height - 2 * borderWidth);
+            }
         }
 
         private void DrawBackground(Graphics graphic)
@@ -434,7 +472,13 @@ namespace TALRETRA.CustomControls
             //This option is for normal mouse
             Normal,
             //This option is for hand pointer when mouse is over the button
-            Hand
+            Hand,
+            //Names callers use for the same two pointers
+            Default = Normal,
+            Arrow = Normal,
+            HAND = Hand,
+            HandCursor = Hand,
+            HandPointed = Hand
         }
         #endregion
 

@@ -39,7 +39,7 @@ namespace TALRETRA.CustomControls
             if (_theme == null)
             {
                 _theme = new Automation.Theme.Theme();
-                _theme.LoadFile(@"themes\aawindow.xml");
+                _theme.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "themes", "aawindow.xml"));
             }
             InitializeComponent();
             ApplySkin();
@@ -204,6 +204,7 @@ namespace TALRETRA.CustomControls
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
             // 
             // AAForm

@@ -579,17 +579,21 @@ namespace TALRETRA.PlayerControls
 
         public enum ManualEntry
         {
-            Enable,Disable
+            Enable,Disable,
+            Yes = Enable
         }
 
         public enum BrowseOption
         {
-            FileBrowser,FolderBrowser,SaveFile
+            FileBrowser,FolderBrowser,SaveFile,
+            File = FileBrowser,
+            AnyFileType = FileBrowser
         }
 
         public enum MouseSymbol
         {
-            Normal, Hand
+            Normal, Hand,
+            Arrow = Normal
         }
 
         #endregion

@@ -26,6 +26,17 @@ namespace TALRETRA.PlayerControls
 			InitializeComponent();
 		}
 
+		/// <summary>
+		/// Fills the line with one colour in place of its image.
+		/// </summary>
+		public void FillBackColor(Color color)
+		{
+			this.ControlLinePic.Image = null;
+			this.ControlLinePic.BackgroundImage = null;
+			this.ControlLinePic.BackColor = color;
+			this.BackColor = color;
+		}
+
 		#region Dispose
 		/// <summary>
 		/// Clean up any resources being used.

@@ -1,3 +1,5 @@
+using TALRETRA.CustomControls;
+
 namespace TALRETRA.PlayerControls
 {
     using TALRETRA.PlayerControls.Properties;
@@ -43,6 +45,42 @@ namespace TALRETRA.PlayerControls
             {
                 this.isUnicodeSupportOn = value;
             }
+        }
+
+        private Color headerBackColor = Color.Empty;
+
+        [Category("Zentrix Properties"), Description("Set the back colour of the column headers..")]
+        public Color HeaderBackColor
+        {
+            get { return this.headerBackColor; }
+            set
+            {
+                this.headerBackColor = value;
+                this.OwnerDraw = !value.IsEmpty;
+                this.Invalidate();
+            }
+        }
+
+        protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+        {
+            using (SolidBrush brush = new SolidBrush(this.headerBackColor))
+            {
+                e.Graphics.FillRectangle(brush, e.Bounds);
+            }
+            TextRenderer.DrawText(e.Graphics, e.Header.Text, this.Font, e.Bounds, this.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+            base.OnDrawColumnHeader(e);
+        }
+
+        protected override void OnDrawItem(DrawListViewItemEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawItem(e);
+        }
+
+        protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawSubItem(e);
         }
 
         protected override void OnCreateControl()

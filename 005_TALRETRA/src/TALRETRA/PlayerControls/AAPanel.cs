@@ -67,7 +67,7 @@ namespace TALRETRA.PlayerControls
                 Pen p = new Pen(this.outerBorderColor, 1f);
                 if (this.isRoundedPanel)
                 {
-                    this.DrawRoundedRectangle(graphics, new Rectangle(this.xPosition, this.yPosition, this.Width - (this.xPosition * 2), this.Height - (this.yPosition * 2)), 20, p);
+                    this.DrawRoundedRectangle(graphics, new Rectangle(this.xPosition, this.yPosition, this.Width - (this.xPosition * 2), this.Height - (this.yPosition * 2)), this.radius, p);
                 }
                 else
                 {
@@ -124,6 +124,22 @@ namespace TALRETRA.PlayerControls
         }
 
         [Category("Zentrix Properties"), Description("Set True for rounded panel else false..")]
+        private int radius = 20;
+
+        [Category("Zentrix Properties"), Description("Set the corner radius of a rounded panel..")]
+        public int Radius
+        {
+            get { return this.radius; }
+            set { this.radius = value; base.Invalidate(); }
+        }
+
+        [Category("Zentrix Properties"), Description("Set true for a sunken 3D border..")]
+        public bool IsFixed3D
+        {
+            get { return base.BorderStyle == BorderStyle.Fixed3D; }
+            set { base.BorderStyle = value ? BorderStyle.Fixed3D : BorderStyle.None; }
+        }
+
         public bool IsRoundedPanel
         {
             get

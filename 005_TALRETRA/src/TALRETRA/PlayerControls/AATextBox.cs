@@ -1,3 +1,5 @@
+using TALRETRA.CustomControls;
+
 namespace TALRETRA.PlayerControls
 {
     using TALRETRA.PlayerControls.Properties;
@@ -85,6 +87,7 @@ namespace TALRETRA.PlayerControls
 
         protected override void OnEnter(EventArgs e)
         {
+            this.HideWaterMark();
             base.Select(base.Text.Length, 0);
             base.OnEnter(e);
         }
@@ -108,6 +111,52 @@ namespace TALRETRA.PlayerControls
             this.Size = new Size(0x8d, 20);
             this.KeyDown += new KeyEventHandler(this.TextBox_KeyDown);
             this.ResumeLayout(false);
+        }
+
+        private bool applyWaterMark;
+        private string defaultText;
+        private bool showingWaterMark;
+        private Color textForeColor;
+
+        [Description("Set True to show DefaultText in grey while the box is empty .."), Category("Zentrix Properties")]
+        public bool ApplyWaterMark
+        {
+            get { return this.applyWaterMark; }
+            set { this.applyWaterMark = value; this.ShowWaterMark(); }
+        }
+
+        [Description("Set the water mark text .."), Category("Zentrix Properties")]
+        public string DefaultText
+        {
+            get { return this.defaultText; }
+            set { this.defaultText = value; this.ShowWaterMark(); }
+        }
+
+        private void ShowWaterMark()
+        {
+            if (this.applyWaterMark && !this.showingWaterMark && !this.Focused && string.IsNullOrEmpty(this.Text) && !string.IsNullOrEmpty(this.defaultText))
+            {
+                this.showingWaterMark = true;
+                this.textForeColor = this.ForeColor;
+                this.ForeColor = Color.Gray;
+                this.Text = this.defaultText;
+            }
+        }
+
+        private void HideWaterMark()
+        {
+            if (this.showingWaterMark)
+            {
+                this.showingWaterMark = false;
+                this.Text = string.Empty;
+                this.ForeColor = this.textForeColor;
+            }
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            this.ShowWaterMark();
         }
 
         [Description("Set True if it support F2 else set False .."), Category("Zentrix Properties")]

@@ -1,4 +1,4 @@
-namespace TALRETRA.PlayerControls
+namespace TALRETRA.CustomControls
 {
     using TALRETRA.PlayerControls.Properties;
     using System.ComponentModel;

@@ -1,0 +1,12 @@
+#region using...
+
+#endregion
+namespace IntelliLock.Licensing
+{
+    internal enum LicenseLocation
+    {
+        Inbuilt,
+        ExternalAssembly,
+        HDD,
+    }
+}

@@ -1,0 +1,24 @@
+#region using...
+
+
+#endregion
+namespace IntelliLock.Licensing
+{
+    internal enum LicenseStatus
+    {
+        NotChecked,
+        Licensed,
+        EvaluationMode,
+        EvaluationExpired,
+        LicenseFileNotFound,
+        HardwareNotMatched,
+        InvalidSignature,
+        ServerValidationFailed,
+        Deactivated,
+        Reactivated,
+        FloatingLicenseUserExceeded,
+        FloatingLicenseServerError,
+        FullVersionExpired,
+        FloatingLicenseServerTimeout,
+    }
+}

@@ -1,0 +1,26 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TALRETRA.CustomControls
+{
+    /// <summary>The product's tree view, drawn in the Unicode font when Unicode support is on.</summary>
+    public class AATreeView : TreeView
+    {
+        private bool isUnicodeSupportOn = CustomControlCommon.TURN_ON_UNICODE_SUPPORT;
+
+        public bool IsUnicodeSupportOn
+        {
+            get { return isUnicodeSupportOn; }
+            set { isUnicodeSupportOn = value; }
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (isUnicodeSupportOn)
+            {
+                Font = new Font("Arial Unicode MS", Font.Size, Font.Style);
+            }
+        }
+    }
+}
