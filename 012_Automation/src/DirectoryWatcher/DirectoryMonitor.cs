@@ -113,7 +113,7 @@ namespace DirectoryWatcher
             if (isSharedLocation)
             {
                 if (ChangeSink != null)
-                    ChangeSink.OnMonitoredAppStarted(folderPath);
+                    ChangeSink.Repair(folderPath);
 
                 if (AlertSink != null)
                     AlertSink.RefreshWatchers(folderPath);

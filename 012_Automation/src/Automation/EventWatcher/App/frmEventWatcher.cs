@@ -10,6 +10,7 @@ using Automation.EventWatcherLibrary;
 using Automation.EventWatcherLibrary.Triggers;
 using System.IO;
 using Automation.Common;
+using FontConfig = Automation.Util.FontConfig;
 using HotKeys;
 using Messages;
 
@@ -141,7 +142,7 @@ namespace Automation.EventWatcher.App
 					this.contolEnableDiasible(false);
 				}
 				Logger.writeEventLogEntry(TaskMessages.GetMessageText(113), 1);
-				if (GlobalVars.blnHotKeyTriggers)
+				if (GlobalVars.ShowHotkeys)
 				{
 					Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(114), GlobalVars.HeaderSetting), 1);
 					int count = this.ImportHotKeysTriggers();
@@ -218,7 +219,7 @@ namespace Automation.EventWatcher.App
 		private void MonitorTriggerFile()
 		{
 			this.FillTriggerfilePath(GlobalVars.TriggerFilePath, "<Triggers></Triggers>");
-			if (GlobalVars.EnableTasks || GlobalVars.blnHotKeyTriggers)
+			if (GlobalVars.EnableTasks || GlobalVars.ShowHotkeys)
 			{
 				if (this.triggerFileWatcher == null)
 				{
@@ -866,7 +867,7 @@ namespace Automation.EventWatcher.App
 		}
 		private void invokeonTriggerChanged()
 		{
-			if (GlobalVars.blnHotKeyTriggers)
+			if (GlobalVars.ShowHotkeys)
 			{
 				Logger.writeEventLogEntry(TaskMessages.GetMessageText(87), 1);
 				this.UnRegisterHotKeysTriggers();
@@ -982,7 +983,7 @@ namespace Automation.EventWatcher.App
 				this.contolEnableDiasible(false);
 				Application.DoEvents();
 				GlobalVars.IsProcessing = true;
-				if (GlobalVars.blnHotKeyTriggers)
+				if (GlobalVars.ShowHotkeys)
 				{
 					this.UnRegisterHotKeysTriggers();
 				}

@@ -1,4 +1,5 @@
 using Automation.Common;
+using FontConfig = Automation.Util.FontConfig;
 
 namespace Automation.EventWatcher.App
 {

@@ -305,10 +305,10 @@ namespace Automation.EventWatcher.App.Event
                     {
                         try
                         {
-                            if (performanceWatcher.monitorThread != null)
+                            if (performanceWatcher.PerformanceCheckThread != null)
                             {
-                                performanceWatcher.monitorThread.Abort();
-                                performanceWatcher.monitorThread = null;
+                                performanceWatcher.PerformanceCheckThread.Abort();
+                                performanceWatcher.PerformanceCheckThread = null;
                             }
                         }
                         catch (Exception performanceExcep)
@@ -361,7 +361,7 @@ namespace Automation.EventWatcher.App.Event
                 popUpCloser = new PopUpBlocker.PopUpCloser();
             }
 
-            popUpCloser.LoadPopUpTitles();
+            popUpCloser.UpdateCRCollectionBox();
             if (popUpCloser.popUpTitles != null)
             {
                 if (popUpCloser.popUpTitles.Count > 0)

@@ -312,7 +312,7 @@ namespace Automation.EventWatcher.App.Event
             {
                 IsValidCredential = true;
                 strErrorMessage = String.Empty;
-                GlobalVars.LogInfoToFile(GlobalVars.LogInfoType.Info, "Valid Credential");
+                GlobalVars.LogInfoToFile(nameof(AuthenticateUser), "Valid Credential");
             }
             else if (strErrorMessage.StartsWith("A003 NO"))
             {
@@ -327,7 +327,7 @@ namespace Automation.EventWatcher.App.Event
                     IsValidCredential = false;
                 }
 
-                GlobalVars.LogInfoToFile(GlobalVars.LogInfoType.Info, "Result  :" + strErrorMessage.ToString());
+                GlobalVars.LogInfoToFile(nameof(AuthenticateUser), "Result  :" + strErrorMessage.ToString());
             }
 
             return strErrorMessage;
@@ -465,13 +465,13 @@ namespace Automation.EventWatcher.App.Event
                 {
                     stream = new SslStream(tcpClient.GetStream(), false, new RemoteCertificateValidationCallback(ValidateServerCertificate));
                 }
-                GlobalVars.LogInfoToFile(GlobalVars.LogInfoType.Info, "Is Secure Socket : " + isSsl);
+                GlobalVars.LogInfoToFile(nameof(IMAPConnect), "Is Secure Socket : " + isSsl);
                 if (isSsl)
                 {
                     try
                     {
                         ((SslStream)stream).AuthenticateAsClient(hostname);
-                        GlobalVars.LogInfoToFile(GlobalVars.LogInfoType.Info, "SSL OK");
+                        GlobalVars.LogInfoToFile(nameof(IMAPConnect), "SSL OK");
                     }
                     catch (Exception ssex)
                     {
@@ -486,23 +486,23 @@ namespace Automation.EventWatcher.App.Event
                     reader = new StreamReader(stream);
 
                     strErrorMessage = reader.ReadLine();
-                    GlobalVars.LogInfoToFile(GlobalVars.LogInfoType.Info, "Connect Response :" + strErrorMessage);
+                    GlobalVars.LogInfoToFile(nameof(IMAPConnect), "Connect Response :" + strErrorMessage);
                     if (strErrorMessage.StartsWith("* OK"))
                     {
                         strErrorMessage = string.Empty;
                         this.IsConnected = true;
                         // the first response uses the read timeout, set it to 0 so it will be infinite, until it received some response.
                         this.tcpClient.ReceiveTimeout = 0;
-                        GlobalVars.LogInfoToFile(GlobalVars.LogInfoType.Info, "IMAP connected");
+                        GlobalVars.LogInfoToFile(nameof(IMAPConnect), "IMAP connected");
                     }
                     else if (strErrorMessage.StartsWith("* BYE"))
                     {
                         this.strErrorMessage = TaskMessages.ThirdText;
-                        GlobalVars.LogInfoToFile(GlobalVars.LogInfoType.Info, "IMAP host unreachable");
+                        GlobalVars.LogInfoToFile(nameof(IMAPConnect), "IMAP host unreachable");
                     }
                     else
                     {
-                        GlobalVars.LogInfoToFile(GlobalVars.LogInfoType.Info, "Cannot obtain the first response");
+                        GlobalVars.LogInfoToFile(nameof(IMAPConnect), "Cannot obtain the first response");
                     }
                 }
             }

@@ -1,0 +1,8 @@
+namespace Automation.Common
+{
+    public enum UsageMode
+    {
+        Standalone = 0,
+        Enterprise = 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace Automation.EventWatcherLibrary
+{
+    public enum EmailActions
+    {
+        ReceivedMailCount
+    }
+}

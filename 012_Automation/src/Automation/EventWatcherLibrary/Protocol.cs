@@ -1,0 +1,8 @@
+namespace Automation.EventWatcherLibrary
+{
+    public enum Protocol
+    {
+        POP3,
+        IMAP
+    }
+}
