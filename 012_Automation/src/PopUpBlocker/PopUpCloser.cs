@@ -180,8 +180,8 @@ namespace PopUpBlocker
 
             strDialogTitle = System.Text.RegularExpressions.Regex.Replace(strDialogTitle, @"\s+", "").ToLower();
 
-            String pattern = @"#";
-            wildcard = @"\Q" + Regex.Escape(wildcard).Replace(@"\*", pattern) + @"\E";
+            String pattern = @".*";
+            wildcard = Regex.Escape(wildcard).Replace(@"\*", pattern);
 
             return Regex.Match(strDialogTitle, wildcard, RegexOptions.Compiled).Success;
         }

@@ -848,11 +848,11 @@ namespace Automation.EventWatcher.App
 			{
 				keys = (Keys)Enum.Parse(typeof(Keys), strKeys.ToUpper());
 			}
-			if (strKeys.IndexOf("^") >= 0)
+			if (strKeys.IndexOf("^") >= 0 || strKeys.Contains("Ctrl+"))
 			{
 				modifiers = KeyModifiers.Control;
 			}
-			if (strKeys.IndexOf("%") >= 0)
+			if (strKeys.IndexOf("%") >= 0 || strKeys.Contains("Alt+"))
 			{
 				modifiers |= KeyModifiers.Alt;
 			}
@@ -860,7 +860,7 @@ namespace Automation.EventWatcher.App
 			{
 				modifiers |= KeyModifiers.Windows;
 			}
-			if (strKeys.IndexOf("$") >= 0)
+			if (strKeys.IndexOf("$") >= 0 || strKeys.Contains("Shift+"))
 			{
 				modifiers |= KeyModifiers.Shift;
 			}

@@ -308,7 +308,7 @@ namespace Automation.EventWatcher.App.Event
             strErrorMessage = string.Empty;
             strErrorMessage = Command("A003 LOGIN " + QuoteString(username) + " " + QuoteString(password));
 
-            if (strErrorMessage.Contains("00020009 OK SYSADMIN authenticated") == true)
+            if (strErrorMessage.StartsWith("A003 OK") == true)
             {
                 IsValidCredential = true;
                 strErrorMessage = String.Empty;
