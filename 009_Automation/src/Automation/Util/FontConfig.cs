@@ -1,16 +1,11 @@
 namespace Automation.Util
 {
-    /// <summary>The font family and size the product's controls are drawn in.</summary>
+    /// <summary>
+    /// The product's user-interface font.
+    /// </summary>
     public static class FontConfig
     {
-        public static string FontFamily
-        {
-            get { return "Verdana"; }
-        }
-
-        public static float FontSize
-        {
-            get { return 8.25F; }
-        }
+        public static string FontFamily = "Verdana";
+        public static float FontSize = 8.25f;
     }
 }
