@@ -606,13 +606,13 @@ namespace TALRETRA.EditorX.Controller
                 {
                     MyTask.Variables.Add(new Variable(myTask,
                                         eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(83636),
-                                        Variable.ValueTypes.Number,
+                                        Variable.ValueTypes.Value,
                                         eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(83678),
                                         false));
                 }
                 else if (defaultVariablesList[i] == eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(83702))
                 {
-                    Variable UserVariable = new Variable(myTask, eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(83742), false, Variable.ValueTypes.Number, Variable.ArrayOptions.Concatenate);
+                    Variable UserVariable = new Variable(myTask, eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(83742), false, Variable.ValueTypes.Value, Variable.ArrayOptions.OneDimension);
                     UserVariable.Value = new List<string> { eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(83782),
                                                             eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(83806),
                                                             eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(83830),
@@ -1258,9 +1258,9 @@ namespace TALRETRA.EditorX.Controller
                 TreeNode nodeType = new TreeNode();
                 TreeNode nodeValue = new TreeNode();
                 node = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85376) + var.Type.ToString());
-                if (var.Type == Variable.Types.Simple)
+                if (var.Type == Variable.Types.Value)
                 {
-                    if (var.ValueType == Variable.ValueTypes.Text)
+                    if (var.ValueType == Variable.ValueTypes.Value)
                     {
                         nodeType = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85392));
                         nodeValue = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85448) + (var.Value == null ? "" : Convert.ToString(var.Value)));
@@ -1273,7 +1273,7 @@ namespace TALRETRA.EditorX.Controller
                 }
                 else if (var.Type == Variable.Types.List)
                 {
-                    if (var.ValueType == Variable.ValueTypes.Text)
+                    if (var.ValueType == Variable.ValueTypes.Value)
                     {
                         nodeType = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85504));
                         nodeValue = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85560) + var.Value.ToString());
@@ -1312,31 +1312,31 @@ namespace TALRETRA.EditorX.Controller
                 }
                 else if (var.Type == Variable.Types.Array)
                 {
-                    if (var.ValueType == Variable.ValueTypes.Text)
+                    if (var.ValueType == Variable.ValueTypes.Value)
                     {
                         nodeType = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85708));
                         nodeValue = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85756) + var.Value.ToString());
                     }
-                    else if (var.ValueType == Variable.ValueTypes.Number)
+                    else if (var.ValueType == Variable.ValueTypes.Value)
                     {
                         nodeType = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85774) + var.ValueType.ToString());
                         string array = string.Empty;
 
                         nodeValue = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85794) + array);
                     }
-                    else if (var.ValueType == Variable.ValueTypes.File)
+                    else if (var.ValueType == Variable.ValueTypes.FromFile)
                     {
                         nodeType = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85812));
                         nodeValue = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85862) + var.FilePath.ToString());
                     }
-                    else if (var.ValueType == Variable.ValueTypes.Database)
+                    else if (var.ValueType == Variable.ValueTypes.ReadFromDatabase)
                     {
                         nodeType = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85880));
                         nodeValue = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85936) + var.ConnString);
                     }
                 }
                 TreeNode[] nodes = null;
-                if (var.Type == Variable.Types.Array && var.ValueType == Variable.ValueTypes.Number)
+                if (var.Type == Variable.Types.Array && var.ValueType == Variable.ValueTypes.Value)
                 {
                     nodes = new TreeNode[] { node, nodeType };
                 }

@@ -7,10 +7,8 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Automation.CommonControls;
 using Automation.Core.TaskModel.VariableModel;
 using Automation.Common;
-using ElveRo.Runtime.Exceptions;
 using TALRETRA.CustomControls;
 using Automation.DataAnalytics;
 #endregion
@@ -27,18 +25,18 @@ namespace TALRETRA.EditorX.Controller
 
 		private void picedidValue_Click(object sender, System.EventArgs e)
 		{
-            if (listBox1.Items.Count > 0)
+            if (lstVariables.Items.Count > 0)
             {
-                if (listBox1.SelectedItem == null)
+                if (lstVariables.SelectedItem == null)
                 {
-                    listBox1.SelectedItem = listBox1.Items[0];
+                    lstVariables.SelectedItem = lstVariables.Items[0];
                 }
 
-                frmEditValue frmEditValue = new frmEditValue(listBox1.SelectedItem.ToString());
+                frmEditValue frmEditValue = new frmEditValue(lstVariables.SelectedItem.ToString());
                 frmEditValue.ShowDialog();
                 if (frmEditValue.DialogResult == DialogResult.OK)
                 {
-                    listBox1.Items[listBox1.SelectedIndex] = frmEditValue.Value;
+                    lstVariables.Items[lstVariables.SelectedIndex] = frmEditValue.Value;
                 }
             }
             
@@ -47,24 +45,19 @@ namespace TALRETRA.EditorX.Controller
 
 		private void picDeleteValue_Click(object sender, System.EventArgs e)
 		{
-            if (listBox1.Items.Count > 0)
+            if (lstVariables.Items.Count > 0)
             {
-                if (listBox1.SelectedItem == null)
+                if (lstVariables.SelectedItem == null)
                 {
-                    listBox1.SelectedItem = listBox1.Items[0];
+                    lstVariables.SelectedItem = lstVariables.Items[0];
                 }
 
                 DialogResult objDialogResult = MessageBox.Show(ImageEditorUI.frmAddVariable_DELETE_VALUE, ControllerConstants.ElveRoTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (objDialogResult == DialogResult.Yes)
                 {
-                    listBox1.Items.Remove(listBox1.Items[listBox1.SelectedIndex]);
+                    lstVariables.Items.Remove(lstVariables.Items[lstVariables.SelectedIndex]);
                 }
             }
-		}
-
-        private void btnCancel_Click(object sender, System.EventArgs e)
-		{
-            this.Cancel();
 		}
 
 		private void txtNum_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -200,23 +193,23 @@ namespace TALRETRA.EditorX.Controller
 				}
 
 				DialogResult result;
-                    if (Convert.ToInt32(txtArrRow.Text) < intialarray.GetLength(0) || Convert.ToInt32(TxtArrCol.Text) < intialarray.GetLength(1))
+                    if (Convert.ToInt32(txtArrRow.Text) < _array.GetLength(0) || Convert.ToInt32(TxtArrCol.Text) < _array.GetLength(1))
                 {
-                    result = MessageBox.Show(string.Format(ControllerConstants.msg_ConfirmArraySize, intialarray.GetLength(0).ToString(), intialarray.GetLength(1).ToString(),Convert.ToInt32(txtArrRow.Text), Convert.ToInt32(TxtArrCol.Text)), ControllerConstants.ElveRoTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+                    result = MessageBox.Show(string.Format(ControllerConstants.msg_ConfirmArraySize, _array.GetLength(0).ToString(), _array.GetLength(1).ToString(),Convert.ToInt32(txtArrRow.Text), Convert.ToInt32(TxtArrCol.Text)), ControllerConstants.ElveRoTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                     if (result == DialogResult.No)
                     {
-                        txtArrRow.Text = intialarray.GetLength(0).ToString(); TxtArrCol.Text = intialarray.GetLength(1).ToString(); return;
+                        txtArrRow.Text = _array.GetLength(0).ToString(); TxtArrCol.Text = _array.GetLength(1).ToString(); return;
                     }
                 }
 
-                frmArrayValueDetails ArrDetails = new frmArrayValueDetails(Convert.ToInt32(txtArrRow.Text.Trim()), Convert.ToInt32(TxtArrCol.Text.Trim()), intialarray);
+                frmArrayValueDetails ArrDetails = new frmArrayValueDetails(Convert.ToInt32(txtArrRow.Text.Trim()), Convert.ToInt32(TxtArrCol.Text.Trim()), _array);
                 ArrDetails.ShowDialog();
 
                 if (ArrDetails.DialogResult == DialogResult.OK)
                 {
                     txtArrRow.Text = ArrDetails.ArrayRows.ToString();
                     TxtArrCol.Text = ArrDetails.ArrayColumns.ToString();
-                    intialarray = ArrDetails.ArrayItems;
+                    _array = ArrDetails.ArrayItems;
                 }
 		}
 
@@ -227,7 +220,7 @@ namespace TALRETRA.EditorX.Controller
             if (cmbValType.SelectedItem.ToString() == _ResourceManager.GetString(ControllerConstants.EXCEL_CSV_Database_ValType))
             {
                 ShowExcelDataControls(false);
-                showDatabaseControls(false);
+                AdjustDBVariableControls(false);
                 cmbValType.Visible = true;
                 label4.Visible = true;
                 txtArrRow.Visible = true;
@@ -238,7 +231,7 @@ namespace TALRETRA.EditorX.Controller
             }
             else if (cmbValType.SelectedItem.ToString() == _ResourceManager.GetString(ControllerConstants.Excel_CSV_ValType))
             {
-                showDatabaseControls(false);
+                AdjustDBVariableControls(false);
                 ShowExcelDataControls(true);
                 cmbValType.Visible = true;
                 
@@ -250,7 +243,7 @@ namespace TALRETRA.EditorX.Controller
             }                
             else if (cmbValType.SelectedItem.ToString().ToLower() == _ResourceManager.GetString(ControllerConstants.Excel_CSV_ValType).ToLower())
             {
-                showDatabaseControls(false);
+                AdjustDBVariableControls(false);
                 ShowExcelDataControls(true);
                 cmbValType.Visible = true;
 
@@ -271,7 +264,7 @@ namespace TALRETRA.EditorX.Controller
             }
             else if (cmbValType.SelectedItem.ToString() == _ResourceManager.GetString(ControllerConstants.Database_Valtype))
             {
-                showDatabaseControls(false);
+                AdjustDBVariableControls(false);
                 cmbValType.Visible = true;
                 tabControlPanel1.Visible = true;
                 tabControlPanel1.Location = new System.Drawing.Point(0, 35);
@@ -411,66 +404,66 @@ namespace TALRETRA.EditorX.Controller
 
         private void ShowValues()
 		{
-                if (ownerVariable.Type == Variable.Types.Single)
+                if (_variableToAdd.Type == Variable.Types.Value)
                 {
-                    checkBox_reg_expr.Checked = ownerVariable.RegularExpression;
+                    checkBox_reg_expr.Checked = _variableToAdd.RegularExpression;
 
-                    if (ownerVariable.ValueType == Variable.ValueTypes.text)
+                    if (_variableToAdd.ValueType == Variable.ValueTypes.Value)
                     {
-                        txtString.Text = ownerVariable.Value.ToString();
+                        txtString.Text = _variableToAdd.Value.ToString();
                         cmbValType1.SelectedItem = _ResourceManager.GetString(ControllerConstants.Text_ValType);
                     }
                     else
                     {
-                        this.txtPath.SelectedPath = ownerVariable.Value.ToString();
+                        this.browsefile.SelectedPath = _variableToAdd.Value.ToString();
                         cmbValType1.SelectedItem = _ResourceManager.GetString(ControllerConstants.File_ValType);
                     }
                 }
-                else if (ownerVariable.Type == Variable.Types.List)
+                else if (_variableToAdd.Type == Variable.Types.List)
                 {
-                    this.chkRanVal.Checked = ownerVariable.MakeRandom;
-                    if (ownerVariable.ValueType == Variable.ValueTypes.text)
+                    this.chkRanVal.Checked = _variableToAdd.MakeRandom;
+                    if (_variableToAdd.ValueType == Variable.ValueTypes.Value)
                     {
                         cmbValType1.SelectedItem = _ResourceManager.GetString(ControllerConstants.Text_ValType);
-                        if (ownerVariable.Value != null)
+                        if (_variableToAdd.Value != null)
                         {
-                            List<string> objTempList = (List<string>)ownerVariable.Value;
-                            listBox1.Items.AddRange(objTempList.ToArray());
+                            List<string> objTempList = (List<string>)_variableToAdd.Value;
+                            lstVariables.Items.AddRange(objTempList.ToArray());
                         }
                     }
                     else
                     {
                         cmbListValType.SelectedItem = _ResourceManager.GetString(ControllerConstants.Folder_ValType);
                         chkRelPath.Checked = true;
-                        this.txtFold.SelectedPath = ownerVariable.Value.ToString();
+                        this.txtFold.SelectedPath = _variableToAdd.Value.ToString();
                     }
 
                 }
-                else if (ownerVariable.Type == Variable.Types.Random)
+                else if (_variableToAdd.Type == Variable.Types.Random)
                 {
-                    if (ownerVariable.RandomType == Variable.RandomTypes.String)
+                    if (_variableToAdd.RandomType == Variable.RandomTypes.String)
                     {
                         cmbRan.SelectedItem = _ResourceManager.GetString(ControllerConstants.Random_String);
-                        txtNum.Text = ownerVariable.RandomStringLength.ToString();
+                        txtNum.Text = _variableToAdd.RandomStringLength.ToString();
                     }
                     else
                     {
                         cmbRan.SelectedItem = _ResourceManager.GetString(ControllerConstants.Random_Number);
-                        txtRG_from.Text = ownerVariable.RandomNoRangeFrom.ToString();
-                        txtRG_to.Text = ownerVariable.RandomNoRangeTo.ToString();
+                        txtRG_from.Text = _variableToAdd.RandomNoRangeFrom.ToString();
+                        txtRG_to.Text = _variableToAdd.RandomNoRangeTo.ToString();
                     }
                 }
-                else if (ownerVariable.Type == Variable.Types.Array)
+                else if (_variableToAdd.Type == Variable.Types.Array)
                 {
-                    chkArrRndm.Checked = ownerVariable.MakeRandom;
-                    if (ownerVariable.ValueType == Variable.ValueTypes.text)
+                    chkArrRndm.Checked = _variableToAdd.MakeRandom;
+                    if (_variableToAdd.ValueType == Variable.ValueTypes.Value)
                     {
                         cmbValType.SelectedItem = (object)_ResourceManager.GetString(ControllerConstants.Manual_Entry_ValType);
 
-                        chkArrRndm.Checked = ownerVariable.MakeRandom;
-                        if (ownerVariable.Value != null)
+                        chkArrRndm.Checked = _variableToAdd.MakeRandom;
+                        if (_variableToAdd.Value != null)
                         {
-                            Array Arraythisvar = (Array)ownerVariable.Value;
+                            Array Arraythisvar = (Array)_variableToAdd.Value;
                             try
                             {
                                 if (Arraythisvar.GetLength(1) > 0 && Arraythisvar.GetLength(0) > 0)
@@ -478,7 +471,7 @@ namespace TALRETRA.EditorX.Controller
                                     txtArrRow.Text = Arraythisvar.GetLength(0).ToString();
                                     TxtArrCol.Text = Arraythisvar.GetLength(1).ToString();
                                 }
-                                intialarray = (string[,])Arraythisvar;
+                                _array = (string[,])Arraythisvar;
                             }
                             catch (Exception ex)
                             {
@@ -489,31 +482,31 @@ namespace TALRETRA.EditorX.Controller
                     }
                     else
                     {
-                        if (ownerVariable.ValueType == Variable.ValueTypes.folder)
+                        if (_variableToAdd.ValueType == Variable.ValueTypes.FromFile)
                         {
                             cmbValType.SelectedItem = (object)_ResourceManager.GetString(ControllerConstants.Folder_ValType);
-                            txtExcelArrFile.SelectedPath = ownerVariable.Value.ToString();
+                            txtExcelArrFile.SelectedPath = _variableToAdd.Value.ToString();
                         }
-                        else if (ownerVariable.ValueType == Variable.ValueTypes.excelfile)
+                        else if (_variableToAdd.ValueType == Variable.ValueTypes.ReadFromExcelOrCsv)
                         {
-                            txtExcelArrFile.SelectedPath = ownerVariable.FilePath.ToString();
+                            txtExcelArrFile.SelectedPath = _variableToAdd.FilePath.ToString();
                             cmbValType.SelectedItem = (object)_ResourceManager.GetString(ControllerConstants.Excel_CSV_ValType);
-                            if (ownerVariable.ExcelCsvOption == Variable.ExcelCSVOptions.ColumnData)
+                            if (_variableToAdd.ExcelCsvOption == Variable.ExcelCSVOptions.EntireColumn)
                             {
                                 cmbExcelCsv.SelectedItem = _ResourceManager.GetString(ControllerConstants.Csv_ColumnName);
-                                txtColArr.Text = ownerVariable.ColumnName;
+                                txtColArr.Text = _variableToAdd.ColumnName;
                             }
-                            else if (ownerVariable.ExcelCsvOption == Variable.ExcelCSVOptions.RowData)
+                            else if (_variableToAdd.ExcelCsvOption == Variable.ExcelCSVOptions.EntireRow)
                             {
                                 cmbExcelCsv.SelectedItem = _ResourceManager.GetString(ControllerConstants.Csv_RowName);
-                                txt_rownameArr.Text = ownerVariable.RowName;
+                                txt_rownameArr.Text = _variableToAdd.RowName;
 
                             }
-                            else if (ownerVariable.ExcelCsvOption == Variable.ExcelCSVOptions.RowColData)
+                            else if (_variableToAdd.ExcelCsvOption == Variable.ExcelCSVOptions.Range)
                             {
                                 cmbExcelCsv.SelectedItem = _ResourceManager.GetString(ControllerConstants.Csv_RowCol);
-                                txtFromArr.Text = ownerVariable.FromCell;
-                                txtToArr.Text = ownerVariable.ToCell;
+                                txtFromArr.Text = _variableToAdd.FromCell;
+                                txtToArr.Text = _variableToAdd.ToCell;
 
                             }
                             else
@@ -521,15 +514,52 @@ namespace TALRETRA.EditorX.Controller
                                 cmbExcelCsv.SelectedItem = _ResourceManager.GetString(ControllerConstants.Csv_EntireWorksheet);
                             }
                         }
-                        else if (ownerVariable.ValueType == Variable.ValueTypes.database)
+                        else if (_variableToAdd.ValueType == Variable.ValueTypes.ReadFromDatabase)
                         {
                             cmbValType.SelectedItem = (object)_ResourceManager.GetString(ControllerConstants.Database_Valtype);
-                            txtConnString.Text = ownerVariable.ConnString;
-                            txtQueryArr.Text = ownerVariable.SqlQuery;
+                            txtConnString.Text = _variableToAdd.ConnString;
+                            txtQueryArr.Text = _variableToAdd.SqlQuery;
                         }
                     }
                 }
 		}
+        /// <summary>
+        /// Notes whether the task has a variable read from an Excel/CSV file and whether a variable is being edited.
+        /// </summary>
+        private void GetCsvVarList()
+        {
+            isCsvVariable = false;
+            foreach (IVariable variable in _task.Variables)
+            {
+                if (variable.ValueType == Variable.ValueTypes.ReadFromExcelOrCsv)
+                    isCsvVariable = true;
+            }
+            variableExists = _variableToAdd != null;
+        }
+
+        private void ValidateAll()
+        {
+            ValidateValueType();
+        }
+
+        /// <summary>
+        /// The array values can be entered only once the row and column counts are whole numbers above 0.
+        /// </summary>
+        private void ValidateValueType()
+        {
+            int count;
+            picDisplay.Enabled = int.TryParse(txtArrRow.Text.Trim(), out count) && count > 0
+                && int.TryParse(TxtArrCol.Text.Trim(), out count) && count > 0;
+        }
+
+        private void ShowExcelDataControls(bool show)
+        {
+            labelV1.Visible = show;
+            txtExcelArrFile.Visible = show;
+            txtPath1.Visible = show;
+            picFileSelect.Visible = show;
+            cmbExcelCsv.Visible = show;
+        }
   #endregion
 	}
 }

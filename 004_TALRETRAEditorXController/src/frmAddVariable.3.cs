@@ -18,40 +18,40 @@ namespace TALRETRA.EditorX.Controller
     {
         private bool VariableModelGenerate()
         {
-			if (ovarGlobalVar == null)
+			if (_variableToAdd == null)
 			{
                 if (rdList.Checked)
                 {
-                    if (lstvariableValues.Items.Count == 0)
+                    if (lstVariables.Items.Count == 0)
                     {
 						
                         System.Windows.Forms.MessageBox.Show(ControllerConstants.AddListVariableMessage, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        lstvariableValues.Focus();
+                        lstVariables.Focus();
                         return false;
                     }
                     List<string> objList = new List<string>();
                     string Listvalue = string.Empty;
-                    for (int i = 0; i < lstvariableValues.Items.Count; i++)
+                    for (int i = 0; i < lstVariables.Items.Count; i++)
                     {
-                        objList.Add(lstvariableValues.Items[i].ToString()); 
-                        Listvalue += lstvariableValues.Items[i].ToString() + "\r\n";
+                        objList.Add(lstVariables.Items[i].ToString()); 
+                        Listvalue += lstVariables.Items[i].ToString() + "\r\n";
                     }
                     Listvalue.Remove(Listvalue.Length - 1, 1);
-                    _variable = new Variable(_task, _Name, chkEncrypted.Checked, Variable.ValueTypes.List, Variable.ArrayOptions.RESERVED_useAsString);
-                    _variable.Value = objList;
+                    _variableToPassBack = new Variable(_task, _Name, chkEncrypted.Checked, Variable.ValueTypes.Value, Variable.ArrayOptions.OneDimension);
+                    _variableToPassBack.Value = objList;
                    
                 }
-                else if (pfbrwsTextFilePath.SelectedPath != null)
+                else if (browsefile.SelectedPath != null)
                 {
-                    if (pfbrwsTextFilePath.SelectedPath.Trim().Length > 4 && pfbrwsTextFilePath.SelectedPath.Trim().EndsWith(ControllerConstants.TextFileExtension))
+                    if (browsefile.SelectedPath.Trim().Length > 4 && browsefile.SelectedPath.Trim().EndsWith(ControllerConstants.TextFileExtension))
                     {
-                        _variable = new Variable(_task, _Name, chkEncrypted.Checked, Variable.ValueTypes.File, Variable.ArrayOptions.RESERVED_useAsString);
-                        _variable.Value = pfbrwsTextFilePath.SelectedPath.Trim();
+                        _variableToPassBack = new Variable(_task, _Name, chkEncrypted.Checked, Variable.ValueTypes.FromFile, Variable.ArrayOptions.OneDimension);
+                        _variableToPassBack.Value = browsefile.SelectedPath.Trim();
                     }
                     else
                     {
                         System.Windows.Forms.MessageBox.Show(ControllerConstants.TextFileNameInfo, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        pfbrwsTextFilePath.Focus();
+                        browsefile.Focus();
                         return false;
                     }
                     
@@ -59,7 +59,7 @@ namespace TALRETRA.EditorX.Controller
                 else
                 {
                     System.Windows.Forms.MessageBox.Show(ControllerConstants.FileLocationRequiredMessage, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    pfbrwsTextFilePath.Focus();
+                    browsefile.Focus();
                     return false;
                 }
 
@@ -68,35 +68,35 @@ namespace TALRETRA.EditorX.Controller
             {
                 if (rdList.Checked)
                 {
-                    if (lstvariableValues.Items.Count == 0)
+                    if (lstVariables.Items.Count == 0)
                     {
                         System.Windows.Forms.MessageBox.Show(ControllerConstants.AddListVariableMessage, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        lstvariableValues.Focus();
+                        lstVariables.Focus();
                         return false;
                     }
                     List<string> objList = new List<string>();
                     string Listvalue = string.Empty;
-                    for (int i = 0; i < lstvariableValues.Items.Count; i++)
+                    for (int i = 0; i < lstVariables.Items.Count; i++)
                     {
-                        objList.Add(lstvariableValues.Items[i].ToString()); 
-                        Listvalue += lstvariableValues.Items[i].ToString() + "\r\n";
+                        objList.Add(lstVariables.Items[i].ToString()); 
+                        Listvalue += lstVariables.Items[i].ToString() + "\r\n";
                     }
                     Listvalue.Remove(Listvalue.Length - 1, 1);
-                    ovarLocalVar = new Variable(_task, _Name, chkEncrypted.Checked, Variable.ValueTypes.List, Variable.ArrayOptions.RESERVED_useAsString);
-                    ovarLocalVar.Value = objList;
+                    _variableToModify = new Variable(_task, _Name, chkEncrypted.Checked, Variable.ValueTypes.Value, Variable.ArrayOptions.OneDimension);
+                    _variableToModify.Value = objList;
                    
                 }
-                else if (pfbrwsTextFilePath.SelectedPath != null)
+                else if (browsefile.SelectedPath != null)
                 {
-                    if (pfbrwsTextFilePath.SelectedPath.Trim().Length > 4 && pfbrwsTextFilePath.SelectedPath.Trim().EndsWith(ControllerConstants.TextFileExtension))
+                    if (browsefile.SelectedPath.Trim().Length > 4 && browsefile.SelectedPath.Trim().EndsWith(ControllerConstants.TextFileExtension))
                     {
-                        ovarLocalVar = new Variable(_task, _Name, chkEncrypted.Checked, Variable.ValueTypes.File, Variable.ArrayOptions.RESERVED_useAsString);
-                        ovarLocalVar.Value = pfbrwsTextFilePath.SelectedPath.Trim();
+                        _variableToModify = new Variable(_task, _Name, chkEncrypted.Checked, Variable.ValueTypes.FromFile, Variable.ArrayOptions.OneDimension);
+                        _variableToModify.Value = browsefile.SelectedPath.Trim();
                     }
                     else
                     {
                         System.Windows.Forms.MessageBox.Show(ControllerConstants.TextFileNameInfo, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        pfbrwsTextFilePath.Focus();
+                        browsefile.Focus();
                         return false;
                     }
                     
@@ -104,7 +104,7 @@ namespace TALRETRA.EditorX.Controller
                 else
                 {
                     System.Windows.Forms.MessageBox.Show(ControllerConstants.FileLocationRequiredMessage, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    pfbrwsTextFilePath.Focus();
+                    browsefile.Focus();
                     return false;
                 }
             }

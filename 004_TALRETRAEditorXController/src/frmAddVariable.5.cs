@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Automation;
 using Automation.Common;
 using Automation.DataAnalytics;
-using Automation.Common.Constants;
 using TALRETRA.CustomControls;
 using System.Drawing.Design;
 
@@ -156,6 +155,45 @@ namespace TALRETRA.EditorX.Controller
                 e.Handled = true;
             }
         }
+
+        private void filedataCheckedfunction(object sender, EventArgs e)
+        {
+            SetFileWriteArea(AAppendradioButton.Checked || AReplaceradioButton.Checked);
+        }
+
+        private RadioButton AtextfileRadioButton;
+        private RadioButton applicationDataRadioButton;
+        private RadioButton AAppendradioButton;
+        private RadioButton AReplaceradioButton;
+        private AACheckBox AAllowedCurlyCheckBox;
+        private AALabel AConstantLabel;
+        private AALabel AMSLabelTextBox1;
+        private AALabel AMSLabelCopiedTextSeparator;
+        private AALabel AMSLabelTextFilePath;
+        private AALabel AlabelNumberConstant;
+        private AALabel AlabelFileReadBack;
+        private AALabel AlabelvarFilePath;
+        private AALabel AlabelAppdataFilePath;
+        private AALabel AlabelValueConstant;
+        private AATextBox ADataBaseTextBox;
+        private AATextBox AConstantValueTextBox;
+        private AATextBox AMSTFiletextBox1;
+        private AATextBox AvarFilePath;
+        private AATextBox AtextBoxFileReadBack;
+        private AATextBox AtextBoxAppDataFilePath;
+        private AATextBox AQueryValueTextBox;
+        private AACombobox AcomboBoxCopiedtextSeparator;
+        private AAListBox AConstantListBox;
+        private AABrowseControl AMSExcelBrowseControl;
+        private AABrowseControl AppdataBrowseControl;
+        private AABrowseControl AbrowsecontrolupcopiedTextFilePath;
+        private AACommandButton copytextAddVariablebtn;
+        private AACommandButton CopyFileAddVariablebutton;
+        private Panel panelAppdataTable;
+        private Panel panelTextCopied;
+        private Panel panelLogic;
+        private Panel aboutPanel;
+        private Panel ConstatntPanel;
 
         /// <summary>
         /// Clean up any resources being used.

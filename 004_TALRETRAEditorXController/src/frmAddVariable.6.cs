@@ -18,28 +18,28 @@ namespace TALRETRA.EditorX.Controller
 
             this.lblToolTip = new TALRETRA.CustomControls.AALabel();
             this.pnlMain = new TALRETRA.CustomControls.AAPanel();
-            this.pnlDBPara = new System.Windows.Forms.Panel();
+            this.tabControlPanel1 = new System.Windows.Forms.Panel();
             this.chkUseAsSPParameter = new TALRETRA.CustomControls.AACheckBox();
             this.lblEditConnectionString = new TALRETRA.CustomControls.AALabel();
             this.lblWriteback = new TALRETRA.CustomControls.AALabel();
-            this.brwFilePath = new TALRETRA.CustomControls.AABrowseControl();
+            this.browsefile = new TALRETRA.CustomControls.AABrowseControl();
             this.testbutton = new TALRETRA.CustomControls.AACommandButton();
             this.lblWriteBack = new TALRETRA.CustomControls.AALabel();
             this.lblFilePath = new TALRETRA.CustomControls.AALabel();
-            this.txtQueryString = new TALRETRA.CustomControls.AATextBox();
+            this.txtQueryArr = new TALRETRA.CustomControls.AATextBox();
             this.rdbnew = new TALRETRA.CustomControls.AARadioButton();
             this.pnlnewTypeselect = new System.Windows.Forms.Panel();
             this.lbllblnewtypeselect = new TALRETRA.CustomControls.AALabel();
             this.newtypebell = new TALRETRA.CustomControls.AARadioButton();
             this.lblnewLookupDefault = new TALRETRA.CustomControls.AALabel();
             this.txtnewLookupTag = new TALRETRA.CustomControls.AATextBox();
-            this.txtnewDefaultValue = new TALRETRA.CustomControls.AATextBox();
+            this.txtString = new TALRETRA.CustomControls.AATextBox();
             this.txtnewLookupDefault = new TALRETRA.CustomControls.AATextBox();
             this.lblnewDefaultValue = new TALRETRA.CustomControls.AALabel();
             this.lblnewListType = new TALRETRA.CustomControls.AALabel();
             this.lblDepDefaultValue = new TALRETRA.CustomControls.AALabel();
             this.txtTimeDep = new TALRETRA.CustomControls.AATextBox();
-            this.cmbVariableType = new TALRETRA.CustomControls.AACombobox();
+            this.cboVariableDataType = new TALRETRA.CustomControls.AACombobox();
             this.pnlListSelect = new System.Windows.Forms.Panel();
             this.lsvListData = new TALRETRA.CustomControls.AAListView();
             this.clmIndex = new System.Windows.Forms.ColumnHeader();
@@ -49,8 +49,8 @@ namespace TALRETRA.EditorX.Controller
             this.lblListLimits = new TALRETRA.CustomControls.AALabel();
             this.chkIgnoreList = new TALRETRA.CustomControls.AACheckBox();
             this.pnlConstantList = new System.Windows.Forms.Panel();
-            this.txtConstanListValue = new TALRETRA.CustomControls.AATextBox();
-            this.lstConstantList = new TALRETRA.CustomControls.AAListBox();
+            this.txtvariables = new TALRETRA.CustomControls.AATextBox();
+            this.lstVariables = new TALRETRA.CustomControls.AAListBox();
             this.pnlButtons = new System.Windows.Forms.Panel();
             this.cmdConstListCancel = new TALRETRA.CustomControls.AACommandButton();
             this.commandButton2 = new TALRETRA.CustomControls.AACommandButton();
@@ -109,7 +109,7 @@ namespace TALRETRA.EditorX.Controller
             this.pnlFooter = new TALRETRA.CustomControls.AAFooterPanel();
             this.pnlHeader = new TALRETRA.CustomControls.AAHeaderPanel();
             this.pnlMain.SuspendLayout();
-            this.pnlDBPara.SuspendLayout();
+            this.tabControlPanel1.SuspendLayout();
             this.pnlnewTypeselect.SuspendLayout();
             this.pnlListSelect.SuspendLayout();
             this.pnlConstantList.SuspendLayout();
@@ -145,12 +145,12 @@ namespace TALRETRA.EditorX.Controller
             this.pnlMain.Controls.Add(this.pnlvariableconfig);
             this.pnlMain.Controls.Add(this.pnlConstantList);
             this.pnlMain.Controls.Add(this.pnlListSelect);
-            this.pnlMain.Controls.Add(this.cmbVariableType);
+            this.pnlMain.Controls.Add(this.cboVariableDataType);
             this.pnlMain.Controls.Add(this.txtTimeDep);
             this.pnlMain.Controls.Add(this.lblDepDefaultValue);
             this.pnlMain.Controls.Add(this.lblnewListType);
             this.pnlMain.Controls.Add(this.pnlnewTypeselect);
-            this.pnlMain.Controls.Add(this.pnlDBPara);
+            this.pnlMain.Controls.Add(this.tabControlPanel1);
             this.pnlMain.Controls.Add(this.lblToolTip);
             this.pnlMain.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.pnlMain.InnerPanelColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(230)))));
@@ -165,22 +165,22 @@ namespace TALRETRA.EditorX.Controller
             this.pnlMain.XPosition = 3;
             this.pnlMain.YPosition = 3;
             // 
-            // pnlDBPara
+            // tabControlPanel1
             // 
-            this.pnlDBPara.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(230)))));
-            this.pnlDBPara.Controls.Add(this.chkUseAsSPParameter);
-            this.pnlDBPara.Controls.Add(this.lblEditConnectionString);
-            this.pnlDBPara.Controls.Add(this.lblWriteback);
-            this.pnlDBPara.Controls.Add(this.brwFilePath);
-            this.pnlDBPara.Controls.Add(this.testbutton);
-            this.pnlDBPara.Controls.Add(this.lblWriteBack);
-            this.pnlDBPara.Controls.Add(this.lblFilePath);
-            this.pnlDBPara.Controls.Add(this.txtQueryString);
-            this.pnlDBPara.Controls.Add(this.rdbnew);
-            this.pnlDBPara.Location = new System.Drawing.Point(526, 176);
-            this.pnlDBPara.Name = "pnlDBPara";
-            this.pnlDBPara.Size = new System.Drawing.Size(506, 131);
-            this.pnlDBPara.TabIndex = 5;
+            this.tabControlPanel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(230)))));
+            this.tabControlPanel1.Controls.Add(this.chkUseAsSPParameter);
+            this.tabControlPanel1.Controls.Add(this.lblEditConnectionString);
+            this.tabControlPanel1.Controls.Add(this.lblWriteback);
+            this.tabControlPanel1.Controls.Add(this.browsefile);
+            this.tabControlPanel1.Controls.Add(this.testbutton);
+            this.tabControlPanel1.Controls.Add(this.lblWriteBack);
+            this.tabControlPanel1.Controls.Add(this.lblFilePath);
+            this.tabControlPanel1.Controls.Add(this.txtQueryArr);
+            this.tabControlPanel1.Controls.Add(this.rdbnew);
+            this.tabControlPanel1.Location = new System.Drawing.Point(526, 176);
+            this.tabControlPanel1.Name = "tabControlPanel1";
+            this.tabControlPanel1.Size = new System.Drawing.Size(506, 131);
+            this.tabControlPanel1.TabIndex = 5;
             // 
             // chkUseAsSPParameter
             // 
@@ -209,7 +209,6 @@ namespace TALRETRA.EditorX.Controller
             this.lblEditConnectionString.TabIndex = 78;
             this.lblEditConnectionString.Text = "Add Filter";
             this.lblEditConnectionString.Visible = false;
-            this.lblEditConnectionString.Click += new System.EventHandler(this.lblEditConnectionString_Click);
             // 
             // lblWriteback
             // 
@@ -226,30 +225,29 @@ namespace TALRETRA.EditorX.Controller
             this.lblWriteback.Text = "WriteBack To";
             this.lblWriteback.Visible = false;
             // 
-            // brwFilePath
+            // browsefile
             // 
-            this.brwFilePath.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(230)))));
-            this.brwFilePath.ButtonFont = new System.Drawing.Font(FontConfig.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.brwFilePath.ButtonText = "Browse";
-            this.brwFilePath.ButtonWidth = 65;
-            this.brwFilePath.DefaultDirectory = null;
-            this.brwFilePath.DialogType = AABrowseControl.BrowseOption.AnyFileType;
-            this.brwFilePath.FileFilter = "Spread Sheets (*.xls)|*.xls|Delimited By , (*.csv)|*.csv";
-            this.brwFilePath.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.brwFilePath.IsButtonEnable = true;
-            this.brwFilePath.IsTextBoxEnable = AABrowseControl.ManualEntry.Disable;
-            this.brwFilePath.IsToAllowNonExistFile = false;
-            this.brwFilePath.Location = new System.Drawing.Point(90, 49);
-            this.brwFilePath.MousePointer = AABrowseControl.MouseSymbol.Arrow;
-            this.brwFilePath.MultiSelect = false;
-            this.brwFilePath.Name = "brwFilePath";
-            this.brwFilePath.SelectedPath = null;
-            this.brwFilePath.Size = new System.Drawing.Size(400, 27);
-            this.brwFilePath.TabIndex = 1;
-            this.brwFilePath.TextFont = null;
-            this.brwFilePath.ToolTip = "";
-            this.brwFilePath.Visible = false;
-            this.brwFilePath.OnBrowseButtonClick += new System.EventHandler(this.brwFilePath_OnBrowseButtonClick);
+            this.browsefile.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(230)))));
+            this.browsefile.ButtonFont = new System.Drawing.Font(FontConfig.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.browsefile.ButtonText = "Browse";
+            this.browsefile.ButtonWidth = 65;
+            this.browsefile.DefaultDirectory = null;
+            this.browsefile.DialogType = AABrowseControl.BrowseOption.AnyFileType;
+            this.browsefile.FileFilter = "Spread Sheets (*.xls)|*.xls|Delimited By , (*.csv)|*.csv";
+            this.browsefile.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.browsefile.IsButtonEnable = true;
+            this.browsefile.IsTextBoxEnable = AABrowseControl.ManualEntry.Disable;
+            this.browsefile.IsToAllowNonExistFile = false;
+            this.browsefile.Location = new System.Drawing.Point(90, 49);
+            this.browsefile.MousePointer = AABrowseControl.MouseSymbol.Arrow;
+            this.browsefile.MultiSelect = false;
+            this.browsefile.Name = "browsefile";
+            this.browsefile.SelectedPath = null;
+            this.browsefile.Size = new System.Drawing.Size(400, 27);
+            this.browsefile.TabIndex = 1;
+            this.browsefile.TextFont = null;
+            this.browsefile.ToolTip = "";
+            this.browsefile.Visible = false;
             // 
             // testbutton
             // 
@@ -274,7 +272,6 @@ namespace TALRETRA.EditorX.Controller
             this.testbutton.ToolTip = "";
             this.testbutton.UseVisualStyleBackColor = false;
             this.testbutton.Visible = false;
-            this.testbutton.OnButtonClick += new System.EventHandler(this.testbutton_OnButtonClick);
             // 
             // lblWriteBack
             // 
@@ -304,28 +301,27 @@ namespace TALRETRA.EditorX.Controller
             this.lblFilePath.TabIndex = 45;
             this.lblFilePath.Text = "Source";
             // 
-            // txtQueryString
+            // txtQueryArr
             // 
-            this.txtQueryString.ApplyWaterMark = false;
-            this.txtQueryString.BackColor = System.Drawing.Color.White;
-            this.txtQueryString.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtQueryString.DefaultText = null;
-            this.txtQueryString.DoNotChangeFont = true;
-            this.txtQueryString.EnableF2Support = true;
-            this.txtQueryString.F2Form = null;
-            this.txtQueryString.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F);
-            this.txtQueryString.ForeColor = System.Drawing.Color.Black;
-            this.txtQueryString.IsUnicodeSupportOn = false;
-            this.txtQueryString.Location = new System.Drawing.Point(90, 50);
-            this.txtQueryString.MaxLength = 0;
-            this.txtQueryString.Multiline = true;
-            this.txtQueryString.Name = "txtQueryString";
-            this.txtQueryString.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-            this.txtQueryString.Size = new System.Drawing.Size(281, 70);
-            this.txtQueryString.TabIndex = 2;
-            this.txtQueryString.ToolTip = "";
-            this.txtQueryString.WordWrap = false;
-            this.txtQueryString.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPath_KeyPress);
+            this.txtQueryArr.ApplyWaterMark = false;
+            this.txtQueryArr.BackColor = System.Drawing.Color.White;
+            this.txtQueryArr.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtQueryArr.DefaultText = null;
+            this.txtQueryArr.DoNotChangeFont = true;
+            this.txtQueryArr.EnableF2Support = true;
+            this.txtQueryArr.F2Form = null;
+            this.txtQueryArr.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F);
+            this.txtQueryArr.ForeColor = System.Drawing.Color.Black;
+            this.txtQueryArr.IsUnicodeSupportOn = false;
+            this.txtQueryArr.Location = new System.Drawing.Point(90, 50);
+            this.txtQueryArr.MaxLength = 0;
+            this.txtQueryArr.Multiline = true;
+            this.txtQueryArr.Name = "txtQueryArr";
+            this.txtQueryArr.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.txtQueryArr.Size = new System.Drawing.Size(281, 70);
+            this.txtQueryArr.TabIndex = 2;
+            this.txtQueryArr.ToolTip = "";
+            this.txtQueryArr.WordWrap = false;
             // 
             // rdbnew
             // 
@@ -344,7 +340,6 @@ namespace TALRETRA.EditorX.Controller
             this.rdbnew.Size = new System.Drawing.Size(240, 22);
             this.rdbnew.TabIndex = 0;
             this.rdbnew.TotalRadioButtons = 2;
-            this.rdbnew.OnRadioButtonClick += new System.EventHandler(this.rdbnew_OnRadioButtonClick);
             // 
             // pnlnewTypeselect
             // 
@@ -353,7 +348,7 @@ namespace TALRETRA.EditorX.Controller
             this.pnlnewTypeselect.Controls.Add(this.newtypebell);
             this.pnlnewTypeselect.Controls.Add(this.lblnewLookupDefault);
             this.pnlnewTypeselect.Controls.Add(this.txtnewLookupTag);
-            this.pnlnewTypeselect.Controls.Add(this.txtnewDefaultValue);
+            this.pnlnewTypeselect.Controls.Add(this.txtString);
             this.pnlnewTypeselect.Controls.Add(this.txtnewLookupDefault);
             this.pnlnewTypeselect.Controls.Add(this.lblnewDefaultValue);
             this.pnlnewTypeselect.Location = new System.Drawing.Point(19, 245);
@@ -393,7 +388,6 @@ namespace TALRETRA.EditorX.Controller
             this.newtypebell.Size = new System.Drawing.Size(345, 27);
             this.newtypebell.TabIndex = 0;
             this.newtypebell.TotalRadioButtons = 2;
-            this.newtypebell.OnRadioButtonClick += new System.EventHandler(this.newtypebell_OnRadioButtonClick);
             // 
             // lblnewLookupDefault
             // 
@@ -429,27 +423,25 @@ namespace TALRETRA.EditorX.Controller
             this.txtnewLookupTag.Size = new System.Drawing.Size(91, 20);
             this.txtnewLookupTag.TabIndex = 3;
             this.txtnewLookupTag.ToolTip = "";
-            this.txtnewLookupTag.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtnewLookupTag_KeyPress);
             // 
-            // txtnewDefaultValue
+            // txtString
             // 
-            this.txtnewDefaultValue.ApplyWaterMark = false;
-            this.txtnewDefaultValue.BackColor = System.Drawing.Color.White;
-            this.txtnewDefaultValue.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtnewDefaultValue.DefaultText = null;
-            this.txtnewDefaultValue.DoNotChangeFont = true;
-            this.txtnewDefaultValue.EnableF2Support = true;
-            this.txtnewDefaultValue.F2Form = null;
-            this.txtnewDefaultValue.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F);
-            this.txtnewDefaultValue.ForeColor = System.Drawing.Color.Black;
-            this.txtnewDefaultValue.IsUnicodeSupportOn = false;
-            this.txtnewDefaultValue.Location = new System.Drawing.Point(109, 34);
-            this.txtnewDefaultValue.MaxLength = 3;
-            this.txtnewDefaultValue.Name = "txtnewDefaultValue";
-            this.txtnewDefaultValue.Size = new System.Drawing.Size(71, 20);
-            this.txtnewDefaultValue.TabIndex = 1;
-            this.txtnewDefaultValue.ToolTip = "";
-            this.txtnewDefaultValue.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtnewDefaultValue_KeyPress);
+            this.txtString.ApplyWaterMark = false;
+            this.txtString.BackColor = System.Drawing.Color.White;
+            this.txtString.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtString.DefaultText = null;
+            this.txtString.DoNotChangeFont = true;
+            this.txtString.EnableF2Support = true;
+            this.txtString.F2Form = null;
+            this.txtString.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F);
+            this.txtString.ForeColor = System.Drawing.Color.Black;
+            this.txtString.IsUnicodeSupportOn = false;
+            this.txtString.Location = new System.Drawing.Point(109, 34);
+            this.txtString.MaxLength = 3;
+            this.txtString.Name = "txtString";
+            this.txtString.Size = new System.Drawing.Size(71, 20);
+            this.txtString.TabIndex = 1;
+            this.txtString.ToolTip = "";
             // 
             // txtnewLookupDefault
             // 
@@ -470,7 +462,6 @@ namespace TALRETRA.EditorX.Controller
             this.txtnewLookupDefault.Size = new System.Drawing.Size(91, 20);
             this.txtnewLookupDefault.TabIndex = 2;
             this.txtnewLookupDefault.ToolTip = "";
-            this.txtnewLookupDefault.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtnewLookupDefault_KeyPress);
             // 
             // lblnewDefaultValue
             // 
@@ -530,25 +521,23 @@ namespace TALRETRA.EditorX.Controller
             this.txtTimeDep.Size = new System.Drawing.Size(156, 20);
             this.txtTimeDep.TabIndex = 1;
             this.txtTimeDep.ToolTip = "";
-            this.txtTimeDep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtTimeDep_KeyPress);
-            this.txtTimeDep.Leave += new System.EventHandler(this.txtTimeDep_Leave);
             // 
-            // cmbVariableType
+            // cboVariableDataType
             // 
-            this.cmbVariableType.DoNotChangeFont = true;
-            this.cmbVariableType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbVariableType.EnableF2Support = true;
-            this.cmbVariableType.F2Form = null;
-            this.cmbVariableType.Font = new System.Drawing.Font(FontConfig.FontFamily, 8F);
-            this.cmbVariableType.FormattingEnabled = true;
-            this.cmbVariableType.IntegralHeight = false;
-            this.cmbVariableType.IsUnicodeSupportOn = false;
-            this.cmbVariableType.Location = new System.Drawing.Point(100, 18);
-            this.cmbVariableType.Name = "cmbVariableType";
-            this.cmbVariableType.Size = new System.Drawing.Size(156, 21);
-            this.cmbVariableType.TabIndex = 0;
-            this.cmbVariableType.ToolTip = "";
-            this.cmbVariableType.SelectedIndexChanged += new System.EventHandler(this.cmbVariableType_SelectedIndexChanged);
+            this.cboVariableDataType.DoNotChangeFont = true;
+            this.cboVariableDataType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboVariableDataType.EnableF2Support = true;
+            this.cboVariableDataType.F2Form = null;
+            this.cboVariableDataType.Font = new System.Drawing.Font(FontConfig.FontFamily, 8F);
+            this.cboVariableDataType.FormattingEnabled = true;
+            this.cboVariableDataType.IntegralHeight = false;
+            this.cboVariableDataType.IsUnicodeSupportOn = false;
+            this.cboVariableDataType.Location = new System.Drawing.Point(100, 18);
+            this.cboVariableDataType.Name = "cboVariableDataType";
+            this.cboVariableDataType.Size = new System.Drawing.Size(156, 21);
+            this.cboVariableDataType.TabIndex = 0;
+            this.cboVariableDataType.ToolTip = "";
+            this.cboVariableDataType.SelectedIndexChanged += new System.EventHandler(this.cboVarType_SelectedIndexChanged);
             // 
             // pnlListSelect
             // 
@@ -627,14 +616,13 @@ namespace TALRETRA.EditorX.Controller
             this.chkIgnoreList.TabIndex = 0;
             this.chkIgnoreList.Text = "List Has Fixed Set Of Values";
             this.chkIgnoreList.UseVisualStyleBackColor = false;
-            this.chkIgnoreList.CheckedChanged += new System.EventHandler(this.chkIgnoreList_CheckedChanged);
             // 
             // pnlConstantList
             // 
             this.pnlConstantList.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.pnlConstantList.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(230)))));
-            this.pnlConstantList.Controls.Add(this.txtConstanListValue);
-            this.pnlConstantList.Controls.Add(this.lstConstantList);
+            this.pnlConstantList.Controls.Add(this.txtvariables);
+            this.pnlConstantList.Controls.Add(this.lstVariables);
             this.pnlConstantList.Controls.Add(this.pnlButtons);
             this.pnlConstantList.Controls.Add(this.lblConstantListValue);
             this.pnlConstantList.Location = new System.Drawing.Point(262, 12);
@@ -643,40 +631,40 @@ namespace TALRETRA.EditorX.Controller
             this.pnlConstantList.TabIndex = 3;
             this.pnlConstantList.Visible = false;
             // 
-            // txtConstanListValue
+            // txtvariables
             // 
-            this.txtConstanListValue.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.txtConstanListValue.ApplyWaterMark = false;
-            this.txtConstanListValue.BackColor = System.Drawing.Color.White;
-            this.txtConstanListValue.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtConstanListValue.DefaultText = null;
-            this.txtConstanListValue.DoNotChangeFont = true;
-            this.txtConstanListValue.EnableF2Support = true;
-            this.txtConstanListValue.F2Form = null;
-            this.txtConstanListValue.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F);
-            this.txtConstanListValue.ForeColor = System.Drawing.Color.Black;
-            this.txtConstanListValue.IsUnicodeSupportOn = false;
-            this.txtConstanListValue.Location = new System.Drawing.Point(76, 9);
-            this.txtConstanListValue.Name = "txtConstanListValue";
-            this.txtConstanListValue.Size = new System.Drawing.Size(181, 20);
-            this.txtConstanListValue.TabIndex = 3;
-            this.txtConstanListValue.ToolTip = "";
+            this.txtvariables.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.txtvariables.ApplyWaterMark = false;
+            this.txtvariables.BackColor = System.Drawing.Color.White;
+            this.txtvariables.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtvariables.DefaultText = null;
+            this.txtvariables.DoNotChangeFont = true;
+            this.txtvariables.EnableF2Support = true;
+            this.txtvariables.F2Form = null;
+            this.txtvariables.Font = new System.Drawing.Font(FontConfig.FontFamily, 8.25F);
+            this.txtvariables.ForeColor = System.Drawing.Color.Black;
+            this.txtvariables.IsUnicodeSupportOn = false;
+            this.txtvariables.Location = new System.Drawing.Point(76, 9);
+            this.txtvariables.Name = "txtvariables";
+            this.txtvariables.Size = new System.Drawing.Size(181, 20);
+            this.txtvariables.TabIndex = 3;
+            this.txtvariables.ToolTip = "";
             // 
-            // lstConstantList
+            // lstVariables
             // 
-            this.lstConstantList.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.lstConstantList.BackColor = System.Drawing.Color.White;
-            this.lstConstantList.Font = new System.Drawing.Font(FontConfig.FontFamily, 8F);
-            this.lstConstantList.FormattingEnabled = true;
-            this.lstConstantList.IsUnicodeSupportOn = false;
-            this.lstConstantList.ItemHeight = 14;
-            this.lstConstantList.Location = new System.Drawing.Point(76, 28);
-            this.lstConstantList.Name = "lstConstantList";
-            this.lstConstantList.Size = new System.Drawing.Size(181, 74);
-            this.lstConstantList.TabIndex = 4;
-            this.lstConstantList.TabStop = false;
-            this.lstConstantList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lstConstantList_KeyDown);
-            this.lstConstantList.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lstConstantList_MouseDoubleClick);
+            this.lstVariables.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.lstVariables.BackColor = System.Drawing.Color.White;
+            this.lstVariables.Font = new System.Drawing.Font(FontConfig.FontFamily, 8F);
+            this.lstVariables.FormattingEnabled = true;
+            this.lstVariables.IsUnicodeSupportOn = false;
+            this.lstVariables.ItemHeight = 14;
+            this.lstVariables.Location = new System.Drawing.Point(76, 28);
+            this.lstVariables.Name = "lstVariables";
+            this.lstVariables.Size = new System.Drawing.Size(181, 74);
+            this.lstVariables.TabIndex = 4;
+            this.lstVariables.TabStop = false;
+            this.lstVariables.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listBox1_KeyDown);
+            this.lstVariables.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listBox1_MouseDoubleClick);
             // 
             // pnlButtons
             // 
@@ -713,7 +701,6 @@ namespace TALRETRA.EditorX.Controller
             this.cmdConstListCancel.Text = "Cancel";
             this.cmdConstListCancel.ToolTip = "";
             this.cmdConstListCancel.UseVisualStyleBackColor = false;
-            this.cmdConstListCancel.OnButtonClick += new System.EventHandler(this.cmdConstListCancel_OnButtonClick);
             // 
             // commandButton2
             // 
@@ -737,7 +724,6 @@ namespace TALRETRA.EditorX.Controller
             this.commandButton2.Text = "Pick";
             this.commandButton2.ToolTip = "";
             this.commandButton2.UseVisualStyleBackColor = false;
-            this.commandButton2.OnButtonClick += new System.EventHandler(this.commandButton2_OnButtonClick);
             // 
             // commandButton1
             // 
@@ -761,7 +747,7 @@ namespace TALRETRA.EditorX.Controller
             this.commandButton1.Text = "Add New";
             this.commandButton1.ToolTip = "";
             this.commandButton1.UseVisualStyleBackColor = false;
-            this.commandButton1.OnButtonClick += new System.EventHandler(this.commandButton1_OnButtonClick);
+            this.commandButton1.OnButtonClick += new System.EventHandler(this.btnRight_Click);
             // 
             // lblConstantListValue
             // 
@@ -804,7 +790,6 @@ namespace TALRETRA.EditorX.Controller
             this.radioButton1.TabIndex = 3;
             this.radioButton1.Text = "Process Variable";
             this.radioButton1.UseVisualStyleBackColor = true;
-            this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
             // 
             // lblnewtomodeonly
             // 
@@ -821,7 +806,6 @@ namespace TALRETRA.EditorX.Controller
             this.lblnewtomodeonly.TabIndex = 6;
             this.lblnewtomodeonly.Text = "Add Lookup";
             this.lblnewtomodeonly.Visible = false;
-            this.lblnewtomodeonly.Click += new System.EventHandler(this.lblEditConnectionString_Click);
             // 
             // rdbnewmode
             // 
@@ -834,7 +818,6 @@ namespace TALRETRA.EditorX.Controller
             this.rdbnewmode.TabStop = true;
             this.rdbnewmode.Text = "Basic";
             this.rdbnewmode.UseVisualStyleBackColor = true;
-            this.rdbnewmode.CheckedChanged += new System.EventHandler(this.rdbnewmode_CheckedChanged);
             // 
             // lbltolisttype
             // 
@@ -874,7 +857,6 @@ namespace TALRETRA.EditorX.Controller
             this.comDCSName.TextFont = null;
             this.comDCSName.ToolTip = "";
             this.comDCSName.Visible = false;
-            this.comDCSName.OnBrowseButtonClick += new System.EventHandler(this.comDCSName_OnBrowseButtonClick);
             // 
             // cmdCalcnewDefaultValue
             // 
@@ -899,7 +881,6 @@ namespace TALRETRA.EditorX.Controller
             this.cmdCalcnewDefaultValue.ToolTip = "";
             this.cmdCalcnewDefaultValue.UseVisualStyleBackColor = false;
             this.cmdCalcnewDefaultValue.Visible = false;
-            this.cmdCalcnewDefaultValue.OnButtonClick += new System.EventHandler(this.cmdCalcnewDefaultValue_OnButtonClick);
             // 
             // lblnewMode
             // 
@@ -933,7 +914,6 @@ namespace TALRETRA.EditorX.Controller
             this.rdbnewSelection.TabIndex = 1;
             this.rdbnewSelection.TotalRadioButtons = 2;
             this.rdbnewSelection.Visible = false;
-            this.rdbnewSelection.OnRadioButtonClick += new System.EventHandler(this.rdbnewSelection_OnRadioButtonClick);
             // 
             // chkNewVariable
             // 
@@ -1016,7 +996,6 @@ namespace TALRETRA.EditorX.Controller
             this.txtMultipleDefault.Size = new System.Drawing.Size(60, 20);
             this.txtMultipleDefault.TabIndex = 0;
             this.txtMultipleDefault.ToolTip = "";
-            this.txtMultipleDefault.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMultipleDefault_KeyPress);
             // 
             // lblMultiple
             // 
@@ -1075,7 +1054,6 @@ namespace TALRETRA.EditorX.Controller
             this.txtFilterByDefault.Size = new System.Drawing.Size(60, 20);
             this.txtFilterByDefault.TabIndex = 0;
             this.txtFilterByDefault.ToolTip = "";
-            this.txtFilterByDefault.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFilterByDefault_KeyPress);
             // 
             // lblnewEditable
             // 
@@ -1111,7 +1089,6 @@ namespace TALRETRA.EditorX.Controller
             this.cmbFilterBy.Size = new System.Drawing.Size(156, 21);
             this.cmbFilterBy.TabIndex = 0;
             this.cmbFilterBy.ToolTip = "";
-            this.cmbFilterBy.SelectedIndexChanged += new System.EventHandler(this.cmbFilterBy_SelectedIndexChanged);
             // 
             // cmdColumnsAdd
             // 
@@ -1135,7 +1112,6 @@ namespace TALRETRA.EditorX.Controller
             this.cmdColumnsAdd.Text = "Add to ||";
             this.cmdColumnsAdd.ToolTip = "";
             this.cmdColumnsAdd.UseVisualStyleBackColor = false;
-            this.cmdColumnsAdd.OnButtonClick += new System.EventHandler(this.cmdColumnsAdd_OnButtonClick);
             // 
             // lblSelectedItems
             // 
@@ -1180,7 +1156,6 @@ namespace TALRETRA.EditorX.Controller
             this.labelusetohistory.TabIndex = 74;
             this.labelusetohistory.Text = "Add Lookup";
             this.labelusetohistory.Visible = false;
-            this.labelusetohistory.Click += new System.EventHandler(this.lblEditConnectionString_Click);
             // 
             // chknewEditable
             // 
@@ -1232,7 +1207,6 @@ namespace TALRETRA.EditorX.Controller
             this.cmdnewBrwsDefaultValue.ToolTip = "";
             this.cmdnewBrwsDefaultValue.UseVisualStyleBackColor = false;
             this.cmdnewBrwsDefaultValue.Visible = false;
-            this.cmdnewBrwsDefaultValue.OnButtonClick += new System.EventHandler(this.cmdnewBrwsDefaultValue_OnButtonClick);
             // 
             // txtnewLookupDefaultValue
             // 
@@ -1254,7 +1228,6 @@ namespace TALRETRA.EditorX.Controller
             this.txtnewLookupDefaultValue.Text = "0";
             this.txtnewLookupDefaultValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtnewLookupDefaultValue.ToolTip = "";
-            this.txtnewLookupDefaultValue.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtnewLookupDefaultValue_KeyPress);
             // 
             // lbltolistvalue
             // 
@@ -1400,7 +1373,6 @@ namespace TALRETRA.EditorX.Controller
             this.txtUniqueSymbol.Text = "|";
             this.txtUniqueSymbol.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtUniqueSymbol.ToolTip = "";
-            this.txtUniqueSymbol.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtUniqueSymbol_KeyPress);
             // 
             // brwPathColumn
             // 
@@ -1482,7 +1454,6 @@ namespace TALRETRA.EditorX.Controller
             this.cmdBrwsPath.Text = "Browse";
             this.cmdBrwsPath.ToolTip = "";
             this.cmdBrwsPath.UseVisualStyleBackColor = false;
-            this.cmdBrwsPath.OnButtonClick += new System.EventHandler(this.cmdBrwsPath_OnButtonClick);
             // 
             // txtPath
             // 
@@ -1543,7 +1514,6 @@ namespace TALRETRA.EditorX.Controller
             this.cmdColumnsRemove.Size = new System.Drawing.Size(64, 13);
             this.cmdColumnsRemove.TabIndex = 0;
             this.cmdColumnsRemove.Text = "Remove";
-            this.cmdColumnsRemove.Click += new System.EventHandler(this.lblEditConnectionString_Click);
             // 
             // rdbHistorian
             // 
@@ -1565,7 +1535,6 @@ namespace TALRETRA.EditorX.Controller
             this.rdbHistorian.TabIndex = 3;
             this.rdbHistorian.TotalRadioButtons = 4;
             this.rdbHistorian.Visible = false;
-            this.rdbHistorian.OnRadioButtonClick += new System.EventHandler(this.rdbHistorian_OnRadioButtonClick);
             // 
             // panelNew
             // 
@@ -1612,7 +1581,6 @@ namespace TALRETRA.EditorX.Controller
             this.rdbCompute.Size = new System.Drawing.Size(358, 30);
             this.rdbCompute.TabIndex = 0;
             this.rdbCompute.TotalRadioButtons = 2;
-            this.rdbCompute.OnRadioButtonClick += new System.EventHandler(this.rdbCompute_OnRadioButtonClick);
             // 
             // lblnewTypeSelection
             // 
@@ -1639,8 +1607,8 @@ namespace TALRETRA.EditorX.Controller
             this.pnlFooter.SaveTabIndex = 0;
             this.pnlFooter.Size = new System.Drawing.Size(1078, 43);
             this.pnlFooter.TabIndex = 2;
-            this.pnlFooter.OnSaveClick += new System.EventHandler(this.pnlFooter_OnSaveClick);
-            this.pnlFooter.OnCancelClick += new System.EventHandler(this.pnlFooter_OnCancelClick);
+            this.pnlFooter.OnSaveClick += new System.EventHandler(this.btnAdd_Click);
+            this.pnlFooter.OnCancelClick += new System.EventHandler(this.btnCancel_Click);
             // 
             // pnlHeader
             // 
@@ -1685,8 +1653,8 @@ namespace TALRETRA.EditorX.Controller
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmAddVariable_KeyDown);
             this.pnlMain.ResumeLayout(false);
             this.pnlMain.PerformLayout();
-            this.pnlDBPara.ResumeLayout(false);
-            this.pnlDBPara.PerformLayout();
+            this.tabControlPanel1.ResumeLayout(false);
+            this.tabControlPanel1.PerformLayout();
             this.pnlnewTypeselect.ResumeLayout(false);
             this.pnlnewTypeselect.PerformLayout();
             this.pnlListSelect.ResumeLayout(false);
@@ -1712,5 +1680,90 @@ namespace TALRETRA.EditorX.Controller
 
         }
         #endregion
+
+        private TALRETRA.CustomControls.AALabel lblToolTip;
+        private System.Windows.Forms.Panel tabControlPanel1;
+        private TALRETRA.CustomControls.AACheckBox chkUseAsSPParameter;
+        private TALRETRA.CustomControls.AALabel lblEditConnectionString;
+        private TALRETRA.CustomControls.AALabel lblWriteback;
+        private TALRETRA.CustomControls.AACommandButton testbutton;
+        private TALRETRA.CustomControls.AALabel lblWriteBack;
+        private TALRETRA.CustomControls.AALabel lblFilePath;
+        private TALRETRA.CustomControls.AATextBox txtQueryArr;
+        private TALRETRA.CustomControls.AARadioButton rdbnew;
+        private System.Windows.Forms.Panel pnlnewTypeselect;
+        private TALRETRA.CustomControls.AALabel lbllblnewtypeselect;
+        private TALRETRA.CustomControls.AARadioButton newtypebell;
+        private TALRETRA.CustomControls.AALabel lblnewLookupDefault;
+        private TALRETRA.CustomControls.AATextBox txtnewLookupTag;
+        private TALRETRA.CustomControls.AATextBox txtString;
+        private TALRETRA.CustomControls.AATextBox txtnewLookupDefault;
+        private TALRETRA.CustomControls.AALabel lblnewDefaultValue;
+        private TALRETRA.CustomControls.AALabel lblnewListType;
+        private TALRETRA.CustomControls.AALabel lblDepDefaultValue;
+        private TALRETRA.CustomControls.AATextBox txtTimeDep;
+        private System.Windows.Forms.Panel pnlListSelect;
+        private TALRETRA.CustomControls.AAListView lsvListData;
+        private System.Windows.Forms.ColumnHeader clmIndex;
+        private System.Windows.Forms.ColumnHeader clmBell;
+        private System.Windows.Forms.ColumnHeader clmNew;
+        private System.Windows.Forms.ColumnHeader clmValue;
+        private TALRETRA.CustomControls.AALabel lblListLimits;
+        private TALRETRA.CustomControls.AACheckBox chkIgnoreList;
+        private System.Windows.Forms.Panel pnlConstantList;
+        private System.Windows.Forms.Panel pnlButtons;
+        private TALRETRA.CustomControls.AACommandButton cmdConstListCancel;
+        private TALRETRA.CustomControls.AALabel lblConstantListValue;
+        private System.Windows.Forms.Panel pnlvariableconfig;
+        private System.Windows.Forms.RadioButton radioButton1;
+        private TALRETRA.CustomControls.AALabel lblnewtomodeonly;
+        private System.Windows.Forms.RadioButton rdbnewmode;
+        private TALRETRA.CustomControls.AALabel lbltolisttype;
+        private TALRETRA.CustomControls.AABrowseControl comDCSName;
+        private TALRETRA.CustomControls.AACommandButton cmdCalcnewDefaultValue;
+        private TALRETRA.CustomControls.AALabel lblnewMode;
+        private TALRETRA.CustomControls.AARadioButton rdbnewSelection;
+        private TALRETRA.CustomControls.AACheckBox chkNewVariable;
+        private System.Windows.Forms.Panel pnlDCSName;
+        private System.Windows.Forms.Panel pnlMultiple;
+        private TALRETRA.CustomControls.AALabel lblMultipleUnit;
+        private TALRETRA.CustomControls.AATextBox txtMultipleDefault;
+        private TALRETRA.CustomControls.AALabel lblMultiple;
+        private System.Windows.Forms.Panel pnlFilterBy;
+        private TALRETRA.CustomControls.AALabel lblUniqueIdDefault;
+        private TALRETRA.CustomControls.AATextBox txtFilterByDefault;
+        private TALRETRA.CustomControls.AALabel lblnewEditable;
+        private TALRETRA.CustomControls.AACombobox cmbFilterBy;
+        private TALRETRA.CustomControls.AACommandButton cmdColumnsAdd;
+        private TALRETRA.CustomControls.AALabel lblSelectedItems;
+        private TALRETRA.CustomControls.AALabel lblFilterOption;
+        private TALRETRA.CustomControls.AALabel labelusetohistory;
+        private TALRETRA.CustomControls.AACheckBox chknewEditable;
+        private TALRETRA.CustomControls.AALabel lblModificationOnly;
+        private TALRETRA.CustomControls.AACommandButton cmdnewBrwsDefaultValue;
+        private TALRETRA.CustomControls.AATextBox txtnewLookupDefaultValue;
+        private TALRETRA.CustomControls.AALabel lbltolistvalue;
+        private System.Windows.Forms.Panel pnlLogged;
+        private TALRETRA.CustomControls.AALabel lblTimeDep;
+        private TALRETRA.CustomControls.AALabel lblTimeIndep;
+        private TALRETRA.CustomControls.AATextBox txtUniqueSymbolDefault;
+        private TALRETRA.CustomControls.AALabel lblFilterDefaultBy;
+        private TALRETRA.CustomControls.AATextBox txtTimeIndep;
+        private TALRETRA.CustomControls.AALabel lblUniqueId;
+        private TALRETRA.CustomControls.AATextBox txtUniqueSymbol;
+        private TALRETRA.CustomControls.AABrowseControl brwPathColumn;
+        private System.Windows.Forms.Panel pnlFileParameters;
+        private TALRETRA.CustomControls.AATextBox txtFileName;
+        private TALRETRA.CustomControls.AACommandButton cmdBrwsPath;
+        private TALRETRA.CustomControls.AATextBox txtPath;
+        private TALRETRA.CustomControls.AALabel lblLoggerPath;
+        private TALRETRA.CustomControls.AALabel lblLoggerFileName;
+        private TALRETRA.CustomControls.AALabel cmdColumnsRemove;
+        private TALRETRA.CustomControls.AARadioButton rdbHistorian;
+        private TALRETRA.CustomControls.AAPanel panelNew;
+        private TALRETRA.CustomControls.AALineControl lineControl1;
+        private TALRETRA.CustomControls.AARadioButton rdbCompute;
+        private TALRETRA.CustomControls.AALabel lblnewTypeSelection;
+
     }
 }

@@ -46,6 +46,7 @@ namespace TALRETRA.EditorX.Controller
         public frmAddVariable(ITask task, IVariable variable)
         {
             InitializeComponent();
+            InitializeVariableControls();
             _task = task;
             _variableToAdd = variable;
             
@@ -55,6 +56,7 @@ namespace TALRETRA.EditorX.Controller
         public frmAddVariable(ITask task, IVariable variable, string TaskNameWF)
         {
             InitializeComponent();
+            InitializeVariableControls();
             _task = task;
             _variableToAdd = variable;
             
@@ -156,7 +158,7 @@ namespace TALRETRA.EditorX.Controller
                     this.Text = ResourceReader.GetResString(51208);
                     this.pnlHeader.HeaderText = ResourceReader.GetResString(51238);
                     this.pnlMain.Location = new System.Drawing.Point(4, 33);
-                    LoadVariableValues();
+                    ShowValues();
                 }
             }
             catch (Exception ex)
@@ -452,8 +454,183 @@ namespace TALRETRA.EditorX.Controller
             txtvariables.Focus();
         }
 
+        /// <summary>
+        /// Creates the controls of the variable's name, scope and source that the layout in
+        /// InitializeComponent does not build, and places the visible ones.
+        /// </summary>
+        private void InitializeVariableControls()
+        {
+            _ResourceManager = new System.Resources.ResourceManager(typeof(frmAddVariable));
+            pnlVariableScope = new AAPanel();
+            rdoVariableScope = new AARadioButton();
+            lblVariableScope = new AALabel();
+            lineVariableScope = new AALineControl();
+            label26 = new AALabel();
+            txtVarName = new AATextBox();
+            label3 = new AALabel();
+            cboFileDataType = new AACombobox();
+            rdoSource = new AARadioButton();
+            rdoSrcVariable = new AARadioButton();
+            rdoFileOpenOptions = new AARadioButton();
+            rdoFileFormatOptions = new AARadioButton();
+            rdoSource1 = new RadioButton();
+            rdoCreate = new RadioButton();
+            rdList = new RadioButton();
+            pnlCells = new Panel();
+            pnlFile = new Panel();
+            pnlScreenshot = new Panel();
+            chkAppend = new AACheckBox();
+            chkEncrypted = new AACheckBox();
+            checkBox_reg_expr = new AACheckBox();
+            cmbValType1 = new AACombobox();
+            browsefolder = new AABrowseControl();
+            browseSourceFile = new AABrowseControl();
+
+            rdoVariableScope.SetRadioCaption = new string[] { ResourceReader.GetResString(51082), ResourceReader.GetResString(51110) };
+            rdoVariableScope.Location = new Point(98, 4);
+            rdoVariableScope.Size = new Size(300, 22);
+            lblVariableScope.Location = new Point(15, 7);
+            pnlVariableScope.Height = 30;
+            pnlVariableScope.Dock = DockStyle.Top;
+            pnlVariableScope.Controls.Add(lblVariableScope);
+            pnlVariableScope.Controls.Add(rdoVariableScope);
+
+            label26.Text = "Name";
+            label26.Location = new Point(15, 48);
+            label26.AutoSize = true;
+            txtVarName.Location = new Point(100, 45);
+            txtVarName.Size = new Size(156, 21);
+            label3.Visible = false;
+            foreach (Control control in new Control[] { label26, txtVarName, label3 })
+            {
+                pnlMain.Controls.Add(control);
+                control.BringToFront();
+            }
+            Controls.Add(pnlVariableScope);
+
+            foreach (Control control in new Control[] { pnlCells, pnlFile, pnlScreenshot, cboFileDataType })
+            {
+                control.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Shows the panel of the selected data type: cells, file or screenshot.
+        /// </summary>
+        private void ShowDataTypeControls()
+        {
+            string dataType = Convert.ToString(cboVariableDataType.SelectedItem);
+            pnlCells.Visible = dataType == ResourceReader.GetResString(51354);
+            pnlFile.Visible = dataType == ResourceReader.GetResString(51464);
+            pnlScreenshot.Visible = dataType == ResourceReader.GetResString(51514);
+            cboFileDataType.Visible = pnlScreenshot.Visible;
+        }
+
+        /// <summary>
+        /// The append option stays off while the task lacks its output or application variable.
+        /// </summary>
+        private void DisableAppendOption()
+        {
+            chkAppend.Checked = false;
+            chkAppend.Enabled = false;
+        }
+
+        /// <summary>
+        /// Validates the entries and builds the variable: an empty or '$' name, or a name already
+        /// in the task, is refused; on success the variable is handed back in VariableAdded (new)
+        /// or ModifiedVariable (edited) with DialogResult OK.
+        /// </summary>
+        private void AddVariable()
+        {
+            string name = txtVarName.Text.Trim();
+            if (name == string.Empty)
+            {
+                MessageBox.Show("Enter the variable name.", ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                txtVarName.Focus();
+                return;
+            }
+            if (name.Contains('$'))
+            {
+                MessageBox.Show("A variable name cannot contain '$'.", ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                txtVarName.SelectionStart = 0;
+                txtVarName.SelectionLength = txtVarName.Text.Length;
+                return;
+            }
+            _Name = "$" + name + "$";
+            foreach (IVariable variable in _task.Variables)
+            {
+                if (variable != _variableToAdd && variable.Name.Equals(_Name, StringComparison.OrdinalIgnoreCase))
+                {
+                    MessageBox.Show("Variable " + name + " already exists.", ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    txtVarName.Focus();
+                    return;
+                }
+            }
+
+            if (!ValidateAndCreateVariable())
+                return;
+            if (rdList.Checked && !VariableModelGenerate())
+                return;
+            if ((_variableToAdd == null ? _variableToPassBack : _variableToModify) == null)
+            {
+                IVariable created = new Variable(_task, _Name, Variable.ValueTypes.Value, txtString.Text, checkBox_reg_expr.Checked);
+                if (_variableToAdd == null)
+                    _variableToPassBack = created;
+                else
+                    _variableToModify = created;
+            }
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
         #region Controls
         private System.ComponentModel.IContainer components;
+        private System.Resources.ResourceManager _ResourceManager;
+        private string _Name;
+        private string encryptedVal;
+        private bool variableExists;
+        private bool isCsvVariable;
+        private AACheckBox chkEncrypted;
+        private AACheckBox checkBox_reg_expr;
+        private AACheckBox chkSelect;
+        private AACheckBox chkRelPath;
+        private AACheckBox chkRanVal;
+        private AACheckBox chkArrRndm;
+        private AACheckBox RandomSets;
+        private RadioButton rdList;
+        private AACombobox cmbValType;
+        private AACombobox cmbValType1;
+        private AACombobox cmbListValType;
+        private AACombobox cmbExcelCsv;
+        private AACombobox cmbRan;
+        private AAListView objList;
+        private AATextBox txtArrRow;
+        private AATextBox TxtArrCol;
+        private AATextBox txtPath1;
+        private AATextBox txtNum;
+        private AATextBox txtRG_from;
+        private AATextBox txtRG_to;
+        private AATextBox txtPassword;
+        private AATextBox txt_rownameArr;
+        private AATextBox txtColArr;
+        private AATextBox txtFromArr;
+        private AATextBox txtToArr;
+        private AATextBox txtConnString;
+        private AABrowseControl txtExcelArrFile;
+        private AABrowseControl txtFold;
+        private AACommandButton connsetting;
+        private Panel panelRowName;
+        private Panel panelColumnName;
+        private Panel cellPanel;
+        private Panel tbRandom;
+        private FlowLayoutPanel flowLayoutPanel1;
+        private FlowLayoutPanel flowLayoutPanel2;
+        private FlowLayoutPanel flowLayoutPanel5;
+        private PictureBox picFileSelect;
+        private PictureBox picDisplay;
+        private AALabel labelV1;
+        private AALabel label1;
+        private AALabel label4;
         private AAHeaderPanel pnlHeader;
         private AAFooterPanel pnlFooter;
         private AAPanel pnlVariableScope;

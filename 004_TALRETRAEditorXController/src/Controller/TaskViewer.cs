@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Automation.Core.TaskModel;
+using Automation.Core.TaskModel.CommandModel;
+
+namespace TALRETRA.EditorX.Controller
+{
+    /// <summary>
+    /// The task view of the editor: shows the open task's commands and its variable manager
+    /// (NormalViewControl) and saves the task.
+    /// </summary>
+    public class TaskViewer : UserControl
+    {
+        public delegate void TaskUpdate(TaskActions action);
+        public delegate void RunFromStep(int index);
+        public delegate void EnableDebugButton(bool flag);
+        public delegate void EnableDisableSnapImage(bool toggle);
+        public delegate void EnableDisableDebugWatch(bool toggle);
+        public delegate void DisableDebugging(bool disable);
+        public delegate void TogglesSnapPoint();
+
+        public event TaskUpdate OnTaskUpdate;
+        public event RunFromStep OnRunFromStep;
+        public event EnableDebugButton onDebugEnabled;
+        public event EnableDisableSnapImage OnEnableDisableSnapImage;
+        public event EnableDisableDebugWatch OnEnableDisableDebugWatch;
+        public event DisableDebugging OnVisualize;
+        public event TogglesSnapPoint OnToggleSnapPoint;
+
+        private Task _task;
+        private readonly NormalViewControl _normalView;
+
+        public TaskViewer()
+        {
+            _normalView = new NormalViewControl();
+            _normalView.Dock = DockStyle.Fill;
+            _normalView.OnVariablesChanged += delegate { RaiseTaskUpdate(TaskActions.ChangeVariableValue); };
+            Controls.Add(_normalView);
+        }
+
+        public int Id { get; set; }
+        public bool IsSaved { get; set; }
+        public bool IsVisualize { get; set; }
+        public List<int> SelectedCmdsCollection { get; set; }
+        public NormalViewControl NormalView { get { return _normalView; } }
+
+        /// <summary>The task shown; setting it shows its commands and variables.</summary>
+        public Task Task
+        {
+            get { return _task; }
+            set
+            {
+                _task = value;
+                _normalView.ShowTask(_task);
+            }
+        }
+
+        public void OpenTask()
+        {
+            _normalView.ShowTask(_task);
+            IsSaved = true;
+        }
+
+        /// <summary>
+        /// Saves the task to its file (asking for one when it has none or when saveAs is set).
+        /// Returns "" when saved, otherwise the error.
+        /// </summary>
+        public string SaveTask(bool saveAs, Task task)
+        {
+            if (task == null)
+                return "No task";
+            string path = task.FilePath;
+            if (saveAs || string.IsNullOrEmpty(path))
+            {
+                using (SaveFileDialog dialog = new SaveFileDialog())
+                {
+                    dialog.Filter = "Task (*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ")|*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE;
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                        return "Saving cancelled";
+                    path = dialog.FileName;
+                }
+            }
+            string error = task.Save(path);
+            if (string.IsNullOrEmpty(error))
+            {
+                IsSaved = true;
+                RaiseTaskUpdate(TaskActions.Save);
+                return string.Empty;
+            }
+            return error;
+        }
+
+        public void RefreshList()
+        {
+            _normalView.ShowTask(_task);
+        }
+
+        public void RefreshDebugLine(int index)
+        {
+            _normalView.SelectCommand(index);
+        }
+
+        public void EnableDisableNormalView(bool debugging) { _normalView.VariableManager.LockMenuItems(!debugging); }
+        public void EnableDisableDebug(bool enable) { if (onDebugEnabled != null) onDebugEnabled(enable); }
+        public void EnableDisableBreakPoints(bool enable) { _normalView.BreakPointsEnabled = enable; }
+        public void EnableDisableVarWatch(bool enable) { _normalView.VariableManager.ShowVariableWatch(enable); }
+
+        public void ToggleBreakPoint()
+        {
+            _normalView.ToggleBreakPoint();
+        }
+
+        public void ToggleSnapPoint()
+        {
+            if (OnToggleSnapPoint != null) OnToggleSnapPoint();
+        }
+
+        public void HandleUndoRedoAction(bool undo)
+        {
+        }
+
+        public void AddCommand(string tag, string name, string index)
+        {
+        }
+
+        public TaskViewerStatus GetTaskViewerStatus()
+        {
+            TaskViewerStatus status = new TaskViewerStatus();
+            status.SelectedIndexCollection = _normalView.SelectedIndexes();
+            return status;
+        }
+
+        public void SetTaskviewer(TaskViewerStatus status)
+        {
+            _normalView.ShowTask(_task);
+            if (status != null && status.SelectedIndexCollection != null)
+                foreach (int index in status.SelectedIndexCollection)
+                    _normalView.SelectCommand(index);
+        }
+
+        public void SetFocus()
+        {
+            _normalView.Focus();
+        }
+
+        public void RunFromThisStep()
+        {
+            List<int> selected = _normalView.SelectedIndexes();
+            if (OnRunFromStep != null && selected.Count > 0)
+                OnRunFromStep(selected[0]);
+        }
+
+        public void ResetTaskViewer()
+        {
+            _normalView.ShowTask(null);
+        }
+
+        public void EmptyVisualizeView()
+        {
+            IsVisualize = false;
+            if (OnVisualize != null) OnVisualize(false);
+        }
+
+        public void DisplayVariableManager()
+        {
+            _normalView.VariableManager.Visible = true;
+            _normalView.VariableManager.BringToFront();
+        }
+
+        public void DisplayErrorManager()
+        {
+            _normalView.VariableManager.Visible = false;
+        }
+
+        private void RaiseTaskUpdate(TaskActions action)
+        {
+            IsSaved = action == TaskActions.Save;
+            if (OnTaskUpdate != null) OnTaskUpdate(action);
+        }
+    }
+}
