@@ -25,7 +25,7 @@ namespace TALRETRA.EditorX.App
             try
             {
                 #region Toolbox
-                TreeNode toolboxNode = eMVByANadN.Nodes["Toolbox"];
+                TreeNode toolboxNode = tveTaskEdit.Nodes["Toolbox"];
                 if (toolboxNode != null)
                 {
                     TreeNode recorderNodeCollection = toolboxNode.Nodes["Recorder"];
@@ -48,32 +48,32 @@ namespace TALRETRA.EditorX.App
                 }
                 toolboxNode.EnsureVisible();
 
-                if (eMVByANadN.Nodes["RootNode1"] != null)
+                if (tveTaskEdit.Nodes["RootNode1"] != null)
                 {
-                    eMVByANadN.Nodes["RootNode1"].Remove();
+                    tveTaskEdit.Nodes["RootNode1"].Remove();
                 }
-                if (eMVByANadN.Nodes["RootNode2"] != null)
+                if (tveTaskEdit.Nodes["RootNode2"] != null)
                 {
-                    eMVByANadN.Nodes["RootNode2"].Remove();
+                    tveTaskEdit.Nodes["RootNode2"].Remove();
                 }
-                if (eMVByANadN.Nodes["RootNode3"] != null)
+                if (tveTaskEdit.Nodes["RootNode3"] != null)
                 {
-                    eMVByANadN.Nodes["RootNode3"].Remove();
+                    tveTaskEdit.Nodes["RootNode3"].Remove();
                 }
-                if (eMVByANadN.Nodes["RootNode4"] != null)
+                if (tveTaskEdit.Nodes["RootNode4"] != null)
                 {
-                    eMVByANadN.Nodes["RootNode4"].Remove();
+                    tveTaskEdit.Nodes["RootNode4"].Remove();
                 }
-                if (eMVByANadN.Nodes["RootNode5"] != null)
+                if (tveTaskEdit.Nodes["RootNode5"] != null)
                 {
-                    eMVByANadN.Nodes["RootNode5"].Remove();
+                    tveTaskEdit.Nodes["RootNode5"].Remove();
                 }
-                if (eMVByANadN.Nodes["RootNode6"] != null)
+                if (tveTaskEdit.Nodes["RootNode6"] != null)
                 {
-                    eMVByANadN.Nodes["RootNode6"].Remove();
+                    tveTaskEdit.Nodes["RootNode6"].Remove();
                 }
 
-                TreeNode commandsNode = eMVByANadN.Nodes["CommandsNode"];
+                TreeNode commandsNode = tveTaskEdit.Nodes["CommandsNode"];
                 if (commandsNode != null)
                 {
                     TreeNode firstCommandGroup = commandsNode.Nodes["CommandGroup1"];
@@ -105,7 +105,7 @@ namespace TALRETRA.EditorX.App
                 }
                 commandsNode.EnsureVisible();
 
-                TreeNode itemsNode = eMVByANadN.Nodes["ItemsNode"];
+                TreeNode itemsNode = tveTaskEdit.Nodes["ItemsNode"];
                 if (itemsNode != null)
                 {
                     for (int i = itemsNode.Nodes.Count - 1; i >= 0; i--)
@@ -150,7 +150,7 @@ namespace TALRETRA.EditorX.App
                 }
                 commandsNode.EnsureVisible();
 
-                TreeNode renamedNode = eMVByANadN.Nodes["RenamedNode"];
+                TreeNode renamedNode = tveTaskEdit.Nodes["RenamedNode"];
                 if (renamedNode != null)
                 {
                     renamedNode.Text = "Renamed Node";
@@ -161,12 +161,12 @@ namespace TALRETRA.EditorX.App
                     renamedNode.EnsureVisible();
                 }
 
-                if (eMVByANadN.Nodes["ObsoleteNode"] != null)
+                if (tveTaskEdit.Nodes["ObsoleteNode"] != null)
                 {
-                    eMVByANadN.Nodes["ObsoleteNode"].Remove();
+                    tveTaskEdit.Nodes["ObsoleteNode"].Remove();
                 }
 
-                foreach (Control control in e9mBBwhA4J.Controls)
+                foreach (Control control in flowlayoutpanel3.Controls)
                 {
                     if (control.GetType() == typeof(CatagoryViewControl))
                     {
@@ -260,7 +260,7 @@ namespace TALRETRA.EditorX.App
             {
                 #region Toolbox
                 System.Windows.Forms.TreeView toolBoxView = new TreeView();
-                eEMfsEOMFg.LoadCatagoryView(toolBoxView);
+                _taskController.LoadCatagoryView(toolBoxView);
                 foreach (TreeNode node in toolBoxView.Nodes)
                 {
                     if (node.Nodes.Count > 0)
@@ -320,7 +320,7 @@ namespace TALRETRA.EditorX.App
 
                         catagoryView.AddCategory(treeView);
                         catagoryView.OnDoubleClickCatagoryView += new CatagoryViewControl.DoubleClickCatagoryView(OnDoubleClickCatagoryView);
-                        e9mBBwhA4J.Controls.Add(catagoryView);
+                        flowlayoutpanel3.Controls.Add(catagoryView);
                     }
                 }
 
@@ -378,81 +378,81 @@ namespace TALRETRA.EditorX.App
         {
             if (Routines.ProductTypes.AAE.ToString() != Routines.GetProductType().ToString())
             {
-                ev7BYkZAkk.Visible = false;
+                linkLabelSwitchToPlaybackView.Visible = false;
             }
             else
             {
-                ev7BYkZAkk.Visible = enableDisableRecorder;
+                linkLabelSwitchToPlaybackView.Visible = enableDisableRecorder;
             }
         }
         private void MakeTaskEditable()
         {
             try
             {
-                if (eKqfkqfYap && el4fhD7e8j)
+                if (_SelectToViewSnapInfoEnabled && _DisplaySnapPointTreeView)
                 {
                     MessageBox.Show("You have to exit the debug mode " + "\n", AppConstants.ElveRoTitle);
                     return;
                 }
 
-                if (!eLUfMBSUXC)
+                if (!_BpToggled)
                 {
-                    eLUfMBSUXC = true;
+                    _BpToggled = true;
                 }
                 else
                 {
-                    eLUfMBSUXC = false;
+                    _BpToggled = false;
                 }
 
-                if (eKqfkqfYap == false)
+                if (_SelectToViewSnapInfoEnabled == false)
                 {
-                    eKqfkqfYap = true;
+                    _SelectToViewSnapInfoEnabled = true;
                     DisableRecorder(true);
-                    if (eYufUElk8v)
+                    if (_SnapPointToggled)
                     {
-                        ev7BYkZAkk.Text = AppConstants.StringPlaybackFromText;
+                        linkLabelSwitchToPlaybackView.Text = AppConstants.StringPlaybackFromText;
                     }
                     else
                     {
-                        ev7BYkZAkk.Text = AppConstants.StringPlayback_Text;
+                        linkLabelSwitchToPlaybackView.Text = AppConstants.StringPlayback_Text;
                     }
-                    elwjoGXAuO.Text = AppConstants.StringExitDebug;
-                    e34jbq69hY.Text = AppConstants.StringExitDebug_Text;
+                    linkLabelEnableToggleSnapPointView.Text = AppConstants.StringExitDebug;
+                    miToggleDebugPane.Text = AppConstants.StringExitDebug_Text;
                 }
                 else
                 {
-                    DisposeActiveReferences(ea1B5pguB9.Task);
-                    eKqfkqfYap = false;
+                    DisposeActiveReferences(_taskViewer.Task);
+                    _SelectToViewSnapInfoEnabled = false;
                     DisableRecorder(false);
-                    elwjoGXAuO.Text = AppConstants.StringEnterDebug;
-                    e34jbq69hY.Text = AppConstants.StringEnterDebug_Tab;
+                    linkLabelEnableToggleSnapPointView.Text = AppConstants.StringEnterDebug;
+                    miToggleDebugPane.Text = AppConstants.StringEnterDebug_Tab;
                 }
 
-                eu5jI4f7dd.Visible = eKqfkqfYap;
-                e1ojhDjkT2.Visible = eKqfkqfYap;
-                e2Wj83fewi.Visible = eKqfkqfYap;
-                eVFj9uu9ym.Visible = eKqfkqfYap;
-                e2Wj83fewi.Enabled = el4fhD7e8j;
-                eVFj9uu9ym.Enabled = el4fhD7e8j;
-                eJLjHryeBI.Visible = eKqfkqfYap;
-                ekvjASVe2C.Visible = eKqfkqfYap;
-                ev9jSnDYhV.Visible = eKqfkqfYap;
-                ea5jkVkskZ.Visible = eKqfkqfYap;
+                linkLabelStepInto.Visible = _SelectToViewSnapInfoEnabled;
+                btnStepInto.Visible = _SelectToViewSnapInfoEnabled;
+                linkLabelStepOver.Visible = _SelectToViewSnapInfoEnabled;
+                btnStepOver.Visible = _SelectToViewSnapInfoEnabled;
+                linkLabelStepOver.Enabled = _DisplaySnapPointTreeView;
+                btnStepOver.Enabled = _DisplaySnapPointTreeView;
+                linkLabelRemoveBreakPoints.Visible = _SelectToViewSnapInfoEnabled;
+                btnRemoveBreakPoints.Visible = _SelectToViewSnapInfoEnabled;
+                linkLabelStart.Visible = _SelectToViewSnapInfoEnabled;
+                btnStart.Visible = _SelectToViewSnapInfoEnabled;
 
-                eAqj5ljySb.Enabled = eKqfkqfYap;
-                ekfjOnoJ9C.Enabled = eKqfkqfYap;
-                eJSj7ANXNS.Enabled = eKqfkqfYap;
-                e2gjlpbJmp.Enabled = eKqfkqfYap;
-                euGjwM6CiS.Enabled = eKqfkqfYap;
+                miRun.Enabled = _SelectToViewSnapInfoEnabled;
+                miRunFromLine.Enabled = _SelectToViewSnapInfoEnabled;
+                miStop.Enabled = _SelectToViewSnapInfoEnabled;
+                miPause.Enabled = _SelectToViewSnapInfoEnabled;
+                miStepInto.Enabled = _SelectToViewSnapInfoEnabled;
 
-                TALRETRA.EditorX.Controller.TaskViewer taskViewer = GetTaskEditorActiveChild();
+                TALRETRA.EditorX.Controller.TaskViewer taskViewer = GetActiveTaskViewer();
                 if (taskViewer != null)
                 {
-                    taskViewer.EnableDisableNormalView(el4fhD7e8j);
-                    taskViewer.EnableDisableDebug(eKqfkqfYap);
-                    DisableRecorder(eKqfkqfYap);
-                    eYufUElk8v = eKqfkqfYap;
-                    taskViewer.EnableDisableBreakPoints(eLUfMBSUXC);
+                    taskViewer.EnableDisableNormalView(_DisplaySnapPointTreeView);
+                    taskViewer.EnableDisableDebug(_SelectToViewSnapInfoEnabled);
+                    DisableRecorder(_SelectToViewSnapInfoEnabled);
+                    _SnapPointToggled = _SelectToViewSnapInfoEnabled;
+                    taskViewer.EnableDisableBreakPoints(_BpToggled);
                     taskViewer.RefreshList();
                 }
             }

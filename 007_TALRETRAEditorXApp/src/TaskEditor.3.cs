@@ -38,7 +38,7 @@ namespace TALRETRA.EditorX.App
 				
                 bool opened = false;
                 //To avoid multiple task are open, if same task is already opened dont reopen
-                if (GetCurrentInstance() != null && !string.IsNullOrEmpty(filePath))
+                if (GetActiveTaskViewer() != null && !string.IsNullOrEmpty(filePath))
                 {
                     if (SwitchToTaskAlreadyOpen(filePath))
                     {
@@ -66,7 +66,7 @@ namespace TALRETRA.EditorX.App
 
                         if (task != null)
                             task.Close();
-                        if (_tabsList.Controls.Count == 0)
+                        if (TrapLoaderCtrl.Controls.Count == 0)
                         { this.Hide(); }
                         return false;
                     }
@@ -87,7 +87,7 @@ namespace TALRETRA.EditorX.App
                         }
                         else
                         {
-                            if (_tabsList.Controls.Count == 0)
+                            if (TrapLoaderCtrl.Controls.Count == 0)
                             { this.Hide(); }
                             return false;
                         }
@@ -125,9 +125,9 @@ namespace TALRETRA.EditorX.App
                 currentTab.OnTaskActivate += new TaskTab.TaskActivateDelegate(currentTab_OnTaskActivate);
                 currentTab.OnClosing += new TaskTab.ClosingDelegate(currentTab_OnClosing);
                 currentTab.Visible = true;
-                currentTab.Index = _tabsList.Controls.Count;
-                _tabsList.Controls.Add(currentTab);
-                _tabsList.EnsureVisible(currentTab);
+                currentTab.Index = TrapLoaderCtrl.Controls.Count;
+                TrapLoaderCtrl.Controls.Add(currentTab);
+                TrapLoaderCtrl.EnsureVisible(currentTab);
                 currentTab.Task = task;
                 Application.DoEvents();
 
@@ -152,7 +152,7 @@ namespace TALRETRA.EditorX.App
 
                 if (System.IO.File.Exists(filePath)) {
 
-                    ActiveTaskViewer.OpenTask();
+                    GetActiveTaskViewer().OpenTask();
                 }
                 if (openFl)
                 { 
@@ -199,17 +199,17 @@ namespace TALRETRA.EditorX.App
         }
         private void highlightNextTab()
         {
-            foreach (TaskTab tabs in _tabsList.Controls)
+            foreach (TaskTab tabs in TrapLoaderCtrl.Controls)
             {
                 if (tabs.IsActive)
                 {
                     tabs.IsActive = false;
-                    TaskTab nextTab = (TaskTab)_tabsList.GetNextControl(tabs, true);
+                    TaskTab nextTab = (TaskTab)TrapLoaderCtrl.GetNextControl(tabs, true);
                     if (nextTab != null)
                     {
-                        if (nextTab.Index > _tabsList.GetVisibleTabCount - 1)
+                        if (nextTab.Index > TrapLoaderCtrl.GetVisibleTabCount - 1)
                         {
-                            TaskTab LeftTab = GetTask(nextTab.Index - _tabsList.GetVisibleTabCount);
+                            TaskTab LeftTab = GetTask(nextTab.Index - TrapLoaderCtrl.GetVisibleTabCount);
                             LeftTab.Visible = false;
                             nextTab.TabActivate();
                         }
@@ -221,14 +221,14 @@ namespace TALRETRA.EditorX.App
                     else
                         //Switch to first tab
                         tabs.TabActivate();
-                    _tabsList.EnsureVisible(nextTab);
+                    TrapLoaderCtrl.EnsureVisible(nextTab);
                     break;
                 }
             }
         }
         private TaskTab GetTask(int index)
         {
-            foreach (TaskTab taskX in _tabsList.Controls)
+            foreach (TaskTab taskX in TrapLoaderCtrl.Controls)
             {
                 if (taskX.Index == index)
                     return taskX;
@@ -238,7 +238,7 @@ namespace TALRETRA.EditorX.App
         private void highlighPreviousTab()
         {
             TaskTab panelX;
-            foreach (TaskTab panel in _tabsList.Controls)
+            foreach (TaskTab panel in TrapLoaderCtrl.Controls)
             {
                 if (panel.IsActive)
                 {
@@ -248,7 +248,7 @@ namespace TALRETRA.EditorX.App
                         panel.IsActive = false;
                         panelX.TabActivate();
                         panelX.Visible = true;
-                        _tabsList.EnsureVisible(panelX);
+                        TrapLoaderCtrl.EnsureVisible(panelX);
                         break;
                     }
                 }
@@ -263,12 +263,12 @@ namespace TALRETRA.EditorX.App
         private void EnableActions(bool Disable)
         {
             
-            if (ActiveTaskViewer.IsVisualize)
+            if (GetActiveTaskViewer().IsVisualize)
             {
                 EnableTabsOnNewTask(false);
                 return;
             }
-            else if (!ActiveTaskViewer.IsVisualize)
+            else if (!GetActiveTaskViewer().IsVisualize)
             {
                 EnableTabsOnNewTask(true);
             }
@@ -318,7 +318,7 @@ namespace TALRETRA.EditorX.App
             buttonNew.Enabled = flag;
             btnCtrl.Enabled = flag;
             
-            if (_tabsList.ActiveTasklabel != null && _tabsList.ActiveTasklabel.IsTaskUnSaved)
+            if (TrapLoaderCtrl.ActiveTasklabel != null && TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved)
             {
                 buttonSave.Enabled = false; toolStripButtonSave.Enabled = false; saveAllTasksToolStripMenuItem.Enabled = false;
             }
@@ -363,7 +363,7 @@ namespace TALRETRA.EditorX.App
                 #region Variable Observer
                 if (TaskActions.ChangeVariableValue == action)
                 {
-                    if (_tabsList.ActiveTasklabel.IsTaskUnSaved)
+                    if (TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved)
                     { 
                         return; 
                     }
@@ -371,7 +371,7 @@ namespace TALRETRA.EditorX.App
                     {
                         ToggleControls(true);
                         ToggleRunMenu(false);
-                        _tabsList.ActiveTasklabel.IsTaskUnSaved = true;
+                        TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved = true;
                     }
                 }
 				
@@ -383,12 +383,12 @@ namespace TALRETRA.EditorX.App
 				
                 ToggleRunMenu(true);
 				
-                if (GetCurrentInstance() != null)
+                if (GetActiveTaskViewer() != null)
                 {
-                    TaskViewer taskView = GetCurrentInstance();
+                    TaskViewer taskView = GetActiveTaskViewer();
                     taskView.IsSaved = false;
-                    if (!_tabsList.ActiveTasklabel.Text.EndsWith("*"))
-                        _tabsList.ActiveTasklabel.Text = _tabsList.ActiveTasklabel.Text + "*";
+                    if (!TrapLoaderCtrl.ActiveTasklabel.Text.EndsWith("*"))
+                        TrapLoaderCtrl.ActiveTasklabel.Text = TrapLoaderCtrl.ActiveTasklabel.Text + "*";
                     ToggleControls(true); ToggleRunMenu(false);
                 }
             }
@@ -426,12 +426,12 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                foreach (TaskTab taskTab in _tabsList.Controls)
+                foreach (TaskTab taskTab in TrapLoaderCtrl.Controls)
                 {
                     if (Path.Equals(taskTab.Task.FilePath))
                     {
                         taskTab.TabActivate();
-                        _tabsList.EnsureVisible(taskTab);
+                        TrapLoaderCtrl.EnsureVisible(taskTab);
                         return true;
                     }
                 }
@@ -449,8 +449,8 @@ namespace TALRETRA.EditorX.App
             //When resizing, to make sure new tabs are visible
             if (this.WindowState == FormWindowState.Maximized)
             {
-                _tabsList.ResetVisibleCount();
-                _tabsList.EnsureVisible(_tabsList.ActiveTasklabel);
+                TrapLoaderCtrl.ResetVisibleCount();
+                TrapLoaderCtrl.EnsureVisible(TrapLoaderCtrl.ActiveTasklabel);
             }
         }
 		
@@ -463,10 +463,10 @@ namespace TALRETRA.EditorX.App
                 tabControl3.Top = pictureBox1.Top + pictureBox1.Height;
                 taskTreeTabControl.Height = splitEditorTab.Height - pictureBox1.Top - pictureBox1.Height;
                 tabControl3.Height = splitEditorTab.Height - pictureBox1.Top - pictureBox1.Height;
-                treeViewCommandList.Height = taskTreeTabControl.Height - 2;
-                btnCtrl.Location = new Point(_tabsList.Location.X + (_tabsList.Width - btnCtrl.Width), btnCtrl.Location.Y);
-                _tabsList.ResetVisibleCount();
-                _tabsList.EnsureVisible(_tabsList.ActiveTasklabel);
+                tveTaskEdit.Height = taskTreeTabControl.Height - 2;
+                btnCtrl.Location = new Point(TrapLoaderCtrl.Location.X + (TrapLoaderCtrl.Width - btnCtrl.Width), btnCtrl.Location.Y);
+                TrapLoaderCtrl.ResetVisibleCount();
+                TrapLoaderCtrl.EnsureVisible(TrapLoaderCtrl.ActiveTasklabel);
             }
             catch (Exception ex) { Log.Write(Log.Modules.Editor, Log.LogTypes.Error, ex, string.Empty); }
         }
@@ -478,13 +478,13 @@ namespace TALRETRA.EditorX.App
                 if (tabControl1.SelectedValue == AppConstants.editor_commandListTab)
                 {
                     tabControl3.Hide();
-                    treeViewCommandList.Show();
+                    tveTaskEdit.Show();
                     taskTreeTabControl.Show();
                 }
                 else
                 {
                     tabControl3.Show();
-                    treeViewCommandList.Hide();
+                    tveTaskEdit.Hide();
                     taskTreeTabControl.Hide();
                 }
             }
@@ -537,13 +537,13 @@ namespace TALRETRA.EditorX.App
                 {
                     //Dont hide design TreeView
                     tabControl3.Hide();
-                    treeViewCommandList.Show();
+                    tveTaskEdit.Show();
                     taskTreeTabControl.Show();
                 }
                 else
                 {
                     tabControl3.Show();
-                    treeViewCommandList.Hide();
+                    tveTaskEdit.Hide();
                     taskTreeTabControl.Hide();
                 }
             }
@@ -620,7 +620,7 @@ namespace TALRETRA.EditorX.App
 		
         private void SetFocus()
         {
-            TaskViewer editorModule = GetCurrentInstance();
+            TaskViewer editorModule = GetActiveTaskViewer();
             if (editorModule != null)
                 editorModule.BeginInvoke((MethodInvoker)editorModule.SetFocus);
         }
@@ -633,23 +633,23 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                TaskTab previousTab = _tabsList.ActiveTasklabel;
-                for (int k = _tabsList.Controls.Count - 1; k >= 0; k--)
+                TaskTab previousTab = TrapLoaderCtrl.ActiveTasklabel;
+                for (int k = TrapLoaderCtrl.Controls.Count - 1; k >= 0; k--)
                 {
-                    if (_tabsList.Controls[k].GetType() == typeof(TaskTab))
+                    if (TrapLoaderCtrl.Controls[k].GetType() == typeof(TaskTab))
                     {
-                        TaskTab currentTab = (TaskTab)_tabsList.Controls[k];
+                        TaskTab currentTab = (TaskTab)TrapLoaderCtrl.Controls[k];
                         if (currentTab.IsTaskUnSaved)
                         {
                             currentTab.TabActivate();
-                            _tabsList.EnsureVisible(currentTab);
+                            TrapLoaderCtrl.EnsureVisible(currentTab);
                             saveTSMenuItem_Click(null, null);
                             Application.DoEvents();
                         }
                     }
                 }
                 previousTab.TabActivate();
-                _tabsList.EnsureVisible(previousTab);
+                TrapLoaderCtrl.EnsureVisible(previousTab);
             }
             catch (Exception ex)
             {
@@ -661,13 +661,13 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                if (GetCurrentInstance() == null)
+                if (GetActiveTaskViewer() == null)
                     return false;
 				
                 string rtnValue;
-                if (ActiveTaskViewer != null)
+                if (GetActiveTaskViewer() != null)
                 {
-                    rtnValue = ActiveTaskViewer.SaveTask(false, task.Task);
+                    rtnValue = GetActiveTaskViewer().SaveTask(false, task.Task);
                     //Check if the Task was saved 
                     if (rtnValue.Length.Equals(0))
                     {
@@ -677,7 +677,7 @@ namespace TALRETRA.EditorX.App
                         ToggleRunMenu(true);
 
                         AddItemToFileList(task.Task.FilePath);
-                        ActiveTaskViewer.IsSaved = true;
+                        GetActiveTaskViewer().IsSaved = true;
                         pbOutputWindow.Enabled = true;
                         return true;
                     }
@@ -695,7 +695,7 @@ namespace TALRETRA.EditorX.App
 		
         private void DoDrag(System.Windows.Forms.TreeNode item, System.Windows.Forms.DragDropEffects eff)
         {
-            treeViewCommandList.DoDragDrop(item, eff);
+            tveTaskEdit.DoDragDrop(item, eff);
         }
 		
         private void DoDragFromProject(System.Windows.Forms.TreeNode item, System.Windows.Forms.DragDropEffects eff)
@@ -709,11 +709,11 @@ namespace TALRETRA.EditorX.App
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    if (!e.Item.Equals(this.treeViewCommandList.SelectedNode))
+                    if (!e.Item.Equals(this.tveTaskEdit.SelectedNode))
                     {
-                        this.treeViewCommandList.SelectedNode = (System.Windows.Forms.TreeNode)e.Item;
+                        this.tveTaskEdit.SelectedNode = (System.Windows.Forms.TreeNode)e.Item;
                     }
-                    Invoke(new MethodInvoker_DragDrop(DoDrag), new object[] { this.treeViewCommandList.SelectedNode, DragDropEffects.Move });
+                    Invoke(new MethodInvoker_DragDrop(DoDrag), new object[] { this.tveTaskEdit.SelectedNode, DragDropEffects.Move });
                     if (NormalViewControl.frmitemDrag != null)
                         NormalViewControl.frmitemDrag.Visible = false;
                 }
@@ -725,11 +725,11 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                if (treeViewCommandList.SelectedNode != null && treeViewCommandList.SelectedNode.FirstNode == null)
+                if (tveTaskEdit.SelectedNode != null && tveTaskEdit.SelectedNode.FirstNode == null)
                 {
-                    if (e.X >= treeViewCommandList.SelectedNode.Bounds.X && e.Y >= treeViewCommandList.SelectedNode.Bounds.Y && e.X <= (treeViewCommandList.SelectedNode.Bounds.X + treeViewCommandList.SelectedNode.Bounds.Width) && e.Y <= (treeViewCommandList.SelectedNode.Bounds.Y + treeViewCommandList.SelectedNode.Bounds.Height))
+                    if (e.X >= tveTaskEdit.SelectedNode.Bounds.X && e.Y >= tveTaskEdit.SelectedNode.Bounds.Y && e.X <= (tveTaskEdit.SelectedNode.Bounds.X + tveTaskEdit.SelectedNode.Bounds.Width) && e.Y <= (tveTaskEdit.SelectedNode.Bounds.Y + tveTaskEdit.SelectedNode.Bounds.Height))
                     {
-                        AddCommand(treeViewCommandList.SelectedNode);
+                        AddCommand(tveTaskEdit.SelectedNode);
                     }
                 }
             }
@@ -741,10 +741,10 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                if (GetCurrentInstance() == null)
+                if (GetActiveTaskViewer() == null)
                     return;
 
-                TaskViewer editorModule = GetCurrentInstance();
+                TaskViewer editorModule = GetActiveTaskViewer();
                 string tag = "";
                 string name = "";
                 string index =Convert.ToString((node.Index + 1));

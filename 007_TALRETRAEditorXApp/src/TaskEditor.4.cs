@@ -95,7 +95,7 @@ namespace TALRETRA.EditorX.App
 					}
 				}
 				taskViewer.RefreshList();
-				if (!el4fhD7e8j)
+				if (!_DisplaySnapPointTreeView)
 				{
 					if (!flag)
 					{
@@ -105,11 +105,11 @@ namespace TALRETRA.EditorX.App
 				}
 				else
 				{
-					if (ea1B5pguB9 == null || ea1B5pguB9.NormalView == null)
+					if (_taskViewer == null || _taskViewer.NormalView == null)
 					{
 						return;
 					}
-					ea1B5pguB9.NormalView.BreakAddedButNotSaved = true;
+					_taskViewer.NormalView.BreakAddedButNotSaved = true;
 				}
 			}
 			catch (Exception ex)
@@ -160,11 +160,11 @@ namespace TALRETRA.EditorX.App
 					{
 						return;
 					}
-					e5pBby7CnC.ActiveTasklabel.Text = text2;
-					e5pBby7CnC.ActiveTasklabel.Tag = taskViewer.Task.FilePath;
-					e5pBby7CnC.ActiveTasklabel.TabToolTip = taskViewer.Task.FilePath;
+					TrapLoaderCtrl.ActiveTasklabel.Text = text2;
+					TrapLoaderCtrl.ActiveTasklabel.Tag = taskViewer.Task.FilePath;
+					TrapLoaderCtrl.ActiveTasklabel.TabToolTip = taskViewer.Task.FilePath;
 					taskViewer.IsSaved = true;
-					e5pBby7CnC.ActiveTasklabel.IsTaskUnSaved = false;
+					TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved = false;
 					RefreshEditorTitle();
 				}
 			}
@@ -182,14 +182,14 @@ namespace TALRETRA.EditorX.App
 				{
 					return;
 				}
-				if (eMVByANadN.SelectedNode == null)
+				if (tveTaskEdit.SelectedNode == null)
 				{
 					return;
 				}
-				NormalViewControl.frmitemDrag.LabelText = eMVByANadN.SelectedNode.Text;
-				efYfIZLuev = Cursor.Position;
-				efYfIZLuev.X = efYfIZLuev.X + 10;
-				NormalViewControl.frmitemDrag.Location = efYfIZLuev;
+				NormalViewControl.frmitemDrag.LabelText = tveTaskEdit.SelectedNode.Text;
+				m_oStartDragPoint = Cursor.Position;
+				m_oStartDragPoint.X = m_oStartDragPoint.X + 10;
+				NormalViewControl.frmitemDrag.Location = m_oStartDragPoint;
 				NormalViewControl.frmitemDrag.Visible = true;
 				NormalViewControl.frmitemDrag.BringToFront();
 			}
@@ -203,14 +203,14 @@ namespace TALRETRA.EditorX.App
 		{
 			try
 			{
-				switch (eGTfdTibNw)
+				switch (cert)
 				{
 				case Routines.CertificateTypes.Console:
 					edqftmYTy4 = false;
 					ehDjCwDoan.Visible = false;
 					e0OjuZu4CJ.Visible = false;
 					eepjL4kH3U.Visible = false;
-					elwjoGXAuO.Visible = false;
+					linkLabelEnableToggleSnapPointView.Visible = false;
 					eeGjGxb6gr.Visible = false;
 					e8pjfkpo18.Visible = false;
 					break;
@@ -219,10 +219,10 @@ namespace TALRETRA.EditorX.App
 					ehDjCwDoan.Visible = false;
 					e0OjuZu4CJ.Visible = false;
 					eepjL4kH3U.Visible = false;
-					elwjoGXAuO.Visible = true;
+					linkLabelEnableToggleSnapPointView.Visible = true;
 					eeGjGxb6gr.Visible = true;
 					e8pjfkpo18.Visible = true;
-					elwjoGXAuO.Location = new Point(551, 20);
+					linkLabelEnableToggleSnapPointView.Location = new Point(551, 20);
 					eeGjGxb6gr.Location = new Point(522, eXtfKBYd5o);
 					break;
 				case Routines.CertificateTypes.WorkStation:
@@ -231,7 +231,7 @@ namespace TALRETRA.EditorX.App
 					ehDjCwDoan.Visible = true;
 					e0OjuZu4CJ.Visible = true;
 					eepjL4kH3U.Visible = true;
-					elwjoGXAuO.Visible = true;
+					linkLabelEnableToggleSnapPointView.Visible = true;
 					eeGjGxb6gr.Visible = true;
 					e8pjfkpo18.Visible = true;
 					break;
@@ -241,7 +241,7 @@ namespace TALRETRA.EditorX.App
 					ehDjCwDoan.Visible = true;
 					e0OjuZu4CJ.Visible = true;
 					eepjL4kH3U.Visible = true;
-					elwjoGXAuO.Visible = true;
+					linkLabelEnableToggleSnapPointView.Visible = true;
 					eeGjGxb6gr.Visible = true;
 					e8pjfkpo18.Visible = true;
 					break;
@@ -268,11 +268,11 @@ namespace TALRETRA.EditorX.App
 					return 0;
 				}
 				bool flag = false;
-				for (int i = e5pBby7CnC.Controls.Count - 1; i >= 0; i--)
+				for (int i = TrapLoaderCtrl.Controls.Count - 1; i >= 0; i--)
 				{
-					if (e5pBby7CnC.Controls[i].GetType() == typeof(TaskTab))
+					if (TrapLoaderCtrl.Controls[i].GetType() == typeof(TaskTab))
 					{
-						TaskTab taskTab = (TaskTab)e5pBby7CnC.Controls[i];
+						TaskTab taskTab = (TaskTab)TrapLoaderCtrl.Controls[i];
 						if (taskTab.IsTaskUnSaved && !flag)
 						{
 							flag = true;
@@ -300,7 +300,7 @@ namespace TALRETRA.EditorX.App
 
 		private void taskViewControl_ControlsChanged(object sender, EventArgs e)
 		{
-			EnableTaskMenus(e5pBby7CnC.Controls.Count != 0);
+			EnableTaskMenus(TrapLoaderCtrl.Controls.Count != 0);
 		}
 
 		private void EnableTaskMenus(bool enabled)
@@ -372,9 +372,9 @@ namespace TALRETRA.EditorX.App
 			{
 				while (true)
 				{
-					eMVByANadN.Update();
+					tveTaskEdit.Update();
 					Application.DoEvents();
-					ea1B5pguB9.NormalView.VariableManager.Update();
+					_taskViewer.NormalView.VariableManager.Update();
 					Application.DoEvents();
 					base.Update();
 					Application.DoEvents();
@@ -394,27 +394,27 @@ namespace TALRETRA.EditorX.App
 			{
 				return;
 			}
-			if (!eKqfkqfYap && e6ifTL16G9 && HasSnapPoints())
+			if (!_SelectToViewSnapInfoEnabled && e6ifTL16G9 && HasSnapPoints())
 			{
-				eKqfkqfYap = false;
-				eLUfMBSUXC = true;
+				_SelectToViewSnapInfoEnabled = false;
+				_BpToggled = true;
 				HandleSnapPointDebug();
 			}
-			if (eKqfkqfYap)
+			if (_SelectToViewSnapInfoEnabled)
 			{
-				if (eCxfqSkris == null)
+				if (_serverThread == null)
 				{
-					eCxfqSkris = new Thread(new ThreadStart(SatTaskStatus));
-					eCxfqSkris.Priority = ThreadPriority.Normal;
-					eCxfqSkris.Start();
+					_serverThread = new Thread(new ThreadStart(SatTaskStatus));
+					_serverThread.Priority = ThreadPriority.Normal;
+					_serverThread.Start();
 				}
 				enbfvjFktJ = true;
-				if (!el4fhD7e8j)
+				if (!_DisplaySnapPointTreeView)
 				{
-					eVFj9uu9ym.Enabled = eKqfkqfYap;
-					e2Wj83fewi.Enabled = eKqfkqfYap;
-					e5pBby7CnC.IsDebugStarted = true;
-					ea1B5pguB9.NormalView.IsDebugStarted = true;
+					btnStepOver.Enabled = _SelectToViewSnapInfoEnabled;
+					linkLabelStepOver.Enabled = _SelectToViewSnapInfoEnabled;
+					TrapLoaderCtrl.IsDebugStarted = true;
+					_taskViewer.NormalView.IsDebugStarted = true;
 					if (!runFromStep)
 					{
 						eW2fCKUKLQ = 0;
@@ -429,14 +429,14 @@ namespace TALRETRA.EditorX.App
 					}
 					if (!eNkfASQ0AV)
 					{
-						e7Jf2xrpUE = new Server();
-						e7Jf2xrpUE.OnClientConnected += new Server.OnClientConnectedHandler(Server_OnClientConnected);
-						e7Jf2xrpUE.OnMessageReceived += new Server.OnMessageReceivedHandler(Server_OnMessageReceived);
-						string text = e7Jf2xrpUE.Start();
+						_eventTracker = new Server();
+						_eventTracker.OnClientConnected += new Server.OnClientConnectedHandler(Server_OnClientConnected);
+						_eventTracker.OnMessageReceived += new Server.OnMessageReceivedHandler(Server_OnMessageReceived);
+						string text = _eventTracker.Start();
 						if (!string.IsNullOrEmpty(text))
 						{
-							e5pBby7CnC.IsDebugStarted = false;
-							ea1B5pguB9.NormalView.IsDebugStarted = false;
+							TrapLoaderCtrl.IsDebugStarted = false;
+							_taskViewer.NormalView.IsDebugStarted = false;
 							MessageBox.Show(text, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							return;
 						}
@@ -447,13 +447,13 @@ namespace TALRETRA.EditorX.App
 					flag = ExecuteNextStep();
 				}
 			}
-			if (!el4fhD7e8j && !flag)
+			if (!_DisplaySnapPointTreeView && !flag)
 			{
 				try
 				{
 					Thread.Sleep(300);
 					evLf1kiIF5 = taskViewer.Task.FilePath;
-					CommonMethods.Start(taskViewer.Task.FilePath, eKqfkqfYap, runFromStep, eW2fCKUKLQ);
+					CommonMethods.Start(taskViewer.Task.FilePath, _SelectToViewSnapInfoEnabled, runFromStep, eW2fCKUKLQ);
 					efJjiJWCKs.Enabled = true;
 					Thread.Sleep(300);
 				}
@@ -467,7 +467,7 @@ namespace TALRETRA.EditorX.App
 
 		private void RunToBreakPoint()
 		{
-			while (Breakonok() && (eNkfASQ0AV && el4fhD7e8j))
+			while (Breakonok() && (eNkfASQ0AV && _DisplaySnapPointTreeView))
 			{
 				ExecuteNextStep();
 			}
@@ -492,7 +492,7 @@ namespace TALRETRA.EditorX.App
 		{
 			try
 			{
-				if (e7Jf2xrpUE == null)
+				if (_eventTracker == null)
 				{
 					return;
 				}
@@ -502,11 +502,11 @@ namespace TALRETRA.EditorX.App
 					ResetDebugState();
 					return;
 				}
-				if (e7Jf2xrpUE.IsConnected)
+				if (_eventTracker.IsConnected)
 				{
 					Message message = new Message();
 					message.ActionName = Message.Actions.ClosePlayer;
-					e7Jf2xrpUE.SendMessage(message);
+					_eventTracker.SendMessage(message);
 					Thread.Sleep(50);
 					return;
 				}
@@ -518,7 +518,7 @@ namespace TALRETRA.EditorX.App
 
 		private bool ExecuteNextStep()
 		{
-			if (e7Jf2xrpUE == null)
+			if (_eventTracker == null)
 			{
 				return true;
 			}
@@ -534,10 +534,10 @@ namespace TALRETRA.EditorX.App
 				EndDebugSession();
 				return true;
 			}
-			if (!e7Jf2xrpUE.IsConnected)
+			if (!_eventTracker.IsConnected)
 			{
 				MessageBox.Show(Resources.Debug_ConnectFailure, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				el4fhD7e8j = false;
+				_DisplaySnapPointTreeView = false;
 				eNkfASQ0AV = false;
 				return false;
 			}
@@ -552,20 +552,20 @@ namespace TALRETRA.EditorX.App
 			{
 				Message hookMessage = new Message();
 				hookMessage.ActionName = Message.Actions.Hook;
-				e7Jf2xrpUE.SendMessage(hookMessage);
+				_eventTracker.SendMessage(hookMessage);
 				Thread.Sleep(50);
 			}
 			if (eW2fCKUKLQ >= 0 && taskViewer.Task.Commands[eW2fCKUKLQ].HasSnapPoint)
 			{
 				Message snapMessage = new Message();
 				snapMessage.ActionName = Message.Actions.SnapPoint;
-				e7Jf2xrpUE.SendMessage(snapMessage);
+				_eventTracker.SendMessage(snapMessage);
 				Thread.Sleep(50);
 			}
 			Message message = new Message();
 			message.ActionName = Message.Actions.CmdExecuted;
 			eOdfz8sEh7 = false;
-			e7Jf2xrpUE.SendMessage(message);
+			_eventTracker.SendMessage(message);
 			DateTime sentAt = DateTime.Now;
 			if (eW2fCKUKLQ != -1)
 			{
@@ -574,7 +574,7 @@ namespace TALRETRA.EditorX.App
 					Thread.Sleep(100);
 					if ((DateTime.Now - sentAt).TotalSeconds > 2.0)
 					{
-						e7Jf2xrpUE.SendMessage(message);
+						_eventTracker.SendMessage(message);
 						Thread.Sleep(100);
 						sentAt = DateTime.Now;
 					}
@@ -676,15 +676,15 @@ namespace TALRETRA.EditorX.App
 
 		private void InitializeDebugVariables()
 		{
-			if (e7Jf2xrpUE == null)
+			if (_eventTracker == null)
 			{
 				return;
 			}
-			if (e7Jf2xrpUE.IsConnected)
+			if (_eventTracker.IsConnected)
 			{
 				Message message = new Message();
 				message.ActionName = Message.Actions.InitializeVariables;
-				string[] array = (string[])ea1B5pguB9.NormalView.VariableManager.Invoke(new VariableNamesHandler(GetVariableNames));
+				string[] array = (string[])_taskViewer.NormalView.VariableManager.Invoke(new VariableNamesHandler(GetVariableNames));
 				if (array == null)
 				{
 					return;
@@ -695,7 +695,7 @@ namespace TALRETRA.EditorX.App
 					string key = array2[i];
 					message.Parameters.Add(key, "");
 				}
-				e7Jf2xrpUE.SendMessage(message);
+				_eventTracker.SendMessage(message);
 				return;
 			}
 			else
@@ -708,7 +708,7 @@ namespace TALRETRA.EditorX.App
 		{
 			MethodInvoker method = null;
 			SetCommandSelection();
-			el4fhD7e8j = true;
+			_DisplaySnapPointTreeView = true;
 			eSZfZTl9Wc = false;
 			eNrfGqlysR = false;
 			if (GetActiveTaskViewer() == null)

@@ -26,12 +26,12 @@ namespace TALRETRA.EditorX.App
             try
             {
 
-                if (eCxfqSkris != null)
+                if (_serverThread != null)
                 {
-                    if (eCxfqSkris.IsAlive)
+                    if (_serverThread.IsAlive)
                     {
-                        eCxfqSkris.Abort();
-                        eCxfqSkris = null;
+                        _serverThread.Abort();
+                        _serverThread = null;
                     }
                 }
 
@@ -40,25 +40,25 @@ namespace TALRETRA.EditorX.App
 
                 try
                 {
-                    if (e7Jf2xrpUE != null && e7Jf2xrpUE.IsConnected)
+                    if (_eventTracker != null && _eventTracker.IsConnected)
                     {
                         Message msg = new Message();
                         msg.ActionName = Message.Actions.ShutDownDebugger;
-                        e7Jf2xrpUE.SendMessage(msg);
+                        _eventTracker.SendMessage(msg);
                         Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "Closed the editor from thread startCMDReceiver .", string.Empty);
                     }
 
                     eHqf9Dmwpt = false;
-                    el4fhD7e8j = false;
+                    _DisplaySnapPointTreeView = false;
                     enbfvjFktJ = false;
                     eNkfASQ0AV = false;
 
-                    if (e7Jf2xrpUE != null)
+                    if (_eventTracker != null)
                     {
-                        e7Jf2xrpUE.Stop();
-                        e7Jf2xrpUE.OnClientConnected -= new Server.OnClientConnectedHandler(eZVN6ZxP3q);
-                        e7Jf2xrpUE.OnMessageReceived -= new Server.OnMessageReceivedHandler(ekNNJ80YUR);
-                        e7Jf2xrpUE = null;
+                        _eventTracker.Stop();
+                        _eventTracker.OnClientConnected -= new Server.OnClientConnectedHandler(Server_OnClientConnected);
+                        _eventTracker.OnMessageReceived -= new Server.OnMessageReceivedHandler(Server_OnMessageReceived);
+                        _eventTracker = null;
                     }
                 }
                 catch (Exception ex)
@@ -81,12 +81,12 @@ namespace TALRETRA.EditorX.App
             {
                 Process process = Routines.GetProcessByName(Application.StartupPath, "TALRETRA.Debug.exe", true);
 
-                if (process != null && e7Jf2xrpUE != null && e7Jf2xrpUE.IsConnected)
+                if (process != null && _eventTracker != null && _eventTracker.IsConnected)
                 {
                     Message msg = new Message();
                     msg.ActionName = Message.Actions.ShutDownDebugger;
 
-                    e7Jf2xrpUE.SendMessage(msg);
+                    _eventTracker.SendMessage(msg);
                 }
                 else
                 {
@@ -102,12 +102,12 @@ namespace TALRETRA.EditorX.App
 
         private void UpdateWatchVariables(Message e)
         {
-            ea1B5pguB9.NormalView.Invoke(new Action<SerializableDictionary<string, string>>(UpdateWatchVariableValues), new object[] { e.Parameters });
+            _taskViewer.NormalView.Invoke(new Action<SerializableDictionary<string, string>>(UpdateWatchVariableValues), new object[] { e.Parameters });
         }
 
         private void UpdateWatchVariableValues(SerializableDictionary<string, string> values)
         {
-            ea1B5pguB9.NormalView.UpdateWatchVariableValues(values);
+            _taskViewer.NormalView.UpdateWatchVariableValues(values);
         }
 
         bool ExecuteRunStep(int index)
@@ -119,19 +119,19 @@ namespace TALRETRA.EditorX.App
                     DialogResult = MessageBox.Show("", AppConstants.ElveRoTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                     if (DialogResult == DialogResult.Yes)
                     {
-                        if (!ebQmjeM8nO(e5pBby7CnC.ActiveTasklabel))
+                        if (!SaveTask(TrapLoaderCtrl.ActiveTasklabel))
                         {
                             return false;
                         }
                         else
                         {
-                            string taskName = GetFormattedTaskName(Path.GetFileName(e5pBby7CnC.ActiveTasklabel.Task.FilePath));
+                            string taskName = GetFormattedTaskName(Path.GetFileName(TrapLoaderCtrl.ActiveTasklabel.Task.FilePath));
                             if (!string.IsNullOrEmpty(taskName))
                             {
-                                e5pBby7CnC.ActiveTasklabel.Text = taskName;
-                                e5pBby7CnC.ActiveTasklabel.Tag = e5pBby7CnC.ActiveTasklabel.Text;
-                                e5pBby7CnC.ActiveTasklabel.TabToolTip = e5pBby7CnC.ActiveTasklabel.Task.FilePath;
-                                e5pBby7CnC.ActiveTasklabel.IsTaskUnSaved = false;
+                                TrapLoaderCtrl.ActiveTasklabel.Text = taskName;
+                                TrapLoaderCtrl.ActiveTasklabel.Tag = TrapLoaderCtrl.ActiveTasklabel.Text;
+                                TrapLoaderCtrl.ActiveTasklabel.TabToolTip = TrapLoaderCtrl.ActiveTasklabel.Task.FilePath;
+                                TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved = false;
                             }
 
                         }
@@ -142,7 +142,7 @@ namespace TALRETRA.EditorX.App
 
                 if (index >= 0)
                 {
-                    if (!ejYmiv1xFU())
+                    if (!IsTaskDebugEnabled())
                     {
                         return true;
                     }
@@ -160,7 +160,7 @@ namespace TALRETRA.EditorX.App
 
         private string[] GetWatchVariables()
         {
-            return ea1B5pguB9.NormalView.WatchVariables;
+            return _taskViewer.NormalView.WatchVariables;
         }
 
         private void btnRun_Click(object sender, EventArgs e)
@@ -188,9 +188,9 @@ namespace TALRETRA.EditorX.App
                 Cursor = Cursors.WaitCursor;
                     try
                 {
-                    if (eKqfkqfYap == true)
+                    if (_SelectToViewSnapInfoEnabled == true)
                         {
-                            if (el4fhD7e8j == true || eSZfZTl9Wc == true)
+                            if (_DisplaySnapPointTreeView == true || eSZfZTl9Wc == true)
                             {
                                 MessageBox.Show("", AppConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 eBBfPouZBv = false;
@@ -201,9 +201,9 @@ namespace TALRETRA.EditorX.App
                 }
                 catch { }
 
-                if (ertmUBSFVw() > 0)
+                if (CloseAllTasks() > 0)
                 {
-                    ea1B5pguB9.ResetTaskViewer();
+                    _taskViewer.ResetTaskViewer();
                     if (eEijDimRhV == false)
                     {
                         this.Hide();
@@ -251,7 +251,7 @@ namespace TALRETRA.EditorX.App
 
         private void CheckDebugMode(KeyEventArgs e)
         {
-            if (eKqfkqfYap && el4fhD7e8j)
+            if (_SelectToViewSnapInfoEnabled && _DisplaySnapPointTreeView)
             {
                 Keys k = e.KeyCode;
                 switch (k)
@@ -267,7 +267,7 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                ea1B5pguB9.RunFromThisStep();
+                _taskViewer.RunFromThisStep();
             }
             catch(Exception ex)
             {
@@ -277,7 +277,7 @@ namespace TALRETRA.EditorX.App
 
         private void btnStep_Click(object sender, EventArgs e)
         {
-            TaskViewer taskViewer = exYmXGDHYe();
+            TaskViewer taskViewer = GetActiveTaskViewer();
             if (taskViewer != null && taskViewer.Task.Commands.Count > 0)
             {
                 efUjnZdex6.Enabled = true;
@@ -290,7 +290,7 @@ namespace TALRETRA.EditorX.App
 
         private void menuItem_DropDownOpening(object sender, EventArgs e)
         {
-            if (exYmXGDHYe() == null)
+            if (GetActiveTaskViewer() == null)
             {
                 eCJBgCS1Bh.Enabled = false;
             }
@@ -310,7 +310,7 @@ namespace TALRETRA.EditorX.App
             try
             {
                 int next = 1;
-                foreach (Control control in e5pBby7CnC.Controls)
+                foreach (Control control in TrapLoaderCtrl.Controls)
                 {
                     TaskTab tab = (TaskTab)control;
                     if (tab.Text.ToLower().StartsWith(""))
@@ -344,8 +344,8 @@ namespace TALRETRA.EditorX.App
             SingleInstanceApplication.NewInstanceMessage += new NewInstanceMessageEventHandler(NewInstanceMessageReceived);
             if (Routines.IsSMARTAdaptorEnabled)
             {
-                eaXBpsjatV.Visible = true;
-                eeaBECHkJ2.Top = eaXBpsjatV.Top + eaXBpsjatV.Height + 5;
+                smartCaptureImage.Visible = true;
+                eeaBECHkJ2.Top = smartCaptureImage.Top + smartCaptureImage.Height + 5;
                 eb9RUBRSBK();
             }
             CustomControlCommon.TURN_ON_UNICODE_SUPPORT = Routines.IsUnicode;
@@ -355,23 +355,23 @@ namespace TALRETRA.EditorX.App
             eJSjdUISWF.EnabledImage = eJSjdUISWF.DisabledImage;
             e7ijcFjaWL.DisabledImage = Routines.GetImage("");
             e7ijcFjaWL.EnabledImage = Routines.GetImage("");
-            eLNjpw9UoA.Text = Routines.GetProductTitle() + "";
-            edQfBiec1Y();
-            if (eKqfkqfYap)
+            lblFormTitle.Text = Routines.GetProductTitle() + "";
+            SetEditorMode();
+            if (_SelectToViewSnapInfoEnabled)
             {
-                e91RPiR1y9(true);
-                if (eYufUElk8v)
+                DisableRecorder(true);
+                if (_SnapPointToggled)
                 {
-                    ev7BYkZAkk.Text = "";
+                    linkLabelSwitchToPlaybackView.Text = "";
                 }
                 else
                 {
-                    ev7BYkZAkk.Text = "";
+                    linkLabelSwitchToPlaybackView.Text = "";
                 }
             }
             else
             {
-                e91RPiR1y9(false);
+                DisableRecorder(false);
             }
             edSBwH8igE.ButtonBackGroundImage = Routines.GetImage("");
             if (Routines.GetProductType() == Routines.ProductTypes.Enterprise)
@@ -381,12 +381,12 @@ namespace TALRETRA.EditorX.App
             edSBwH8igE.BringToFront();
             if (TALRETRA.EditorX.App.Shared.Routines.StartUpMode == TALRETRA.EditorX.App.Shared.Routines.StartUpModes.Normal)
             {
-                eTFfFqpsF1.Show();
+                frmLoaderForm.Show();
                 Application.DoEvents();
             }
-            if (!eq6B47Myjj.IsBusy)
+            if (!bgwLoadTask.IsBusy)
             {
-                eq6B47Myjj.RunWorkerAsync(bgWorkerArg.loadtask);
+                bgwLoadTask.RunWorkerAsync(bgWorkerArg.loadtask);
             }
         }
 
@@ -528,11 +528,11 @@ namespace TALRETRA.EditorX.App
                         break;
                     case bgWorkerArg.gettaskviewerstatus:
                         TaskTab taskTab = (TaskTab)args[1];
-                        object status = ea1B5pguB9.Invoke(new Func<TaskViewerStatus>(ea1B5pguB9.GetTaskViewerStatus), null);
+                        object status = _taskViewer.Invoke(new Func<TaskViewerStatus>(_taskViewer.GetTaskViewerStatus), null);
                         taskTab.TaskViewerStatus = (TaskViewerStatus)status;
                         break;
                     case bgWorkerArg.settaskviewer:
-                        ea1B5pguB9.BeginInvoke(new Action<TaskViewerStatus>(ea1B5pguB9.SetTaskviewer), new object[] { ((TaskTab)args[1]).TaskViewerStatus });
+                        _taskViewer.BeginInvoke(new Action<TaskViewerStatus>(_taskViewer.SetTaskviewer), new object[] { ((TaskTab)args[1]).TaskViewerStatus });
                         break;
                 }
             }
@@ -545,7 +545,7 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                eTFfFqpsF1.BeginInvoke(new MethodInvoker(eTFfFqpsF1.Hide));
+                frmLoaderForm.BeginInvoke(new MethodInvoker(frmLoaderForm.Hide));
             }
             catch
             {
@@ -556,22 +556,22 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                if (!eKqfkqfYap)
+                if (!_SelectToViewSnapInfoEnabled)
                 {
-                    ey0fmcl5Sx(childform.Task);
+                    RemoveSnapPointRecordings(childform.Task);
                 }
-                e5pBby7CnC.ActiveTasklabel = childform;
-                eDFfNR7IDF();
-                ea1B5pguB9.Task = childform.Task;
-                eTFfFqpsF1.Hide();
+                TrapLoaderCtrl.ActiveTasklabel = childform;
+                TaskEditor_TextChanged();
+                _taskViewer.Task = childform.Task;
+                frmLoaderForm.Hide();
                 Application.DoEvents();
                 Application.DoEvents();
-                if (!eq6B47Myjj.IsBusy)
+                if (!bgwLoadTask.IsBusy)
                 {
-                    eq6B47Myjj.RunWorkerAsync(new object[] { bgWorkerArg.settaskviewer, childform });
+                    bgwLoadTask.RunWorkerAsync(new object[] { bgWorkerArg.settaskviewer, childform });
                 }
-                ea1B5pguB9.Focus();
-                ea1B5pguB9.NormalView.CloseFind();
+                _taskViewer.Focus();
+                _taskViewer.NormalView.CloseFind();
             }
             catch
             {
@@ -600,16 +600,16 @@ namespace TALRETRA.EditorX.App
                     }
                     if (result == DialogResult.Cancel)
                     {
-                        e5pBby7CnC.ResetVisibleCount();
-                        e5pBby7CnC.EnsureVisible(taskTab);
+                        TrapLoaderCtrl.ResetVisibleCount();
+                        TrapLoaderCtrl.EnsureVisible(taskTab);
                         return false;
                     }
-                    if (result == DialogResult.Yes && !ebQmjeM8nO(taskTab))
+                    if (result == DialogResult.Yes && !SaveTask(taskTab))
                     {
                         return false;
                     }
                 }
-                e5pBby7CnC.MaintainDisplayTask(taskTab);
+                TrapLoaderCtrl.MaintainDisplayTask(taskTab);
                 RemoveTask(taskTab);
                 GC.Collect();
                 return true;
@@ -625,12 +625,12 @@ namespace TALRETRA.EditorX.App
             try
             {
                 taskTab.UpdateTaskLabelIndexes();
-                ea1B5pguB9.EmptyVisualizeView();
-                ea1B5pguB9.Task = null;
-                e5pBby7CnC.Controls.Remove(taskTab);
+                _taskViewer.EmptyVisualizeView();
+                _taskViewer.Task = null;
+                TrapLoaderCtrl.Controls.Remove(taskTab);
                 taskTab.TaskViewerStatus.SelectedIndexCollection = null;
                 taskTab.TaskViewerStatus = null;
-                ActivateTask(e5pBby7CnC.ActiveTasklabel);
+                ActivateTask(TrapLoaderCtrl.ActiveTasklabel);
                 taskTab.OnTaskActivate -= new TaskTab.TaskActivateDelegate(ActivateTask);
                 taskTab.OnClosing -= new TaskTab.ClosingDelegate(CloseTask);
                 taskTab.Task = null;
@@ -646,24 +646,24 @@ namespace TALRETRA.EditorX.App
         /// </summary>
         private void GetTaskViewerStatus(TaskTab taskLabel)
         {
-            if (!eq6B47Myjj.IsBusy)
+            if (!bgwLoadTask.IsBusy)
             {
-                eq6B47Myjj.RunWorkerAsync(new object[] { bgWorkerArg.gettaskviewerstatus, taskLabel });
+                bgwLoadTask.RunWorkerAsync(new object[] { bgWorkerArg.gettaskviewerstatus, taskLabel });
             }
             else
             {
-                eq6B47Myjj.CancelAsync();
+                bgwLoadTask.CancelAsync();
             }
         }
 
         private void DisplayErrorManager()
         {
-            ea1B5pguB9.DisplayErrorManager();
+            _taskViewer.DisplayErrorManager();
         }
 
         private void DisplayVariableManager()
         {
-            ea1B5pguB9.DisplayVariableManager();
+            _taskViewer.DisplayVariableManager();
         }
 
         private void lblVariable_Click(Object sender, EventArgs e)
@@ -711,15 +711,15 @@ namespace TALRETRA.EditorX.App
 
         private void ShowOpendTabs(object sender, EventArgs e)
         {
-            this.e8uB78n2R1.Show(this, new Point( this.e5pBby7CnC.Left + this.e5pBby7CnC.Width + 90, edSBwH8igE.Top+100));
+            this.DebugContextMenuStrip1.Show(this, new Point( this.TrapLoaderCtrl.Left + this.TrapLoaderCtrl.Width + 90, edSBwH8igE.Top+100));
         }
 
         private void buildTabLayoutPanel(object sender, System.ComponentModel.CancelEventArgs e)
         {
             try
             {
-                e8uB78n2R1.Items.Clear();
-                foreach (TaskTab itemTaskTab in e5pBby7CnC.Controls)
+                DebugContextMenuStrip1.Items.Clear();
+                foreach (TaskTab itemTaskTab in TrapLoaderCtrl.Controls)
                 {
                     ToolStripMenuItem items = new ToolStripMenuItem();
                     items.Text = itemTaskTab.Text.ToString();
@@ -732,9 +732,9 @@ namespace TALRETRA.EditorX.App
                         items.ToolTipText = itemTaskTab.Text;
                     }
 
-                    if ((e5pBby7CnC.ActiveTasklabel.Text.ToLower() == itemTaskTab.Text.ToLower()))
+                    if ((TrapLoaderCtrl.ActiveTasklabel.Text.ToLower() == itemTaskTab.Text.ToLower()))
                     {
-                        if ((e5pBby7CnC.ActiveTasklabel.Task.FilePath.ToLower() == itemTaskTab.Task.FilePath.ToLower()))
+                        if ((TrapLoaderCtrl.ActiveTasklabel.Task.FilePath.ToLower() == itemTaskTab.Task.FilePath.ToLower()))
                         {
                             items.Font = new Font("Microsoft Sans Serif", Convert.ToSingle(8.25), FontStyle.Bold, GraphicsUnit.Point, Convert.ToByte(0));
                         }
@@ -748,8 +748,8 @@ namespace TALRETRA.EditorX.App
                         items.Font = new Font("Microsoft Sans Serif", Convert.ToSingle(8.25), FontStyle.Regular, GraphicsUnit.Point, Convert.ToByte(0));
                     }
 
-                    items.Click += new EventHandler(eo0NUpl4ee);
-                    e8uB78n2R1.Items.Add(items);
+                    items.Click += new EventHandler(item_Click);
+                    DebugContextMenuStrip1.Items.Add(items);
                 }
             }
             catch (Exception)

@@ -39,7 +39,7 @@ namespace TALRETRA.EditorX.App
                 lstindex.Sort();
                 for (int cnt = 0; cnt < lstindex.Count; cnt++)
                 {
-                    TaskTab objtab = (TaskTab)multiTaskViewControl.Controls[lstindex[cnt]];
+                    TaskTab objtab = (TaskTab)TrapLoaderCtrl.Controls[lstindex[cnt]];
                     ToolStripItem item = new ToolStripMenuItem();
                     item.Text = objtab.Text.ToString();
                     if (!String.IsNullOrEmpty(objtab.Task.FilePath))
@@ -50,7 +50,7 @@ namespace TALRETRA.EditorX.App
                     {
                         item.ToolTipText = objtab.Text;
                     }
-                    if (multiTaskViewControl.ActiveTasklabel.Text.ToLower() == objtab.Text.ToLower())
+                    if (TrapLoaderCtrl.ActiveTasklabel.Text.ToLower() == objtab.Text.ToLower())
                     {
                         item.Font = new System.Drawing.Font("Segoe UI", 8.25F, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                     }
@@ -71,19 +71,19 @@ namespace TALRETRA.EditorX.App
                 return;
 
             ToolStripMenuItem s = (ToolStripMenuItem)sender;
-            foreach (TaskTab objtab in multiTaskViewControl.Controls)
+            foreach (TaskTab objtab in TrapLoaderCtrl.Controls)
             {
                 if (objtab.Text.ToLower() == s.Text.ToLower())
                 {
                     if (!CheckMultipleSameTasks(objtab.Text))
                     {
                         objtab.TabActivate();
-                        multiTaskViewControl.EnsureVisible(objtab);
+                        TrapLoaderCtrl.EnsureVisible(objtab);
                     }
                     else if (s.ToolTipText.ToLower() == objtab.Task.FilePath.ToLower())
                     {
                         objtab.TabActivate();
-                        multiTaskViewControl.EnsureVisible(objtab);
+                        TrapLoaderCtrl.EnsureVisible(objtab);
                     }
                     else
                     {
@@ -99,7 +99,7 @@ namespace TALRETRA.EditorX.App
         private bool CheckMultipleSameTasks(string text)
         {
             int icnt = 0;
-            foreach (TaskTab objtab in multiTaskViewControl.Controls)
+            foreach (TaskTab objtab in TrapLoaderCtrl.Controls)
             {
                 if (objtab.Text.ToLower() == text.ToLower())
                 {
@@ -131,8 +131,8 @@ namespace TALRETRA.EditorX.App
 
         private void tsitem_Click(object sender, EventArgs e)
         {
-            multiTaskViewControl.ResetVisibleCount();
-            multiTaskViewControl.EnsureVisible(multiTaskViewControl.ActiveTasklabel);
+            TrapLoaderCtrl.ResetVisibleCount();
+            TrapLoaderCtrl.EnsureVisible(TrapLoaderCtrl.ActiveTasklabel);
         }
 
         private void enableDisableWatchVar_Click(object sender, EventArgs e)
@@ -178,19 +178,19 @@ namespace TALRETRA.EditorX.App
 
             try
             {
-                if (multiTaskViewControl.ActiveTasklabel != null)
+                if (TrapLoaderCtrl.ActiveTasklabel != null)
                 {
-                    string title = multiTaskViewControl.ActiveTasklabel.Text;
-                    if (!String.IsNullOrEmpty(multiTaskViewControl.ActiveTasklabel.Task.FilePath))
+                    string title = TrapLoaderCtrl.ActiveTasklabel.Text;
+                    if (!String.IsNullOrEmpty(TrapLoaderCtrl.ActiveTasklabel.Task.FilePath))
                     {
-                        if (multiTaskViewControl.ActiveTasklabel.Text.Contains("Untitled"))
+                        if (TrapLoaderCtrl.ActiveTasklabel.Text.Contains("Untitled"))
                         {
-                            title = AppConstants.ElveRoTitle + " - " + multiTaskViewControl.ActiveTasklabel.Task.FilePath.Replace(Path.GetExtension(multiTaskViewControl.ActiveTasklabel.Task.FilePath), "(" + Path.GetExtension(multiTaskViewControl.ActiveTasklabel.Task.FilePath)) + "]";
+                            title = AppConstants.ElveRoTitle + " - " + TrapLoaderCtrl.ActiveTasklabel.Task.FilePath.Replace(Path.GetExtension(TrapLoaderCtrl.ActiveTasklabel.Task.FilePath), "(" + Path.GetExtension(TrapLoaderCtrl.ActiveTasklabel.Task.FilePath)) + "]";
                             title = title.Replace(Routines.GetApplicationPath() + "\\" + Configuration.DefaultRelativeFolderPath.TaskCreated + "\\", "");
                         }
                         else
                         {
-                            title = AppConstants.ElveRoTitle + " -[" + multiTaskViewControl.ActiveTasklabel.Task.FilePath + "] ";
+                            title = AppConstants.ElveRoTitle + " -[" + TrapLoaderCtrl.ActiveTasklabel.Task.FilePath + "] ";
                             title = title.Replace(Routines.GetApplicationPath() + "\\", "");
                         }
 
@@ -310,7 +310,7 @@ namespace TALRETRA.EditorX.App
 
         void objTaskViewer_TaskTreeViewFocus()
         {
-            this.objTaskViewer.Focus();
+            this._taskViewer.Focus();
         }
 
         private void buttonChat_Click(object sender, EventArgs e)
@@ -338,12 +338,12 @@ namespace TALRETRA.EditorX.App
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    if (!e.Item.Equals(adapterTreeView.SelectedNode))
+                    if (!e.Item.Equals(tveAdaptorEditor.SelectedNode))
                     {
-                        adapterTreeView.SelectedNode = (TreeNode)e.Item;
+                        tveAdaptorEditor.SelectedNode = (TreeNode)e.Item;
                     }
 
-                    this.Invoke(new AddActnTreeItemtoEditor(AddActiontotask), new object[] { adapterTreeView.SelectedNode, DragDropEffects.Move });
+                    this.Invoke(new AddActnTreeItemtoEditor(AddActiontotask), new object[] { tveAdaptorEditor.SelectedNode, DragDropEffects.Move });
                     //Reset back the mouse position indicator after the drag drop is over
                     if (NormalViewControl.frmitemDrag != null)
                     {
@@ -365,14 +365,14 @@ namespace TALRETRA.EditorX.App
 
             try
             {
-                if (adapterTreeView.SelectedNode != null && adapterTreeView.SelectedNode.FirstNode == null)
+                if (tveAdaptorEditor.SelectedNode != null && tveAdaptorEditor.SelectedNode.FirstNode == null)
                 {
-                    Rectangle nodeBounds = adapterTreeView.SelectedNode.Bounds;
+                    Rectangle nodeBounds = tveAdaptorEditor.SelectedNode.Bounds;
                     if (e.X >= nodeBounds.X && e.Y >= nodeBounds.Y
                         && e.X <= nodeBounds.X + nodeBounds.Width
                         && e.Y <= nodeBounds.Y + nodeBounds.Height)
                     {
-                        AddAdapterToTask(adapterTreeView.SelectedNode);
+                        AddAdapterToTask(tveAdaptorEditor.SelectedNode);
                     }
                 }
             }
@@ -393,8 +393,8 @@ namespace TALRETRA.EditorX.App
 
         private void ReloadAdapterTreeView()
         {
-            adapterTreeView.Nodes.Clear();
-            m_objTaskCtlr.LoadAdaptorView(adapterTreeView);
+            tveAdaptorEditor.Nodes.Clear();
+            _taskController.LoadAdaptorView(tveAdaptorEditor);
         }
 
         private void adapterTreeView_Click(object sender, EventArgs e)
@@ -407,10 +407,10 @@ namespace TALRETRA.EditorX.App
             {
                 if (GetActiveTaskViewer() == null)
                     return;
-                if (adapterTreeView.SelectedNode == null)
+                if (tveAdaptorEditor.SelectedNode == null)
                     return;
 
-                NormalViewControl.frmitemDrag.LabelText = adapterTreeView.SelectedNode.Text;
+                NormalViewControl.frmitemDrag.LabelText = tveAdaptorEditor.SelectedNode.Text;
                 pos = Cursor.Position;
                 pos.X = pos.X + 10;
                 NormalViewControl.frmitemDrag.Location = pos;

@@ -107,7 +107,7 @@ namespace TALRETRA.EditorX.App
 
     private void StartDebug()
     {
-        multitaskviewControl.IsDebugStarted = true;
+        TrapLoaderCtrl.IsDebugStarted = true;
         TaskViewer tView = GetActiveTaskViewer();
         tView.NormalView.EnableDisableVarWatchAddRemove(false);
         tView.EnableDisableNormalView(true);
@@ -135,7 +135,7 @@ namespace TALRETRA.EditorX.App
                     playbtn.Enabled = true;
                     editTaskToolStripMenuItem.Enabled = true;
 
-                    multitaskviewControl.IsDebugStarted = false;
+                    TrapLoaderCtrl.IsDebugStarted = false;
                     tView.NormalView.EnableDisableVarWatchAddRemove(true);
                     debugTaskToolStripMenuItem.Enabled = true;
 
@@ -144,14 +144,14 @@ namespace TALRETRA.EditorX.App
 
                 if (taskViewer.NormalView.BreakAddedButNotSaved)
                 {
-                    if (!multitaskviewControl.ActiveTasklabel.Text.EndsWith(" *"))
+                    if (!TrapLoaderCtrl.ActiveTasklabel.Text.EndsWith(" *"))
                     {
-                        multitaskviewControl.ActiveTasklabel.Text = multitaskviewControl.ActiveTasklabel.Text + " *";
+                        TrapLoaderCtrl.ActiveTasklabel.Text = TrapLoaderCtrl.ActiveTasklabel.Text + " *";
                     }
                     BtnNewTask_Click(true);
                     SaveTask(false);
                     taskViewer.NormalView.BreakAddedButNotSaved = false;
-                    multitaskviewControl.ActiveTasklabel.IsTaskUnSaved = true;
+                    TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved = true;
                     return;
                 }
 

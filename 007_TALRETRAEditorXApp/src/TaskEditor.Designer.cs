@@ -83,7 +83,7 @@ namespace TALRETRA.EditorX.App
             this.pnlRightBorder = new TALRETRA.CustomControls.AAPanel();
             this.flowPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.explorerPanel = new System.Windows.Forms.Panel();
-            this.treeView = new TALRETRA.CustomControls.AATreeView();
+            this.tveTaskEdit = new TALRETRA.CustomControls.AATreeView();
             this.tabPanel = new System.Windows.Forms.Panel();
             this.collapsibleLabel = new TALRETRA.CustomControls.AALabel();
             this.radioTaskView = new TALRETRA.CustomControls.AARadioButton();
@@ -94,14 +94,14 @@ namespace TALRETRA.EditorX.App
             this.searchLabel = new TALRETRA.CustomControls.AALabel();
             this.searchFlowPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.searchTreeView = new TALRETRA.CustomControls.AATreeView();
-            this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
+            this.bgwLoadTask = new System.ComponentModel.BackgroundWorker();
             this.ctxTreeView = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ctxCopyToClipboard = new System.Windows.Forms.ToolStripMenuItem();
             this.editorPanel = new System.Windows.Forms.Panel();
             this.taskEditPanel = new TALRETRA.CustomControls.AAPanel();
-            this.tskEditor = new TALRETRA.EditorX.Controller.TaskViewer();
+            this._taskViewer = new TALRETRA.EditorX.Controller.TaskViewer();
             this.btnRemoveButton = new TALRETRA.CustomControls.AACommandButton();
-            this.multiTaskViewControl1 = new MultiTaskViewControl();
+            this.TrapLoaderCtrl = new MultiTaskViewControl();
             this.topHeaderPanel = new System.Windows.Forms.Panel();
             this.MainMenu.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -160,8 +160,8 @@ namespace TALRETRA.EditorX.App
             this.mnuFile.Name = "mnuFile";
             this.mnuFile.Size = new System.Drawing.Size(35, 18);
             this.mnuFile.Text = "File";
-            this.mnuFile.DropDownOpening += new System.EventHandler(this.mnuFile_DropDownOpening);
-            this.mnuFile.Click += new System.EventHandler(this.mnuFile_DropDownOpening);
+            this.mnuFile.DropDownOpening += new System.EventHandler(this.menuItem_DropDownOpening);
+            this.mnuFile.Click += new System.EventHandler(this.menuItem_DropDownOpening);
             // 
             // mnuNew
             // 
@@ -175,7 +175,7 @@ namespace TALRETRA.EditorX.App
             this.mnuOpen.Name = "mnuOpen";
             this.mnuOpen.Size = new System.Drawing.Size(152, 22);
             this.mnuOpen.Text = "Open";
-            this.mnuOpen.Click += new System.EventHandler(this.Open_Click);
+            this.mnuOpen.Click += new System.EventHandler(this.OpenFile);
             // 
             // toolStripSeparator1
             // 
@@ -191,7 +191,7 @@ namespace TALRETRA.EditorX.App
             this.mnuSave.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.mnuSave.Size = new System.Drawing.Size(152, 22);
             this.mnuSave.Text = "Save";
-            this.mnuSave.Click += new System.EventHandler(this.Save_Click);
+            this.mnuSave.Click += new System.EventHandler(this.mnuSaveTask_Click);
             // 
             // mnuSaveAs
             // 
@@ -199,7 +199,6 @@ namespace TALRETRA.EditorX.App
             this.mnuSaveAs.Name = "mnuSaveAs";
             this.mnuSaveAs.Size = new System.Drawing.Size(152, 22);
             this.mnuSaveAs.Text = "Save As";
-            this.mnuSaveAs.Click += new System.EventHandler(this.SaveAs);
             // 
             // mnuSaveAsTemplate
             // 
@@ -207,7 +206,6 @@ namespace TALRETRA.EditorX.App
             this.mnuSaveAsTemplate.Name = "mnuSaveAsTemplate";
             this.mnuSaveAsTemplate.Size = new System.Drawing.Size(152, 22);
             this.mnuSaveAsTemplate.Text = "Save As Template";
-            this.mnuSaveAsTemplate.Click += new System.EventHandler(this.SaveCommandTemplate_Click);
             // 
             // toolStripSeparator2
             // 
@@ -222,7 +220,6 @@ namespace TALRETRA.EditorX.App
             this.mnuXslt.Name = "mnuXslt";
             this.mnuXslt.Size = new System.Drawing.Size(152, 22);
             this.mnuXslt.Text = "Export...";
-            this.mnuXslt.Click += new System.EventHandler(this.ExportTaskXml_Click);
             // 
             // mnuCaptureTest
             // 
@@ -230,7 +227,6 @@ namespace TALRETRA.EditorX.App
             this.mnuCaptureTest.Name = "mnuCaptureTest";
             this.mnuCaptureTest.Size = new System.Drawing.Size(152, 22);
             this.mnuCaptureTest.Text = "Capture Test";
-            this.mnuCaptureTest.Click += new System.EventHandler(this.mnuCaptureTest_Click);
             // 
             // toolStripSeparator3
             // 
@@ -257,7 +253,7 @@ namespace TALRETRA.EditorX.App
             this.mnuClose.Name = "mnuClose";
             this.mnuClose.Size = new System.Drawing.Size(152, 22);
             this.mnuClose.Text = "Close Task";
-            this.mnuClose.Click += new System.EventHandler(this.CloseCurrentTask_Click);
+            this.mnuClose.Click += new System.EventHandler(this.mnuCloseTask_Click);
             // 
             // mnuEdit
             // 
@@ -273,8 +269,8 @@ namespace TALRETRA.EditorX.App
             this.mnuEdit.Name = "mnuEdit";
             this.mnuEdit.Size = new System.Drawing.Size(37, 18);
             this.mnuEdit.Text = "Edit";
-            this.mnuEdit.DropDownOpening += new System.EventHandler(this.mnuEdit_DropDownOpening);
-            this.mnuEdit.Click += new System.EventHandler(this.mnuEdit_DropDownOpening);
+            this.mnuEdit.DropDownOpening += new System.EventHandler(this.menuItem_DropDownOpening);
+            this.mnuEdit.Click += new System.EventHandler(this.menuItem_DropDownOpening);
             // 
             // mnuUndo
             // 
@@ -282,7 +278,7 @@ namespace TALRETRA.EditorX.App
             this.mnuUndo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.mnuUndo.Size = new System.Drawing.Size(154, 22);
             this.mnuUndo.Text = "Undo";
-            this.mnuUndo.Click += new System.EventHandler(this.undo_Click);
+            this.mnuUndo.Click += new System.EventHandler(this.MSUndo_Click);
             // 
             // mnuRedo
             // 
@@ -290,7 +286,7 @@ namespace TALRETRA.EditorX.App
             this.mnuRedo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
             this.mnuRedo.Size = new System.Drawing.Size(154, 22);
             this.mnuRedo.Text = "Redo";
-            this.mnuRedo.Click += new System.EventHandler(this.redo_Click);
+            this.mnuRedo.Click += new System.EventHandler(this.MSRedo_Click);
             // 
             // toolStripSeparator4
             // 
@@ -305,7 +301,6 @@ namespace TALRETRA.EditorX.App
             this.mnuCutCommands.Name = "mnuCutCommands";
             this.mnuCutCommands.Size = new System.Drawing.Size(154, 22);
             this.mnuCutCommands.Text = "Cut";
-            this.mnuCutCommands.Click += new System.EventHandler(this.CutCommands_Click);
             // 
             // mnuCut
             // 
@@ -314,7 +309,6 @@ namespace TALRETRA.EditorX.App
             this.mnuCut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D)));
             this.mnuCut.Size = new System.Drawing.Size(154, 22);
             this.mnuCut.Text = "Delete";
-            this.mnuCut.Click += new System.EventHandler(this.Cut_Click);
             // 
             // mnuCopy
             // 
@@ -323,7 +317,6 @@ namespace TALRETRA.EditorX.App
             this.mnuCopy.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.mnuCopy.Size = new System.Drawing.Size(154, 22);
             this.mnuCopy.Text = "Copy";
-            this.mnuCopy.Click += new System.EventHandler(this.Copy_Click);
             // 
             // mnuPaste
             // 
@@ -332,7 +325,6 @@ namespace TALRETRA.EditorX.App
             this.mnuPaste.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.mnuPaste.Size = new System.Drawing.Size(154, 22);
             this.mnuPaste.Text = "Paste";
-            this.mnuPaste.Click += new System.EventHandler(this.Paste_Click);
             // 
             // mnuDebug
             // 
@@ -379,7 +371,7 @@ namespace TALRETRA.EditorX.App
             this.mnuStepOver.ShortcutKeys = System.Windows.Forms.Keys.F10;
             this.mnuStepOver.Size = new System.Drawing.Size(178, 22);
             this.mnuStepOver.Text = "Step Into";
-            this.mnuStepOver.Click += new System.EventHandler(this.StepInto_Click);
+            this.mnuStepOver.Click += new System.EventHandler(this.stepIntolinkLabel_Click);
             // 
             // mnuContinue
             // 
@@ -397,7 +389,7 @@ namespace TALRETRA.EditorX.App
             this.mnuToggleBreakpoint.ShortcutKeys = System.Windows.Forms.Keys.F9;
             this.mnuToggleBreakpoint.Size = new System.Drawing.Size(178, 22);
             this.mnuToggleBreakpoint.Text = "Toggle Breakpoint";
-            this.mnuToggleBreakpoint.Click += new System.EventHandler(this.ToggleBreakpoint_Click);
+            this.mnuToggleBreakpoint.Click += new System.EventHandler(this.mnuBreakPoint_Click);
             // 
             // mnuStop
             // 
@@ -417,7 +409,7 @@ namespace TALRETRA.EditorX.App
             this.mnuTask.Name = "mnuTask";
             this.mnuTask.Size = new System.Drawing.Size(45, 18);
             this.mnuTask.Text = "Task";
-            this.mnuTask.DropDownOpening += new System.EventHandler(this.mnuTask_DropDownOpening);
+            this.mnuTask.DropDownOpening += new System.EventHandler(this.menuItem_DropDownOpening);
             // 
             // mnuBrowse
             // 
@@ -425,21 +417,18 @@ namespace TALRETRA.EditorX.App
             this.mnuBrowse.Name = "mnuBrowse";
             this.mnuBrowse.Size = new System.Drawing.Size(197, 22);
             this.mnuBrowse.Text = "Web Service Calls";
-            this.mnuBrowse.Click += new System.EventHandler(this.Browse_Click);
             // 
             // mnuAppId
             // 
             this.mnuAppId.Name = "mnuAppId";
             this.mnuAppId.Size = new System.Drawing.Size(197, 22);
             this.mnuAppId.Text = "Application Id";
-            this.mnuAppId.Click += new System.EventHandler(this.appIdSelector_Click);
             // 
             // mnuRefreshAppIds
             // 
             this.mnuRefreshAppIds.Name = "mnuRefreshAppIds";
             this.mnuRefreshAppIds.Size = new System.Drawing.Size(197, 22);
             this.mnuRefreshAppIds.Text = "Refresh Application Id";
-            this.mnuRefreshAppIds.Click += new System.EventHandler(this.RefreshAppIDs_Click);
             // 
             // mnuSearch
             // 
@@ -449,14 +438,13 @@ namespace TALRETRA.EditorX.App
             this.mnuSearch.Name = "mnuSearch";
             this.mnuSearch.Size = new System.Drawing.Size(43, 18);
             this.mnuSearch.Text = "Search";
-            this.mnuSearch.DropDownOpening += new System.EventHandler(this.mnuSearch_DropDownOpening);
+            this.mnuSearch.DropDownOpening += new System.EventHandler(this.menuItem_DropDownOpening);
             // 
             // find_variable
             // 
             this.find_variable.Name = "find_variable";
             this.find_variable.Size = new System.Drawing.Size(146, 22);
             this.find_variable.Text = "Find Variable";
-            this.find_variable.Click += new System.EventHandler(this.referenceFinder_Click);
             // 
             // mnuHelp
             // 
@@ -476,28 +464,26 @@ namespace TALRETRA.EditorX.App
             this.mnuOnlineTutorial.ShortcutKeys = System.Windows.Forms.Keys.F1;
             this.mnuOnlineTutorial.Size = new System.Drawing.Size(306, 22);
             this.mnuOnlineTutorial.Text = "Online Tutorial";
-            this.mnuOnlineTutorial.Click += new System.EventHandler(this.mnuOnlineTutorial_Click);
             // 
             // mnuOnlineHelp
             // 
             this.mnuOnlineHelp.Name = "mnuOnlineHelp";
             this.mnuOnlineHelp.Size = new System.Drawing.Size(306, 22);
             this.mnuOnlineHelp.Text = "Online Help Search";
-            this.mnuOnlineHelp.Click += new System.EventHandler(this.mnuOnlineHelp_Click);
+            this.mnuOnlineHelp.Click += new System.EventHandler(this.imgHelp_Click);
             // 
             // mnuSupport
             // 
             this.mnuSupport.Name = "mnuSupport";
             this.mnuSupport.Size = new System.Drawing.Size(306, 22);
             this.mnuSupport.Text = "Support";
-            this.mnuSupport.Click += new System.EventHandler(this.mnuSupport_Click);
+            this.mnuSupport.Click += new System.EventHandler(this.submitTicketToolStripMenuItem_Click);
             // 
             // mnuAbout
             // 
             this.mnuAbout.Name = "mnuAbout";
             this.mnuAbout.Size = new System.Drawing.Size(306, 22);
             this.mnuAbout.Text = "About";
-            this.mnuAbout.Click += new System.EventHandler(this.mnuAbout_Click);
             // 
             // panel1
             // 
@@ -548,8 +534,8 @@ namespace TALRETRA.EditorX.App
             this.onlinePanel.Size = new System.Drawing.Size(37, 27);
             this.onlinePanel.TabIndex = 80;
             this.onlinePanel.TabStop = false;
-            this.onlinePanel.Click += new System.EventHandler(this.onlinePanel_Click);
-            this.onlinePanel.MouseHover += new System.EventHandler(this.onlinePanel_MouseHover);
+            this.onlinePanel.Click += new System.EventHandler(this.buttonChat_Click);
+            this.onlinePanel.MouseHover += new System.EventHandler(this.buttonChat_MouseHover);
             // 
             // btnRun
             // 
@@ -700,7 +686,7 @@ namespace TALRETRA.EditorX.App
             this.btnDebugVariable.ToolTip = "";
             this.btnDebugVariable.UseVisualStyleBackColor = false;
             this.btnDebugVariable.Visible = false;
-            this.btnDebugVariable.OnButtonClick += new System.EventHandler(this.debugVariable_Click);
+            this.btnDebugVariable.OnButtonClick += new System.EventHandler(this.toolStripVariableManager_Click);
             // 
             // btnDebugResume
             // 
@@ -754,7 +740,7 @@ namespace TALRETRA.EditorX.App
             this.btnDebugPause.ToolTip = "";
             this.btnDebugPause.UseVisualStyleBackColor = false;
             this.btnDebugPause.Visible = false;
-            this.btnDebugPause.OnButtonClick += new System.EventHandler(this.StepInto_Click);
+            this.btnDebugPause.OnButtonClick += new System.EventHandler(this.stepIntolinkLabel_Click);
             // 
             // btnDebugstopOnTaskEnd
             // 
@@ -781,7 +767,6 @@ namespace TALRETRA.EditorX.App
             this.btnDebugstopOnTaskEnd.ToolTip = "";
             this.btnDebugstopOnTaskEnd.UseVisualStyleBackColor = false;
             this.btnDebugstopOnTaskEnd.Visible = false;
-            this.btnDebugstopOnTaskEnd.OnButtonClick += new System.EventHandler(this.btnDebugstopOnTaskEnd_Click);
             // 
             // btnDebugStop
             // 
@@ -833,7 +818,6 @@ namespace TALRETRA.EditorX.App
             this.btnDebugVisualizeCommand.TabIndex = 28;
             this.btnDebugVisualizeCommand.ToolTip = "";
             this.btnDebugVisualizeCommand.UseVisualStyleBackColor = false;
-            this.btnDebugVisualizeCommand.OnButtonClick += new System.EventHandler(this.btnDebugVisualizeCommand_Click);
             // 
             // btnDebugStepOver
             // 
@@ -860,7 +844,7 @@ namespace TALRETRA.EditorX.App
             this.btnDebugStepOver.ToolTip = "";
             this.btnDebugStepOver.UseVisualStyleBackColor = false;
             this.btnDebugStepOver.Visible = false;
-            this.btnDebugStepOver.OnButtonClick += new System.EventHandler(this.btnDebugStepOver_Click);
+            this.btnDebugStepOver.OnButtonClick += new System.EventHandler(this.stepOverlinkLabel_Click);
             // 
             // btnDebugStepInto
             // 
@@ -890,7 +874,6 @@ namespace TALRETRA.EditorX.App
             this.btnDebugStepInto.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnDebugStepInto.ToolTip = "";
             this.btnDebugStepInto.UseVisualStyleBackColor = false;
-            this.btnDebugStepInto.Click += new System.EventHandler(this.btnDebugStepInto_Click);
             // 
             // pnlDivider8
             // 
@@ -1027,7 +1010,7 @@ namespace TALRETRA.EditorX.App
             this.lnkRedo.Text = "Redo (CTRL+Y)";
             this.lnkRedo.Visible = false;
             this.lnkRedo.VisitedLinkColor = System.Drawing.Color.Black;
-            this.lnkRedo.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkRedo_LinkClicked);
+            this.lnkRedo.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.MSRedo_Click);
             // 
             // lnkCut
             // 
@@ -1064,7 +1047,7 @@ namespace TALRETRA.EditorX.App
             this.lnkCopy.Text = "Copy (CTRL+C)";
             this.lnkCopy.Visible = false;
             this.lnkCopy.VisitedLinkColor = System.Drawing.Color.Black;
-            this.lnkCopy.Click += new System.EventHandler(this.StepInto_Click);
+            this.lnkCopy.Click += new System.EventHandler(this.stepIntolinkLabel_Click);
             // 
             // lnkPaste
             // 
@@ -1082,7 +1065,6 @@ namespace TALRETRA.EditorX.App
             this.lnkPaste.Text = "Paste (CTRL+V)";
             this.lnkPaste.Visible = false;
             this.lnkPaste.VisitedLinkColor = System.Drawing.Color.Black;
-            this.lnkPaste.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkPaste_LinkClicked);
             // 
             // lnkDelete
             // 
@@ -1181,7 +1163,7 @@ namespace TALRETRA.EditorX.App
             // explorerPanel
             // 
             this.explorerPanel.BackColor = System.Drawing.Color.FromArgb(210, 210, 190);
-            this.explorerPanel.Controls.Add(this.treeView);
+            this.explorerPanel.Controls.Add(this.tveTaskEdit);
             this.explorerPanel.Location = new System.Drawing.Point(8, 408);
             this.explorerPanel.Name = "explorerPanel";
             this.explorerPanel.Size = new System.Drawing.Size(200, 96);
@@ -1189,23 +1171,21 @@ namespace TALRETRA.EditorX.App
             // 
             // treeView
             // 
-            this.treeView.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.treeView.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawText;
-            this.treeView.Font = new System.Drawing.Font("Tahoma", 8.5F);
-            this.treeView.IsUnicodeSupportOn = false;
-            this.treeView.ItemHeight = 20;
-            this.treeView.Location = new System.Drawing.Point(1, 1);
-            this.treeView.Name = "treeView";
-            this.treeView.NodeBackColor = System.Drawing.Color.Transparent;
-            this.treeView.NodeSelectionColor = System.Drawing.Color.FromArgb(0, 172, 222);
-            this.treeView.ShowNodeToolTips = true;
-            this.treeView.Size = new System.Drawing.Size(199, 93);
-            this.treeView.TabIndex = 39;
-            this.treeView.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.JumpTreeView_Click);
-            this.treeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.designer_AfterSelect);
-            this.treeView.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.designer_DoubleClick);
-            this.treeView.GiveFeedback += new System.Windows.Forms.GiveFeedbackEventHandler(this.treeView_GiveFeedback);
-            this.treeView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treeView_KeyDown);
+            this.tveTaskEdit.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.tveTaskEdit.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawText;
+            this.tveTaskEdit.Font = new System.Drawing.Font("Tahoma", 8.5F);
+            this.tveTaskEdit.IsUnicodeSupportOn = false;
+            this.tveTaskEdit.ItemHeight = 20;
+            this.tveTaskEdit.Location = new System.Drawing.Point(1, 1);
+            this.tveTaskEdit.Name = "treeView";
+            this.tveTaskEdit.NodeBackColor = System.Drawing.Color.Transparent;
+            this.tveTaskEdit.NodeSelectionColor = System.Drawing.Color.FromArgb(0, 172, 222);
+            this.tveTaskEdit.ShowNodeToolTips = true;
+            this.tveTaskEdit.Size = new System.Drawing.Size(199, 93);
+            this.tveTaskEdit.TabIndex = 39;
+            this.tveTaskEdit.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeview_CommandList_ItemDrag);
+            this.tveTaskEdit.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeViewChildTask_nodemouseclick);
+            this.tveTaskEdit.GiveFeedback += new System.Windows.Forms.GiveFeedbackEventHandler(this.treeView_GiveFeedback);
             // 
             // tabPanel
             // 
@@ -1248,8 +1228,6 @@ namespace TALRETRA.EditorX.App
             this.radioTaskView.Size = new System.Drawing.Size(191, 25);
             this.radioTaskView.TabIndex = 2;
             this.radioTaskView.TotalRadioButtons = 2;
-            this.radioTaskView.OnRadioButtonClick += new System.EventHandler(this.radioTaskView_OnRadioButtonClick);
-            this.radioTaskView.Click += new System.EventHandler(this.radioTaskView_ContentChanged);
             // 
             // alphaLineControl2
             // 
@@ -1303,7 +1281,6 @@ namespace TALRETRA.EditorX.App
             this.searchLabel.Size = new System.Drawing.Size(129, 18);
             this.searchLabel.TabIndex = 1;
             this.searchLabel.Text = "Available Matches";
-            this.searchLabel.Click += new System.EventHandler(this.searchLabel_Click);
             // 
             // searchFlowPanel
             // 
@@ -1332,15 +1309,13 @@ namespace TALRETRA.EditorX.App
             this.searchTreeView.ShowNodeToolTips = true;
             this.searchTreeView.Size = new System.Drawing.Size(195, 140);
             this.searchTreeView.TabIndex = 40;
-            this.searchTreeView.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeView_ItemDrag);
-            this.searchTreeView.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.searchtreeView_NodeMouseDoubleClick);
-            this.searchTreeView.GiveFeedback += new System.Windows.Forms.GiveFeedbackEventHandler(this.searchtreeView_GiveFeedback);
+            this.searchTreeView.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeview_CommandList_ItemDrag);
             // 
-            // backgroundWorker1
+            // bgwLoadTask
             // 
-            this.backgroundWorker1.WorkerSupportsCancellation = true;
-            this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
-            this.backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
+            this.bgwLoadTask.WorkerSupportsCancellation = true;
+            this.bgwLoadTask.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerLoading_DoWork);
+            this.bgwLoadTask.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerLoading_RunWorkerCompleted);
             // 
             // ctxTreeView
             // 
@@ -1349,7 +1324,6 @@ namespace TALRETRA.EditorX.App
             this.ctxTreeView.MaximumSize = new System.Drawing.Size(0, 500);
             this.ctxTreeView.Name = "ctxTreeView";
             this.ctxTreeView.Size = new System.Drawing.Size(181, 26);
-            this.ctxTreeView.Opening += new System.ComponentModel.CancelEventHandler(this.ctxTreeView_Opening);
             // 
             // ctxCopyToClipboard
             // 
@@ -1370,9 +1344,9 @@ namespace TALRETRA.EditorX.App
             // taskEditPanel
             // 
             this.taskEditPanel.BackColor = System.Drawing.Color.FromArgb(210, 210, 190);
-            this.taskEditPanel.Controls.Add(this.multiTaskViewControl1);
+            this.taskEditPanel.Controls.Add(this.TrapLoaderCtrl);
             this.taskEditPanel.Controls.Add(this.btnRemoveButton);
-            this.taskEditPanel.Controls.Add(this.tskEditor);
+            this.taskEditPanel.Controls.Add(this._taskViewer);
             this.taskEditPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.taskEditPanel.InnerPanelColor = System.Drawing.Color.FromArgb(209, 167, 119);
             this.taskEditPanel.IsFixed3D = false;
@@ -1388,27 +1362,26 @@ namespace TALRETRA.EditorX.App
             this.taskEditPanel.XPosition = 3;
             this.taskEditPanel.YPosition = 5;
             // 
-            // tskEditor
+            // _taskViewer
             // 
-            this.tskEditor.BackColor = System.Drawing.Color.FromArgb(238, 238, 230);
-            this.tskEditor.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tskEditor.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.tskEditor.Id = 0;
-            this.tskEditor.IsSaved = false;
-            this.tskEditor.IsVisualize = false;
-            this.tskEditor.Location = new System.Drawing.Point(4, 12);
-            this.tskEditor.Name = "tskEditor";
-            this.tskEditor.SelectedCmdsCollection = null;
-            this.tskEditor.Size = new System.Drawing.Size(1043, 573);
-            this.tskEditor.TabIndex = 1;
-            this.tskEditor.Task = null;
-            this.tskEditor.OnTaskUpdate += new TALRETRA.EditorX.Controller.TaskViewer.TaskUpdate(this.taskViewer_OnTaskUpdate);
-            this.tskEditor.OnRunFromStep += new TALRETRA.EditorX.Controller.TaskViewer.RunFromStep(this.taskViewer_OnRunFromStep);
-            this.tskEditor.onDebugEnabled += new TALRETRA.EditorX.Controller.TaskViewer.EnableDebugButton(this.taskViewer_OnDebugEnabled);
-            this.tskEditor.OnEnableDisableSnapImage += new TALRETRA.EditorX.Controller.TaskViewer.EnableDisableSnapImage(this.taskViewer_OnEnableDisableSnapImage);
-            this.tskEditor.OnEnableDisableDebugWatch += new TALRETRA.EditorX.Controller.TaskViewer.EnableDisableDebugWatch(this.taskViewer_OnEnableDisableVarWatch);
-            this.tskEditor.OnVisualize += new TALRETRA.EditorX.Controller.TaskViewer.DisableDebugging(this.taskViewer_OnDisableDebuggingVisualization);
-            this.tskEditor.OnToggleSnapPoint += new TALRETRA.EditorX.Controller.TaskViewer.TogglesSnapPoint(this._taskViewer_OnToggleSnapPoint);
+            this._taskViewer.BackColor = System.Drawing.Color.FromArgb(238, 238, 230);
+            this._taskViewer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._taskViewer.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this._taskViewer.Id = 0;
+            this._taskViewer.IsSaved = false;
+            this._taskViewer.IsVisualize = false;
+            this._taskViewer.Location = new System.Drawing.Point(4, 12);
+            this._taskViewer.Name = "_taskViewer";
+            this._taskViewer.SelectedCmdsCollection = null;
+            this._taskViewer.Size = new System.Drawing.Size(1043, 573);
+            this._taskViewer.TabIndex = 1;
+            this._taskViewer.Task = null;
+            this._taskViewer.OnTaskUpdate += new TALRETRA.EditorX.Controller.TaskViewer.TaskUpdate(this.taskViewer_OnTaskUpdate);
+            this._taskViewer.OnRunFromStep += new TALRETRA.EditorX.Controller.TaskViewer.RunFromStep(this.taskViewer_OnRunFromStep);
+            this._taskViewer.onDebugEnabled += new TALRETRA.EditorX.Controller.TaskViewer.EnableDebugButton(this.taskViewer_OnDebugEnabled);
+            this._taskViewer.OnEnableDisableSnapImage += new TALRETRA.EditorX.Controller.TaskViewer.EnableDisableSnapImage(this.taskViewer_OnEnableDisableSnapImage);
+            this._taskViewer.OnEnableDisableDebugWatch += new TALRETRA.EditorX.Controller.TaskViewer.EnableDisableDebugWatch(this.taskViewer_OnEnableDisableVarWatch);
+            this._taskViewer.OnToggleSnapPoint += new TALRETRA.EditorX.Controller.TaskViewer.TogglesSnapPoint(this._taskViewer_OnToggleSnapPoint);
             // 
             // btnRemoveButton
             // 
@@ -1438,20 +1411,18 @@ namespace TALRETRA.EditorX.App
             this.btnRemoveButton.TabStop = false;
             this.btnRemoveButton.ToolTip = "";
             this.btnRemoveButton.UseVisualStyleBackColor = false;
-            this.btnRemoveButton.OnButtonClick += new System.EventHandler(this.btnRemoveButton_Click);
-            this.btnRemoveButton.Click += new System.EventHandler(this.btnRemoveButton_Click);
             // 
-            // multiTaskViewControl1
+            // TrapLoaderCtrl
             // 
-            this.multiTaskViewControl1.ActiveTasklabel = null;
-            this.multiTaskViewControl1.BackColor = System.Drawing.Color.FromArgb(209, 167, 119);
-            this.multiTaskViewControl1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.multiTaskViewControl1.IsDebugStarted = false;
-            this.multiTaskViewControl1.Location = new System.Drawing.Point(4, 12);
-            this.multiTaskViewControl1.Name = "multiTaskViewControl1";
-            this.multiTaskViewControl1.Padding = new System.Windows.Forms.Padding(3, 0, 0, 0);
-            this.multiTaskViewControl1.Size = new System.Drawing.Size(1043, 27);
-            this.multiTaskViewControl1.TabIndex = 0;
+            this.TrapLoaderCtrl.ActiveTasklabel = null;
+            this.TrapLoaderCtrl.BackColor = System.Drawing.Color.FromArgb(209, 167, 119);
+            this.TrapLoaderCtrl.Dock = System.Windows.Forms.DockStyle.Top;
+            this.TrapLoaderCtrl.IsDebugStarted = false;
+            this.TrapLoaderCtrl.Location = new System.Drawing.Point(4, 12);
+            this.TrapLoaderCtrl.Name = "TrapLoaderCtrl";
+            this.TrapLoaderCtrl.Padding = new System.Windows.Forms.Padding(3, 0, 0, 0);
+            this.TrapLoaderCtrl.Size = new System.Drawing.Size(1043, 27);
+            this.TrapLoaderCtrl.TabIndex = 0;
             // 
             // topHeaderPanel
             // 
@@ -1483,10 +1454,10 @@ namespace TALRETRA.EditorX.App
             this.Name = "TaskEditor";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "TALRETRA Task Editor";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TaskEditor_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.ResizeEnd += new System.EventHandler(this.TaskEditor_ResizeEnd);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TaskEditor_KeyDown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormClosingAction);
+            this.Load += new System.EventHandler(this.TaskEditor_Load);
+            this.ResizeEnd += new System.EventHandler(this.TaskEditor_Resize);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TaskEditor_KeyUp);
             this.Resize += new System.EventHandler(this.TaskEditor_Resize);
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
@@ -1507,5 +1478,94 @@ namespace TALRETRA.EditorX.App
             this.topHeaderPanel.ResumeLayout(false);
             this.ResumeLayout(false);
         }
+    
+        private System.Windows.Forms.MenuStrip MainMenu;
+        private System.Windows.Forms.ToolStripMenuItem mnuFile;
+        private System.Windows.Forms.ToolStripMenuItem mnuNew;
+        private System.Windows.Forms.ToolStripMenuItem mnuOpen;
+        private System.Windows.Forms.ToolStripMenuItem mnuSave;
+        private System.Windows.Forms.ToolStripMenuItem mnuSaveAs;
+        private System.Windows.Forms.ToolStripMenuItem mnuSaveAsTemplate;
+        private System.Windows.Forms.ToolStripMenuItem mnuXslt;
+        private System.Windows.Forms.ToolStripMenuItem mnuCaptureTest;
+        private System.Windows.Forms.ToolStripMenuItem mnuRecentTasks;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStripMenuItem mnuClose;
+        private System.Windows.Forms.ToolStripMenuItem mnuEdit;
+        private System.Windows.Forms.ToolStripMenuItem mnuUndo;
+        private System.Windows.Forms.ToolStripMenuItem mnuRedo;
+        private System.Windows.Forms.ToolStripMenuItem mnuCutCommands;
+        private System.Windows.Forms.ToolStripMenuItem mnuCut;
+        private System.Windows.Forms.ToolStripMenuItem mnuCopy;
+        private System.Windows.Forms.ToolStripMenuItem mnuPaste;
+        private System.Windows.Forms.ToolStripMenuItem mnuDebug;
+        private System.Windows.Forms.ToolStripMenuItem mnuDebugMode;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.ToolStripMenuItem mnuStepInto;
+        private System.Windows.Forms.ToolStripMenuItem mnuStepOver;
+        private System.Windows.Forms.ToolStripMenuItem mnuContinue;
+        private System.Windows.Forms.ToolStripMenuItem mnuToggleBreakpoint;
+        private System.Windows.Forms.ToolStripMenuItem mnuStop;
+        private System.Windows.Forms.ToolStripMenuItem mnuTask;
+        private System.Windows.Forms.ToolStripMenuItem mnuBrowse;
+        private System.Windows.Forms.ToolStripMenuItem mnuAppId;
+        private System.Windows.Forms.ToolStripMenuItem mnuRefreshAppIds;
+        private System.Windows.Forms.ToolStripMenuItem mnuSearch;
+        private System.Windows.Forms.ToolStripMenuItem find_variable;
+        private System.Windows.Forms.ToolStripMenuItem mnuHelp;
+        private System.Windows.Forms.ToolStripMenuItem mnuOnlineTutorial;
+        private System.Windows.Forms.ToolStripMenuItem mnuOnlineHelp;
+        private System.Windows.Forms.ToolStripMenuItem mnuSupport;
+        private System.Windows.Forms.ToolStripMenuItem mnuAbout;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.PictureBox onlinePanel;
+        private TALRETRA.CustomControls.AACommandButton btnRun;
+        private TALRETRA.CustomControls.AALabel pnlMainBorder;
+        private TALRETRA.CustomControls.AALineControl alphaLineControl1;
+        private TALRETRA.CustomControls.AALineControl topHeaderLineControl;
+        private TALRETRA.CustomControls.AALineControl leftBorderLineControl;
+        private TALRETRA.CustomControls.AALineControl rightBorderLineControl;
+        private TALRETRA.CustomControls.AACommandButton btnDebugConnect;
+        private TALRETRA.CustomControls.AACommandButton btnDebugVariable;
+        private TALRETRA.CustomControls.AACommandButton btnDebugResume;
+        private TALRETRA.CustomControls.AACommandButton btnDebugPause;
+        private TALRETRA.CustomControls.AACommandButton btnDebugstopOnTaskEnd;
+        private TALRETRA.CustomControls.AACommandButton btnDebugStop;
+        private TALRETRA.CustomControls.AACommandButton btnDebugVisualizeCommand;
+        private TALRETRA.CustomControls.AACommandButton btnDebugStepOver;
+        private TALRETRA.CustomControls.AAImageButton btnDebugStepInto;
+        private TALRETRA.CustomControls.AALabel pnlDivider8;
+        private TALRETRA.CustomControls.AALabel pnlDivider7;
+        private TALRETRA.CustomControls.AALabel pnlDivider6;
+        private TALRETRA.CustomControls.AAImageButton btnContinue;
+        private TALRETRA.CustomControls.AAImageButton btnStop;
+        private System.Windows.Forms.LinkLabel lnkUndo;
+        private System.Windows.Forms.LinkLabel lnkRedo;
+        private System.Windows.Forms.LinkLabel lnkCut;
+        private System.Windows.Forms.LinkLabel lnkCopy;
+        private System.Windows.Forms.LinkLabel lnkPaste;
+        private System.Windows.Forms.LinkLabel lnkDelete;
+        private System.Windows.Forms.LinkLabel lnkCollapseAll;
+        private System.Windows.Forms.LinkLabel lnkExpandAll;
+        private System.Windows.Forms.Panel topBorderPanel;
+        private TALRETRA.CustomControls.AAPanel pnlRightBorder;
+        private System.Windows.Forms.FlowLayoutPanel flowPanel;
+        private System.Windows.Forms.Panel explorerPanel;
+        private System.Windows.Forms.Panel tabPanel;
+        private TALRETRA.CustomControls.AALabel collapsibleLabel;
+        private TALRETRA.CustomControls.AARadioButton radioTaskView;
+        private TALRETRA.CustomControls.AALineControl alphaLineControl2;
+        private System.Windows.Forms.Panel searchPanel;
+        private TALRETRA.CustomControls.AALineControl circleControl;
+        private System.Windows.Forms.PictureBox closePanelImg;
+        private TALRETRA.CustomControls.AALabel searchLabel;
+        private System.Windows.Forms.FlowLayoutPanel searchFlowPanel;
+        private TALRETRA.CustomControls.AATreeView searchTreeView;
+        private System.Windows.Forms.ContextMenuStrip ctxTreeView;
+        private System.Windows.Forms.ToolStripMenuItem ctxCopyToClipboard;
+        private System.Windows.Forms.Panel editorPanel;
+        private TALRETRA.CustomControls.AAPanel taskEditPanel;
+        private TALRETRA.CustomControls.AACommandButton btnRemoveButton;
+        private System.Windows.Forms.Panel topHeaderPanel;
     }
 }

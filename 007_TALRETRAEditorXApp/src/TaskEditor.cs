@@ -151,7 +151,7 @@ namespace TALRETRA.EditorX.App
         private ToolStripMenuItem newMyTaskToolStripMenuItem;
         private AACommandButton viewDebugPaneButton;
         private ToolStripMenuItem viewDebugPaneToolStripMenuItem;
-        private OnlineHelpSearch _onlineHelpSearch;
+        private OnlineHelpSearch onlineHelpSearch;
         private PictureBox pctReferenceTreeSearchImage;
         private Panel upperPanel;
         private FlowLayoutPanel flowlayoutpanel3;
@@ -161,6 +161,69 @@ namespace TALRETRA.EditorX.App
         private AALineControl aaLineControl2;
         private Panel adaptorSidePanel;
         #endregion " DECLARATIONS "
+
+        /// <summary>
+        /// Builds the editor window; the splash form is shown while tasks load.
+        /// </summary>
+        public TaskEditor(frmLoading loadingForm)
+        {
+            frmLoaderForm = loadingForm;
+            InitializeComponent();
+        }
+
+        #region Handlers wired by InitializeComponent
+
+        private void New_Click(object sender, EventArgs e)
+        {
+            createNewTask(string.Empty, true, string.Empty);
+        }
+
+        private void DebugMode_Click(object sender, EventArgs e)
+        {
+            MakeTaskEditable();
+        }
+
+        private void StartDebugging_Click(object sender, EventArgs e)
+        {
+            DebugPlay(false);
+        }
+
+        private void mnuStepInto_Click(object sender, EventArgs e)
+        {
+            DebugPlay(false);
+        }
+
+        private void Continue_Click(object sender, EventArgs e)
+        {
+            RunToBreakPoint();
+        }
+
+        private void btnContinue_Click(object sender, EventArgs e)
+        {
+            RunToBreakPoint();
+        }
+
+        private void Stop_Click(object sender, EventArgs e)
+        {
+            StopDebugger();
+        }
+
+        private void closePanel_Click(object sender, EventArgs e)
+        {
+            searchPanel.Visible = false;
+        }
+
+        private void lnkCollapseAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            tveTaskEdit.CollapseAll();
+        }
+
+        private void lnkExpandAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            tveTaskEdit.ExpandAll();
+        }
+
+        #endregion
 
         [DllImport("user32.dll", EntryPoint = "SetScrollPos")]
         private static extern int SetScrollPos(IntPtr hWnd, int nBar, int nPos, bool bRedraw);
@@ -369,7 +432,7 @@ namespace TALRETRA.EditorX.App
                     _SnapPointToggled = _SelectToViewSnapInfoEnabled;
                 }
 
-                TaskViewer taskViewer = GetNormalViewTaskViewer();
+                TaskViewer taskViewer = GetActiveTaskViewer();
                 if (taskViewer != null)
                 {
                     taskViewer.EnableDisableNormalView(_DisplaySnapPointTreeView);

@@ -5,7 +5,8 @@ namespace TALRETRA.EditorX.Controller
     /// </summary>
     public static class ControllerConstants
     {
-        public static string ElveRoTitle = "ElveRo";
+        public static string ElveRoTitle = Automation.Common.Routines.GetProductTitle();
+        public const string SavingCancelled = "Saving cancelled";
 
         public const string Txt_Array = "Array";
         public const string Txt_File = "File";

@@ -77,7 +77,7 @@ namespace TALRETRA.EditorX.Controller
                 {
                     dialog.Filter = "Task (*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ")|*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE;
                     if (dialog.ShowDialog(this) != DialogResult.OK)
-                        return "Saving cancelled";
+                        return ControllerConstants.SavingCancelled;
                     path = dialog.FileName;
                 }
             }
