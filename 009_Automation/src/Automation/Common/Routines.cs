@@ -42,14 +42,19 @@ namespace Automation.Common
 
         public enum StartUpModes { Normal, SilentStartUp, CloseRequest }
 
-        public enum HelpSourceFile { PrimaryHelp, RelWiseHelp }
+        public enum HelpSourceFile
+        {
+            Default, ControlPanelHelp, DownloadClient, Help_ACC, MainApplication, NO_SOURCE, None, PrimaryHelp,
+            RailBotHelp, RelWiseHelp, USERS_HELP
+        }
 
         #endregion
 
         #region Settings read from the product configuration
 
         private const string ProductSection = "Product";
-        private const string LicenseFileName = "ElveRo.lic";
+        /// <summary>Name of the licence file beside the program.</summary>
+        public static string LicenseFileName = "ElveRo.lic";
 
         public static StartUpModes StartUpMode = StartUpModes.Normal;
         public static IntPtr EditorHandle = IntPtr.Zero;
@@ -320,10 +325,12 @@ namespace Automation.Common
             return null;
         }
 
-        /// <summary>Opens the help file at a topic (a topic id or key).</summary>
+        /// <summary>Opens a help page (a file, or a page in the program's Help folder), else the help file.</summary>
         public static void ShowHelp(int topicId, bool isPopup, HelpSourceFile source, string helpFileOrKey)
         {
-            string helpFile = File.Exists(helpFileOrKey ?? string.Empty) ? helpFileOrKey : GetHelpFilePath();
+            string helpFile = File.Exists(helpFileOrKey ?? string.Empty) ? helpFileOrKey : Path.Combine(Application.StartupPath, "Help", helpFileOrKey ?? string.Empty);
+            if (!File.Exists(helpFile))
+                helpFile = GetHelpFilePath();
             if (File.Exists(helpFile))
                 Process.Start(helpFile);
             else
