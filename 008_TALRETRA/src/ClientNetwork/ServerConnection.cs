@@ -90,7 +90,7 @@ namespace ClientNetwork
             if (arr[2].Equals("0"))
             {
                 port = ProductConfiguration.GetValue(ProductComponents.Communicator, "ServerPort",
-                    TALRETRA.Main.AAOptionEnums.ServerPort.ToString(), Automation.Resources.UiStrings.GetProductLabel());
+                    TALRETRA.Main.AAOptionEnums.ServerPort.ToString(), Automation.Resources.UiStrings.DefaultServerPort);
             }
             else
             {
@@ -103,11 +103,11 @@ namespace ClientNetwork
             string[] settings = TALRETRA.Main.Settings.ReadServerSettings();
 
             if (!string.IsNullOrEmpty(settings[0]) && !string.IsNullOrEmpty(settings[2]))
-                return settings[2] + "-" + settings[0] + "\\" + settings[1];
+                return settings[2] + " [" + settings[0] + ":" + settings[1] + "]";
             else if (string.IsNullOrEmpty(settings[0]) && !string.IsNullOrEmpty(settings[2]))
-                return settings[2] + "-" + settings[1];
+                return settings[2] + ":" + settings[1];
             else if (!string.IsNullOrEmpty(settings[0]) && string.IsNullOrEmpty(settings[2]))
-                return settings[0] + "\\" + settings[1];
+                return settings[0] + ":" + settings[1];
             
             return settings[1];
         }

@@ -112,12 +112,12 @@ namespace TALRETRA.Main
         public static string[] ReadServerSettings()
         {
             var ans = new string[3];
-            ans[0] = ProductConfiguration.GetValue(ProductComponents.Service, AAOptionEnums.IPAddress.ToString(), string.Empty);
-            ans[1] = ProductConfiguration.GetValue(ProductComponents.Service, AAOptionEnums.ServerPort.ToString(), UiStrings.GetProductLabel());
-            ans[2] = ProductConfiguration.GetValue(ProductComponents.Service, AAOptionEnums.ServerName.ToString(), string.Empty);
+            ans[0] = ProductConfiguration.GetValue(ProductComponents.Communicator, "IPAddress", AAOptionEnums.IPAddress.ToString(), string.Empty);
+            ans[1] = ProductConfiguration.GetValue(ProductComponents.Communicator, "ServerPort", AAOptionEnums.ServerPort.ToString(), UiStrings.DefaultServerPort);
+            ans[2] = ProductConfiguration.GetValue(ProductComponents.Communicator, "ServerName", AAOptionEnums.ServerName.ToString(), string.Empty);
             if (string.IsNullOrEmpty(ans[1]))
             {
-                ans[1] = UiStrings.GetProductLabel();
+                ans[1] = UiStrings.DefaultServerPort;
             }
             return ans;
         }

@@ -45,7 +45,7 @@ namespace TALRETRA.Main
             set { m_FilePath = value; }
         }
 
-        public frmLoginBoxUI(Automation.Core.TaskModel.Task task,bool isServer)
+        public frmLoginBoxUI(Automation.Core.TaskModel.Task task, bool isServer = false)
         {
             try
             {

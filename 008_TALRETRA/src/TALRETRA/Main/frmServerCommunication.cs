@@ -23,7 +23,7 @@ namespace TALRETRA.Main
         private bool isParentNodeFound;
         private TreeNode previousServerTreeSelectedNode;
         private TreeNode previousClientTreeSelectedNode;
-        DiffEngineLevel DiffEngineLevelType = DiffEngineLevel.Repository;
+        DiffEngineLevel DiffEngineLevelType = DiffEngineLevel.Medium;
         private bool nodeLoadComplete = false;
         private bool executionComplete = false;
         private Result_of_FolderDetail directoryDetailOfSelectedNode;
@@ -64,6 +64,14 @@ namespace TALRETRA.Main
         private ImageList imlClientTree;
         private AAPanel pnlServerList;
         private AAPanel pnlClientList;
+
+        public frmServerCommunication()
+        {
+            InitializeComponent();
+            strClientDirectoryPath = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false));
+            strServerDirectoryPath = Routines.GetProductName(false);
+            InitializeButtonImages();
+        }
 
         private void ServerTreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
@@ -428,12 +436,12 @@ namespace TALRETRA.Main
             }
         }
 
-        private void FillServerCommListView(RMSFile[] rmsFiles)
+        private void FillServerCommListView(RMSFileInfo[] rmsFiles)
         {
             try
             {
                 serverCommListView.Items.Clear();
-                foreach (RMSFile RMSFilesList in rmsFiles)
+                foreach (RMSFileInfo RMSFilesList in rmsFiles)
                 {
                     if (!RMSFilesList.TaskFileName.ToUpper().EndsWith(Constants.TSKEXTENSION.ToUpper()) || Routines.MTPCount != 1)
                     {

@@ -449,7 +449,7 @@ namespace TALRETRA.Main.ServerCommunication
         {
             try
             {
-                string strKey = "Software\\ElveRo";
+                string strKey = Automation.Common.Constants.REGISTRY_KEY;
                 string strRegKey = "HKEY_CURRENT_USER\\" + strKey;
 
                 RegistryKey TheRegKey = Registry.CurrentUser.OpenSubKey(strKey, true);
@@ -1337,8 +1337,8 @@ namespace TALRETRA.Main.ServerCommunication
         {
             try
             {
-                Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.ProductCore, ProductConfigurationKeys.ProductSettingsSectionName, "ServerIP", serverIP);
-                Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.ProductCore, ProductConfigurationKeys.ProductSettingsSectionName, "ServerPort", serverPort);
+                Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Communicator, "IPAddress", AAOptionEnums.IPAddress.ToString(), serverIP);
+                Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Communicator, "ServerPort", AAOptionEnums.ServerPort.ToString(), serverPort);
             }
             catch (Exception ex)
             {
@@ -1474,7 +1474,7 @@ namespace TALRETRA.Main.ServerCommunication
                 if (!Global.IsServerUpAndRunning)
                 {
                     StopCommunicationScreen();
-                    Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.ProductCore, ProductConfigurationKeys.ProductSettingsSectionName, ProductConfigurationKeys.DefaultHostNameKey, UiStrings.GetProductLabel());
+                    Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.ProductCore, Automation.Common.ProductConfigurationKeys.ProductSettingsSectionName, Automation.Common.ProductConfigurationKeys.DefaultHostNameKey, UiStrings.GetProductLabel());
                     System.Windows.Forms.MessageBox.Show(String.Format(UiStrings.ProductEdition, Global.HostName, Global.Port), UiStrings.ProductTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return false;
                 }

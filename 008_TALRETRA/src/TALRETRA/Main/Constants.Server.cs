@@ -1,0 +1,18 @@
+namespace TALRETRA.Main
+{
+    /// <summary>
+    /// Names and status texts of the server communication window.
+    /// </summary>
+    public static partial class Constants
+    {
+        public const string Tasks = "My Tasks";
+        public const string TSKEXTENSION = ".atmx";
+        public const string Separator = "\\";
+        public const string UploadClickString = "";
+        public const string DownloadClickString = "";
+        public const string UploadloadCompareClientList = "Newer on client";
+        public const string UploadCompareBoth = "Up to date";
+        public const string UploadCompareServerList = "Newer on server";
+        public const string UploadnotLoaded = "Not on both sides";
+    }
+}
