@@ -33,7 +33,6 @@ namespace TALRETRA.Main
         public const int DEFAULT_LICENSE_DAYS = 30;
         public const string DISABLE = "False";
         public const string DISABLED_TEXT = "Disabled";
-        public const string DownloadClickString = "Download Click String";
         public const string EMAILNOTIFYDO = "Emailnotifydo";
         public const string EMAILNOTIFYDONOT = "Emailnotifydonot";
         public const string ENABLED_TEXT = "Enabled";
@@ -107,7 +106,6 @@ namespace TALRETRA.Main
         public const string RPTERRNODO = "Rpterrnodo";
         public const string SCHEDULE_SAVED = "Schedule saved";
         public const string SECTION_NAME_SETTINGS = "Settings";
-        public const string Separator = "\\";
         public const string SettingScheduleDetails = "Task Files (*{0})|*{0}";
         public const string SettingScheduleDetails1 = "|{0}";
         public const string SettingScheduleDetails2 = "|{0}";
@@ -125,16 +123,9 @@ namespace TALRETRA.Main
         public const string TASKTXT = ".txt";
         public const string TASKXML = ".xml";
         public const string TRUE = "True";
-        public const string TSKEXTENSION = Automation.Common.EnvironmentVariables.EXT_TASKFILE;
         public const string TXTRPT = "Txtrpt";
         public const string TXTRPTTIME = "Txtrpttime";
-        public const string Tasks = "Tasks";
         public const string TrueVarForsConstant = "True";
-        public const string UploadClickString = "Upload Click String";
-        public const string UploadCompareBoth = "Upload Compare Both";
-        public const string UploadCompareServerList = "Upload Compare Server List";
-        public const string UploadloadCompareClientList = "Uploadload Compare Client List";
-        public const string UploadnotLoaded = "Uploadnot Loaded";
         public const string ValidateFieldValueConstant = "Validate Field Value Constant";
         public const string WELCOME_MESSAGE_TITLE = "Welcome ";
         public const string _LOG_TASKEDITORSCHEDULER_LOADSCHEDULER = "Log taskeditorscheduler loadscheduler";
