@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System.Xml;
 using System.ComponentModel;
 using App.Settings;
@@ -82,7 +82,7 @@ namespace Products
                     {
                         definition = new SettingDefinition(Index);
                         definition.Product = this;
-                        _parseResult = definition.Parse(xChild);
+                        _parseResult = definition.LoadData(xChild);
                         if (_parseResult != "")
                         {
                             return "Invalid product: " + Name

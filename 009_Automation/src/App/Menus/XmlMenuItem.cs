@@ -1,5 +1,5 @@
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.UiTree;
 using CommandTree;
 using ReferenceSwitches;
@@ -228,7 +228,7 @@ namespace App.Menus
 					if (childNode.Name.Equals(BaseXmlNodes.REF.ToString()))
 					{
 						commandNode = new CommandNode(Index, Name);
-						commandNode.SetParentName(Name);
+						commandNode.SetOwner(Name);
 						commandNode.SetLevel(GetImageId());
 						lastError = commandNode.ParseCommands(childNode, ref entries, p);
 						if (!(lastError != ""))

@@ -1,7 +1,7 @@
 using App.Menus;
 using App.Settings;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.UiTree;
 using Automation.Xml.Licensed;
 using Integrity;
@@ -29,6 +29,12 @@ namespace Automation.Core.BaseXML
     private string selectedProductName;
     private string version;
     private string currentGroupCaption;
+    public readonly string GroupExpert_AAAgents = "AAAgents";
+    public readonly string GroupExpert_AAExpAssembly = "AAExpAssembly";
+    public readonly string GroupExpert_AAMatlab = "AAMatlab";
+    public readonly string GroupExpert_AAOffice = "AAOffice";
+    public readonly string GroupExpert_AASystem = "AASystem";
+    public readonly string GroupExpert_AAWindows = "AAWindows";
 
     public string Version
     {
@@ -153,7 +159,7 @@ namespace Automation.Core.BaseXML
         return;
       foreach (Product product in this.GetProducts())
       {
-        foreach (SettingDefinition setting in product.GetSettings())
+        foreach (SettingDefinition setting in product.Types)
         {
           foreach (LicensedXmlItem category in setting.GetCategories())
           {
@@ -407,7 +413,7 @@ namespace Automation.Core.BaseXML
               if (returnDefaultValue)
                 return expertWord.DefaultValue;
               else
-                return expertWord.DefaultText;
+                return expertWord.DefaultValue;
             }
           }
           return string.Empty;
@@ -422,9 +428,9 @@ namespace Automation.Core.BaseXML
       {
         foreach (Product product in this.GetProducts())
         {
-          if (product.Name.Equals(Common.ProductName) && product.GetSettings() != null)
+          if (product.Name.Equals(Common.ProductName) && product.Types != null)
           {
-            foreach (SettingDefinition setting in product.GetSettings())
+            foreach (SettingDefinition setting in product.Types)
             {
               if (setting.GetCategories() != null)
               {
@@ -464,9 +470,9 @@ namespace Automation.Core.BaseXML
         return;
       foreach (Product product in this.GetProducts())
       {
-        if (product.Name.Equals(Common.ProductName) && product.GetSettings() != null)
+        if (product.Name.Equals(Common.ProductName) && product.Types != null)
         {
-          foreach (SettingDefinition setting in product.GetSettings())
+          foreach (SettingDefinition setting in product.Types)
           {
             if (setting.GetCategories() != null)
             {
@@ -497,9 +503,9 @@ namespace Automation.Core.BaseXML
       {
         foreach (Product product in this.GetProducts())
         {
-          if (product.Name.Equals(Common.ProductName) && product.GetSettings() != null)
+          if (product.Name.Equals(Common.ProductName) && product.Types != null)
           {
-            foreach (SettingDefinition setting in product.GetSettings())
+            foreach (SettingDefinition setting in product.Types)
             {
               if (setting.GetCategories() != null)
               {
@@ -553,9 +559,9 @@ namespace Automation.Core.BaseXML
         return;
       foreach (Product product in this.GetProducts())
       {
-        if (product.Name.Equals(Common.ProductName) && product.GetSettings() != null)
+        if (product.Name.Equals(Common.ProductName) && product.Types != null)
         {
-          foreach (SettingDefinition setting in product.GetSettings())
+          foreach (SettingDefinition setting in product.Types)
           {
             if (setting.GetCategories() != null)
             {
@@ -660,7 +666,7 @@ namespace Automation.Core.BaseXML
       {
         foreach (Product product in this.GetProducts())
         {
-          foreach (SettingDefinition setting in product.GetSettings())
+          foreach (SettingDefinition setting in product.Types)
           {
             foreach (LicensedXmlItem category in setting.GetCategories())
             {
@@ -728,7 +734,7 @@ namespace Automation.Core.BaseXML
       {
         foreach (Product product in this.GetProducts())
         {
-          foreach (SettingDefinition setting in product.GetSettings())
+          foreach (SettingDefinition setting in product.Types)
           {
             foreach (LicensedXmlItem category in setting.GetCategories())
             {
