@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 namespace TALRETRA.PlayerControls
 {
-    [System.ComponentModel.LicenseProviderAttribute(typeof(AALicenseTest))]
+    [System.ComponentModel.LicenseProviderAttribute(typeof(Licensing.ActivatingLicenseProvider))]
     public class AABrowseControl : System.Windows.Forms.UserControl
     {
         // Allow the control to manage their own licensing
@@ -579,17 +579,21 @@ namespace TALRETRA.PlayerControls
 
         public enum ManualEntry
         {
-            Enable,Disable
+            Enable,Disable,
+            Yes = Enable
         }
 
         public enum BrowseOption
         {
-            FileBrowser,FolderBrowser,SaveFile
+            FileBrowser,FolderBrowser,SaveFile,
+            File = FileBrowser,
+            AnyFileType = FileBrowser
         }
 
         public enum MouseSymbol
         {
-            Normal, Hand
+            Normal, Hand,
+            Arrow = Normal
         }
 
         #endregion
