@@ -1,57 +1,72 @@
 using System;
 using System.IO;
+using System.Text;
 
 namespace Automation.Common
 {
     /// <summary>
-    /// Writes the product's diagnostic log: one line per entry, appended to LogFilePath.
+    /// Product log: one line per entry in a text file (module, type, message, detail, exception).
     /// </summary>
     public static class Log
     {
         public enum Modules
         {
-            AAAdmin, AAEditor, AAIClient, AAMain, AAOneNotePad, AAStudio, AASystem, AISCall, Admin, AdminConsole, Agent, All,
-            AppPathChange, Application, Assembler, Authentication, Auto, Automation, AutomationEdge, COMMON, ClassLibrary,
-            Client, Console, Control, Controller, Controls, Core, CoreComponents, DataAccess, Default, EVENT_WATCHER, EW, EWS,
-            Editor, EditorLog, EditorX, EventWatcher, File, FormMain, GENERAL, General, GenericEvent, HOTKEYCONTROL, IDE, IMAP,
-            IMAPCommand, Launchpad, Login, MAIN, MIQ, Main, MainApp, MainForm, MainUI, NONE, None, ObjectRecorder,
-            PERFORMANCEWATCHER, PackageOptions, Player, ProjectDetails, PropertyWindow, Recorder, SYS, Schedule,
-            ScheduleManager, ScheduleWatcher, Script, SendLogs, ServerCommunication, Service, Startup, Studio, SystemLog,
-            TASK_EDITOR, THREAD, Task, TaskEditor, TaskProcessor, Trace, UI, Unknown, Utilities, VARIABLE_MANAGER,
+            None, NONE, Default, All, Unknown, AAAdmin, AAEditor, AAIClient, AAMain, AAOneNotePad, AAStudio, AASystem, AISCall,
+            Admin, AdminConsole, Agent, AppPathChange, Application, Assembler, Authentication, Auto, Automation, AutomationEdge,
+            COMMON, ClassLibrary, Client, Console, Control, Controller, Controls, Core, CoreComponents, DataAccess,
+            EVENT_WATCHER, EW, EWS, Editor, EditorLog, EditorX, EventWatcher, File, FormMain, GENERAL, General, GenericEvent,
+            HOTKEYCONTROL, IDE, IMAP, IMAPCommand, Launchpad, Login, MAIN, MIQ, Main, MainApp, MainForm, MainUI,
+            ObjectRecorder, PERFORMANCEWATCHER, PackageOptions, Player, ProjectDetails, PropertyWindow, Recorder, SYS,
+            Schedule, ScheduleManager, ScheduleWatcher, Script, SendLogs, ServerCommunication, Service, Startup, Studio,
+            SystemLog, TASK_EDITOR, THREAD, Task, TaskEditor, TaskProcessor, Trace, UI, Utilities, VARIABLE_MANAGER,
             WorkspaceControlBase, windows
         }
 
         public enum LogTypes
         {
-            Critical, Debug, ERR, ERROR, ERROR_LOG, EXCEPTION, Error, ErrorMessage, Exception, INFO, Info, Information,
-            Warning, e, error
+            Info, INFO, Information, Debug, Warning, Error, ERROR, ERR, error, e, ErrorMessage, ERROR_LOG, Exception,
+            EXCEPTION, Critical
         }
 
-        private static readonly object SyncRoot = new object();
+        private static readonly object sync = new object();
         private static bool stopped;
+        private static string logFilePath;
 
-        /// <summary>
-        /// File the entries go to; the product folder's Automation.log until a program sets its own.
-        /// </summary>
-        public static string LogFilePath { get; set; } = Path.Combine(Routines.GetApplicationPath(), "Automation.log");
-
-        public static void Write(Modules module, LogTypes logType, string method, string extraInfo)
+        /// <summary>Log file; by default AutomationLog.txt in the temp folder.</summary>
+        public static string LogFilePath
         {
-            Write(module, logType, method, extraInfo, null);
+            get { return logFilePath ?? Path.Combine(Path.GetTempPath(), "AutomationLog.txt"); }
+            set { logFilePath = value; }
         }
 
-        public static void Write(Modules module, LogTypes logType, string method, string extraInfo, Exception exception)
+        public static void Write(Modules module, LogTypes type, string message, string detail)
         {
-            if (stopped || string.IsNullOrEmpty(LogFilePath))
+            Write(module, type, message, detail, null);
+        }
+
+        public static void Write(Modules module, LogTypes type, Exception ex)
+        {
+            Write(module, type, string.Empty, string.Empty, ex);
+        }
+
+        public static void Write(Modules module, LogTypes type, Exception ex, string detail)
+        {
+            Write(module, type, string.Empty, detail, ex);
+        }
+
+        public static void Write(Modules module, LogTypes type, string message, string detail, Exception ex, params object[] args)
+        {
+            if (stopped)
                 return;
-            string line = string.Format("{0:yyyy-MM-dd HH:mm:ss.fff}\t{1}\t{2}\t{3}\t{4}\t{5}", DateTime.Now, module, logType,
-                method, extraInfo, exception == null ? string.Empty : exception.GetType().Name + ": " + exception.Message);
+            var line = new StringBuilder();
+            line.Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff")).Append('\t').Append(module).Append('\t').Append(type)
+                .Append('\t').Append(message).Append('\t').Append(detail);
+            if (ex != null)
+                line.Append('\t').Append(ex);
             try
             {
-                lock (SyncRoot)
-                {
-                    File.AppendAllText(LogFilePath, line + Environment.NewLine);
-                }
+                lock (sync)
+                    File.AppendAllText(LogFilePath, line.ToString() + Environment.NewLine);
             }
             catch (IOException)
             {
@@ -61,9 +76,7 @@ namespace Automation.Common
             }
         }
 
-        /// <summary>
-        /// Ends logging for this process.
-        /// </summary>
+        /// <summary>Stops writing (at exit).</summary>
         public static void Stop()
         {
             stopped = true;
