@@ -85,7 +85,7 @@ namespace TALRETRA.Main
             if (_theme == null)
             {
                 _theme = new Theme();
-                _theme.LoadFile(Application.ExecutablePath);
+                _theme.LoadFile(Constants.Theme.ThemeFilename);
             }
             InitializeComponent();
             lblTopBorder.Visible = false;

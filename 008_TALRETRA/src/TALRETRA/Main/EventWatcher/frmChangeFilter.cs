@@ -66,7 +66,7 @@ namespace TALRETRA.Main.EventWatcher
             string folder = string.Empty;
             ScheduleMethods.TaskFilterType taskFilterType;
 
-            if (ScheduleMethods.SelectedTabScheduleType == ScheduleMethods.SchedulerType.EVENTS_WATCHER_FILE)
+            if (ScheduleMethods.SelectedTabScheduleType == ScheduleMethods.TpScheduleType.tpDateTime)
             {
                 taskFilterType = ScheduleMethods.FilterTypeDateTime;
                 files = ScheduleMethods.FilterFilesDateTime;
@@ -182,7 +182,7 @@ namespace TALRETRA.Main.EventWatcher
                 taskFilterType = ScheduleMethods.TaskFilterType.Folder;
             }
 
-            if (ScheduleMethods.SelectedTabScheduleType == ScheduleMethods.SchedulerType.EVENTS_WATCHER_FILE)
+            if (ScheduleMethods.SelectedTabScheduleType == ScheduleMethods.TpScheduleType.tpDateTime)
             {
                 ScheduleMethods.FilterTypeDateTime = taskFilterType;
                 ScheduleMethods.FilterFilesDateTime = txtFilesPath.Text;

@@ -32,7 +32,7 @@ namespace TALRETRA.Main.UserControls
                 LogXml logXml = new LogXml();
                 string empty = string.Empty;
                 logXml.SetDateTime();
-                if (this.ehepTTuKY7)
+                if (this.isEditMode)
                 {
                     logXml.SysLogSubC = Convert.ToInt32(SysLogSubCat.ScheduleTaskEdited);
                     empty = logXml.ScheduleC + logXml.EditC;
@@ -101,7 +101,7 @@ namespace TALRETRA.Main.UserControls
                 {
                     if (this.parentMode == ParentMode.ScheduleManagerDateTime)
                     {
-                        this.elIxPDF3jt.Visible = true;
+                        this.converterPanel.Visible = true;
                         this.dateTimeLabel.Text = Constants.MessageboxDateTime;
                     }
                     this.optionLabel.Location = new Point(15, this.optionLabel.Location.Y);
@@ -113,7 +113,7 @@ namespace TALRETRA.Main.UserControls
                 }
                 else
                 {
-                    this.elIxPDF3jt.Visible = false;
+                    this.converterPanel.Visible = false;
                 }
                 this.LoadHourLists();
                 this.LoadMinuteLists();
@@ -121,7 +121,7 @@ namespace TALRETRA.Main.UserControls
                 this.PopulateDayOfYearControl();
                 this.PopulateWeekOfYearControl();
                 this.PopulateDayOfMonthControl();
-                this.PopulateMonthsControl();
+                this.PopulateWhichWeekControl();
                 this.PopulateDaysOfWeekControl();
                 this.PopulateRepeatUnitControl();
                 this.LoadScheduleTypes();
@@ -185,7 +185,7 @@ namespace TALRETRA.Main.UserControls
                 return;
             }
             DateTime now = DateTime.Now;
-            this.ecxxULlio9.SelectedValue = now.Day;
+            this.endDayCombo.SelectedValue = now.Day;
             this.endMonthCombo.SelectedValue = now.Month;
             this.SetYearComboValue(ref this.endYearCombo, now.Year);
             this.durationHoursCombo.SelectedValue = 1;
@@ -217,7 +217,7 @@ namespace TALRETRA.Main.UserControls
                 switch (this.currentScheduleType)
                 {
                     case ScheduleMethods.ScheduleType.Daily:
-                        this.eapp2nit9d = slot;
+                        this.firstSlot = slot;
                         break;
                     case ScheduleMethods.ScheduleType.Weekly:
                         this.secondSlot = slot;
@@ -247,7 +247,7 @@ namespace TALRETRA.Main.UserControls
                 switch ((ScheduleMethods.ScheduleType)this.scheduleTypeCombo.SelectedValue)
                 {
                     case ScheduleMethods.ScheduleType.Daily:
-                        slot = this.eapp2nit9d;
+                        slot = this.firstSlot;
                         break;
                     case ScheduleMethods.ScheduleType.Weekly:
                         slot = this.secondSlot;
@@ -286,7 +286,7 @@ namespace TALRETRA.Main.UserControls
 				slot.SetValues((int)this.startHourCombo.SelectedValue, (int)this.startMinuteCombo.SelectedValue, (int)this.startDayCombo.SelectedValue, (int)this.startMonthCombo.SelectedValue, (int)this.startYearCombo.SelectedValue);
 				if (isSetAllValues)
 				{
-					this.eapp2nit9d = slot;
+					this.firstSlot = slot;
 					this.secondSlot = slot;
 					this.monthlySchedule = slot;
 					this.fourthSlot = slot;
@@ -296,7 +296,7 @@ namespace TALRETRA.Main.UserControls
                     switch (scheduleType)
                     {
                         case ScheduleMethods.ScheduleType.Daily:
-                            this.eapp2nit9d = slot;
+                            this.firstSlot = slot;
                             break;
                         case ScheduleMethods.ScheduleType.Weekly:
                             this.secondSlot = slot;

@@ -76,19 +76,6 @@ namespace TALRETRA.Main.UserControls
         }
 
         /// <summary>
-        ///     Method to get all months
-        /// </summary>
-        public IEnumerable<KeyValuePair<int, string>> GetAllMonths()
-        {
-            foreach (var month in Enum.GetValues(typeof(Month)))
-            {
-                yield return new KeyValuePair<int, string>(
-                    (int)month, 
-                    month.ToString().Length > 3 ? month.ToString().Substring(0, 3).ToLower() : month.ToString().ToLower());
-            }
-        }
-
-        /// <summary>
         /// Populates the day of year control.
         /// </summary>
         private void PopulateDayOfYearControl()
@@ -149,9 +136,9 @@ namespace TALRETRA.Main.UserControls
                     toTemp.Add(counter, counter.ToString());
                 }
 
-                this.monthDayCombo.ValueMember = new ResourceManager().GetString("kRQONE");
-                this.monthDayCombo.DisplayMember = new ResourceManager().GetString("kRFOUR");
-                this.monthDayCombo.DataSource = new BindingSource(toTemp, null);
+                this.monthlyWeekCombo.ValueMember = new ResourceManager().GetString("kRQONE");
+                this.monthlyWeekCombo.DisplayMember = new ResourceManager().GetString("kRFOUR");
+                this.monthlyWeekCombo.DataSource = new BindingSource(toTemp, null);
                 toTemp.Clear();
             }
             catch (Exception ex)

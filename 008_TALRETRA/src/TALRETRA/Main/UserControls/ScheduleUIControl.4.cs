@@ -50,7 +50,7 @@ namespace TALRETRA.Main.UserControls
                 bool flag2 = false;
                 int repeatDuration = 0;
                 int repeatInterval = 0;
-                string s = string.Format("{0}-{1}-{2}", num3, num4, num5);
+                string s = string.Format("{1}/{2}/{0}", num3, num4, num5);
                 DateTime time;
                 DateTime.TryParseExact(s, Main.EventWatcher.ScheduleMethods.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out time);
                 DateTime maxValue = DateTime.MaxValue;
@@ -220,7 +220,7 @@ namespace TALRETRA.Main.UserControls
                     case Main.EventWatcher.ScheduleMethods.ScheduleType.Monthly:
                         if (this.weekRadio.Checked)
                         {
-                            str3 = schedule2.AddMonthlySchedule(str, taskPath, num, num2, (int) this.monthlyDayCombo.SelectedValue, this.GetSelectedMonthsOfYear(), time, maxValue, flag2, repeatInterval, repeatDuration, 0, 0);
+                            str3 = schedule2.AddMonthlySchedule(str, taskPath, num, num2, (int) this.monthlyWeekCombo.SelectedValue, this.GetSelectedMonthsOfYear(), time, maxValue, flag2, repeatInterval, repeatDuration, 0, 0);
                         }
                         else if (this.dayRadio.Checked)
                         {
@@ -284,7 +284,10 @@ namespace TALRETRA.Main.UserControls
                 {
                     MessageBox.Show(str3, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                this.currentSchedule.DeleteScheduleByName(str);
+                if (!this.IsEdit)
+                {
+                    this.currentSchedule.DeleteScheduleByName(str);
+                }
             }
             else
             {

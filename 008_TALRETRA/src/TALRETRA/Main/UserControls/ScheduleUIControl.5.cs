@@ -16,7 +16,6 @@ namespace TALRETRA.Main.UserControls
         {
             this.isEditing = true;
             this.IsEdit = true;
-            this.ehepTTuKY7 = true;
             string str = string.Empty;
             string scheduleName = string.Empty;
             bool checkEndDate = false;
@@ -155,7 +154,7 @@ namespace TALRETRA.Main.UserControls
                             this.SetMonthChecks(months);
                             this.scheduleTypeCombo.SelectedValue = ScheduleMethods.ScheduleType.Monthly;
                             ScheduleMethods methods = new ScheduleMethods();
-                            this.eUspiKIFUk.SelectedValue = methods.GetDayOfMonth(scheduleName);
+                            this.monthlyWeekCombo.SelectedValue = methods.GetDayOfMonth(scheduleName);
                             break;
                         }
                         case "MonthlyDOWTrigger":
@@ -205,7 +204,7 @@ namespace TALRETRA.Main.UserControls
                         if (checkEndDate)
                         {
                             this.endDateCheck.Checked = true;
-                            this.ecxxULlio9.SelectedValue = now.Day;
+                            this.endDayCombo.SelectedValue = now.Day;
                             this.endMonthCombo.SelectedValue = now.Month;
                             this.SetYearComboValue(ref this.endYearCombo, now.Year);
                         }
@@ -243,7 +242,7 @@ namespace TALRETRA.Main.UserControls
             {
                 Log.Write(Log.Modules.Schedule, Log.LogTypes.Error, "Error while loading schedule's task details", string.Empty, exception);
             }
-            this.ePuplbYuLn = this.TaskPath;
+            this.oldTaskPath = this.TaskPath;
             this.isEditing = false;
             return str;
         }
@@ -484,12 +483,12 @@ namespace TALRETRA.Main.UserControls
                 string[] strArray = date.Split(new char[] { ',' });
                 for (int i = 0; i < strArray.Length; i++)
                 {
-                    month = DateTime.ParseExact(strArray[i].Trim(), "dd-MM-yyyy", CultureInfo.InvariantCulture).Month;
-                    if ((month == 2) && (lastMonthDays >= Convert.ToInt32(this.eUspiKIFUk.SelectedValue)))
+                    month = DateTime.ParseExact(strArray[i].Trim(), "MMMM", CultureInfo.InvariantCulture).Month;
+                    if ((month == 2) && (lastMonthDays >= Convert.ToInt32(this.monthlyWeekCombo.SelectedValue)))
                     {
                         return true;
                     }
-                    if (DateTime.DaysInMonth(DateTime.Now.Year, month) >= Convert.ToInt32(this.eUspiKIFUk.SelectedValue))
+                    if (DateTime.DaysInMonth(DateTime.Now.Year, month) >= Convert.ToInt32(this.monthlyWeekCombo.SelectedValue))
                     {
                         return true;
                     }

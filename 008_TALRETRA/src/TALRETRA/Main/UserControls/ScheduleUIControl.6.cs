@@ -28,7 +28,13 @@ namespace TALRETRA.Main.UserControls
             /// <summary>
             /// The owner of this control is ScheduleManager and this form is displayed to ScheduleManager (Run as a Service) users
             /// </summary>
-            ScheduleManagerSystem
+            ScheduleManagerSystem,
+
+            // Other names the pieces use for the task's property panel
+            TaskEditor = PropertyTab,
+            PackageEditor = PropertyTab,
+            ScheduleManager = PropertyTab,
+            ScheduleManagerTime = PropertyTab
         }
 
         /// <summary>
@@ -53,18 +59,15 @@ namespace TALRETRA.Main.UserControls
         /// </summary>
         private struct PanelSlot
         {
+            internal int Hour;
+
+            internal int Minute2;
+
+            internal int Day2;
+
+            internal int Month;
+
             internal int Year;
-
-            internal int Month2;
-
-            internal int Day;
-
-            internal int Hour2;
-
-            /// <summary>
-            /// Represent all months
-            /// </summary>
-            internal int all_months_;
 
             /// <summary>
             /// initialize all the field dataMember with default values
@@ -72,23 +75,23 @@ namespace TALRETRA.Main.UserControls
             /// <param name="value">does not wanted to initialize</param>
             public PanelSlot(int value)
             {
+                this.Hour = 0;
+                this.Minute2 = 0;
+                this.Day2 = 0;
+                this.Month = 0;
                 this.Year = 0;
-                this.Month2 = 0;
-                this.Day = 0;
-                this.Hour2 = 0;
-                this.all_months_ = 0;
             }
 
             /// <summary>
             /// Actually this function is used for initialize the dataMembers
             /// </summary>
-            internal void SetValues(int year, int month, int day, int hour, int all_months_)
+            internal void SetValues(int hour, int minute, int day, int month, int year)
             {
+                this.Hour = hour;
+                this.Minute2 = minute;
+                this.Day2 = day;
+                this.Month = month;
                 this.Year = year;
-                this.Month2 = month;
-                this.Day = day;
-                this.Hour2 = hour;
-                this.all_months_ = all_months_;
             }
         }
 

@@ -11,7 +11,9 @@ namespace TALRETRA.Main.UserControls
         public enum ParentMode
         {
             PropertyTab,
-            TriggerManager
+            TriggerManager,
+            ControlRoom,
+            SchedulingMode = PropertyTab
         }
 
         public struct TriggerDetails

@@ -420,7 +420,7 @@ namespace TALRETRA.Main.UserControls
         this.addButton.Text = Resources2.StringTable.e1tGXC4dm57(131094);
         this.addButton.ToolTip = "";
         this.addButton.UseVisualStyleBackColor = false;
-        this.addButton.OnButtonClick += new EventHandler(OnAddClick);
+        this.addButton.OnButtonClick += new EventHandler(OnClearWindowClick);
         this.WindowTitleBox.BackColor = System.Drawing.Color.White;
         this.WindowTitleBox.DoNotChangeFont = false;
         this.WindowTitleBox.EnableF2Support = true;

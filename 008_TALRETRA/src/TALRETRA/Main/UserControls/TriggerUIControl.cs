@@ -36,7 +36,7 @@ namespace TALRETRA.Main.UserControls
         private AAPanel topPanel;
         private AACheckBox EnabledCheckBox;
         private AALabel fileLabel;
-        private AALabel triggerLabel;
+        private AALabel triggerTypeLabel;
         private AACombobox triggerTypeCombo;
         private AALabel typeLabel;
         private AACombobox folderActionCombo;
@@ -138,10 +138,6 @@ namespace TALRETRA.Main.UserControls
         #endregion
 
         #region "Events"
-
-        public delegate void OnSaveButtonClickedHandler();
-
-        public delegate void OnCancelButtonClickedHandler();
 
         public event OnSaveButtonClickedHandler OnSaveButtonClicked;
 
@@ -645,10 +641,4 @@ namespace TALRETRA.Main.UserControls
         #endregion //public
     }
 
-    #region "Enums"
-    public partial class TriggerUIControl
-    {
-        private enum ParentMode {SchedulingMode, TriggerManager};
-    }
-    #endregion
 }
