@@ -449,7 +449,7 @@ namespace TALRETRA.Main
         {
             int result;
             int num2 = Routines.GetProductType() == Routines.ProductTypes.Enterprise ? HID_DETECTSERVERS_ENTERPRISE : HID_DETECTSERVERS_ENTERPRISE_UNICODE;
-            string input = ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.Main, Resources.serverdiscoveryport, @"Options\ServerSettings", Convert.ToString(num2));
+            string input = ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.Main, KEYNAME_SERVERDISCOVERYPORT, @"Options\ServerSettings", Convert.ToString(num2));
             if (!int.TryParse(input, out result))
             {
                 result = num2;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Automation.Common;
 using Automation.Resources;
 using TALRETRA.CustomControls;
-using Automation.Common.StringEncryptor;
 using System.Net;
 using System.IO;
 using System.DirectoryServices.ActiveDirectory;

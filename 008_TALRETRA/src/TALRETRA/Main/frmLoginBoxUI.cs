@@ -6,7 +6,6 @@ using TALRETRA.CustomControls;
 
 using Automation.Core.TaskModel;
 using Automation.Common;
-using Automation.DataAnalytics;
 using System.Timers;
 using System.Net.Sockets;
 using System.Runtime;

@@ -8,7 +8,6 @@ using System.Resources;
 using TALRETRA.CustomControls;
 using Automation.Common;
 using Automation.Resources;
-using AA;
 using Automation;
 
 

@@ -7,7 +7,6 @@ using Microsoft.VisualBasic;
 using System.Security.Principal;
 using System.Diagnostics;
 using System.Security.AccessControl;
-using Automation.WinServices;
 using Automation.Common;
 namespace TALRETRA.Main
 {
