@@ -29,7 +29,7 @@ namespace TALRETRA.Main
             this.myWebClient = new WebClient();
             this.myWebClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.myWebClient_DownloadProgressChanged);
             this.myWebClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.myWebClient_DownloadFileCompleted);
-            this.myWebClient.DownloadFileAsync(new Uri(this.gs_HelpFilePath), Path.Combine(Application.StartupPath, string.Format(StringConstants.HelpFile, this.gs_Version)));
+            this.myWebClient.DownloadFileAsync(new Uri(this.gs_HelpFilePath), Path.Combine(Application.StartupPath, string.Format(Properties.Resources.HelpDowloadFileName, this.gs_Version)));
         }
 
         private void myWebClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)

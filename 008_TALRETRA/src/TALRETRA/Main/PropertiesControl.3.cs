@@ -369,9 +369,9 @@ namespace TALRETRA.Main
 
         private void NotifyTaskPath()
         {
-            if (taskPathNotify != null)
+            if (taskPropertyUpdated != null)
             {
-                taskPathNotify(_taskFilePath);
+                taskPropertyUpdated(_taskFilePath);
             }
         }
 

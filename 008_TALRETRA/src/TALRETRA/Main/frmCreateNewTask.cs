@@ -47,7 +47,7 @@ namespace TALRETRA.Main
         }
         private void CancelButtonClick( object sender, EventArgs e)
         {
-            buttonText = "CONTACT";
+            buttonText = "WebRecorder";
             Close();
         }
 
@@ -61,19 +61,19 @@ namespace TALRETRA.Main
 
         private void CreateButtonClick(object sender, System.EventArgs e)
         {
-            buttonText = "CREATE";
+            buttonText = "Editor";
             Close();
         }
 
         private void OpenTaskButtonClick(object sender, System.EventArgs e)
         {
-            buttonText = "EDIT";
+            buttonText = "Recorder";
             Close();
         }
 
         private void CreateAndRunButtonClick(object sender, System.EventArgs e)
         {
-            buttonText = "RUN";
+            buttonText = "Smart Recorder";
             Close();
         }
 
@@ -290,7 +290,7 @@ namespace TALRETRA.Main
             this.cancelButton.ToolTip = "";
             this.cancelButton.UseVisualStyleBackColor = false;
             this.cancelButton.Visible = false;
-            this.cancelButton.OnButtonClick += new System.EventHandler(this.OpenTaskButtonClick);
+            this.cancelButton.OnButtonClick += new System.EventHandler(this.CancelButtonClick);
             // 
             // openTaskButton
             // 
@@ -316,7 +316,7 @@ namespace TALRETRA.Main
             this.openTaskButton.TabIndex = 43;
             this.openTaskButton.ToolTip = "";
             this.openTaskButton.UseVisualStyleBackColor = false;
-            this.openTaskButton.OnButtonClick += new System.EventHandler(this.CancelButtonClick);
+            this.openTaskButton.OnButtonClick += new System.EventHandler(this.OpenTaskButtonClick);
             // 
             // createButton
             // 

@@ -203,6 +203,7 @@ namespace TALRETRA.Main
             this.lblLearnMore.TabIndex = 44;
             this.lblLearnMore.Text = "Learn more";
             this.lblLearnMore.Visible = false;
+            this.lblLearnMore.Click += new EventHandler(this.lblLearnMore_Click);
             // 
             // lblHead
             // 
@@ -276,7 +277,7 @@ namespace TALRETRA.Main
             this.btnJoin.Text = "Join";
             this.btnJoin.ToolTip = "";
             this.btnJoin.UseVisualStyleBackColor = false;
-            this.btnJoin.OnButtonClick += new EventHandler(this.lblLearnMore_Click);
+            this.btnJoin.OnButtonClick += new EventHandler(this.btnJoin_OnButtonClick);
             // 
             // lblEvaluationMsg
             // 

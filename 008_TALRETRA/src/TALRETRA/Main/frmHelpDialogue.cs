@@ -15,7 +15,7 @@ namespace TALRETRA.Main
 
         public frmHelpDialogue(string version)
         {
-            this._version = string.Empty;
+            this._version = version;
             this.InitializeComponent();
             this.Text = UiStrings.ProductTitle;
             lblUpdateAvailable.Text = string.Format(lblUpdateAvailable.Text, version);

@@ -77,7 +77,7 @@ namespace TALRETRA.Main
                     txtDirPath.Focus();
                 }
 
-                SetOptionsChanged(true);
+                EnableDisable(true);
             }
             catch (Exception ex)
             {
@@ -89,87 +89,87 @@ namespace TALRETRA.Main
         void chkBox_CheckedChanged(object sender, EventArgs e)
         {
             EmailEnabled = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnGeneralOptionCheckChanged(object sender, EventArgs e)
         {
             EmailEnabled = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnGeneralOptionTextChanged(object sender, EventArgs e)
         {
             EmailEnabled = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnGeneralOptionSelected(object sender, EventArgs e)
         {
             EmailEnabled = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnGeneralOptionValueChanged(object sender, EventArgs e)
         {
             EmailEnabled = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnGeneralOptionEdited(object sender, EventArgs e)
         {
             EmailEnabled = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnAutoLoginChanged(object sender, EventArgs e)
         {
             serverSettingsDirty = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnAutoLoginCheckChanged2(object sender, EventArgs e)
         {
             serverSettingsDirty = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnAutoLoginTextChanged(object sender, EventArgs e)
         {
             serverSettingsDirty = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnAdvancedOptionChanged(object sender, EventArgs e)
         {
             ServerEnabled = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnAdvancedOptionEdited(object sender, EventArgs e)
         {
             ServerEnabled = true;
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnRuntimeOptionChanged(object sender, EventArgs e)
         {
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnEmailOptionChanged(object sender, EventArgs e)
         {
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnOptionRefresh(object sender, EventArgs e)
         {
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void OnOptionUpdated(object sender, EventArgs e)
         {
-            SetOptionsChanged(true);
+            EnableDisable(true);
         }
 
         void SyncDependentControlEnabled(object sender, EventArgs e)

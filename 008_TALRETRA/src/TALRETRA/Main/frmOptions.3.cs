@@ -247,12 +247,12 @@ namespace TALRETRA.Main
             {
                 if (EmailEnabled)
                 {
-                    if (exKi5Rlert.Text == String.Empty)
+                    if (txtFrom.Text == String.Empty)
                     {
                         MessageBox.Show("Please select 'From' address",
                             UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         SelectJavaItem(Resources2.StringTable.e1tGXC4dm57(215834));
-                        exKi5Rlert.Focus();
+                        txtFrom.Focus();
                         return false;
                     }
                     if (EmailToTextBox.Text == String.Empty)
@@ -283,7 +283,7 @@ namespace TALRETRA.Main
                 if (EmailEnabled)
                 {
                     _userSetOptions._optEmailNotification.val_aaOpt_EmailNotification_To = EmailToTextBox.Text;
-                    _userSetOptions._optEmailNotification.val_aaOpt_EmailNotification_From = exKi5Rlert.Text;
+                    _userSetOptions._optEmailNotification.val_aaOpt_EmailNotification_From = txtFrom.Text;
                     _userSetOptions._optEmailNotification.val_aaOpt_EmailNotification_Bcc = EmailBccTextBox.Text;
                     _userSetOptions._optEmailNotification.val_aaOpt_EmailNotification_Cc = EmailCcTextBox.Text;
                     _userSetOptions._optEmailNotification.val_aaOpt_EmailNotification_Subject = EmailSubjectTextBox.Text;

@@ -245,12 +245,12 @@ namespace TALRETRA.Main
                 serverSettingsDirty = false;
                 if (_userSetOptions._optAutoLogin.val_aaOpt_AutoLogin_Autologin == Constants.aaOpt_ON)
                 {
-                    chkUseAutoLogin.Checked = true;
+                    chkAutologin.Checked = true;
                     loginPasswordTextBox.Text = _userSetOptions._optAutoLogin.val_aaOpt_AutoLogin_Password;
                 }
                 else
                 {
-                    chkUseAutoLogin.Checked = false;
+                    chkAutologin.Checked = false;
                     loginPasswordTextBox.Clear();
                 }
                 UpdateAutoLoginControls();
@@ -349,7 +349,7 @@ namespace TALRETRA.Main
             {
                 sendStatsCheckBox.Checked = false;
             }
-            trackBarLevel.Text = pendingSettingsText;
+            txtDirPath.Text = pendingSettingsText;
             showStatusBarCheckBox.Checked = true;
             registerButton.Enabled = true;
             if (_userSetOptions._optAdvanceSettings.val_aaOpt_Advanced_WRRecordMouseDown == Constants.aaOpt_ON)

@@ -140,8 +140,8 @@ namespace TALRETRA.Main
                     }
                     if (!reloadRequested)
                     {
-                        if (_initialOptionView != null)
-                            SelectJavaItem(_initialOptionView);
+                        if (_optionSetectedfrmPropertyBtn != null)
+                            SelectJavaItem(_optionSetectedfrmPropertyBtn);
                         else
                             pluginListBox.SetSelected(0, true);
                         pluginListBox.Refresh();
@@ -199,7 +199,7 @@ namespace TALRETRA.Main
                 Log.Write(Log.Modules.Studio, Log.LogTypes.Error, StringTable.Features.GetString(219458), string.Empty, ex);
                 throw;
             }
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace TALRETRA.Main
         {
             if (StringTable.Features.IsEnabled(1836))
             {
-                if (chkenablepassword.Checked == true)
+                if (chkAutologin.Checked == true)
                 {
                     loginUserNameTextBox.Enabled = true;
                     loginPasswordTextBox.Enabled = true;
@@ -261,7 +261,7 @@ namespace TALRETRA.Main
             //for copying all directory from old to new location
             string source = pendingSettingsText;
             //New Application path located in old setting
-            string dest = Applicationpath.Text;
+            string dest = txtDirPath.Text;
             string _processName = StringTable.Features.GetString(219530);
             try
             {
@@ -293,7 +293,7 @@ namespace TALRETRA.Main
             {
                 Log.Write(Log.Modules.Studio, Log.LogTypes.Error, StringTable.Features.GetString(219830), string.Empty, ex);
                 picLoader.Visible = false;
-                OptionSelected(false);
+                EnableDisable(false);
                 Process.Start(_processName);
             }
         }
@@ -390,7 +390,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedA(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -403,7 +403,7 @@ namespace TALRETRA.Main
             frmAutoLoginKeystrokes _frmAutoLoginKeystrokes = new frmAutoLoginKeystrokes();
             _frmAutoLoginKeystrokes.txtKeyStrokeObject = loginUserTextBox;
             _frmAutoLoginKeystrokes.Show();
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace TALRETRA.Main
             {
                 picboxpassword.Visible = true;
             }
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -431,7 +431,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedB(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedC(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -451,7 +451,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedD(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -461,7 +461,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedE(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -471,7 +471,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedF(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -481,7 +481,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedG(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -491,7 +491,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedH(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace TALRETRA.Main
                         else
                         {
                             this.Visible = false;
-                            ApplicationPathMethods.NewApplicationPath = Applicationpath.Text;
+                            ApplicationPathMethods.NewApplicationPath = txtDirPath.Text;
                             ApplicationPathMethods.UserName = lastServerAddress;
                             ApplicationPathMethods.Password = lastUserName;
                             ApplicationPathMethods.IsChangeApplicationPath = true;
@@ -525,7 +525,7 @@ namespace TALRETRA.Main
                     }
                     else
                     {
-                        OptionSelected(false);
+                        EnableDisable(false);
                     }
                     return true;
                 }
@@ -545,7 +545,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedI(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -557,7 +557,7 @@ namespace TALRETRA.Main
             {
                 IsStartHotkeyChanged = true;
             }
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -568,7 +568,7 @@ namespace TALRETRA.Main
             if (StopHotkey.SelectedKey != _userSetOptions._optHotkey.val_aaOpt_Hotkey_RecStop)
             {
                 IsStopHotkeyChanged = true;
-                OptionSelected(true);
+                EnableDisable(true);
             }
         }
 
@@ -580,7 +580,7 @@ namespace TALRETRA.Main
             if (TaskStopHotkey.SelectedKey != _userSetOptions._optHotkey.val_aaOpt_Hotkey_TaskStop)
             {
                 IsTaskStopHotkeyChanged = true;
-                OptionSelected(true);
+                EnableDisable(true);
             }
         }
 
@@ -592,7 +592,7 @@ namespace TALRETRA.Main
         private void OnTooltipTextChanged(object sender, EventArgs e)
         {
             javaHomeTextBox.ToolTip = javaHomeTextBox.Text;
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -602,7 +602,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void SetButtonTooltip(object sender, EventArgs e)
         {
-            Applicationpath.ToolTip = Applicationpath.Text;
+            txtDirPath.ToolTip = txtDirPath.Text;
         }
 
         /// <summary>
@@ -612,7 +612,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedJ(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnAutoLoginCheckChanged(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
             if (javaEnabledCheckBox.Checked == true)
             {
                 pluginConfigButton.Enabled = true;
@@ -673,7 +673,7 @@ namespace TALRETRA.Main
                     javaHomeTextBox.Text = folderPath;
                 }
             }
-            OptionSelected(true);
+            EnableDisable(true);
         }
 
         /// <summary>
@@ -715,7 +715,7 @@ namespace TALRETRA.Main
                     }
                     if (IsJavaSettingPending)
                     {
-                        OptionSelected(true);
+                        EnableDisable(true);
                         JavaPathTextBox.Text = JavaInstallPath;
                     }
                 }
@@ -755,9 +755,9 @@ namespace TALRETRA.Main
                             JavaPathTextBox.Text = "";
                         }
                         if (JavaListView.Items.Count > 0)
-                            OptionSelected(true);
+                            EnableDisable(true);
                         else
-                            OptionSelected(false);
+                            EnableDisable(false);
                         logXml.SetDateTime();
                         logXml.SysLogMainC = Convert.ToInt32(SystemLog.SysLogMainCat.JavaSettings);
                         logXml.Description = logXml.JavaSettingsD;
@@ -783,7 +783,7 @@ namespace TALRETRA.Main
             if (JavaListView.SelectedItems.Count > 0)
             {
                 JavaPathTextBox.Text = JavaListView.SelectedItems[0].Text.ToString();
-                OptionSelected(true);
+                EnableDisable(true);
                 IsSelectionPending = true;
                 Automation.Common.JavaAPI.javarunflag = false;
                 Automation.Common.JavaAPI.JavaWindowRun();
@@ -801,7 +801,7 @@ namespace TALRETRA.Main
         /// <param name="e"></param>
         private void OnOptionChangedK(object sender, EventArgs e)
         {
-            OptionSelected(true);
+            EnableDisable(true);
         }
         #endregion
 

@@ -285,17 +285,17 @@ namespace TALRETRA.Main
             {
                 this.reloadRequested = true;
                 this.LoadSettings();
-                this.setAALabelForegroundColor(false);
+                this.EnableDisable(false);
             }
             else
             {
-                this.setAALabelForegroundColor(true);
+                this.EnableDisable(true);
             }
         }
 
         private void CancelButton_Click(object sender, EventArgs e)
         {
-            base.DialogResult = DialogResult.OK;
+            base.DialogResult = DialogResult.Cancel;
             base.Close();
         }
 
@@ -303,7 +303,7 @@ namespace TALRETRA.Main
         {
             if (char.IsNumber(e.KeyChar) || (e.KeyChar == '\b'))
             {
-                this.setAALabelForegroundColor(true);
+                this.EnableDisable(true);
                 e.Handled = false;
             }
             else
@@ -314,7 +314,7 @@ namespace TALRETRA.Main
 
         private void Text_KeyPress(object sender, KeyPressEventArgs e)
         {
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void Register_Click(object sender, EventArgs e)
@@ -438,23 +438,23 @@ namespace TALRETRA.Main
 
         private void OptionChangedTextbox_Changed(object sender, EventArgs e)
         {
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void AdvancedSettings_Changed(object sender, EventArgs e)
         {
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void PluginSettings_Changed(object sender, EventArgs e)
         {
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void ResetHotkeys_Click(object sender, EventArgs e)
         {
             this.ToggleEmailCredentials();
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void StartHotkey_Changed(object sender, EventArgs e)
@@ -464,7 +464,7 @@ namespace TALRETRA.Main
                 this.IsStartHotkeyChanged = true;
             }
             this.StartHotkey.SelectedKey = "None";
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void StopHotkey_Changed(object sender, EventArgs e)
@@ -474,7 +474,7 @@ namespace TALRETRA.Main
                 this.IsStopHotkeyChanged = true;
             }
             this.StopHotkey.SelectedKey = "None";
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void TaskStopHotkey_Changed(object sender, EventArgs e)
@@ -484,7 +484,7 @@ namespace TALRETRA.Main
                 this.IsTaskStopHotkeyChanged = true;
             }
             this.TaskStopHotkey.SelectedKey = "None";
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void Refresh_Click(object sender, EventArgs e)
@@ -494,7 +494,7 @@ namespace TALRETRA.Main
 
         private void UseJava_CheckedChanged(object sender, EventArgs e)
         {
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
             if (this.useJavaCheckBox.Checked)
             {
                 this.javaPathTextBox.Enabled = true;
@@ -512,13 +512,13 @@ namespace TALRETRA.Main
         private void ServerAddress_Changed(object sender, EventArgs e)
         {
             this.serverSettingsDirty = true;
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
             this.UpdateAutoLoginControls();
         }
 
         private void ConfirmSharedAccess_CheckedChanged(object sender, EventArgs e)
         {
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
             if (this.confirmSharedAccessCheckBox.Checked && this.confirmedSharedAccess)
             {
                 DialogResult result = MessageBox.Show("", UiStrings.ProductTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
@@ -556,7 +556,7 @@ namespace TALRETRA.Main
         private void ProxySettings_Changed(object sender, EventArgs e)
         {
             this.serverSettingsDirty = true;
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void UserName_Validating(object sender, EventArgs e)
@@ -570,7 +570,7 @@ namespace TALRETRA.Main
             {
                 MessageBox.Show("", UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
 
         private void AutoLoginKeystrokes_Click(object sender, EventArgs e)
@@ -578,7 +578,7 @@ namespace TALRETRA.Main
             frmAutoLoginKeystrokes keystrokes = new frmAutoLoginKeystrokes();
             keystrokes.txtKeyStrokeObject = this.autoLoginKeystrokesTextBox;
             keystrokes.Show();
-            this.setAALabelForegroundColor(true);
+            this.EnableDisable(true);
         }
     }
 }

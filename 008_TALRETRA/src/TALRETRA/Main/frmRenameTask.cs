@@ -123,7 +123,7 @@ namespace TALRETRA.Main
                     }
 
                     ApplicationSetup.ApplicationInstaller installer = new ApplicationSetup.ApplicationInstaller();
-                    installer.ChangeTaskPath(taskFilePath, newTaskPath, userName, password);
+                    installer.ChangeTaskPath(taskFilePath, newTaskPath);
                 }
 
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -284,7 +284,7 @@ namespace TALRETRA.Main
             }
 
             string licenseError = CommonMethods.InstallLicense();
-            if (string.IsNullOrEmpty(licenseError))
+            if (licenseError.ToLower().Equals("license installed"))
             {
                 MessageBox.Show("No valid license file found.\nYou must install a license to use " + Automation.Common.Routines.GetProductTitle() + ".",
                     Automation.Common.Routines.GetProductTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -294,7 +294,7 @@ namespace TALRETRA.Main
                 return;
             }
 
-            if (licenseError.ToLower().Equals("license installed"))
+            if (string.IsNullOrEmpty(licenseError))
             {
                 return;
             }
