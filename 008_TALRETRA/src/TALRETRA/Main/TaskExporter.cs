@@ -96,11 +96,11 @@ namespace TALRETRA.Main
                     { return _tempVariableHolder.LastErrorMessage; }
 
                     resFileName = Path.GetFileName(_tempVariableHolder.FilePath).Replace(EnvironmentVariables.EXT_TASKFILE, EnvironmentVariables.EXT_TASK_RES_FILE);
-                    if (!File.Exists(tempFolder + AAEXE_RESDIR_NAME + @"\" + resFileName))
+                    if (!File.Exists(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + resFileName))
                     {
-                        _tempVariableHolder.CreateLimitedResourceFile(tempFolder + AAEXE_RESDIR_NAME + @"\" + resFileName);
+                        _tempVariableHolder.CreateLimitedResourceFile(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + resFileName);
                         ExtraFilePaths.Add(_tempVariableHolder.FilePath);
-                        ExtraFilePaths.Add(tempFolder + AAEXE_RESDIR_NAME + @"\" + resFileName);
+                        ExtraFilePaths.Add(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + resFileName);
                     }
                 }
 
@@ -655,9 +655,9 @@ namespace TALRETRA.Main
 
                 string resFileName = Path.GetFileName(this.CurrentTask.FilePath).Replace(EnvironmentVariables.EXT_TASKFILE, EnvironmentVariables.EXT_TASK_RES_FILE);
 
-                this.CurrentTask.CreateLimitedResourceFile(tempFolder + AAEXE_RESDIR_NAME + @"\" + resFileName);
+                this.CurrentTask.CreateLimitedResourceFile(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + resFileName);
                 AddFileToPackage(packageName, taskPath, true);
-                AddFileToPackage(packageName, tempFolder + AAEXE_RESDIR_NAME + @"\" + resFileName, false);
+                AddFileToPackage(packageName, tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + resFileName, false);
 
                 cp.GenerateExecutable = true;
                 LoadAAExeSettings(cp);
@@ -671,8 +671,8 @@ namespace TALRETRA.Main
                 if (!string.IsNullOrEmpty(errorMessage))
                     return errorMessage;
 
-                cp.EmbeddedResources.Add(tempFolder + AAEXE_RESDIR_NAME + @"\" + resPath);
-                cp.EmbeddedResources.Add(Application.StartupPath + @"\Resources\AACert.cer");
+                cp.EmbeddedResources.Add(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + resPath);
+                cp.EmbeddedResources.Add(Path.Combine(Application.StartupPath, "Resources", "AACert.cer"));
 
                
                 string ResourcesDir = Path.Combine(Path.Combine(Application.StartupPath, "Resources"), Routines.GetProductType().ToString() + ".ico");
@@ -706,18 +706,18 @@ namespace TALRETRA.Main
                 aInfo = aInfo.Replace("[#AR]",ver.Substring(0, ver.LastIndexOf('.')));
 
                 File.WriteAllText(tempFolder + fmt + ".cs", TALRETRA.Main.Properties.Resources.AAExeCode);
-                File.WriteAllText(tempFolder + AAEXE_RESDIR_NAME + @"\" + packageName + ".cs", aInfo);
+                File.WriteAllText(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + packageName + ".cs", aInfo);
                 CompilerResults cr=null;
-                if ((File.Exists(tempFolder + fmt + ".cs")) && (File.Exists(tempFolder + AAEXE_RESDIR_NAME + @"\" + packageName + ".cs")))
+                if ((File.Exists(tempFolder + fmt + ".cs")) && (File.Exists(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + packageName + ".cs")))
                 {
-                    string[] files = { tempFolder + fmt + ".cs", tempFolder + AAEXE_RESDIR_NAME + @"\" + packageName + @".cs" };
+                    string[] files = { tempFolder + fmt + ".cs", tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + packageName + @".cs" };
                     cp.OutputAssembly = exePath;
 
                     cr = cs.CompileAssemblyFromFile(cp, files);
                     Application.DoEvents();
 
                     File.Delete(tempFolder + fmt + ".cs");
-                    File.Delete(tempFolder + AAEXE_RESDIR_NAME + @"\" + packageName + ".cs");
+                    File.Delete(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + packageName + ".cs");
 
                     if (cr.Errors.Count > 0)
                     {
@@ -888,15 +888,15 @@ namespace TALRETRA.Main
             string fileName = string.Empty;
             if (PlayerType == Routines.PlayerTypes.EnhancedPlayer)
             {
-                fileName = Application.StartupPath + @"\Resources\Enhanced.exe";
+                fileName = Path.Combine(Application.StartupPath, "Resources", "Enhanced.exe");
             }
             else if(PlayerType == Routines.PlayerTypes.Player)                
             {
-                fileName = Application.StartupPath + @"\Resources\Runtime.exe";
+                fileName = Path.Combine(Application.StartupPath, "Resources", "Runtime.exe");
             }
             else if(PlayerType == Routines.PlayerTypes.UnattendedIndividual)
             {
-                fileName = Application.StartupPath + @"\Resources\Unattended.exe";
+                fileName = Path.Combine(Application.StartupPath, "Resources", "Unattended.exe");
             }
             else
             {
@@ -911,11 +911,11 @@ namespace TALRETRA.Main
         {
             if (!Routines.IsTrialVersion())
             {
-                if (File.Exists(Application.StartupPath + @"\Resources\Enhanced.exe"))
+                if (File.Exists(Path.Combine(Application.StartupPath, "Resources", "Enhanced.exe")))
                 {
                     PlayerType = Routines.PlayerTypes.EnhancedPlayer;
                 }
-                else if (File.Exists(Application.StartupPath + @"\Resources\Runtime.exe"))
+                else if (File.Exists(Path.Combine(Application.StartupPath, "Resources", "Runtime.exe")))
                 {
                     PlayerType = Routines.PlayerTypes.Player;
                 }
@@ -926,7 +926,7 @@ namespace TALRETRA.Main
             }
             else
             {
-                if (File.Exists(Application.StartupPath + @"\Resources\Unattended.exe"))
+                if (File.Exists(Path.Combine(Application.StartupPath, "Resources", "Unattended.exe")))
                 {
                     PlayerType = Routines.PlayerTypes.UnattendedIndividual;
                 }
@@ -942,7 +942,7 @@ namespace TALRETRA.Main
             try
             {
                 string newFileName = string.Empty;
-                using (Package package = Package.Open(tempFolder + AAEXE_RESDIR_NAME + @"\" + aExeNameWOExt, FileMode.OpenOrCreate))
+                using (Package package = Package.Open(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + aExeNameWOExt, FileMode.OpenOrCreate))
                 {
                     if (fileName.ToLower().EndsWith(EnvironmentVariables.EXT_TASKFILE))
                         newFileName = EnvironmentVariables.TASK_PATH + this.PlayerType + EnvironmentVariables.EXT_TASKFILE;
@@ -1012,16 +1012,16 @@ namespace TALRETRA.Main
             {
                 SecurityMethods security = new SecurityMethods();
 
-                fileContent = File.ReadAllBytes(tempFolder + AAEXE_RESDIR_NAME + @"\" + packageName);
+                fileContent = File.ReadAllBytes(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + packageName);
 
                 if ("Personal".ToLower().Equals(key.ToLower()))
                 {
-                    File.WriteAllBytes(tempFolder + AAEXE_RESDIR_NAME + @"\" + resFileName, fileContent);
+                    File.WriteAllBytes(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + resFileName, fileContent);
                 }
                 else
                 {
                     encryptedFileContent = security.EncryptBytes(fileContent, Test);
-                    File.WriteAllBytes(tempFolder + AAEXE_RESDIR_NAME + @"\" + resFileName, encryptedFileContent);
+                    File.WriteAllBytes(tempFolder + AAEXE_RESDIR_NAME + Path.DirectorySeparatorChar + resFileName, encryptedFileContent);
                 }
                 return returnMessage;
             }
@@ -1033,6 +1033,20 @@ namespace TALRETRA.Main
 
         public TaskExporter()
         {
+        }
+
+        public TaskExporter(Task task)
+        {
+            CurrentTask = task;
+            SourcePath = task.FilePath;
+            packageName = Path.GetFileNameWithoutExtension(task.FilePath);
+            tempFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(tempFolder + AAEXE_RESDIR_NAME);
+            ExtraFilePaths = new List<string>();
+            ReferencedAssemblyNames = new List<string> { "System.dll", "System.Windows.Forms.dll", "WindowsBase.dll" };
+            key = Routines.IsTrialVersion() ? PRIVATE_KEY_TRIAL : PRIVATE_KEY;
+            Test = key;
+            cp = new CompilerParameters();
         }
         #region Serialization functions
 

@@ -56,6 +56,20 @@ namespace TALRETRA.Main
 
 		#region Constructor
 
+		public frmObjectRecorder(Form editor)
+		{
+			frmEditor = editor;
+			commandGroup = "Object Cloning";
+			commandLabel = "Object Cloning";
+			Button_Type = "Button";
+			Image_Type = "Image";
+			Link_Type = "Link";
+			DropDown_Type = "DropDown";
+			Slider_Type = "Slider";
+			loadingWindow = "Loading...";
+			InitializeComponent();
+		}
+
 		private void frmObjectRecorder_Load(object sender, EventArgs e)
 		{
 			PreLoad_Before();

@@ -13,6 +13,11 @@ namespace TALRETRA.Main
         private const string balDiifFile = "No. of differences in file : ";
         private const string balNoDiff = "No differences found.";
 
+        public frmCompare()
+        {
+            InitializeComponent();
+        }
+
         private void AAListView1_MouseWheel(object sender, EventArgs e)
         {
             ((HandledMouseEventArgs)e).Handled = true;

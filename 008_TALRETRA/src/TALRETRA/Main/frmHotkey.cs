@@ -16,6 +16,17 @@ namespace TALRETRA.Main
     {
 		private System.ComponentModel.IContainer components;
 
+		public frmHotkey(string defaultHotKey)
+		{
+			this.CurrentHotKey = defaultHotKey;
+			this.InitializeComponent();
+			this.BuildHotKeyList();
+			this.LoadAssignedHotKeys();
+			this.FillHotKeyList();
+			this.lvHotkeys.KeyDown += this.HotkeyList_KeyDown;
+			this.lvHotkeys.DoubleClick += this.HotkeyList_DoubleClick;
+		}
+
 		private void HotkeyList_KeyDown(object e, System.Windows.Forms.KeyEventArgs i)
 		{
 			if (i.KeyCode == System.Windows.Forms.Keys.Return)

@@ -27,6 +27,11 @@ namespace TALRETRA.Main
 		// Delegate for 'OnItemClicked' event
 		public delegate void OnItemClickedHandler(string filePath, bool openEditor, bool startRecording, bool startWebRecording);
 
+		public frmStartPage()
+		{
+			InitializeComponent();
+		}
+
 		private void frmStartPage_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Escape)
