@@ -244,12 +244,12 @@ namespace TALRETRA.Main
             scheduleControl.SetPanelsToDisplay(ScheduleUIControl.ParentMode.PropertyTab);
             HideTabPanels();
 
-            eLsGBGowh9r.Location = new Point(0, 25);
+            generalPanel.Location = new Point(0, 25);
             footerPanel.Location = new Point(0, 50);
             detailsPanel.Location = new Point(0, 50);
             this.tableLayoutPanel1.BackgroundImage = Global.GetImage("Property");
-            eLsGBGowh9r.Visible = true;
-            eLsGBGowh9r.BringToFront();
+            generalPanel.Visible = true;
+            generalPanel.BringToFront();
             hintLabel.Visible = false;
             if (!FeatureAvailibility.PropartyUI)
             {
@@ -263,7 +263,7 @@ namespace TALRETRA.Main
             generalTabPanel.Visible = true;
             generalTabPanel.BringToFront();
             sidePanel.Visible = true;
-            eLsGBGowh9r.Dock = System.Windows.Forms.DockStyle.Fill;
+            generalPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             footerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             detailsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.logoPictureBox.BringToFront();
@@ -273,12 +273,12 @@ namespace TALRETRA.Main
         {
             if (generalTabPanel.Visible == true && sidePanel.Visible == true)
             {
-                contentPanel.Width = eLsGBGowh9r.Width - logoPictureBox.Width - menuPanel.Width - sidePanel.Width - 10;
+                contentPanel.Width = generalPanel.Width - logoPictureBox.Width - menuPanel.Width - sidePanel.Width - 10;
 
             }
             else
             {
-                contentPanel.Width = eLsGBGowh9r.Width - logoPictureBox.Width - menuPanel.Width - 10;
+                contentPanel.Width = generalPanel.Width - logoPictureBox.Width - menuPanel.Width - 10;
             }
 
             generalTabPanel.Location = new Point(0, 25);
@@ -310,8 +310,8 @@ namespace TALRETRA.Main
                         OnHotkeyChanged();
                     }
 
-                    eLsGBGowh9r.Visible = true;
-                    eLsGBGowh9r.BringToFront();
+                    generalPanel.Visible = true;
+                    generalPanel.BringToFront();
                     RefreshRepeatTab();
                 }
                 if (pnt.X <= 86)

@@ -231,8 +231,8 @@ namespace TALRETRA.Main
         {
             tableLayoutPanel1.BackgroundImage = Global.GetImage("propertyBackround");
 
-            tabsPanel.Visible = true;
-            tabsPanel.BringToFront();
+            generalPanel.Visible = true;
+            generalPanel.BringToFront();
             hintLabel.Visible = false;
             if (!FeatureAvailibility.PropartyUI)
                 logoPictureBox.BackgroundImage = Global.GetImage("btnTab_Selected");

@@ -129,8 +129,8 @@ namespace TALRETRA.Main
             {
                 this.logoPictureBox.BackgroundImage = Global.GetImage("General_focus_arrow.png");
             }
-            general_panel.Visible = true;
-            general_panel.BringToFront();
+            generalPanel.Visible = true;
+            generalPanel.BringToFront();
 
             this.generalTabPanel.Visible = true;
             this.generalTabPanel.BringToFront();
@@ -445,7 +445,7 @@ namespace TALRETRA.Main
                 switch (this._taskFileContent.TaskRunMode)
                 {
                     case 0:
-                        this.UserAnchor.Checked = true;
+                        this.radioOption7.Checked = true;
                         break;
                     case 1:
                         this.radioOption6.Checked = true;

@@ -53,8 +53,8 @@ namespace TALRETRA.Main
                                     logoPictureBox.BackgroundImage = Global.GetImage(Resources.P_GENERAL_TAB);
                                 else
                                     logoPictureBox.BackgroundImage = Global.GetImage(Resources.P_GENERAL_TAB_NEW);
-                                this.eLsGBGowh9r.Visible = true;
-                                this.eLsGBGowh9r.BringToFront();
+                                this.generalPanel.Visible = true;
+                                this.generalPanel.BringToFront();
                                 this.generalTabPanel.Visible = true;
                                 this.generalTabPanel.BringToFront();
                                 this.sidePanel.Visible = true;
