@@ -9,7 +9,7 @@ using Automation.DataAnalytics;
 using Automation.RestServiceProvider;
 using Automation.Common;
 using Automation.Common.SystemLog;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Resources;
 using Automation.Theme;
 using Automation.Explorer;
@@ -389,7 +389,7 @@ namespace TALRETRA.Main
             try
             {
                 // Old password is required and is missing
-                if (Task.IsPasswordRequired(PasswordOptions.None) && string.IsNullOrEmpty(groupTextBox.Text))
+                if (Task.IsPasswordRequired(PasswordOptions.Any) && string.IsNullOrEmpty(groupTextBox.Text))
                 {
                     MessageBox.Show("Please enter old password", UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     groupTextBox.Focus();
@@ -445,17 +445,17 @@ namespace TALRETRA.Main
                     WriteRoiLog(newTaskName, ROI.TaskStatusEnum.Edit);
                 }
 
-                PasswordOptions option = PasswordOptions.All;
+                PasswordOptions option = PasswordOptions.Both;
 
                 // default assignment
                 if (protectCheckBox.Checked == true && lockCheckBox.Checked == true)
-                    option = PasswordOptions.All;
+                    option = PasswordOptions.Both;
                 else if (protectCheckBox.Checked == false && lockCheckBox.Checked == true)
-                    option = PasswordOptions.Play;
+                    option = PasswordOptions.PlayTime;
                 else if (protectCheckBox.Checked == true && lockCheckBox.Checked == false)
-                    option = PasswordOptions.Edit;
+                    option = PasswordOptions.EditTime;
                 else
-                    option = PasswordOptions.All;
+                    option = PasswordOptions.Both;
 
                 // reseting password to empty. showing a blank on screen may mislead the user
                 if (hoursTextBox.Text.Trim().Length.Equals(0))
@@ -507,7 +507,7 @@ namespace TALRETRA.Main
                 option2CheckBox.Checked = taskOptions.GetOption2();
 
                 // password is required
-                if (Task.IsPasswordRequired(PasswordOptions.None))
+                if (Task.IsPasswordRequired(PasswordOptions.Any))
                 {
                     minutesLabel.Text = "This task is password protected.\r\nPassword required";
                     secondsLabel.Text = "Password required for following modes";

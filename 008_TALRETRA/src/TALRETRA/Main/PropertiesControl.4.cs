@@ -102,7 +102,7 @@ namespace TALRETRA.Main
                     _taskFileContent.SaveFile(_taskFilePath);
                     _taskFileContent.AssignClonedCopy(_taskFileContent);
                     WritePropertiesToLog(gp_Properties_Log);
-                    CheckSaveState();
+                    NotifyTaskPath();
                 }
             }
             catch { }
@@ -325,7 +325,7 @@ namespace TALRETRA.Main
                     this._taskFileContent.SaveFile(this._taskFilePath);
                     this._taskFileContent.AssignClonedCopy(this._taskFileContent);
                     this.WritePropertiesToLog(gp_Properties_Log);
-                    CheckSaveState();
+                    NotifyTaskPath();
                     this.loadrepeatTab();
                 }
             }
@@ -429,7 +429,7 @@ namespace TALRETRA.Main
                     this._taskFileContent.SaveFile(this._taskFilePath);
                     this._taskFileContent.AssignClonedCopy(this._taskFileContent);
                     this.WritePropertiesToLog(gp_Properties_Log);
-                    CheckSaveState();
+                    NotifyTaskPath();
                 }
 
             }
@@ -508,7 +508,7 @@ namespace TALRETRA.Main
                     this._taskFileContent.SaveFile(this._taskFilePath);
                     this._taskFileContent.AssignClonedCopy(this._taskFileContent);
                     this.WritePropertiesToLog(gp_Properties_Log);
-                    CheckSaveState();
+                    NotifyTaskPath();
                 }
             }
             catch { }

@@ -7,6 +7,8 @@ namespace TALRETRA.Main
 	public partial class PropertiesControl
 	{
 		private Panel edgGTaenMpY;
+		private readonly TaskFileContent _taskFileContent = new TaskFileContent();
+		private readonly TaskOptions taskOptions = new TaskOptions();
 
 		private void InitializeComponent()
 		{
@@ -513,10 +515,10 @@ namespace TALRETRA.Main
 			this.moveTaskButton.OnButtonClick += new System.EventHandler(this.OnDeleteTaskClick);
 			this.addTriggerButton.OnButtonClick += new System.EventHandler(this.OnResetTriggerClick);
 			this.applyButton.OnButtonClick += new System.EventHandler(this.OnTaskChanged);
-			this.radioOption1.CheckedChanged += new System.EventHandler(this.OnFirstOptionChecked);
-			this.radioOption2.CheckedChanged += new System.EventHandler(this.OnSecondOptionChecked);
-			this.radioOption3.CheckedChanged += new System.EventHandler(this.OnThirdOptionChecked);
-			this.radioOption4.CheckedChanged += new System.EventHandler(this.OnFourthOptionChecked);
+			this.radioOption1.CheckedChanged += new System.EventHandler(this.OnFourthOptionChecked);
+			this.radioOption2.CheckedChanged += new System.EventHandler(this.OnThirdOptionChecked);
+			this.radioOption3.CheckedChanged += new System.EventHandler(this.OnSecondOptionChecked);
+			this.radioOption4.CheckedChanged += new System.EventHandler(this.OnFirstOptionChecked);
 			this.radioOption5.CheckedChanged += new System.EventHandler(this.OnSubOptionTwoChecked);
 			this.radioOption6.CheckedChanged += new System.EventHandler(this.OnSubOptionOneChecked);
 			this.radioOption7.CheckedChanged += new System.EventHandler(this.OnSubOptionZeroChecked);

@@ -294,7 +294,7 @@ namespace TALRETRA.Main
 
 			this.scheduleListView.Focus();
 
-			this.RefreshScheduleView();
+			this.scheduleControl.RefreshView();
 		}
 
 		private void OnResetTriggerClick(object sender, EventArgs e)

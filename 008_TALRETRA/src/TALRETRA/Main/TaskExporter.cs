@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Packaging;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core;
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
@@ -71,7 +71,7 @@ namespace TALRETRA.Main
                         { _tempVariableHolder.Close(); }
                         return _tempVariableHolder.LastErrorMessage;
                     }
-                    if (_tempVariableHolder.IsPasswordRequired(PasswordOptions.Open))
+                    if (_tempVariableHolder.IsPasswordRequired(PasswordOptions.Any))
                     {
                         frmLoginBoxUI frm = new frmLoginBoxUI(_tempVariableHolder);
                         frm.FilePath = filePath;
