@@ -36,7 +36,14 @@ public static cmsServiceRef.ClientInfo ClientInfo = null;
 public static string ClientConfigurationPath = Routines.GetApplicationPath() + @"\ClientConfig.xml";
 public static bool IsAbortCommunication = false;
 public static bool IsValidationFail = false;
+public static bool RESTful = false; //The client works through the REST service (no navigation bar of its own)
+public static bool runtimeInstance = false; //This instance runs as a runtime (player-only) client
 #endregion
+/// <summary>A localized text by its id; the text table is hidden, so each id reads as its token.</summary>
+public static string GetLocaleString(int id)
+{
+return Resources2.StringTable.GetString(id);
+}
 public static System.Drawing.Image GetImage(string imageName)
 {
 if (string.IsNullOrEmpty(imageName))

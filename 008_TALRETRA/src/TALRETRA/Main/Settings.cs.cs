@@ -10,8 +10,6 @@ using System.Windows.Forms;
 using ApplicationSetup;
 using ElveRo.DataAnalytics.Recorders;
 using ElveRo.DataAnalytics.Schema.FactEntities;
-using ElveRo.DataAnalytics.Schema.DimensionEntities;
-using ElveRo.DataAnalytics.Schema.DimensionEntities.ApplicationFlows;
 using Automation.Common.Configuration;
 using ElveRo.DataAnalytics;
 using ElveRo.RestService;
@@ -22,6 +20,9 @@ namespace TALRETRA.Main
 {
     public class Settings
     {
+        /// <summary>Configuration section of the task recorder's hotkeys.</summary>
+        public const string ComponentTaskRecorder = "TaskRecorder";
+
         #region GlobalMethods
 
         [System.Runtime.InteropServices.DllImport("user32.dll")]

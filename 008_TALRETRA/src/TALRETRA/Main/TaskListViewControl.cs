@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using AA.Core;
 using TALRETRA.CustomControls;
 using Automation.Common;
 using Automation.Core.TaskModel;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using TALRETRA.CustomControls;
 using Automation.Common;
 using Automation.Resources;
-using Launchers;
 using OrchestraDesignerWindows;
 using ReportLauncher;
 

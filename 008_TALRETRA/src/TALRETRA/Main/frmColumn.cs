@@ -7,7 +7,6 @@ using System.Linq;
 using System.Drawing;
 using System.ComponentModel;
 using TALRETRA.CustomControls;
-using TALRETRA.EditorX.UI;
 using Automation.Util;
 
 
@@ -70,7 +69,7 @@ namespace TALRETRA.Main
             try
             {
                 this.KeyPreview = true;
-                this.KeyDown += new System.Windows.Forms.KeyEventHandler(TALRETRA.EditorX.UI.F2Support.ShowHelpOnKeyDown);
+                this.KeyDown += new System.Windows.Forms.KeyEventHandler(TALRETRA.EditorX.Controller.F2Support.ShowHelpOnKeyDown);
                 GetColumnList();
                 this.lbReportColumns.SetSelected(0, true);
                 aaListBox1.SetSelected(0, true);
