@@ -43,5 +43,58 @@ namespace Tests
             Assert.Equal("Pune", city.Value.ToString());
             opened.Close();
         }
+            // A task saved with an edit password opens with it and is refused with a wrong one.
+        [Fact]
+        public void PasswordProtectedTaskOpensOnlyWithItsPassword()
+        {
+            string path = TempPath(".atmx");
+            Task task = new Task();
+            Assert.Equal("", task.Save(path, "secret", true, false));
+            task.Close();
+
+            Task opened = new Task(path, "secret");
+            Assert.Equal("", opened.LastErrorMessage);
+            Assert.True(opened.IsPasswordRequired(PasswordOptions.EditTime));
+            opened.Close();
+            Task refused = new Task(path, "wrong");
+            Assert.Contains("Password is required", refused.LastErrorMessage);
+            refused.Close();
+        }
+
+        // The command catalogue loads and lists its groups and commands; a Premier group shows only
+        // when the installed certificate is Premier.
+        [Fact]
+        public void CatalogueListsGroupsAndCommandsOfTheCertificate()
+        {
+            Automation.Core.BaseXML.XMLMap map = new Automation.Core.BaseXML.XMLMap();
+            Assert.Equal("", map.Load());
+            MyTreeNode tree = new MyTreeNode("Commands", "Commands");
+            map.LoadTreeView(tree, Automation.Core.BaseXML.XMLMap.Level.Group);
+            // a group of one command is shown as its command
+            Assert.Equal(new[] { "Insert Keystrokes", "Delay" }, tree.Nodes.ConvertAll(n => n.Text).ToArray());
+
+            CertificateTypes installed = Common.CertificateType;
+            try
+            {
+                Common.CertificateType = CertificateTypes.Premier;
+                map = new Automation.Core.BaseXML.XMLMap();
+                map.Load();
+                map.LoadTreeView(tree, Automation.Core.BaseXML.XMLMap.Level.Group);
+            }
+            finally
+            {
+                Common.CertificateType = installed;
+            }
+            Assert.Equal(new[] { "Insert Keystrokes", "Delay", "Connect" }, tree.Nodes.ConvertAll(n => n.Text).ToArray());
+        }
+
+        // A variable name must start with a letter and hold only letters, digits, '-' and '_'.
+        [Fact]
+        public void VariableNameIsValidated()
+        {
+            Assert.Equal("", Validation.isValidVariableName("Total_1"));
+            Assert.NotEqual("", Validation.isValidVariableName("1Total"));
+            Assert.NotEqual("", Validation.isValidVariableName("To$tal"));
+        }
     }
 }
