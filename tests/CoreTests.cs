@@ -88,6 +88,18 @@ namespace Tests
             Assert.Equal(new[] { "Insert Keystrokes", "Delay", "Connect" }, tree.Nodes.ConvertAll(n => n.Text).ToArray());
         }
 
+        // A command is described in words from its catalogue entry and its parameter values.
+        [Fact]
+        public void CommandIsDescribedInWords()
+        {
+            Task task = new Task();
+            Command command = new Command(task, "Keystrokes", "SendKeys");
+            command.SetParameter("WindowTitle", "Notepad");
+            command.SetParameter("Keystrokes", "hello");
+            Assert.Equal("Insert keystrokes hello in window Notepad", command.EventData);
+            task.Close();
+        }
+
         // A variable name must start with a letter and hold only letters, digits, '-' and '_'.
         [Fact]
         public void VariableNameIsValidated()
