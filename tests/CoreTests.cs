@@ -1,5 +1,11 @@
 using System;
 using System.IO;
+using System.Drawing;
+using System.IO.Packaging;
+using Automation.Core.CommonFiles.Report;
+using Automation.Core.CommonFiles.RunSuiteLog;
+using Automation.Core.CommonFiles.TestLog;
+using Automation.Core.CommonFiles.VisualLog;
 using Automation.Core.Shared;
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
@@ -98,6 +104,64 @@ namespace Tests
             command.SetParameter("Keystrokes", "hello");
             Assert.Equal("Insert keystrokes hello in window Notepad", command.EventData);
             task.Close();
+        }
+
+        // A report file, a test log and a run-suite log are written and read back with their entries.
+        [Fact]
+        public void ReportAndLogFilesAreWrittenAndReadBack()
+        {
+            string reportPath = TempPath(".rtdx");
+            ReportFile report = new ReportFile(reportPath);
+            report.Properties.Description = "Weekly";
+            Report entry = new Report(report);
+            entry.OptionVal = "Run";
+            report.Logs.Add(entry);
+            report.Save(reportPath);
+            report.Close();
+            ReportFile reportRead = new ReportFile(reportPath);
+            Assert.Equal("Weekly", reportRead.Properties.Description);
+            Assert.Equal("Run", ((Report)new System.Collections.Generic.List<Automation.Core.CommonFiles.AbstractEntry>(reportRead.Logs)[0]).OptionVal);
+            reportRead.Close();
+
+            string testLogPath = TempPath(".tlgx");
+            TestLogFile testLog = new TestLogFile(testLogPath);
+            testLog.Properties.Name = "Smoke";
+            TestLog line = new TestLog(testLog, testLog.Document.CreateElement("TestLog"));
+            line.Status = "Passed";
+            testLog.Logs.Add(line);
+            testLog.Save(testLogPath);
+            testLog.Close();
+            TestLogFile testLogRead = new TestLogFile(testLogPath);
+            Assert.Equal("Smoke", testLogRead.Properties.Name);
+            Assert.Equal("Passed", ((TestLog)new System.Collections.Generic.List<Automation.Core.CommonFiles.AbstractEntry>(testLogRead.Logs)[0]).Status);
+            testLogRead.Close();
+
+            string runLogPath = TempPath(".rlgx");
+            RunSuiteLogFile runLog = new RunSuiteLogFile(runLogPath);
+            runLog.Properties.RunSuiteName = "Nightly";
+            runLog.Save(runLogPath);
+            runLog.Close();
+            RunSuiteLogFile runLogRead = new RunSuiteLogFile(runLogPath);
+            Assert.Equal("Nightly", runLogRead.Properties.RunSuiteName);
+            runLogRead.Close();
+        }
+
+        // A visual log is read from a package of screenshots, one entry per image, its line from the name.
+        [Fact]
+        public void VisualLogIsReadFromItsScreenshots()
+        {
+            string path = TempPath(".vlgx");
+            using (Package package = Package.Open(path, FileMode.Create))
+            using (Bitmap shot = new Bitmap(4, 4))
+            {
+                PackagePart part = package.CreatePart(new Uri("/shot_7.png", UriKind.Relative), "image/png");
+                shot.Save(part.GetStream(), System.Drawing.Imaging.ImageFormat.Png);
+            }
+            VisualLogFile visualLog = new VisualLogFile(path);
+            VisualLog shotEntry = (VisualLog)new System.Collections.Generic.List<Automation.Core.CommonFiles.AbstractEntry>(visualLog.Logs)[0];
+            Assert.Equal("Line#7.png", shotEntry.LineNumber);
+            Assert.Equal(4, shotEntry.VisualImage.Width);
+            visualLog.Close();
         }
 
         // A variable name must start with a letter and hold only letters, digits, '-' and '_'.

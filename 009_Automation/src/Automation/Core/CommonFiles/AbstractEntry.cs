@@ -40,7 +40,7 @@ namespace Automation.Core.CommonFiles
         protected AbstractEntry(AbstractFile containerFile, XmlNode node)
         {
             this.containerFile = containerFile;
-            this.node = node;
+            this.node = node ?? containerFile.Document.CreateElement(GetType().Name);
         }
 
         /// <summary>
@@ -123,12 +123,13 @@ namespace Automation.Core.CommonFiles
 
         /// <summary>
         /// Sets the InnerText value for the element called elementName in this.node.
-        /// Nothing is changed if the element is not found.
+        /// The element is added when it is not found.
         /// </summary>
         /// <param name="elementName">The child element name to look up.</param>
         /// <param name="value">The value the set InnerText to.</param>
         protected void SetElement(string elementName, string value)
         {
+            AddElement(elementName);
             if (this.node != null && this.node[elementName] != null)
             {
                 this.node[elementName].InnerText = value;

@@ -55,7 +55,7 @@ namespace Automation.Core.CommonFiles
 
             {
 
-                XmlNode propertyNode = containerFile.Document.CreateElement("APMeInfo.Properties");
+                XmlNode propertyNode = containerFile.Document.CreateElement("Properties");
 
                 containerFile.Document.DocumentElement.AppendChild(propertyNode);
 
@@ -137,6 +137,7 @@ namespace Automation.Core.CommonFiles
 
         {
 
+            AddElement(elementName);
             if (node != null && node[elementName] != null)
 
             {
