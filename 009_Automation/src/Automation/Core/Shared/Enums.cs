@@ -38,7 +38,17 @@ namespace Automation.Core.Shared
 
             PlayTime,
 
-            Both
+            Both,
+
+            // names the client and the editor use for the options above
+            All = Both,
+            Edit = EditTime,
+            Editing = EditTime,
+            TaskEdit = EditTime,
+            Play = PlayTime,
+            Open = Any,
+            OpenCreateExe = Any,
+            None = Any
         }
 
         [Serializable]
@@ -69,7 +79,14 @@ namespace Automation.Core.Shared
             New,
             Edit,
             Play,
-            Properties
+            Properties,
+            // names the client and the editor use for the modes above
+            Normal = Edit,
+            ReadWrite = Edit,
+            Read = Play,
+            ReadOnly = Play,
+            Information = Properties,
+            TaskInfo = Properties
         }
         public enum TaskTypes
         {
@@ -78,7 +95,12 @@ namespace Automation.Core.Shared
             Orchestra,
             RunSuite,
             Process,
-            LoadTest
+            LoadTest,
+            Report,
+            // kinds of task files the client opens as tasks
+            AAE_Recorder = Task,
+            AAE_Bot = Task,
+            AAE_Core = Task
         }
 
         public enum TaskTypeExtensions

@@ -218,7 +218,11 @@ namespace Automation.Core.TaskModel.VariableModel
             Random,
             DataTable,
             Array,
-            ManualCorrelation
+            ManualCorrelation,
+            // names the variable dialogs use for a single value
+            Simple = Value,
+            SimpleVariable = Value,
+            Single = Value
         }
         public enum ValueTypes
         {
@@ -226,7 +230,21 @@ namespace Automation.Core.TaskModel.VariableModel
             FromFile,
             ReadFromExcelOrCsv,
             ReadFromDatabase,
-            RegularExpression
+            RegularExpression,
+            Number,
+            folder,
+            // names the variable dialogs use for the sources above
+            Text = Value,
+            text = Value,
+            List = Value,
+            ListCollection = Value,
+            Array = Value,
+            File = FromFile,
+            excelfile = ReadFromExcelOrCsv,
+            ListDataTable = ReadFromExcelOrCsv,
+            Database = ReadFromDatabase,
+            database = ReadFromDatabase,
+            DatabaseValue = ReadFromDatabase
         }
         public enum RandomTypes
 		{
@@ -236,14 +254,24 @@ namespace Automation.Core.TaskModel.VariableModel
         public enum ArrayOptions
         {
             OneDimension,
-            TwoDimention
+            TwoDimention,
+            TwoDimensional = TwoDimention,
+            Concatenate = OneDimension,
+            RESERVED_useAsString = OneDimension
         }
         public enum ExcelCSVOptions
         {
             EntireRow,
             EntireColumn,
             Range,
-            AllData
+            AllData,
+            Row = EntireRow,
+            RowData = EntireRow,
+            Column = EntireColumn,
+            ColumnData = EntireColumn,
+            Area = Range,
+            RowColData = Range,
+            All = AllData
         }
 
         public static IVariable Load(ITask task, XmlNode node)
