@@ -173,4 +173,38 @@ namespace Tests
             Assert.NotEqual("", Validation.isValidVariableName("To$tal"));
         }
     }
+
+    // Swaps the process-wide licence context, so it runs alone.
+    [CollectionDefinition("LicenceContext", DisableParallelization = true)]
+    public class LicenceContextCollection { }
+
+    [Collection("LicenceContext")]
+    public class CoreLicenceTests
+    {
+        class SavedKeyContext : System.ComponentModel.LicenseContext
+        {
+            public override string GetSavedLicenseKey(Type type, System.Reflection.Assembly resourceAssembly)
+            {
+                return Convert.ToBase64String(new byte[] { 1, 2, 3 });
+            }
+        }
+
+        // With no licence the task classes are usable (the product's own gates decide); licence data that
+        // cannot be verified is refused.
+        [Fact]
+        public void UnverifiableLicenceIsRefused()
+        {
+            Assert.True(System.ComponentModel.LicenseManager.IsValid(typeof(Task)));
+            System.ComponentModel.LicenseContext current = System.ComponentModel.LicenseManager.CurrentContext;
+            System.ComponentModel.LicenseManager.CurrentContext = new SavedKeyContext();
+            try
+            {
+                Assert.False(System.ComponentModel.LicenseManager.IsValid(typeof(Task)));
+            }
+            finally
+            {
+                System.ComponentModel.LicenseManager.CurrentContext = current;
+            }
+        }
+    }
 }
