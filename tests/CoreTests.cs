@@ -65,6 +65,14 @@ namespace Tests
             Task refused = new Task(path, "wrong");
             Assert.Contains("Password is required", refused.LastErrorMessage);
             refused.Close();
+
+            Task properties = new Task(path, TaskOpenModes.Properties);
+            Assert.True(properties.IsPasswordRequired(PasswordOptions.EditTime));
+            properties.Close();
+            Assert.Equal("", Task.ResetPassword(path, "secret", "changed", PasswordOptions.EditTime));
+            Task reopened = new Task(path, "changed");
+            Assert.Equal("", reopened.LastErrorMessage);
+            reopened.Close();
         }
 
         // The command catalogue loads and lists its groups and commands; a Premier group shows only

@@ -1291,9 +1291,9 @@ namespace Automation.Core.TaskModel
 
                 XmlConfigReader.EncryptNodeContent(taskProperties);
                 xDoc.DocumentElement["TaskProperties"].InnerXml = taskProperties.InnerXml;
-                xDoc.DocumentElement["Variables"].InnerXml = XmlConfigReader.DecryptNodeContent(xDoc.DocumentElement["Variables"]).InnerXml;
+                xDoc.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64328)].InnerXml = XmlConfigReader.DecryptNodeContent(xDoc.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64328)]).InnerXml;
                 XmlConfigReader.StoreChecksum(xDoc.DocumentElement, taskProperties);
-                XmlConfigReader.EncryptNodeContent(xDoc.DocumentElement["Variables"]);
+                XmlConfigReader.EncryptNodeContent(xDoc.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64328)]);
                 xDoc.Save(filePath);
             }
             catch (Exception e)
