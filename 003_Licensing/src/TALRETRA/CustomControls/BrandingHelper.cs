@@ -1,13 +1,11 @@
-using System.Windows.Forms;
-
 namespace TALRETRA.CustomControls
 {
-    /// <summary>The product's name as its message boxes show it: the running program's product name.</summary>
+    /// <summary>The product's name as its message boxes show it (Automation.Common.Routines.GetProductName).</summary>
     public static class BrandingHelper
     {
         public static string ProductName
         {
-            get { return Application.ProductName; }
+            get { return Automation.Common.Routines.GetProductName(false); }
         }
     }
 }
