@@ -1,13 +1,14 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Automation.Common;
 using Automation.Util;
 
 namespace TALRETRA.CustomControls
 {
     /// <summary>
     /// The band at the top of a dialog: its title, the product version, and the help entries (how to use,
-    /// example, the round help button, chat) with the help-topic ids they stand for.
+    /// example, the round help button open their help topics; chat opens the ask-an-expert page).
     /// </summary>
     public class AAHeaderPanel : UserControl
     {
@@ -39,12 +40,21 @@ namespace TALRETRA.CustomControls
             picHelp.Image = Properties.Resources.help_24;
             picHelp.Size = new Size(24, 24);
             picHelp.Visible = false;
+            lnkHowToUse.Click += (sender, e) => ShowHelp(HelpIndexHowToUse);
+            lnkExample.Click += (sender, e) => ShowHelp(HelpIndexExample);
+            picHelp.Click += (sender, e) => ShowHelp(HelpIndexRounded);
+            lnkChat.Click += (sender, e) => Routines.NavigateToAskExpertLink();
             helpPanel.Dock = DockStyle.Right;
             helpPanel.AutoSize = true;
             helpPanel.WrapContents = false;
             helpPanel.Controls.AddRange(new Control[] { lblVersion, lnkHowToUse, lnkExample, lnkChat, picHelp });
             Controls.Add(helpPanel);
             Controls.Add(lblHeader);
+        }
+
+        private void ShowHelp(int topicId)
+        {
+            Routines.ShowHelp(topicId, isHelpTopMost, Routines.HelpSourceFile.PrimaryHelp, null);
         }
 
         [Category("Fabrikam Properties")]
