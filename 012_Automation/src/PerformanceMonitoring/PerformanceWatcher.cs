@@ -543,6 +543,7 @@ namespace PerformanceMonitoring
             string caption;
             double freeSpace;
             bool diskExists;
+            DriveInfo matchedDrive = null;
             try
             {
                 
@@ -553,6 +554,7 @@ namespace PerformanceMonitoring
                     if (drive.IsReady && drive.Name.ToUpper().StartsWith(pDriveLetter))
                     {
                         diskExists = true;
+                        matchedDrive = drive;
                         break;
                     }
                 }
@@ -560,6 +562,9 @@ namespace PerformanceMonitoring
                 if (diskExists)
                 {
                     caption = pDriveLetter.Substring(0, 1) + ":";
+                    freeSpace = 0;
+                    try
+                    {
                     if (query == null)
                     {
                         query = new SelectQuery("SELECT FreeSpace FROM Win32_LogicalDisk WHERE Caption='" + caption + "'");
@@ -577,10 +582,15 @@ namespace PerformanceMonitoring
                         searcher.Query = query;
                     }
                     collection = searcher.Get();
-                    freeSpace = 0;
                     foreach (ManagementObject data in collection)
                     {
                         freeSpace = Convert.ToDouble(data.Properties["FreeSpace"].Value.ToString());
+                    }
+                    }
+                    catch (NotImplementedException)
+                    {
+                        // No WMI (Mono): the drive found above tells its free space.
+                        freeSpace = matchedDrive.TotalFreeSpace;
                     }
                     if (freeSpace <= 0)
                     {

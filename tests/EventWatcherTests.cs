@@ -1,0 +1,206 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Automation.Common;
+using Automation.EventWatcher.App.Event;
+using Automation.EventWatcher.App.Global;
+using Automation.EventWatcherLibrary;
+using Automation.EventWatcherLibrary.Triggers;
+using Xunit;
+
+namespace Tests
+{
+    // Each test stores one trigger in the trigger file through the store the client (008) writes with,
+    // starts the watcher's monitors (Event.monitor_all), makes the event happen and waits until the
+    // stand-in player (stubs/Player) records that it ran the trigger's task.
+    public class EventWatcherTests : IDisposable
+    {
+        static readonly string App = Routines.GetApplicationPath();
+        static readonly string Record = Path.Combine(App, "Player.runs.log");
+        readonly string work = Path.Combine(Path.GetTempPath(), "ewtest-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        Event watcher;
+
+        public EventWatcherTests()
+        {
+            Directory.CreateDirectory(work);
+            File.Delete(Record);
+            Directory.CreateDirectory(Path.Combine(App, "Tasks"));
+            GlobalMembers.CreateTriggerXmlFile(App + EnvironmentVariables.TriggerFileName);
+            GlobalVars.ApplicationPath = App;
+            GlobalVars.HotkeyFilePath = Path.Combine(App, "Automation.Player.exe");
+        }
+
+        public void Dispose()
+        {
+            if (watcher != null)
+                watcher.dispose_all();
+            Directory.Delete(work, true);
+        }
+
+        static string AddTrigger(Trigger trigger, string taskName, bool withTask = true)
+        {
+            trigger.TaskPath = "Tasks/" + taskName + EnvironmentVariables.EXT_TASKFILE;
+            string task = Path.Combine(App, trigger.TaskPath);
+            if (withTask)
+                File.WriteAllText(task, "<Task />");
+            new TriggerCollection().Add(trigger);
+            return task;
+        }
+
+        void StartWatcher()
+        {
+            watcher = new Event();
+            watcher.monitor_all();
+        }
+
+        static bool PlayerRan(string task, int seconds = 20)
+        {
+            for (int i = 0; i < seconds * 10; i++)
+            {
+                if (File.Exists(Record) && File.ReadAllLines(Record).Any(l => l.Contains("\tran\t" + task + "\t")))
+                    return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        [Fact]
+        public void FolderTriggerRunsTaskOnFileCreatedInFolder()
+        {
+            // The folder watcher's name filter is the hidden string S11958.
+            string task = AddTrigger(new FolderTrigger { FolderPath = work, Action = FolderActions.FileCreated }, "folder");
+            StartWatcher();
+            File.WriteAllText(Path.Combine(work, "S11958"), "x");
+            Assert.True(PlayerRan(task));
+        }
+
+        [Fact]
+        public void FileTriggerRunsTaskWhenFileIsCreated()
+        {
+            // The file watcher's name filter is the hidden string S11374.
+            string file = Path.Combine(work, "S11374");
+            string task = AddTrigger(new FileTrigger { FilePath = file, Action = FileActions.Created }, "file");
+            StartWatcher();
+            File.WriteAllText(file, "x");
+            Assert.True(PlayerRan(task));
+        }
+
+        [Fact]
+        public void ProcessTriggerRunsTaskWhenProcessStarts()
+        {
+            string name = "ew" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string exe = Path.Combine(work, name);
+            File.Copy("/bin/sleep", exe);
+            Process.Start("chmod", "+x " + exe).WaitForExit();
+            string task = AddTrigger(new ProcessTrigger { ProcessName = name, Action = Actions.Launch }, "process");
+            StartWatcher();
+            Thread.Sleep(1000);
+            using (Process process = Process.Start(exe, "10"))
+            {
+                Assert.True(PlayerRan(task));
+                process.Kill();
+            }
+        }
+
+        [Fact]
+        public void PerformanceTriggerRunsTaskWhenCpuExceedsValue()
+        {
+            string task = AddTrigger(new PerformanceTrigger { Category = PerformanceCategories.CPU, Value = "50", Action = PerformaceActions.Exceeds }, "cpu");
+            StartWatcher();
+            using (var load = new CancellationTokenSource(TimeSpan.FromSeconds(30)))
+            {
+                for (int i = 0; i < Environment.ProcessorCount; i++)
+                    Task.Run(() => { while (!load.IsCancellationRequested) { } });
+                bool ran = PlayerRan(task, 30);
+                load.Cancel();
+                Assert.True(ran);
+            }
+        }
+
+        [Fact]
+        public void PerformanceTriggerRunsTaskWhenFreeDiskFallsBelowValue()
+        {
+            long freeMb = new DriveInfo("/").TotalFreeSpace / 1024 / 1024;
+            string task = AddTrigger(new PerformanceTrigger { Category = PerformanceCategories.LogicalDisk, DriveName = "/", Value = (freeMb - 100).ToString(), Action = PerformaceActions.Falls }, "disk");
+            StartWatcher();
+            using (FileStream fill = File.Create(Path.Combine(work, "fill")))
+            {
+                byte[] block = new byte[1 << 20];
+                for (int i = 0; i < 400; i++)
+                    fill.Write(block, 0, block.Length);
+                fill.Flush(true);
+            }
+            Assert.True(PlayerRan(task));
+        }
+
+        [Fact]
+        public void EmailTriggersRunTasksOnNewMailOverPop3AndImap()
+        {
+            using (var mail = new MailServer())
+            {
+                string pop3 = AddTrigger(new EmailTrigger { HostName = "127.0.0.1", PortNo = MailServer.Pop3Port, Protocol = Protocol.POP3, UserName = "ew", Password = "secret", PollMins = "0" }, "pop3");
+                string imap = AddTrigger(new EmailTrigger { HostName = "127.0.0.1", PortNo = MailServer.ImapPort, Protocol = Protocol.IMAP, UserName = "ew", Password = "secret", PollMins = "0" }, "imap");
+                StartWatcher();
+                mail.Deliver();
+                // The monitor polls on a 60-second timer; run its poll now instead of waiting for the tick.
+                object monitor = typeof(Event).GetField("emailMonitorEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(watcher);
+                monitor.GetType().GetMethod("OnTimerElapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(monitor, new object[] { null, null });
+                Assert.True(PlayerRan(pop3));
+                Assert.True(PlayerRan(imap));
+            }
+        }
+
+        [Fact]
+        public void TriggerWhoseTaskIsMissingIsRemovedAndNeverRuns()
+        {
+            string task = AddTrigger(new FolderTrigger { FolderPath = work, Action = FolderActions.FileCreated }, "missing", false);
+            StartWatcher();
+            Assert.Empty(new TriggerCollection().GetCollection(TriggerType.Folder));
+            File.WriteAllText(Path.Combine(work, "S11958"), "x");
+            Assert.False(PlayerRan(task, 3));
+        }
+
+        // A dovecot (Debian packages dovecot-pop3d, dovecot-imapd) on 127.0.0.1 with one mailbox, ew/secret.
+        sealed class MailServer : IDisposable
+        {
+            public const int Pop3Port = 11110, ImapPort = 11143;
+            readonly string dir = Path.Combine(Path.GetTempPath(), "ewmail-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            readonly string conf;
+
+            public MailServer()
+            {
+                conf = Path.Combine(dir, "dovecot.conf");
+                Directory.CreateDirectory(Path.Combine(dir, "home/ew/Maildir/new"));
+                File.WriteAllText(Path.Combine(dir, "passwd"), "ew:{PLAIN}secret\n");
+                File.WriteAllText(conf, string.Join("\n",
+                    "protocols = pop3 imap", "listen = 127.0.0.1", "ssl = no", "disable_plaintext_auth = no",
+                    "base_dir = " + dir + "/run", "state_dir = " + dir + "/state", "log_path = " + dir + "/dovecot.log",
+                    "default_login_user = dovenull", "default_internal_user = dovecot", "first_valid_uid = 1",
+                    "mail_location = maildir:" + dir + "/home/%u/Maildir",
+                    "passdb {", "driver = passwd-file", "args = " + dir + "/passwd", "}",
+                    "userdb {", "driver = static", "args = uid=nobody gid=nogroup home=" + dir + "/home/%u", "}",
+                    "service pop3-login {", "inet_listener pop3 {", "port = " + Pop3Port, "}", "}",
+                    "service imap-login {", "inet_listener imap {", "port = " + ImapPort, "}", "inet_listener imaps {", "port = 0", "}", "}") + "\n");
+                Process.Start("chown", "-R nobody:nogroup " + dir + "/home").WaitForExit();
+                Process.Start("dovecot", "-c " + conf).WaitForExit();
+                Thread.Sleep(1000);
+            }
+
+            public void Deliver()
+            {
+                string message = Path.Combine(dir, "home/ew/Maildir/new", DateTime.Now.Ticks + ".ew");
+                File.WriteAllText(message, "From: a@example.org\r\nTo: ew@example.org\r\nSubject: run\r\n\r\nrun the task\r\n");
+                Process.Start("chown", "nobody:nogroup " + message).WaitForExit();
+            }
+
+            public void Dispose()
+            {
+                Process.Start("dovecot", "-c " + conf + " stop").WaitForExit();
+            }
+        }
+    }
+}
