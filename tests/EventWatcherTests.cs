@@ -109,7 +109,7 @@ namespace Tests
         [Fact]
         public void PerformanceTriggerRunsTaskWhenCpuExceedsValue()
         {
-            string task = AddTrigger(new PerformanceTrigger { Category = PerformanceCategories.CPU, Value = "50", Action = PerformaceActions.Exceeds }, "cpu");
+            string task = AddTrigger(new PerformanceTrigger { Category = PerformanceCategories.CPU, Value = "90", Action = PerformaceActions.Exceeds }, "cpu");
             StartWatcher();
             using (var load = new CancellationTokenSource(TimeSpan.FromSeconds(30)))
             {
