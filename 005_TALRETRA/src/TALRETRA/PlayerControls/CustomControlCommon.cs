@@ -1,10 +1,10 @@
-namespace TALRETRA.PlayerControls
+namespace TALRETRA.CustomControls
 {
     using TALRETRA.PlayerControls.Properties;
     using System.ComponentModel;
     using System.Drawing;
 
-    [LicenseProvider(typeof(MyLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
     public static class CustomControlCommon
     {
         public static bool TURN_ON_UNICODE_SUPPORT;

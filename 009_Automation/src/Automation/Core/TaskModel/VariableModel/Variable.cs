@@ -3,14 +3,12 @@ using System.Data;
 using System.Xml;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.BaseObjects;
 using Automation.Core.Shared;
-using Automation.Core.StringFactoryEngine;
-using Automation.Core.Engine;
-using Automation.Core.Exceptions.BAE;
 using Automation.Core.Arrays;
 using StringValues;
+using ejKGYE9oldRMBCNEOt;
 using TaskFileStorage;
 using XmlConfig;
 
