@@ -295,7 +295,7 @@ namespace TALRETRA.EditorX.Controller
                 panelColumnName.Visible = false;
                 cellPanel.Visible = false;
             }
-            else if (cmbExcelCsv.SelectedValue.ToLower() == _ResourceManager.GetString(ControllerConstants.Csv_EntireWorksheet).ToLower())
+            else if (Convert.ToString(cmbExcelCsv.SelectedValue).ToLower() == _ResourceManager.GetString(ControllerConstants.Csv_EntireWorksheet).ToLower())
             {
                 cellPanel.Visible = false;
                 panelColumnName.Visible = false;

@@ -7,6 +7,7 @@ namespace TALRETRA.EditorX.Controller
 
     using Automation.Common;
     using TALRETRA.CustomControls;
+    using Automation.Util;
 
     public partial class frmAddVariable : AAForm
     {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Automation.Common;
 using Automation.DataAnalytics;
 using TALRETRA.CustomControls;
+using Automation.Util;
 
 namespace TALRETRA.EditorX.Controller
 {

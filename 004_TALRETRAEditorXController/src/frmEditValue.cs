@@ -106,7 +106,7 @@ namespace TALRETRA.EditorX.Controller
 				base.SuspendLayout();
 				this.footerPanel.CancelTabIndex = 0;
 				this.footerPanel.Dock = global::System.Windows.Forms.DockStyle.Bottom;
-				this.footerPanel.Font = new global::System.Drawing.Font(global::Automation.Common.FontConfig.FontFamily, 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
+				this.footerPanel.Font = new global::System.Drawing.Font(global::Automation.Util.FontConfig.FontFamily, 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
 				this.footerPanel.Location = new global::System.Drawing.Point(0, 77);
 				this.footerPanel.MousePointer = global::TALRETRA.CustomControls.AAFooterPanel.MouseSymbol.Default;
 				this.footerPanel.Name = global::Protection.Runtime.GetString(72808);
@@ -129,7 +129,7 @@ namespace TALRETRA.EditorX.Controller
 				this.valueLabel.AutoSize = true;
 				this.valueLabel.BackColor = global::System.Drawing.Color.FromArgb(238, 238, 230);
 				this.valueLabel.DoNotChangeFont = true;
-				this.valueLabel.Font = new global::System.Drawing.Font(global::Automation.Common.FontConfig.FontFamily, 9f);
+				this.valueLabel.Font = new global::System.Drawing.Font(global::Automation.Util.FontConfig.FontFamily, 9f);
 				this.valueLabel.ForeColor = global::System.Drawing.Color.Black;
 				this.valueLabel.Location = new global::System.Drawing.Point(14, 17);
 				this.valueLabel.Name = global::Protection.Runtime.GetString(72866);
@@ -141,7 +141,7 @@ namespace TALRETRA.EditorX.Controller
 				this.valueTextBox.DoNotChangeFont = false;
 				this.valueTextBox.EnableF2Support = true;
 				this.valueTextBox.F2Form = null;
-				this.valueTextBox.Font = new global::System.Drawing.Font(global::Automation.Common.FontConfig.FontFamily, 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
+				this.valueTextBox.Font = new global::System.Drawing.Font(global::Automation.Util.FontConfig.FontFamily, 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
 				this.valueTextBox.ForeColor = global::System.Drawing.Color.Black;
 				this.valueTextBox.Location = new global::System.Drawing.Point(16, 39);
 				this.valueTextBox.Name = global::Protection.Runtime.GetString(72928);
@@ -153,7 +153,7 @@ namespace TALRETRA.EditorX.Controller
 				base.ClientSize = new global::System.Drawing.Size(272, 108);
 				base.Controls.Add(this.footerPanel);
 				base.Controls.Add(this.contentPanel);
-				this.Font = new global::System.Drawing.Font(global::Automation.Common.FontConfig.FontFamily, 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
+				this.Font = new global::System.Drawing.Font(global::Automation.Util.FontConfig.FontFamily, 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
 				this.Icon = (global::System.Drawing.Icon)componentResourceManager.GetObject(global::Protection.Runtime.GetString(72964));
 				this.KeyPreview = true;
 				this.MaximizeBox = false;

@@ -7,7 +7,6 @@ using TALRETRA.CustomControls;
 using Automation.Util;
 using TALRETRA.EditorX.Controller;
 using TALRETRA.EditorX.App;
-using Com.Torvezo.AATask.Editor.Controller;
 using Automation.Common;
 
 namespace TALRETRA.EditorX.App

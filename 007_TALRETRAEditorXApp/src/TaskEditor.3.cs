@@ -9,18 +9,11 @@ using System.Reflection;
 using Automation.Core;
 using Automation.Common;
 using Automation.Core.TaskModel;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.Shared;
-using Automation.Core.Security;
-using Automation.Core.Task;
-using Automation.Core.AARepository;
-using Automation.Core.Logger;
 using Automation.Common.UI.Forms;
-using Automation.Core.Utilities;
-using Automation.Theme.Utilities;
 using TALRETRA.CustomControls;
 using TALRETRA.EditorX.Controller;
-using Automation.SSO.UI;
 
 namespace TALRETRA.EditorX.App
 {	
@@ -42,7 +35,7 @@ namespace TALRETRA.EditorX.App
                 {
                     if (SwitchToTaskAlreadyOpen(filePath))
                     {
-                        panelLaunch.Hide();
+                        frmLoaderForm.Hide();
                         Application.DoEvents();
                         return true;
                     }
@@ -51,13 +44,13 @@ namespace TALRETRA.EditorX.App
                 Task task = null;
                 if (System.IO.File.Exists(filePath))
                 {
-                    task = new Task(filePath, TaskOpenModes.Normal);
+                    task = new Task(filePath, TaskOpenModes.Edit);
 					
-                    if (!string.IsNullOrEmpty(task.LastErrorMessage) && !task.LastErrorMessage.Equals(FormsHelper.GetLocalizedMessage(Constants.EMPTY_SCRIPT)))
+                    if (!string.IsNullOrEmpty(task.LastErrorMessage) && !task.LastErrorMessage.Equals(FormsHelper.GetLocalizedMessage(Automation.Core.Shared.Constants.EMPTY_SCRIPT)))
                     {
-                        panelLaunch.Hide();
+                        frmLoaderForm.Hide();
                         Application.DoEvents();
-                        if (task.LastErrorMessage.ToLower().StartsWith(Constants.VERSION_INCOMPATIBILITY))
+                        if (task.LastErrorMessage.ToLower().StartsWith(Automation.Core.Shared.Constants.VERSION_INCOMPATIBILITY))
                         {
                             MessageBox.Show(AppConstants.taskeditor_MsgboxVersion, AppConstants.title_MsgboxElveRo, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -70,10 +63,10 @@ namespace TALRETRA.EditorX.App
                         { this.Hide(); }
                         return false;
                     }
-                    if (task.IsPasswordRequired(PasswordOptions.TaskEdit))
+                    if (task.IsPasswordRequired(PasswordOptions.EditTime))
                     {
                         DialogResult dres = System.Windows.Forms.DialogResult.Cancel;
-                        panelLaunch.Hide();
+                        frmLoaderForm.Hide();
                         Application.DoEvents();
                         task = ShowLoginBox(filePath, task, out dres);
                         if (dres == System.Windows.Forms.DialogResult.OK)
@@ -91,7 +84,7 @@ namespace TALRETRA.EditorX.App
                             { this.Hide(); }
                             return false;
                         }
-                        panelLaunch.Show();
+                        frmLoaderForm.Show();
                         Application.DoEvents();
                     }
 
@@ -121,9 +114,9 @@ namespace TALRETRA.EditorX.App
                 Application.DoEvents();
 
                 currentTab.BackColor = Color.FromArgb(209, 167, 119);
-                currentTab.BeforeTabChanged += new TaskTab.TabChanged(tabs_BeforeTabChanged);
-                currentTab.OnTaskActivate += new TaskTab.TaskActivateDelegate(currentTab_OnTaskActivate);
-                currentTab.OnClosing += new TaskTab.ClosingDelegate(currentTab_OnClosing);
+                currentTab.BeforeTabChanged += new TaskTab.TabChanged(GetTaskViewerStatus);
+                currentTab.OnTaskActivate += new TaskTab.TaskActivateDelegate(ActivateTask);
+                currentTab.OnClosing += new TaskTab.ClosingDelegate(CloseTask);
                 currentTab.Visible = true;
                 currentTab.Index = TrapLoaderCtrl.Controls.Count;
                 TrapLoaderCtrl.Controls.Add(currentTab);
@@ -133,7 +126,7 @@ namespace TALRETRA.EditorX.App
 
                 if (System.IO.File.Exists(filePath))
                 {
-                    string tabFileName = GetTabFileName(System.IO.Path.GetFileName(filePath));
+                    string tabFileName = GetFormattedTaskName(System.IO.Path.GetFileName(filePath));
                     if (!string.IsNullOrEmpty(tabFileName))
                     {
                         currentTab.Text = tabFileName;
@@ -144,7 +137,7 @@ namespace TALRETRA.EditorX.App
 
                 else
                 {
-                    currentTab.Text = string.Format(AppConstants.editor_Taskname, GetTaskCount());
+                    currentTab.Text = string.Format(AppConstants.editor_Taskname, GetNewTaskNumber());
                     currentTab.Tag = currentTab.Text;
                     currentTab.TabToolTip = currentTab.Text;
                 }
@@ -173,7 +166,7 @@ namespace TALRETRA.EditorX.App
 				
             }
             catch (Exception ex) {
-                panelLaunch.Hide();
+                frmLoaderForm.Hide();
                 Log.Write(Log.Modules.Editor, Log.LogTypes.Error, ex);				
                 MessageBox.Show(ex.Message, ex.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -283,23 +276,23 @@ namespace TALRETRA.EditorX.App
             // Recorder Tab
             if (tabControlMain.Text.Equals(AppConstants.editor_Recording))
             {
-                editorControlsPanel.Enabled = flag;
+                editorPanel.Enabled = flag;
                 tabControlMain.Enabled = flag;
                 panelEditFunctions.Enabled = flag;
-                buttonUndo.Enabled = flag;
+                lnkUndo.Enabled = flag;
                 if (flag)
                 {
-                    buttonRedo.Enabled = !flag;
-                    buttonCopy.Enabled = !flag;
+                    lnkRedo.Enabled = !flag;
+                    lnkCopy.Enabled = !flag;
                 }
                 else
                 {
-                    buttonRedo.Enabled = flag;
-                    buttonCopy.Enabled = flag;
+                    lnkRedo.Enabled = flag;
+                    lnkCopy.Enabled = flag;
                 }
                 btnVariableTest.Enabled = flag;
                 panelAddCommand.Enabled = flag;
-                buttonFind.Enabled = flag;
+                find_variable.Enabled = flag;
                 buttonFindNext.Enabled = flag;
                 btnGoToLine.Enabled = flag;
                 btnSendFeedback.Enabled = flag;
@@ -310,21 +303,21 @@ namespace TALRETRA.EditorX.App
             }
             else
             {
-                editorControlsPanel.Enabled = flag;
+                editorPanel.Enabled = flag;
                 tabControlMain.Enabled = flag;
             }
 
             tabControl2.Enabled = flag;
-            buttonNew.Enabled = flag;
+            mnuNew.Enabled = flag;
             btnCtrl.Enabled = flag;
             
             if (TrapLoaderCtrl.ActiveTasklabel != null && TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved)
             {
-                buttonSave.Enabled = false; toolStripButtonSave.Enabled = false; saveAllTasksToolStripMenuItem.Enabled = false;
+                mnuSave.Enabled = false; toolStripButtonSave.Enabled = false; saveAllTasksToolStripMenuItem.Enabled = false;
             }
             else
             {
-                buttonSave.Enabled = flag;
+                mnuSave.Enabled = flag;
                 toolStripButtonSave.Enabled = flag;
                 saveAllTasksToolStripMenuItem.Enabled = flag;
             }
@@ -336,7 +329,7 @@ namespace TALRETRA.EditorX.App
             try
             {
                 ToggleRunMenu(false);
-                if (RunFromStep(index))
+                if (ExecuteRunStep(index))
                 {
                     ToggleRunMenu(true);
                 }
@@ -351,7 +344,7 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                EnableTaskEditMenus();
+                EnableTaskMenus(GetActiveTaskViewer() != null);
             }
             catch (Exception) { }
         }
@@ -411,8 +404,8 @@ namespace TALRETRA.EditorX.App
         /// </summary>
         public void taskViewer_OnEnableDisableVarWatch(bool toggle)
         {
-            enableVarwatch = toggle;
-            mnu_EnableVarWatch_Click(null, null);
+            blnVarWatchEnabled = toggle;
+            enableDisableWatchVar_Click(null, null);
 
         }
 		
@@ -552,7 +545,7 @@ namespace TALRETRA.EditorX.App
 		
         private void UpdateTaskEditMenus(object sender, EventArgs e)
         {
-            EnableTaskEditMenus();
+            EnableTaskMenus(GetActiveTaskViewer() != null);
         }
 		
         /// <summary>
@@ -575,21 +568,21 @@ namespace TALRETRA.EditorX.App
                     {
                         openFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     }
-                    openFileDialog1.Filter = String.Format(AppConstants.TASK_FILES, Routines.GetProductName(false), EnvironmentVariables.EXT_TASKFILE);
+                    openFileDialog1.Filter = String.Format(AppConstants.TASK_FILES, Routines.GetProductName(false), Automation.Common.EnvironmentVariables.EXT_TASKFILE);
                     openFileDialog1.Multiselect = true;
                     if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
                     {
                         try
                         {
                             Cursor = Cursors.WaitCursor;
-                            panelLaunch.Show();
+                            frmLoaderForm.Show();
                             Application.DoEvents();
                             foreach (string strFile in openFileDialog1.FileNames)
                             {
                                 if (!Routines.IsValidAAPath(strFile))
                                 {
-                                    panelLaunch.Hide();
-                                    string strfilePath = Routines.GetApplicationPath() + EnvironmentVariables.TASKS_FOLDER;
+                                    frmLoaderForm.Hide();
+                                    string strfilePath = Routines.GetApplicationPath() + Automation.Common.EnvironmentVariables.TASKS_FOLDER;
                                     MessageBox.Show(string.Format(AppConstants.msg_TaskNotFromApplicationPath, strfilePath), AppConstants.title_MsgboxElveRo, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     return;
                                 }
@@ -604,14 +597,14 @@ namespace TALRETRA.EditorX.App
                         }
                         finally
                         {
-                            panelLaunch.Hide();
+                            frmLoaderForm.Hide();
                             Cursor = Cursors.Default;
                         }
                     }
                 }
 			
             }
-            catch (Exception ex) { panelLaunch.Hide(); Log.Write(Log.Modules.Editor, Log.LogTypes.Error, ex); }
+            catch (Exception ex) { frmLoaderForm.Hide(); Log.Write(Log.Modules.Editor, Log.LogTypes.Error, ex); }
 			
         }
 		
@@ -643,7 +636,7 @@ namespace TALRETRA.EditorX.App
                         {
                             currentTab.TabActivate();
                             TrapLoaderCtrl.EnsureVisible(currentTab);
-                            saveTSMenuItem_Click(null, null);
+                            mnuSaveTask_Click(null, null);
                             Application.DoEvents();
                         }
                     }
@@ -700,7 +693,7 @@ namespace TALRETRA.EditorX.App
 		
         private void DoDragFromProject(System.Windows.Forms.TreeNode item, System.Windows.Forms.DragDropEffects eff)
         {
-            treeViewProject.DoDragDrop(item, eff);
+            tveTaskEdit.DoDragDrop(item, eff);
         }
 		
         private void treeview_CommandList_ItemDrag(object sender, ItemDragEventArgs e)
@@ -713,7 +706,7 @@ namespace TALRETRA.EditorX.App
                     {
                         this.tveTaskEdit.SelectedNode = (System.Windows.Forms.TreeNode)e.Item;
                     }
-                    Invoke(new MethodInvoker_DragDrop(DoDrag), new object[] { this.tveTaskEdit.SelectedNode, DragDropEffects.Move });
+                    Invoke(new TreeNodeDragDelegate(DoDrag), new object[] { this.tveTaskEdit.SelectedNode, DragDropEffects.Move });
                     if (NormalViewControl.frmitemDrag != null)
                         NormalViewControl.frmitemDrag.Visible = false;
                 }
@@ -759,12 +752,12 @@ namespace TALRETRA.EditorX.App
                 else
                 {
                     name = node.Name.Substring(4);
-                    while (!node.Name.StartsWith(Constants.TASK_COMMANDS))
+                    while (!node.Name.StartsWith(Automation.Core.Shared.Constants.TASK_COMMANDS))
                         node = node.Parent;
                     tag = node.Name.Substring(4);
                 }
 
-                if (tag.Equals(Constants.COMMANDS))
+                if (tag.Equals(Automation.Core.Shared.Constants.COMMANDS))
                 {
                     index = node.Text;
                 }

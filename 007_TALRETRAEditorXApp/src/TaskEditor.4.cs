@@ -154,8 +154,8 @@ namespace TALRETRA.EditorX.App
 					}
 					UnloadTaskView(false);
 					RefreshTaskList(true);
-					SelectTask(taskViewer.Task.FilePath);
-					string text2 = RemoveFileExtension(Path.GetFileName(taskViewer.Task.FilePath));
+					SwitchToTaskAlreadyOpen(taskViewer.Task.FilePath);
+					string text2 = GetFormattedTaskName(Path.GetFileName(taskViewer.Task.FilePath));
 					if (string.IsNullOrEmpty(text2))
 					{
 						return;
@@ -165,7 +165,7 @@ namespace TALRETRA.EditorX.App
 					TrapLoaderCtrl.ActiveTasklabel.TabToolTip = taskViewer.Task.FilePath;
 					taskViewer.IsSaved = true;
 					TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved = false;
-					RefreshEditorTitle();
+					TaskEditor_TextChanged();
 				}
 			}
 			catch (Exception ex)
@@ -276,7 +276,7 @@ namespace TALRETRA.EditorX.App
 						if (taskTab.IsTaskUnSaved && !flag)
 						{
 							flag = true;
-							ActivateEditor();
+							BringEditorToFront();
 						}
 						if (!taskTab.RaiseClosing())
 						{
@@ -295,7 +295,7 @@ namespace TALRETRA.EditorX.App
 
 		private void mnuCloseTask_Click(object sender, EventArgs e)
 		{
-			CloseTask_Click(null, null);
+			CloseTask(TrapLoaderCtrl.ActiveTasklabel);
 		}
 
 		private void taskViewControl_ControlsChanged(object sender, EventArgs e)
@@ -636,7 +636,7 @@ namespace TALRETRA.EditorX.App
 				base.BeginInvoke(navigateInvoker);
 				return;
 			case Message.Actions.TrackVariables:
-				TrackDebugVariables(message);
+				UpdateWatchVariables(message);
 				return;
 			case Message.Actions.View:
 			{

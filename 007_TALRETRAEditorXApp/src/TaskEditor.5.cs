@@ -35,7 +35,7 @@ namespace TALRETRA.EditorX.App
                     }
                 }
 
-                MethodInvoker d = new MethodInvoker(endfYiGS8I);
+                MethodInvoker d = new MethodInvoker(EnableDisableMainForm);
                 Invoke(d);
 
                 try
@@ -66,7 +66,7 @@ namespace TALRETRA.EditorX.App
                     Log.Write(Log.Modules.Editor, Log.LogTypes.Error, "Unable to close the tcp connection. ", string.Empty, ex);
                 }
 
-                MethodInvoker d1 = new MethodInvoker(eI2fne1xc5);
+                MethodInvoker d1 = new MethodInvoker(EnableMainForm);
                 Invoke(d1);
             }
             catch (Exception ex)
@@ -114,7 +114,7 @@ namespace TALRETRA.EditorX.App
         {
             try
             {
-                if (eCqjV2qVdU.Enabled)
+                if (btnDebugStepInto.Enabled)
                 {
                     DialogResult = MessageBox.Show("", AppConstants.ElveRoTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                     if (DialogResult == DialogResult.Yes)
@@ -212,7 +212,7 @@ namespace TALRETRA.EditorX.App
                     {
                         eBBfPouZBv = false;
                         e.Cancel = false;
-                        ehkfDHKAE7("LastOpenTasks.json");
+                        SaveOpenTasks("LastOpenTasks.json");
                     }
                     else
                     {
@@ -231,7 +231,7 @@ namespace TALRETRA.EditorX.App
                 MessageBox.Show(ex.Message, ex.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if (eEijDimRhV == true)
                 {
-                    ehkfDHKAE7("LastOpenTasks.json");
+                    SaveOpenTasks("LastOpenTasks.json");
                     e.Cancel = false;
                 }
             }
@@ -346,16 +346,16 @@ namespace TALRETRA.EditorX.App
             {
                 smartCaptureImage.Visible = true;
                 eeaBECHkJ2.Top = smartCaptureImage.Top + smartCaptureImage.Height + 5;
-                eb9RUBRSBK();
+                ReloadAdapterTreeView();
             }
             CustomControlCommon.TURN_ON_UNICODE_SUPPORT = Routines.IsUnicode;
-            eCqjV2qVdU.EnabledImage = Routines.GetImage("");
-            eCqjV2qVdU.DisabledImage = Routines.GetImage("");
-            eJSjdUISWF.DisabledImage = Routines.GetImage("");
-            eJSjdUISWF.EnabledImage = eJSjdUISWF.DisabledImage;
-            e7ijcFjaWL.DisabledImage = Routines.GetImage("");
-            e7ijcFjaWL.EnabledImage = Routines.GetImage("");
-            lblFormTitle.Text = Routines.GetProductTitle() + "";
+            btnDebugStepInto.EnabledImage = Routines.GetImage("");
+            btnDebugStepInto.DisabledImage = Routines.GetImage("");
+            btnContinue.DisabledImage = Routines.GetImage("");
+            btnContinue.EnabledImage = btnContinue.DisabledImage;
+            btnStop.DisabledImage = Routines.GetImage("");
+            btnStop.EnabledImage = Routines.GetImage("");
+            pnlMainBorder.Text = Routines.GetProductTitle() + "";
             SetEditorMode();
             if (_SelectToViewSnapInfoEnabled)
             {
@@ -373,12 +373,12 @@ namespace TALRETRA.EditorX.App
             {
                 DisableRecorder(false);
             }
-            edSBwH8igE.ButtonBackGroundImage = Routines.GetImage("");
+            btnRun.ButtonBackGroundImage = Routines.GetImage("");
             if (Routines.GetProductType() == Routines.ProductTypes.Enterprise)
             {
-                edSBwH8igE.BackColor = SystemColors.ActiveBorder;
+                btnRun.BackColor = SystemColors.ActiveBorder;
             }
-            edSBwH8igE.BringToFront();
+            btnRun.BringToFront();
             if (TALRETRA.EditorX.App.Shared.Routines.StartUpMode == TALRETRA.EditorX.App.Shared.Routines.StartUpModes.Normal)
             {
                 frmLoaderForm.Show();
@@ -449,7 +449,7 @@ namespace TALRETRA.EditorX.App
                         this.Opacity = 100d;
                         this.ShowInTaskbar = true;
                         this.Visible = true;
-                        ejJR1jCn8w(null, null);
+                        New_Click(null, null);
                         BringEditorToFront();
                     }
                     else if (command == "")
@@ -464,7 +464,7 @@ namespace TALRETRA.EditorX.App
                     }
                     else if (command == "")
                     {
-                        eZ6fJeQ14U();
+                        SaveAllTabbedTasks();
                     }
                 }
             }
@@ -711,7 +711,7 @@ namespace TALRETRA.EditorX.App
 
         private void ShowOpendTabs(object sender, EventArgs e)
         {
-            this.DebugContextMenuStrip1.Show(this, new Point( this.TrapLoaderCtrl.Left + this.TrapLoaderCtrl.Width + 90, edSBwH8igE.Top+100));
+            this.DebugContextMenuStrip1.Show(this, new Point( this.TrapLoaderCtrl.Left + this.TrapLoaderCtrl.Width + 90, btnRun.Top+100));
         }
 
         private void buildTabLayoutPanel(object sender, System.ComponentModel.CancelEventArgs e)

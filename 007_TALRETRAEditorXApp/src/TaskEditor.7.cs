@@ -12,9 +12,6 @@ using System.Timers;
 using Microsoft.Win32;
 using Timer = System.Windows.Forms.Timer;
 using System.Net.Mail;
-using Automation.Notification;
-using Automation.SSO.UI.BusinessLayer;
-using Automation.SSO.UI;
 using Automation.Theme;
 using System.Management;
 using DevExpress.Utils;
@@ -53,18 +50,18 @@ namespace TALRETRA.EditorX.App
 
     private void EnableEditorForm()
     {
-        stopsbtn.Enabled = true;
-        playbtn.Enabled = true;
+        btnStop.Enabled = true;
+        btnRun.Enabled = true;
 
-        editTaskToolStripMenuItem.Enabled = true;
+        mnuEdit.Enabled = true;
     }
 
     private void EnableTaskEditor()
     {
         BtnNewTask_Click(false);
-        if (debugPerformed && executingTaskId == GetTaskId(taskViewer.Task)) 
+        if (debugPerformed && executingTaskId == GetTaskId(_taskViewer.Task)) 
         {
-            debugTaskToolStripMenuItem.Enabled = true;
+            mnuDebug.Enabled = true;
         }
     }
 
@@ -77,9 +74,9 @@ namespace TALRETRA.EditorX.App
 
     private void EnableEditor()
     {
-        stopsbtn.Enabled = true;
-        playbtn.Enabled = true;
-        editTaskToolStripMenuItem.Enabled = true;
+        btnStop.Enabled = true;
+        btnRun.Enabled = true;
+        mnuEdit.Enabled = true;
     }
 
     private void CompleteExecution()
@@ -124,33 +121,33 @@ namespace TALRETRA.EditorX.App
                 if (tView.IsVisualize)
                 {
                     EnableDisableMainFormControls(false);
-                    stopsbtn.Enabled = false;
-                    playbtn.Enabled = false;
-                    editTaskToolStripMenuItem.Enabled = false;
+                    btnStop.Enabled = false;
+                    btnRun.Enabled = false;
+                    mnuEdit.Enabled = false;
                 }
                 else
                 {
                     EnableDisableMainFormControls(true);
-                    stopsbtn.Enabled = true;
-                    playbtn.Enabled = true;
-                    editTaskToolStripMenuItem.Enabled = true;
+                    btnStop.Enabled = true;
+                    btnRun.Enabled = true;
+                    mnuEdit.Enabled = true;
 
                     TrapLoaderCtrl.IsDebugStarted = false;
                     tView.NormalView.EnableDisableVarWatchAddRemove(true);
-                    debugTaskToolStripMenuItem.Enabled = true;
+                    mnuDebug.Enabled = true;
 
                 }
 
 
-                if (taskViewer.NormalView.BreakAddedButNotSaved)
+                if (_taskViewer.NormalView.BreakAddedButNotSaved)
                 {
                     if (!TrapLoaderCtrl.ActiveTasklabel.Text.EndsWith(" *"))
                     {
                         TrapLoaderCtrl.ActiveTasklabel.Text = TrapLoaderCtrl.ActiveTasklabel.Text + " *";
                     }
                     BtnNewTask_Click(true);
-                    SaveTask(false);
-                    taskViewer.NormalView.BreakAddedButNotSaved = false;
+                    SaveTask(TrapLoaderCtrl.ActiveTasklabel);
+                    _taskViewer.NormalView.BreakAddedButNotSaved = false;
                     TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved = true;
                     return;
                 }
@@ -172,21 +169,21 @@ namespace TALRETRA.EditorX.App
     {
         try
         {
-            btnDelTask.Enabled = false;
-            deleteBtn.Enabled = false;
+            lnkDelete.Enabled = false;
+            lnkDelete.Enabled = false;
 
             executingTaskId = -1;
 
             DefaultTreeViewAlignment();
 
-            if (taskViewer != null)
+            if (_taskViewer != null)
             {
-                taskViewer.EnableDisableNormalView(false);
+                _taskViewer.EnableDisableNormalView(false);
             }
 
             if (editTaskStatus)
             {
-                if (!newTaskBtn.Enabled)
+                if (!mnuNew.Enabled)
                 {
                     taskViewer_OnTaskUpdate(TaskActions.EditTask);
 
@@ -195,7 +192,7 @@ namespace TALRETRA.EditorX.App
             }
 
 
-            taskViewer.RefreshList();
+            _taskViewer.RefreshList();
 
 
         }

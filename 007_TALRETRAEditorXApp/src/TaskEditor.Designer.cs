@@ -1567,5 +1567,6 @@ namespace TALRETRA.EditorX.App
         private TALRETRA.CustomControls.AAPanel taskEditPanel;
         private TALRETRA.CustomControls.AACommandButton btnRemoveButton;
         private System.Windows.Forms.Panel topHeaderPanel;
+        private int editorPanelTabIndex;
     }
 }

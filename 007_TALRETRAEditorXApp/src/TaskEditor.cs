@@ -11,10 +11,15 @@ using ElveRo.Notification;
 using System.Collections.Generic;
 using System.Threading;
 using System.IO;
+using System.Linq;
 using Automation.Common;
+using Automation.Theme;
+using Automation.Core.TaskModel;
 
 using Automation.Common.Communication;
 using Log = Automation.Common.Log;
+using Message = Automation.Common.Communication.Message;
+using Task = Automation.Core.TaskModel.Task;
 using Routines = TALRETRA.EditorX.App.Shared.Routines;
 
 namespace TALRETRA.EditorX.App
@@ -107,7 +112,6 @@ namespace TALRETRA.EditorX.App
         private AAImageButton btnByFileBack;
         private AAImageButton btnByFileForward;
         private AALabel aaLabel2;
-        private AALabel lblFormTitle;
         private AALabel aaLabel1;
         private AAImageButton btnByFileClose;
         private AACommandButton btnNext;
@@ -160,6 +164,74 @@ namespace TALRETRA.EditorX.App
         private AALabel aaLabel10;
         private AALineControl aaLineControl2;
         private Panel adaptorSidePanel;
+        private Theme theme;
+        private List<string> _recentFiles = new List<string>();
+        private string initDirectory;
+        private string strMyTaskText = "MyTask";
+        private bool isEscButtonPressed;
+        private bool isStandAlone = true;
+        private bool debugPerformed;
+        private bool editTaskStatus;
+        private bool blnVarWatchEnabled;
+        private bool enableSnapimage;
+        private int executingTaskId = -1;
+        private Point pos;
+        private ToolTip myToolTip;
+        // Debug state of the player session (names of the obfuscated build)
+        private int eW2fCKUKLQ;
+        private int eXtfKBYd5o;
+        private string eLCfrT28XJ = string.Empty;
+        private string evLf1kiIF5;
+        private bool eBBfPouZBv;
+        private bool eEijDimRhV;
+        private bool edqftmYTy4;
+        private bool eNkfASQ0AV;
+        private bool eOdfz8sEh7;
+        private bool eNrfGqlysR;
+        private bool eHqf9Dmwpt;
+        private bool enbfvjFktJ;
+        private bool eSZfZTl9Wc;
+        private bool e6ifTL16G9;
+        // Controls of the other layouts that the one built by InitializeComponent does not hold
+        private Control eeGjGxb6gr;
+        private Control ehDjCwDoan;
+        private Control eepjL4kH3U;
+        private Control e8pjfkpo18;
+        private Control e0OjuZu4CJ;
+        private Control eeaBECHkJ2;
+        private Control encBLyOUAZ;
+        private Control efUjnZdex6;
+        private Control efJjiJWCKs;
+        private Control aaLblOR;
+        private Control btnCtrl;
+        private Control btnGoToLine;
+        private Control btnHelp;
+        private Control btnInfo;
+        private Control btnSendFeedback;
+        private Control btnVariableTest;
+        private Control btnWhatsNew;
+        private Control buttonFindNext;
+        private Control panelAddCommand;
+        private Control panelEditFunctions;
+        private Control tabControlMain;
+        private Control tabControl2;
+        private Control tabControl3;
+        private Control taskTreeTabControl;
+        private Control splitEditorTab;
+        private PictureBox pictureBox1;
+        private PictureBox pbOutputWindow;
+        private AARadioButton tabControl1;
+        private AACommandButton e8KjMKQov2;
+        private ContextMenuStrip objcontextTab;
+        private ToolStripMenuItem enableDisableWatchVar;
+        private ToolStripItem eCJBgCS1Bh;
+        private ToolStripItem eImjx3QA6k;
+        private ToolStripItem es5jJOQcpQ;
+        private ToolStripItem e2yBxR03Pt;
+        private ToolStripItem esiBJ6C9Ix;
+        private ToolStripItem e6mB0xCyRA;
+        private ToolStripItem saveAllTasksToolStripMenuItem;
+        private ToolStripItem toolStripButtonSave;
         #endregion " DECLARATIONS "
 
         /// <summary>
@@ -170,6 +242,306 @@ namespace TALRETRA.EditorX.App
             frmLoaderForm = loadingForm;
             InitializeComponent();
         }
+
+        #region Pieces the editor's other parts call
+
+        private delegate void CommandSelectionHandler();
+        private delegate void TaskSelectionHandler();
+        private delegate string[] VariableNamesHandler();
+        private delegate void AddActnTreeItemtoEditor(TreeNode node, DragDropEffects effects);
+
+        /// <summary>
+        /// The task viewer of the active tab: the editor's one viewer shows the task of the tab
+        /// activated last; there is none while no tab is open.
+        /// </summary>
+        private TaskViewer GetActiveTaskViewer()
+        {
+            return TrapLoaderCtrl.Controls.Count > 0 ? _taskViewer : null;
+        }
+
+        private void ApplyTheme()
+        {
+            if (null == theme)
+            {
+                theme = new Theme();
+                theme.LoadFile("default.xml");
+            }
+            IThemeManager manager = new ThemeManager();
+            manager.SetTheme(theme);
+            manager.ApplyTheme(this);
+        }
+
+        /// <summary>Save menu follows unsaved changes.</summary>
+        private void ToggleControls(bool unsaved)
+        {
+            mnuSave.Enabled = unsaved;
+        }
+
+        /// <summary>Debug and run follow a saved task.</summary>
+        private void ToggleRunMenu(bool enabled)
+        {
+            mnuDebug.Enabled = enabled;
+            btnRun.ButtonEnabled = enabled;
+        }
+
+        private void ToggleDebugPane(bool show)
+        {
+            foreach (Control control in new Control[] { btnDebugStepOver, btnDebugStepInto, btnContinue, btnStop, btnDebugStop, btnDebugPause, btnDebugResume })
+            {
+                control.Visible = show;
+            }
+        }
+
+        private void mnu_EnableSnapImage_Click(object sender, EventArgs e)
+        {
+            _taskViewer.IsVisualize = enableSnapimage;
+        }
+
+        /// <summary>Asks the password of a protected task and opens it with it.</summary>
+        private Task ShowLoginBox(string filePath, Task task, out DialogResult result)
+        {
+            using (Form prompt = new Form())
+            {
+                TextBox password = new TextBox();
+                password.UseSystemPasswordChar = true;
+                password.SetBounds(10, 10, 260, 20);
+                Button ok = new Button();
+                ok.Text = "OK";
+                ok.DialogResult = DialogResult.OK;
+                ok.SetBounds(195, 40, 75, 25);
+                prompt.Text = Path.GetFileName(filePath);
+                prompt.ClientSize = new Size(280, 75);
+                prompt.Controls.Add(password);
+                prompt.Controls.Add(ok);
+                prompt.AcceptButton = ok;
+                prompt.StartPosition = FormStartPosition.CenterParent;
+                result = prompt.ShowDialog(this);
+                if (result != DialogResult.OK)
+                {
+                    return task;
+                }
+                task.Close();
+                return new Task(filePath, password.Text);
+            }
+        }
+
+        /// <summary>Shows what the saved task's commands still lack.</summary>
+        private bool ShowOutput()
+        {
+            TaskViewer taskViewer = GetActiveTaskViewer();
+            if (taskViewer == null || taskViewer.Task == null)
+            {
+                return false;
+            }
+            string output = taskViewer.Task.ValidateCommands();
+            if (!string.IsNullOrEmpty(output))
+            {
+                MessageBox.Show(output, AppConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            return true;
+        }
+
+        private void OpenFromLink(string filePath)
+        {
+            AddItemToFileList(filePath);
+            InitializeRecentFiles();
+        }
+
+        private void AddItemToFileList(string filePath)
+        {
+            _recentFiles.Remove(filePath);
+            _recentFiles.Insert(0, filePath);
+        }
+
+        /// <summary>Fills File > Recent Tasks; a click opens the task again.</summary>
+        private void InitializeRecentFiles()
+        {
+            mnuRecentTasks.DropDownItems.Clear();
+            foreach (string filePath in _recentFiles)
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem(filePath);
+                item.Click += delegate { createNewTask(Path.GetFileNameWithoutExtension(filePath), false, filePath); };
+                mnuRecentTasks.DropDownItems.Add(item);
+            }
+        }
+
+        /// <summary>Writes the open tasks' files, as a JSON list, to the given file in the application folder.</summary>
+        private void SaveOpenTasks(string fileName)
+        {
+            string[] files = TrapLoaderCtrl.Controls.OfType<TaskTab>().Where(t => t.Task != null && !string.IsNullOrEmpty(t.Task.FilePath))
+                .Select(t => "\"" + t.Task.FilePath.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"").ToArray();
+            File.WriteAllText(Path.Combine(Automation.Common.Routines.GetApplicationPath(), fileName), "[" + string.Join(",", files) + "]");
+        }
+
+        private void UnloadTaskView(bool unload)
+        {
+            if (unload)
+            {
+                _taskViewer.ResetTaskViewer();
+            }
+        }
+
+        private void RefreshTaskList(bool refresh)
+        {
+            if (refresh)
+            {
+                _taskViewer.RefreshList();
+            }
+        }
+
+        private void RefreshTaskTree()
+        {
+            _taskViewer.RefreshList();
+        }
+
+        private void DefaultTreeViewAlignment()
+        {
+            tveTaskEdit.CollapseAll();
+        }
+
+        private void EnableDisableMainFormControls(bool enabled)
+        {
+            MainMenu.Enabled = enabled;
+            explorerPanel.Enabled = enabled;
+        }
+
+        private void BtnNewTask_Click(bool enabled)
+        {
+            mnuNew.Enabled = enabled;
+        }
+
+        private int GetTaskId(Task task)
+        {
+            foreach (TaskTab tab in TrapLoaderCtrl.Controls)
+            {
+                if (tab.Task == task)
+                {
+                    return tab.Index;
+                }
+            }
+            return -1;
+        }
+
+        private bool ShouldCloseEditor()
+        {
+            return TrapLoaderCtrl.Controls.Count == 0;
+        }
+
+        private void CloseEditor()
+        {
+            Close();
+        }
+
+        private void RestoreEditor()
+        {
+            BringEditorToFront();
+        }
+
+        private void DisposeActiveReferences(Task task)
+        {
+            _taskViewer.EmptyVisualizeView();
+        }
+
+        private void AddActiontotask(TreeNode node, DragDropEffects effects)
+        {
+            AddCommand(node);
+        }
+
+        private void AddAdapterToTask(TreeNode node)
+        {
+            AddCommand(node);
+        }
+
+        private void BuildWatch()
+        {
+            _taskViewer.EnableDisableVarWatch(blnVarWatchEnabled);
+        }
+
+        private void AttachIconInActiveToolTip(TreeView tree)
+        {
+            _iconInActiveToolTip = new ToolTip();
+            _iconInActiveToolTip.SetToolTip(tree, tree.Nodes.Count > 0 ? tree.Nodes[0].Text : string.Empty);
+        }
+
+        /// <summary>True when the editor is hosted in another window.</summary>
+        private bool CheckHeader()
+        {
+            return MdiParent != null;
+        }
+
+        // Connections, favourites, the call stack and notifications have no store in this build;
+        // the editor starts with none of them.
+        private void LoadConnectionData() { }
+        private void CheckIfConnectionsConfigured() { }
+        private void LoadUpToDateFavouriteList() { }
+        private void AttachFavouriteHandlers() { }
+        private void BuildCallstack() { }
+        private void AddNotificationEventHandlers() { }
+
+        #region Debug session
+
+        private void EndDebugSession()
+        {
+            _DisplaySnapPointTreeView = false;
+            TrapLoaderCtrl.IsDebugStarted = false;
+            _taskViewer.NormalView.IsDebugStarted = false;
+            if (_eventTracker != null)
+            {
+                _eventTracker.Stop();
+                _eventTracker = null;
+            }
+        }
+
+        private void ResetDebugState()
+        {
+            EndDebugSession();
+            _taskViewer.RefreshList();
+        }
+
+        private void OnDebugDone()
+        {
+            ResetDebugState();
+        }
+
+        private void OnNavigateCommand()
+        {
+            _taskViewer.RefreshDebugLine(eW2fCKUKLQ);
+        }
+
+        private void OnDebugClientConnected()
+        {
+            TrapLoaderCtrl.IsDebugStarted = true;
+            _taskViewer.NormalView.IsDebugStarted = true;
+        }
+
+        private void HandleSnapPointDebug()
+        {
+            _SnapPointToggled = true;
+            _taskViewer.EnableDisableDebug(true);
+        }
+
+        /// <summary>Sends a step action to the player of the debug session.</summary>
+        private void EditXActionId(string actionId, bool execute, string parameter)
+        {
+            if (_eventTracker == null || !_eventTracker.IsConnected || !execute)
+            {
+                return;
+            }
+            Message message = new Message();
+            message.ActionName = Message.Actions.SingleStep;
+            message.Parameters["ActionId"] = actionId;
+            message.Parameters["Parameter"] = parameter;
+            _eventTracker.SendMessage(message);
+        }
+
+        private string[] GetVariableNames()
+        {
+            return _taskViewer.Task.Variables.Select(v => v.Name).ToArray();
+        }
+
+        #endregion
+
+        #endregion
 
         #region Handlers wired by InitializeComponent
 
@@ -277,7 +649,7 @@ namespace TALRETRA.EditorX.App
                                 Application.DoEvents();
                                 string strTaskName = (Path.GetFileNameWithoutExtension(strFilePath));
                                 Opacity = 100;
-                                if (EditTask(strTaskName, false, strFilePath))
+                                if (createNewTask(strTaskName, false, strFilePath))
                                 {
                                     OpenFromLink(strFilePath);
 
@@ -298,7 +670,7 @@ namespace TALRETRA.EditorX.App
                 Application.DoEvents();
                 if (Routines.StartUpMode != Routines.StartUpModes.SilentStartUp)
                 {                        
-                    EditTask(strMyTaskText + _taskCounter, true, string.Empty);
+                    createNewTask(strMyTaskText + _taskCounter, true, string.Empty);
                 }
                 if (!Routines.StartUpMode.Equals(Routines.StartUpModes.SilentStartUp))
                 {

@@ -27,18 +27,18 @@ static void Main(){
 	if (args.Length.Equals(1))
 	{		
 		args = new string[2];
-		args[1] = StringTable.Get(7600);
+		args[1] = CommonTypes.StringTable.Get(7600);
 	}
 
 	Routines.StartUpMode = Routines.StartUpModes.Normal;
 	
 	if (args != null && args.Length > 1)
 	{
-		if (args[1] == StringTable.Get(7612))
+		if (args[1] == CommonTypes.StringTable.Get(7612))
 		{
 			Routines.StartUpMode = Routines.StartUpModes.SilentStartUp;
 		}
-		else if (args[1].ToLower().Equals(StringTable.Get(7630)) || args[1].ToLower().Equals(StringTable.Get(7646)))
+		else if (args[1].ToLower().Equals(CommonTypes.StringTable.Get(7630)) || args[1].ToLower().Equals(CommonTypes.StringTable.Get(7646)))
 		{
 			Routines.StartUpMode = Routines.StartUpModes.CloseRequest;
 		}
@@ -78,7 +78,7 @@ static void Main(){
 	if (SingleInstanceApplication.AlreadyExists)
 	{
 		//Process different Requests.
-		if (args.Length >= 1 || args[1] == StringTable.Get(7660))
+		if (args.Length >= 1 || args[1] == CommonTypes.StringTable.Get(7660))
 		{
 			objSplashScreen.Hide();			
 
@@ -142,14 +142,14 @@ static void Main(){
 			{
 				objSplashScreen.Hide();			
 				Application.DoEvents();
-				MessageBox.Show(StringTable.Get(7672), Automation.Common.Routines.GetProductTitle(),
+				MessageBox.Show(CommonTypes.StringTable.Get(7672), Automation.Common.Routines.GetProductTitle(),
 					MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;
 			}
 
 			if (Automation.Common.Routines.GetProductType() != Automation.Common.Routines.ProductTypes.Studio && !Automation.Common.Routines.IsIPEnabled && !IsCommunityEditor() && Routines.StartUpMode.Equals(Routines.StartUpModes.Normal))
 			{
-				MessageBox.Show(StringTable.Get(7846), Automation.Common.Routines.GetProductTitle(),
+				MessageBox.Show(CommonTypes.StringTable.Get(7846), Automation.Common.Routines.GetProductTitle(),
 					MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return false;
 			}
@@ -161,7 +161,7 @@ static void Main(){
 		{
 			try
 			{
-				String sFilePath = System.IO.Path.Combine(Automation.Common.Routines.GetApplicationPath(), StringTable.Get(7952));
+				String sFilePath = System.IO.Path.Combine(Automation.Common.Routines.GetApplicationPath(), CommonTypes.StringTable.Get(7952));
 
 				if(System.IO.File.Exists(sFilePath))
 				{
@@ -169,7 +169,7 @@ static void Main(){
 					System.Threading.Mutex mMutex = null;
 					try
 					{
-						mMutex = new System.Threading.Mutex(false, StringTable.Get(8002)); 
+						mMutex = new System.Threading.Mutex(false, CommonTypes.StringTable.Get(8002)); 
 						mMutex.WaitOne(5000);
 
 						oFileStream = new System.IO.FileStream(sFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
@@ -183,7 +183,7 @@ static void Main(){
 							XmlDocument xdoc = new XmlDocument();
 							xdoc.XmlResolver = null;
 							xdoc.Load(oCrptStrm);
-							XmlNode oXMLNode = xdoc.SelectSingleNode(StringTable.Get(8058));
+							XmlNode oXMLNode = xdoc.SelectSingleNode(CommonTypes.StringTable.Get(8058));
 							if (oXMLNode != null)
 							{
 								bool bParsedValue = false;
@@ -194,7 +194,7 @@ static void Main(){
 					}
 					catch(Exception oException)
 					{	
-						Automation.Common.Log.Write(Automation.Common.Log.Modules.Main,Automation.Common.Log.LogTypes.ERROR,String.Empty, StringTable.Get(8138), oException);	
+						Automation.Common.Log.Write(Automation.Common.Log.Modules.Main,Automation.Common.Log.LogTypes.ERROR,String.Empty, CommonTypes.StringTable.Get(8138), oException);	
 					}
 					finally
 					{
@@ -228,7 +228,7 @@ static void Main(){
 			if(Automation.Common.Routines.IsMaxCountReached(Automation.Common.Configuration.ProductComponents.TaskEditor, true))
 			{
 				//show the dialog box
-				LicenseValidationDialog oDialog = new LicenseValidationDialog(StringTable.Get(8196));
+				LicenseValidationDialog oDialog = new LicenseValidationDialog(CommonTypes.StringTable.Get(8196));
 					
 				oDialog.ShowDialog();
 
