@@ -102,7 +102,7 @@ namespace TALRETRA.Main
                     _taskFileContent.SaveFile(_taskFilePath);
                     _taskFileContent.AssignClonedCopy(_taskFileContent);
                     WritePropertiesToLog(gp_Properties_Log);
-                    CheckSaveState();
+                    NotifyTaskPath();
                 }
             }
             catch { }
@@ -129,8 +129,8 @@ namespace TALRETRA.Main
             {
                 this.logoPictureBox.BackgroundImage = Global.GetImage("General_focus_arrow.png");
             }
-            general_panel.Visible = true;
-            general_panel.BringToFront();
+            generalPanel.Visible = true;
+            generalPanel.BringToFront();
 
             this.generalTabPanel.Visible = true;
             this.generalTabPanel.BringToFront();
@@ -325,7 +325,7 @@ namespace TALRETRA.Main
                     this._taskFileContent.SaveFile(this._taskFilePath);
                     this._taskFileContent.AssignClonedCopy(this._taskFileContent);
                     this.WritePropertiesToLog(gp_Properties_Log);
-                    CheckSaveState();
+                    NotifyTaskPath();
                     this.loadrepeatTab();
                 }
             }
@@ -429,7 +429,7 @@ namespace TALRETRA.Main
                     this._taskFileContent.SaveFile(this._taskFilePath);
                     this._taskFileContent.AssignClonedCopy(this._taskFileContent);
                     this.WritePropertiesToLog(gp_Properties_Log);
-                    CheckSaveState();
+                    NotifyTaskPath();
                 }
 
             }
@@ -445,7 +445,7 @@ namespace TALRETRA.Main
                 switch (this._taskFileContent.TaskRunMode)
                 {
                     case 0:
-                        this.UserAnchor.Checked = true;
+                        this.radioOption7.Checked = true;
                         break;
                     case 1:
                         this.radioOption6.Checked = true;
@@ -508,7 +508,7 @@ namespace TALRETRA.Main
                     this._taskFileContent.SaveFile(this._taskFilePath);
                     this._taskFileContent.AssignClonedCopy(this._taskFileContent);
                     this.WritePropertiesToLog(gp_Properties_Log);
-                    CheckSaveState();
+                    NotifyTaskPath();
                 }
             }
             catch { }

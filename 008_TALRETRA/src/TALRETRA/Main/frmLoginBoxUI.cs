@@ -6,7 +6,6 @@ using TALRETRA.CustomControls;
 
 using Automation.Core.TaskModel;
 using Automation.Common;
-using Automation.DataAnalytics;
 using System.Timers;
 using System.Net.Sockets;
 using System.Runtime;
@@ -45,7 +44,7 @@ namespace TALRETRA.Main
             set { m_FilePath = value; }
         }
 
-        public frmLoginBoxUI(Automation.Core.TaskModel.Task task,bool isServer)
+        public frmLoginBoxUI(Automation.Core.TaskModel.Task task, bool isServer = false)
         {
             try
             {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Automation.Core.BaseObjects;
 using System.ComponentModel;
 using TaskFileStorage;
@@ -236,17 +236,19 @@ namespace Automation.Core.TaskModel.CommandModel.ParameterModel
             System.Xml.XmlNode node = engine.CreateElement(TaskNodes.PAR.ToString());
             try
             {
-                engine.AddAttribute(node, "name", Name);
-                engine.AddAttribute(node, "type", BaseValue.Type.ToString());
+                engine.AddAttribute(node, "NAM", Name);
+                engine.AddAttribute(node, "TYP", BaseValue.Type.ToString());
                 switch (_base_value.Type)
                 {
                     case Automation.Core.Shared.Enums.BaseObjectsTypes.List:
                         engine.AddAttribute(node, "classType", "eLiPVAB");
+                        engine.AddAttribute(node, "ENCODE", "true");
                         ejKGYE9oldRMBCNEOt.StringListObject list = (ejKGYE9oldRMBCNEOt.StringListObject)this.BaseValue;
                         list.WriteXml(engine, node);
                         break;
                     case Automation.Core.Shared.Enums.BaseObjectsTypes.Array:
                         engine.AddAttribute(node, "classType", "Array.ekVMyUI");
+                        engine.AddAttribute(node, "ENCODE", "true");
                         Automation.Core.Arrays.ArrayObject array = (Automation.Core.Arrays.ArrayObject)this.BaseValue;
                         array.WriteToXml(engine, node);
                         break;
@@ -263,7 +265,7 @@ namespace Automation.Core.TaskModel.CommandModel.ParameterModel
                         floatInstance.SaveToXml(engine, node);
                         break;
                     case Automation.Core.Shared.Enums.BaseObjectsTypes.Image:
-                        ebkuuXpLBANTK4d5GA.ImageObject image = (ebkuuXpLBANTK4d5GA.ImageObject)this.BaseValue;
+                        ImageValues.ImageObject image = (ImageValues.ImageObject)this.BaseValue;
                         image.SaveToXml(engine, node);
                         break;
                     case Automation.Core.Shared.Enums.BaseObjectsTypes.Integer:
