@@ -13,12 +13,12 @@ using Automation.EventWatcher.App.Global;
 using System.Management;
 using Automation.EventWatcherLibrary;
 using Messages;
-using App = Automation.EventWatcher.App;
 
 
 
 namespace PerformanceMonitoring
 {    
+    using App = Automation.EventWatcher.App;
     class PerformanceWatcher : Event
     {
         bool m_Log = true;
