@@ -14,6 +14,28 @@ namespace TALRETRA.CustomControls
             set { isUnicodeSupportOn = value; }
         }
 
+        /// <summary>Background of the nodes that are not selected.</summary>
+        public Color NodeBackColor { get; set; }
+
+        /// <summary>Background of the selected node.</summary>
+        public Color NodeSelectionColor { get; set; }
+
+        protected override void OnAfterSelect(TreeViewEventArgs e)
+        {
+            if (previousNode != null && !NodeBackColor.IsEmpty)
+            {
+                previousNode.BackColor = NodeBackColor;
+            }
+            if (e.Node != null && !NodeSelectionColor.IsEmpty)
+            {
+                e.Node.BackColor = NodeSelectionColor;
+            }
+            previousNode = e.Node;
+            base.OnAfterSelect(e);
+        }
+
+        private TreeNode previousNode;
+
         protected override void OnCreateControl()
         {
             base.OnCreateControl();

@@ -97,5 +97,13 @@ namespace Automation.Core.Shared
         public const string xml_element_total_mouse_clicks = "TotalMouseClicks";
         public const string xml_element_total_objects = "TotalObjects";
         public const string xml_element_total_virtual_users = "TotalVirtualUsers";
+
+        // Names the task editor and its add-variable dialog read
+        public const string EMPTY_SCRIPT = "EMPTY_SCRIPT";
+        public const string VERSION_INCOMPATIBILITY = "version incompatibility";
+        public const string TASK_COMMANDS = "TaskCommands";
+        public const string COMMANDS = "Commands";
+        /// <summary>Set when the editor runs in a remote-desktop (RDC) session, where variables are not validated.</summary>
+        public static bool IS_RDC_MODE = false;
     }
 }
