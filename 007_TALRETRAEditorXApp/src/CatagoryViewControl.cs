@@ -7,6 +7,7 @@ using TALRETRA.CustomControls;
 using Automation.Util;
 using TALRETRA.EditorX.Controller;
 using TALRETRA.EditorX.App;
+using TALRETRA.Main;
 using Automation.Common;
 
 namespace TALRETRA.EditorX.App
@@ -37,7 +38,7 @@ namespace TALRETRA.EditorX.App
                 this.cmdCategoryTitle.BackgroundImage = Routines.GetImage(ConstAppFolders.IMG + "\\" + "headBack.jpg");
 
 
-            this.cmdCategoryTitle.Image = Global.GetImage(ConstAppFolders.IMG + "//" + ConstAppFolders.DOWNARROW);
+            this.cmdCategoryTitle.Image = Routines.GetImage(ConstAppFolders.IMG + "//" + ConstAppFolders.DOWNARROW);
         }
 
         public int SetLength
@@ -61,13 +62,13 @@ namespace TALRETRA.EditorX.App
             if (check)
             {
                 this.treeCatagoryView.Visible = false;
-                this.cmdCategoryTitle.Image = Global.GetImage(ConstAppFolders.IMG + "//" + ConstAppFolders.RIGHTARROW);
+                this.cmdCategoryTitle.Image = Routines.GetImage(ConstAppFolders.IMG + "//" + ConstAppFolders.RIGHTARROW);
                 check = false;
             }
             else
             {
                 this.treeCatagoryView.Visible = true;
-                this.cmdCategoryTitle.Image = Global.GetImage(ConstAppFolders.IMG + "//" + ConstAppFolders.DOWNARROW);
+                this.cmdCategoryTitle.Image = Routines.GetImage(ConstAppFolders.IMG + "//" + ConstAppFolders.DOWNARROW);
                 check = true;
 
             }

@@ -5,13 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using TALRETRA.CustomControls;
 using Automation.Util;
-using Automation.SSO.UI;
 using Automation.Common;
 using Automation.Theme;
 using TALRETRA.EditorX.Controller;
 using System.Web.Services;
 using Automation.Common.Configuration;
-using Automation.Notification;
 using System.Management;
 
 namespace TALRETRA.EditorX.App

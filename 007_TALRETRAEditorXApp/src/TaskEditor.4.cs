@@ -14,13 +14,9 @@ using AA.Resources.Properties;
 using Automation.Common;
 using Automation.Common.Communication;
 using Automation.Common.Player;
-using Automation.Common.Util;
-using Automation.Core.ImageHook;
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
 using Automation.Core.TaskModel.CommandModel.ParameterModel;
-using Automation.SSO.UI;
-using Automation.Theme.CustomControls;
 using Message = Automation.Common.Communication.Message;
 
 namespace TALRETRA.EditorX.App
@@ -453,7 +449,7 @@ namespace TALRETRA.EditorX.App
 				{
 					Thread.Sleep(300);
 					evLf1kiIF5 = taskViewer.Task.FilePath;
-					CommonMethods.Start(taskViewer.Task.FilePath, _SelectToViewSnapInfoEnabled, runFromStep, eW2fCKUKLQ);
+					CommonMethods.Start(taskViewer.Task.FilePath, CommonMethods.PlayerSource.Application, "debug=" + _SelectToViewSnapInfoEnabled + ";runFromStep=" + runFromStep + ";index=" + eW2fCKUKLQ);
 					efJjiJWCKs.Enabled = true;
 					Thread.Sleep(300);
 				}

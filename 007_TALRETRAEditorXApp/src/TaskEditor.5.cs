@@ -12,6 +12,7 @@ using Automation.Util.Configuration;
 using TALRETRA.CustomControls;
 using TALRETRA.EditorX.App.Shared;
 using TALRETRA.EditorX.Controller;
+using TALRETRA.Main;
 using Routines = Automation.Common.Routines;
 using Message = Automation.Common.Communication.Message;
 
@@ -392,7 +393,7 @@ namespace TALRETRA.EditorX.App
 
         private void LoadCommandButtonImage()
         {
-            e8KjMKQov2.ButtonBackGroundImage = e8KjMKQov2.ButtonDisableImage = CommonMethods.GetImage("");
+            e8KjMKQov2.ButtonBackGroundImage = e8KjMKQov2.ButtonDisableImage = Routines.GetImage("");
         }
 
         private void SetChatButtonVisibility()

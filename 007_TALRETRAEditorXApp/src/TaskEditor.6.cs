@@ -8,12 +8,9 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Automation.Core.TaskModel;
-using Automation.Core.DropTargetTreeview;
 using Automation.Common;
 using Automation.Common.Configuration;
 using Automation.Theme;
-using Automation.CR.Controllers;
-using Automation.Controller;
 
 using TALRETRA.Main;
 using TALRETRA.CustomControls;
@@ -186,7 +183,7 @@ namespace TALRETRA.EditorX.App
                         if (TrapLoaderCtrl.ActiveTasklabel.Text.Contains("Untitled"))
                         {
                             title = AppConstants.ElveRoTitle + " - " + TrapLoaderCtrl.ActiveTasklabel.Task.FilePath.Replace(Path.GetExtension(TrapLoaderCtrl.ActiveTasklabel.Task.FilePath), "(" + Path.GetExtension(TrapLoaderCtrl.ActiveTasklabel.Task.FilePath)) + "]";
-                            title = title.Replace(Routines.GetApplicationPath() + "\\" + Configuration.DefaultRelativeFolderPath.TaskCreated + "\\", "");
+                            title = title.Replace(Routines.GetApplicationPath() + "\\" + DefaultRelativeFolderPath.TaskCreated + "\\", "");
                         }
                         else
                         {

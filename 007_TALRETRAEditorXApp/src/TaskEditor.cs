@@ -199,7 +199,7 @@ namespace TALRETRA.EditorX.App
         private Control e8pjfkpo18;
         private Control e0OjuZu4CJ;
         private Control eeaBECHkJ2;
-        private Control encBLyOUAZ;
+        private PictureBox encBLyOUAZ;
         private Control efUjnZdex6;
         private Control efJjiJWCKs;
         private Control aaLblOR;
@@ -440,6 +440,11 @@ namespace TALRETRA.EditorX.App
         private void DisposeActiveReferences(Task task)
         {
             _taskViewer.EmptyVisualizeView();
+        }
+
+        private void OnDoubleClickCatagoryView(TreeNode node)
+        {
+            AddCommand(node);
         }
 
         private void AddActiontotask(TreeNode node, DragDropEffects effects)

@@ -5,7 +5,6 @@ using Automation.Common;
 using System.Threading;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using ElveRo.DataAnalytics.Recorders;
 
 namespace TALRETRA.Main
 {

@@ -9,5 +9,11 @@ namespace Automation.Util.Configuration
         public static bool IsDataAnalyticsEnabled { get; set; }
         public static bool IsCloudDashboardDataAnalyticsEnabled { get; set; }
         public static bool IsChatEnabledForProduct { get; set; }
+        public static bool IsSSOEnabled { get; set; }
+
+        public static bool IsChatEnabled()
+        {
+            return IsChatEnabledForProduct;
+        }
     }
 }

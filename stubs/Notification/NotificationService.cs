@@ -1,0 +1,63 @@
+// Stand-in for the ElveRo notification service client. The notifier program (in the product's CommonBin
+// folder) is not part of this build; Notify writes each notification as one line of the notifications
+// file in that folder, where a notifier would pick it up.
+using System;
+using System.IO;
+
+namespace ElveRo.Notification
+{
+    public interface INotificationService
+    {
+        void Notify(NotificationDetail detail);
+    }
+
+    public enum NotificationStatus { Active, Inactive }
+
+    public enum NotificationType { TrialDetail, Information }
+
+    public enum NotificationProductType { Unknown, Studio, Enterprise, PA, EE }
+
+    public class TrialNotificationDetail
+    {
+        public string RunLeft { get; set; }
+        public string SaveLeft { get; set; }
+    }
+
+    public class NotificationDetail
+    {
+        public string Summary { get; set; }
+        public string Status { get; set; }
+        public string Type { get; set; }
+        public string ProductType { get; set; }
+        public TrialNotificationDetail TrialDetails { get; set; }
+    }
+
+    public static class NotificationServiceUtil
+    {
+        public static NotificationProductType GetProductType(string productType)
+        {
+            NotificationProductType type;
+            return Enum.TryParse(productType, true, out type) ? type : NotificationProductType.Unknown;
+        }
+    }
+
+    public class NotificationService : INotificationService
+    {
+        private readonly string _folder;
+        private readonly NotificationProductType _productType;
+
+        public NotificationService(string folder, NotificationProductType productType)
+        {
+            _folder = folder;
+            _productType = productType;
+        }
+
+        public void Notify(NotificationDetail detail)
+        {
+            Directory.CreateDirectory(_folder);
+            string line = string.Join("\t", DateTime.Now.ToString("s"), _productType, detail.Type, detail.Status, detail.Summary,
+                detail.TrialDetails == null ? "" : detail.TrialDetails.SaveLeft, detail.TrialDetails == null ? "" : detail.TrialDetails.RunLeft);
+            File.AppendAllText(Path.Combine(_folder, "Notifications.txt"), line.Replace(Environment.NewLine, " ") + Environment.NewLine);
+        }
+    }
+}
