@@ -2,7 +2,7 @@ using System.IO;
 
 namespace Automation.EventWatcherLibrary
 {
-    public static class GlobalMembers
+    public static partial class GlobalMembers
     {
         /// <summary>
         /// Creates an empty trigger file at the given path.

@@ -265,7 +265,7 @@ namespace TALRETRA.Main.UserControls
                 notifiTypes.Add(FileActions.Added, "New File(s) added");
                 notifiTypes.Add(FileActions.Deleted, "File(s) deleted");
                 notifiTypes.Add(FileActions.Modified, "File(s) modified");
-                notifiTypes.Add(FileActions.Changed, "File(s) changed");
+                notifiTypes.Add(FileActions.Renamed, "File(s) renamed");
 
                 this.FileActionBox.ValueMember = "Key";
                 this.FileActionBox.DisplayMember = "Value";

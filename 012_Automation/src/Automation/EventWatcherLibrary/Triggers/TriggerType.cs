@@ -5,17 +5,14 @@ namespace Automation.EventWatcherLibrary.Triggers
     /// </summary>
     public enum TriggerType
     {
-        Window = 0, TriggerWindow = 0, ProcessWindow = 0,
+        Window = 0, TriggerWindow = 0, ProcessWindow = 0, Radar = 0,
         File = 1, TriggerFile = 1,
         Folder = 2, TriggerFolder = 2, FolderTrigger = 2, FolderWatcher = 2,
-        Performance = 3, TriggerPerformance = 3, SYSTEM_PERFORMANCE = 3,
-        Process = 4, TriggerProcess = 4, process = 4,
+        Performance = 3, TriggerPerformance = 3, SYSTEM_PERFORMANCE = 3, Drive = 3,
+        Process = 4, TriggerProcess = 4, process = 4, ThirdParty = 4,
         Service = 5, TriggerService = 5, service = 5, AAService = 5,
         Email = 6, EMail = 6, TriggerMail = 6, SFEmail = 6,
         HotKey = 7, Hotkey = 7, HotKeyTrigger = 7,
-        Drive = 8,
-        Radar = 9,
-        ThirdParty = 10,
         IdleTime = 11
     }
 }
