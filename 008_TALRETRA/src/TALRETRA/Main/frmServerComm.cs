@@ -83,7 +83,7 @@ namespace TALRETRA.Main
             this.Name = "frmServerComm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Activated += new System.EventHandler(this.frmSpashScreen_Activated);
+            this.Shown += new System.EventHandler(this.frmSpashScreen_Activated);
             this.Load += new System.EventHandler(this.frmSpashScreen_Load);
             ((System.ComponentModel.ISupportInitialize)(this.picHeader)).EndInit();
             this.ResumeLayout(false);
