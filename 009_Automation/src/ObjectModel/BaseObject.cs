@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using System.Xml;
 using System.IO;
 using System.ComponentModel;
@@ -383,7 +383,7 @@ namespace ObjectModel
                     XmlConfigReader.GetStringAttribute(
                     pNode,
                     BaseXmlAttribs.TYPE.ToString(),
-                    BaseObjectsTypes.AlphaNumeric.ToString()));
+                    BaseObjectsTypes.String.ToString()));
 
                 ExpandVisible = XmlConfigReader.GetBoolAttribute(
                     pNode,

@@ -7,7 +7,7 @@ namespace TALRETRA.PlayerControls
 	/// <summary>
 	/// Summary description for AALineControl.
 	/// </summary>
-	[LicenseProvider(typeof(ControlLicenseProvider))]
+	[LicenseProvider(typeof(Licensing.ActivatingLicenseProvider))]
 	public class AALineControl : System.Windows.Forms.UserControl
 	{
 		private System.Windows.Forms.PictureBox ControlLinePic;
@@ -24,6 +24,17 @@ namespace TALRETRA.PlayerControls
 		public AALineControl()
 		{
 			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Fills the line with one colour in place of its image.
+		/// </summary>
+		public void FillBackColor(Color color)
+		{
+			this.ControlLinePic.Image = null;
+			this.ControlLinePic.BackgroundImage = null;
+			this.ControlLinePic.BackColor = color;
+			this.BackColor = color;
 		}
 
 		#region Dispose

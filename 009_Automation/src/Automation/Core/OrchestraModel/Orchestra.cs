@@ -7,12 +7,11 @@
  */
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
-using Automation.Core.Shared.Enums;
-using Automation.Core.Utilities;
-using Automation.BaseObjectModel.Controls.WebObjects;
+using static Automation.Core.Shared.Enums;
 
 namespace Automation.Core.OrchestraModel
 {
+    using Constants = Automation.Core.Shared.Constants;
     public class OrchestraTaskInfo
     {
         public string TaskFilePath;

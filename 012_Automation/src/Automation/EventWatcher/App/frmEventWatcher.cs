@@ -10,6 +10,7 @@ using Automation.EventWatcherLibrary;
 using Automation.EventWatcherLibrary.Triggers;
 using System.IO;
 using Automation.Common;
+using FontConfig = Automation.Util.FontConfig;
 using HotKeys;
 using Messages;
 
@@ -141,7 +142,7 @@ namespace Automation.EventWatcher.App
 					this.contolEnableDiasible(false);
 				}
 				Logger.writeEventLogEntry(TaskMessages.GetMessageText(113), 1);
-				if (GlobalVars.blnHotKeyTriggers)
+				if (GlobalVars.ShowHotkeys)
 				{
 					Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(114), GlobalVars.HeaderSetting), 1);
 					int count = this.ImportHotKeysTriggers();
@@ -218,7 +219,7 @@ namespace Automation.EventWatcher.App
 		private void MonitorTriggerFile()
 		{
 			this.FillTriggerfilePath(GlobalVars.TriggerFilePath, "<Triggers></Triggers>");
-			if (GlobalVars.EnableTasks || GlobalVars.blnHotKeyTriggers)
+			if (GlobalVars.EnableTasks || GlobalVars.ShowHotkeys)
 			{
 				if (this.triggerFileWatcher == null)
 				{
@@ -847,11 +848,11 @@ namespace Automation.EventWatcher.App
 			{
 				keys = (Keys)Enum.Parse(typeof(Keys), strKeys.ToUpper());
 			}
-			if (strKeys.IndexOf("^") >= 0)
+			if (strKeys.IndexOf("^") >= 0 || strKeys.Contains("Ctrl+"))
 			{
 				modifiers = KeyModifiers.Control;
 			}
-			if (strKeys.IndexOf("%") >= 0)
+			if (strKeys.IndexOf("%") >= 0 || strKeys.Contains("Alt+"))
 			{
 				modifiers |= KeyModifiers.Alt;
 			}
@@ -859,14 +860,14 @@ namespace Automation.EventWatcher.App
 			{
 				modifiers |= KeyModifiers.Windows;
 			}
-			if (strKeys.IndexOf("$") >= 0)
+			if (strKeys.IndexOf("$") >= 0 || strKeys.Contains("Shift+"))
 			{
 				modifiers |= KeyModifiers.Shift;
 			}
 		}
 		private void invokeonTriggerChanged()
 		{
-			if (GlobalVars.blnHotKeyTriggers)
+			if (GlobalVars.ShowHotkeys)
 			{
 				Logger.writeEventLogEntry(TaskMessages.GetMessageText(87), 1);
 				this.UnRegisterHotKeysTriggers();
@@ -982,7 +983,7 @@ namespace Automation.EventWatcher.App
 				this.contolEnableDiasible(false);
 				Application.DoEvents();
 				GlobalVars.IsProcessing = true;
-				if (GlobalVars.blnHotKeyTriggers)
+				if (GlobalVars.ShowHotkeys)
 				{
 					this.UnRegisterHotKeysTriggers();
 				}
