@@ -73,7 +73,7 @@ namespace TALRETRA.Main
                     }
                     if (_tempVariableHolder.IsPasswordRequired(PasswordOptions.Any))
                     {
-                        frmLoginBoxUI frm = new frmLoginBoxUI(_tempVariableHolder);
+                        frmLoginBoxUI frm = new frmLoginBoxUI(_tempVariableHolder, false);
                         frm.FilePath = filePath;
                         if (frm.ShowDialog() == DialogResult.OK)
                         {

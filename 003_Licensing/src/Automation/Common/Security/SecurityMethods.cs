@@ -5,21 +5,21 @@ using System.Text;
 namespace Automation.Common.Security
 {
     /// <summary>
-    /// Encrypts the secrets the client keeps (option passwords, exported task packages) with AES; the key and IV
+    /// Encrypts the secrets the client keeps (option passwords, exported task packages) with AES (Rijndael, 128-bit blocks); the key and IV
     /// are derived from the pass phrase the caller names.
     /// </summary>
     public class SecurityMethods
     {
         public byte[] EncryptBytes(byte[] data, string passPhrase)
         {
-            using (Aes aes = Create(passPhrase))
+            using (RijndaelManaged aes = Create(passPhrase))
             using (ICryptoTransform transform = aes.CreateEncryptor())
                 return transform.TransformFinalBlock(data, 0, data.Length);
         }
 
         public byte[] DecryptBytes(byte[] data, string passPhrase)
         {
-            using (Aes aes = Create(passPhrase))
+            using (RijndaelManaged aes = Create(passPhrase))
             using (ICryptoTransform transform = aes.CreateDecryptor())
                 return transform.TransformFinalBlock(data, 0, data.Length);
         }
@@ -36,10 +36,10 @@ namespace Automation.Common.Security
             return Encoding.UTF8.GetString(DecryptBytes(Convert.FromBase64String(cipherText), passPhrase));
         }
 
-        private static Aes Create(string passPhrase)
+        private static RijndaelManaged Create(string passPhrase)
         {
             byte[] phrase = Encoding.UTF8.GetBytes(passPhrase ?? string.Empty);
-            Aes aes = Aes.Create();
+            RijndaelManaged aes = new RijndaelManaged();
             using (SHA256 sha = SHA256.Create())
                 aes.Key = sha.ComputeHash(phrase);
             using (MD5 md5 = MD5.Create())
