@@ -142,6 +142,17 @@ namespace Automation.Common
         #region Folders
 
         /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName).</summary>
+        /// <summary>
+        /// Start-up of the library: the folder the product runs from, which the licence and
+        /// settings dialogs hand over before they read the product's files.
+        /// </summary>
+        public static void InitializeLibrary(string startupPath)
+        {
+            StartupPath = startupPath;
+        }
+
+        public static string StartupPath { get; private set; }
+
         public static string GetApplicationPath()
         {
             string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), GetProductName(false));

@@ -459,7 +459,7 @@ namespace TALRETRA.Main
             this.infoText = Resources2.StringTable.GetString(48914);
             this.InitializeComponent();
             this.Icon = new Icon(Application.StartupPath + Resources2.StringTable.GetString(48928));
-            Automation.Util.Routines.InitializeLibrary(Application.StartupPath);
+            Automation.Common.Routines.InitializeLibrary(Application.StartupPath);
             message = Resources2.StringTable.GetString(48960);
             productName = Resources2.StringTable.GetString(48998);
             this.Text = productName + Resources2.StringTable.GetString(49040);

@@ -45,7 +45,7 @@ namespace TALRETRA.Main
                 Automation.Common.FeatureAvailibility.Initialize();
                 Automation.Common.Routines.GetApplicationPath();
                 Automation.EventWatcherLibrary.GlobalMembers.InitializeLibrary(Application.StartupPath);
-                Automation.Util.Routines.InitializeLibrary(Application.StartupPath);
+                Automation.Common.Routines.InitializeLibrary(Application.StartupPath);
 
                 InitializeAnalytics();
                 ExecuteAsycMethods();
