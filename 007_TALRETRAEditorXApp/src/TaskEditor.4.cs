@@ -14,13 +14,9 @@ using AA.Resources.Properties;
 using Automation.Common;
 using Automation.Common.Communication;
 using Automation.Common.Player;
-using Automation.Common.Util;
-using Automation.Core.ImageHook;
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
 using Automation.Core.TaskModel.CommandModel.ParameterModel;
-using Automation.SSO.UI;
-using Automation.Theme.CustomControls;
 using Message = Automation.Common.Communication.Message;
 
 namespace TALRETRA.EditorX.App
@@ -154,8 +150,8 @@ namespace TALRETRA.EditorX.App
 					}
 					UnloadTaskView(false);
 					RefreshTaskList(true);
-					SelectTask(taskViewer.Task.FilePath);
-					string text2 = RemoveFileExtension(Path.GetFileName(taskViewer.Task.FilePath));
+					SwitchToTaskAlreadyOpen(taskViewer.Task.FilePath);
+					string text2 = GetFormattedTaskName(Path.GetFileName(taskViewer.Task.FilePath));
 					if (string.IsNullOrEmpty(text2))
 					{
 						return;
@@ -165,7 +161,7 @@ namespace TALRETRA.EditorX.App
 					TrapLoaderCtrl.ActiveTasklabel.TabToolTip = taskViewer.Task.FilePath;
 					taskViewer.IsSaved = true;
 					TrapLoaderCtrl.ActiveTasklabel.IsTaskUnSaved = false;
-					RefreshEditorTitle();
+					TaskEditor_TextChanged();
 				}
 			}
 			catch (Exception ex)
@@ -276,7 +272,7 @@ namespace TALRETRA.EditorX.App
 						if (taskTab.IsTaskUnSaved && !flag)
 						{
 							flag = true;
-							ActivateEditor();
+							BringEditorToFront();
 						}
 						if (!taskTab.RaiseClosing())
 						{
@@ -295,7 +291,7 @@ namespace TALRETRA.EditorX.App
 
 		private void mnuCloseTask_Click(object sender, EventArgs e)
 		{
-			CloseTask_Click(null, null);
+			CloseTask(TrapLoaderCtrl.ActiveTasklabel);
 		}
 
 		private void taskViewControl_ControlsChanged(object sender, EventArgs e)
@@ -453,7 +449,7 @@ namespace TALRETRA.EditorX.App
 				{
 					Thread.Sleep(300);
 					evLf1kiIF5 = taskViewer.Task.FilePath;
-					CommonMethods.Start(taskViewer.Task.FilePath, _SelectToViewSnapInfoEnabled, runFromStep, eW2fCKUKLQ);
+					CommonMethods.Start(taskViewer.Task.FilePath, CommonMethods.PlayerSource.Application, "debug=" + _SelectToViewSnapInfoEnabled + ";runFromStep=" + runFromStep + ";index=" + eW2fCKUKLQ);
 					efJjiJWCKs.Enabled = true;
 					Thread.Sleep(300);
 				}
@@ -636,7 +632,7 @@ namespace TALRETRA.EditorX.App
 				base.BeginInvoke(navigateInvoker);
 				return;
 			case Message.Actions.TrackVariables:
-				TrackDebugVariables(message);
+				UpdateWatchVariables(message);
 				return;
 			case Message.Actions.View:
 			{
