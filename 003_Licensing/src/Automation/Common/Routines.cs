@@ -141,7 +141,6 @@ namespace Automation.Common
 
         #region Folders
 
-        /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName).</summary>
         /// <summary>
         /// Start-up of the library: the folder the product runs from, which the licence and
         /// settings dialogs hand over before they read the product's files.
@@ -153,10 +152,12 @@ namespace Automation.Common
 
         public static string StartupPath { get; private set; }
 
+        /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName), ending with a separator.</summary>
         public static string GetApplicationPath()
         {
             string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), GetProductName(false));
-            return ProductConfiguration.GetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", defaultPath);
+            string path = ProductConfiguration.GetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", defaultPath);
+            return path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path : path + Path.DirectorySeparatorChar;
         }
 
         public static string GetSpecificApplicationPath(string specialFolder, string subFolder)

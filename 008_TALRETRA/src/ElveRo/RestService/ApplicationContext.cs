@@ -1,10 +1,13 @@
-namespace ElveRo.RestService.AARestService
+namespace ElveRo.RestService
 {
-    /// <summary>
-    /// What the REST service needs to know of the control room this client works with.
-    /// </summary>
-    public static class ApplicationContext
+    public static partial class AARestService
     {
-        public static string ServerId { get; set; }
+        /// <summary>
+        /// What the REST service needs to know of the control room this client works with.
+        /// </summary>
+        public static partial class ApplicationContext
+        {
+            public static string ServerId { get; set; }
+        }
     }
 }

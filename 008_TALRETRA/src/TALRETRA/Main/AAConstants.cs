@@ -7,8 +7,8 @@ namespace TALRETRA.Main
         public const string NAV_ITEM_PROCESSES = "Processes";
         public const string NAV_ITEM_MULTITASKS = "Multi Tasks";
         public const string NAV_ITEM_PIV = "Process In Vision";
-        public const string DOCUMENTS_PLIST = "Documents";
-        public const string PROCESSES_PLIST = "Processes";
-        public const string MULTITASK_PLIST = "MultiTasks";
+        public const string DOCUMENTS_PLIST = "/Documents";
+        public const string PROCESSES_PLIST = "/Processes";
+        public const string MULTITASK_PLIST = "/MultiTasks";
     }
 }

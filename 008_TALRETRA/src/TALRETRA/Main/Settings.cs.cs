@@ -61,11 +61,11 @@ namespace TALRETRA.Main
 
                 if (Automation.Common.Routines.IsSAPEnabled)
                 {
-                    Automation.Core.Shared.Common.AvailableFeatures.Add(Automation.Core.Shared.Enums.FeatureTypes.SAPCertified);
+                    Automation.Core.Shared.Common.AvailableFeatures.Add(Automation.Core.Shared.Enums.FeatureTypes.SAP);
                 }
                 if (Automation.Common.Routines.IsSMARTAdaptorEnabled)
                 {
-                    Automation.Core.Shared.Common.AvailableFeatures.Add(Automation.Core.Shared.Enums.FeatureTypes.SMARTAdapter);
+                    Automation.Core.Shared.Common.AvailableFeatures.Add(Automation.Core.Shared.Enums.FeatureTypes.SMARTAdaptor);
                 }
                 return string.Empty;
             }
@@ -82,7 +82,7 @@ namespace TALRETRA.Main
                 string path32Bit = @"HKEY_LOCAL_MACHINE\SOFTWARE\ElveRo";
                 RegistryKey reg = Registry.CurrentUser.OpenSubKey(path32Bit, RegistryKeyPermissionCheck.ReadSubTree, System.Security.AccessControl.RegistryRights.ExecuteKey);
 
-                if (reg.GetValue("Uninstalled") != null)
+                if (reg != null && reg.GetValue("Uninstalled") != null)
                 {
                     if (reg.GetValue("Uninstalled").ToString().Equals(Commons.FILEGUID) && reg.GetValue("UninstalledPath") != null)
                     {

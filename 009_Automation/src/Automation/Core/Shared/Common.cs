@@ -40,6 +40,27 @@ namespace Automation.Core.Shared
 
         public static short DefaultPlayModeType = 0;
 
+        /// <summary>Programs whose windows the player leaves alone (the product's own).</summary>
+        public static List<string> ExcludeWindowsAppTitles = new List<string>();
+
+        /// <summary>
+        /// Start-up from the running program: its version, build, product and certificate (taken over where this
+        /// library has a value of the same name) and an empty feature list. The licence days are the program's.
+        /// </summary>
+        public static void Initialize(int licenseDays, string productVersion, string productBuild, Enum productType, Enum certificateType, bool isAddonSupported)
+        {
+            ProductVersion = productVersion;
+            ProductBuild = productBuild;
+            ProductTypes product;
+            if (Enum.TryParse(productType.ToString(), out product))
+                ProductType = product;
+            CertificateTypes certificate;
+            if (Enum.TryParse(certificateType.ToString(), out certificate))
+                CertificateType = certificate;
+            IsAddonSourceTechSupport = isAddonSupported;
+            AvailableFeatures = new List<FeatureTypes>();
+        }
+
         /// <summary>The date formats a date parameter may be written in.</summary>
         public static string[] validDateFormats = { "MM/dd/yyyy", "M/d/yyyy", "MM/dd/yyyy HH:mm:ss", "dd-MM-yyyy", "yyyy-MM-dd" };
 

@@ -16,6 +16,29 @@ namespace TALRETRA.Main.MainForm.NavigationPanel.UI.AAETreeView
         private Image selectedIcon;
 
        
+        /// <summary>
+        /// A folder tree of directory (created when it is not there yet), drawn with the product's folder icons in
+        /// the given colour.
+        /// </summary>
+        public AAETreeView(string directory, Color activeColor)
+        {
+            Directory.CreateDirectory(directory);
+            _defaultDirectory = directory;
+            DefaultDirectory = directory;
+            backColor = GetBackColor();
+            BackColor = backColor;
+            ForeColor = activeColor;
+            BorderStyle = BorderStyle.None;
+            DrawMode = TreeViewDrawMode.OwnerDrawAll;
+            ShowLines = false;
+            HideSelection = false;
+            nodeIconPlus = Routines.GetImage("TreePlus.png");
+            nodeIconMinus = Routines.GetImage("TreeMinus.png");
+            fileIcon = Routines.GetImage("TreeFolder.png");
+            selectedIcon = Routines.GetImage("TreeFolderSelected.png");
+            FillTreeView();
+        }
+
         private Color GetBackColor()
         {
             if (Routines.GetProductType() == Routines.ProductTypes.Studio)
