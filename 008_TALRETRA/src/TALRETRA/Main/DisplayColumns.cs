@@ -181,17 +181,17 @@ namespace TALRETRA.Main
                 if (Automation.Common.Configuration.UserConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "ID", "") == "")
                 {
                     columnlist.Clear();
-                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "ID", "150");
-                    columnlist.Add("ID|150");
+                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "ID", "150@0$1");
+                    columnlist.Add("ID|150@0$1");
 
-                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "Name", "250");
-                    columnlist.Add("Name|250");
+                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "Name", "250@0$2");
+                    columnlist.Add("Name|250@0$2");
 
-                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "Status", "130");
-                    columnlist.Add("Status|130");
+                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "Status", "130@0$3");
+                    columnlist.Add("Status|130@0$3");
 
-                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "DevLastEdit", "150");
-                    columnlist.Add("DevLastEdit|150");
+                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "DevLastEdit", "150@0$4");
+                    columnlist.Add("DevLastEdit|150@0$4");
 
                     Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "Phase", "0");
                     columnlist.Add("Phase|0");
@@ -202,8 +202,8 @@ namespace TALRETRA.Main
                     Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "DevVersion", "0");
                     columnlist.Add("DevVersion|0");
 
-                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "DevUser", "150");
-                    columnlist.Add("DevUser|150");
+                    Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "DevUser", "150@0$5");
+                    columnlist.Add("DevUser|150@0$5");
 
                     Automation.Common.Configuration.UserConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "DisplayTaskManager", "IsEdited", "0");
                     columnlist.Add("IsEdited|0");

@@ -4,7 +4,6 @@ namespace TALRETRA.Main
 {
     #region NameSpaces
     using TALRETRA.CustomControls;
-    using AA.IdleTimeOut;
     using TALRETRA.Main.MainForm.NavigationPanel;
     using TALRETRA.Main.MainForm.NavigationPanel.UI;
     using App.Activation;

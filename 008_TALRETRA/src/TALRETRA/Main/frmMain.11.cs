@@ -7,8 +7,6 @@ using Automation.Common;
 using Automation.Common.Configuration;
 using Automation.Util;
 using Automation.Util.Common;
-using Automation.Util.Windows;
-using TALRETRA.IdleTimeOut;
 using Automation.Util.Chat;
 using System.Management;
 using System.Security.Principal;

@@ -506,23 +506,6 @@ namespace TALRETRA.Main
 			}
 		}
 
-		private sealed class RenameArgsHolder
-		{
-			public RenamedEventArgs args;
-		}
-
-		private sealed class RenameMatcher
-		{
-			public RenameArgsHolder renameHolder;
-			public int newItemIndex;
-
-			public bool MatchOldPath(MacroProfile taskInfo)
-			{
-				newItemIndex++;
-				return taskInfo.GetLabel().Equals(renameHolder.args.OldFullPath);
-			}
-		}
-
 		private sealed partial class FileReloadContext
 		{
 			public frmMain Owner;

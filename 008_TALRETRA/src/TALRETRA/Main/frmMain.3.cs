@@ -1,3 +1,4 @@
+using TaskPackaging;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,13 +11,11 @@ using System.Windows.Forms;
 using TALRETRA.CustomControls;
 using Automation.Common;
 using Automation.Common.SystemLog;
-using Automation.Common.Utilities;
 using Automation.Resources;
 using Automation.Theme;
 using Helpers;
 using Macros;
 using ReportLauncher;
-using TaskPackaging;
 using Image = System.Drawing.Image;
 using Label = System.Windows.Forms.Label;
 

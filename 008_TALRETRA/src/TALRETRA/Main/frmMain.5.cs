@@ -1,10 +1,10 @@
 namespace TALRETRA.Main
 {
-	using Automation.Common;
+	using TALRETRA.CustomControls;
+using TALRETRA.Recorder.Standard;
+using TALRETRA.Main.ServerCommunication;
+using Automation.Common;
 	using Automation.Util.Configuration;
-	using CustomControls;
-	using Recorder.Standard;
-	using ServerCommunication;
 	using System;
 	using System.Collections.Generic;
 	using System.Diagnostics;

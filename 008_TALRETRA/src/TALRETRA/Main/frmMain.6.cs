@@ -9,10 +9,6 @@ using System.Linq;
 using Automation;
 using Automation.Common;
 using Automation.Common.Configuration;
-using Automation.Common.Entity;
-using Automation.Common.WcfServices;
-using Automation.Common.WcfServices.Interface;
-using Automation.CustomControls;
 using Automation.Resources;
 using TALRETRA.CustomControls;
 

@@ -1,42 +1,20 @@
-using TALRETRA.BusinessLogic.Boundaries.ICRs;
-using TALRETRA.BusinessLogic.Controllers;
+using static Automation.Core.Shared.Enums;
 using TALRETRA.CustomControls;
 using TALRETRA.EditorX.UI;
-using TALRETRA.EditorX.UI.Entities.Task;
-using TALRETRA.EditorX.UI.Taskbot.Behaviors;
-using TALRETRA.IdleTimeOut;
-using TALRETRA.Main.Control;
 using TALRETRA.Main.CreateExe;
-using TALRETRA.Main.Trainer;
-using TALRETRA.Main.Wizard;
-using TALRETRA.Main.Wizard.Recorder;
-using AAOneNavBarGroupTheme;
 using Automation.Common;
 using Automation.Common.Configuration;
 using Automation.Core;
-using Automation.Core.Shared.Enums;
 using Automation.Core.TaskModel;
-using Automation.Core.TaskModel.Entities;
 using Automation.DataAnalytics;
-using Automation.DataAnalytics.Shared_Interface;
-using Automation.DataAnalytics.Shared_Interface.Entities.Tasks;
-using Automation.DataAnalytics.Shared_Interface.Entities.Tasks.Audit.BOLayer;
 using Automation.EventWatcher;
-using Automation.Notification;
-using Automation.Notification.UI;
-using Automation.Notification.UI.ViewerDetailsPage;
 using Automation.Resources;
-using Automation.SAP.BAPIManager;
-using Automation.SSO.UI;
 using Automation.Util.Configuration;
-using Automation.WorkflowManager;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using Macros;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.VisualBasic.PowerPacks;
-using RestServiceInterface;
-using Rethidium;
 using System;
 using System.Data;
 using System.Diagnostics;
@@ -47,7 +25,7 @@ using System.ServiceModel;
 using System.ServiceProcess;
 using System.Web.Services.Description;
 using System.Windows.Forms;
-using Task = Automation.Common.Task;
+using Task = Automation.Core.TaskModel.Task;
 
 namespace TALRETRA.Main
 {
@@ -130,14 +108,8 @@ namespace TALRETRA.Main
 
             public bool MatchOldPath(MacroProfile x)
             {
-                if (string.IsNullOrEmpty(x.TaskWithResx) || !x.TaskWithResx.Equals(args.Name))
-                {
-                    return false;
-                }
-                else
-                {
-                    return true;
-                }
+                newItemIndex++;
+                return x.GetLabel().Equals(args.OldFullPath);
             }
         }
 

@@ -1,3 +1,4 @@
+using static Automation.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Windows.Threading;
 
-using AA;
 using TALRETRA.EditorX.UI;
 using TALRETRA.Recorder.Standard;
 using TALRETRA.CustomControls;
@@ -21,7 +21,6 @@ using Automation.Util.Configuration;
 
 using Automation.Core.TaskModel;
 using Automation.Core.Shared;
-using Automation.Core.Shared.Enums;
 
 namespace TALRETRA.Main
 {

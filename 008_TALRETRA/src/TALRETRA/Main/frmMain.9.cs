@@ -1,18 +1,12 @@
+using WorkflowWindows;
 using TALRETRA.CustomControls;
-using AA.IdleTimeOut;
 using Automation.Common;
 using Automation.Common.Configuration;
 using Automation.EventWatcher;
-using Automation.Notification;
 using Automation.Resources;
-using Automation.SSO.UI;
 using Automation.Util;
-using Automation.Util.UI;
 using Automation.Util.Configuration;
-using Automation.Common.Xml;
 using Automation.SSO;
-using AAOneNavBarGroupTheme;
-using Launchers;
 using Macros;
 using OrchestraDesignerWindows;
 using ReportLauncher;
@@ -32,9 +26,7 @@ using System.ServiceModel;
 using System.Web.Services;
 
 using WProcess = System.Diagnostics.Process;
-using Automation.Common.Searcher;
 using DevExpress.XtraEditors;
-using Automation.Notification.UI;
 
 
 

@@ -1,3 +1,4 @@
+using static Automation.Core.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -5,11 +6,9 @@ using System.Windows.Forms;
 using Automation.Common;
 using Automation.Core;
 using Automation.Core.CommonFiles.Report;
-using Automation.Core.Shared.Enums;
 using Enum = System.Enum;
 using Automation.Core.TaskModel;
 using Automation.EventWatcherLibrary.Triggers;
-using Automation.Main;
 using System.Diagnostics.PerformanceData;
 using Helpers;
 

@@ -10,15 +10,13 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
 using TALRETRA.CustomControls;
-using TALRETRA.CustomControls.Util;
 using TALRETRA.IdleTimeOut;
+using TALRETRA.CustomControls.Util;
 using Automation.Common;
 using Automation.EventWatcherLibrary.Triggers;
 using ElveRo.Notification;
 using ElveRo.Notification.UI;
-using AAOne.Util.Interface.ScriptManagement;
 using TALRETRA.Recorder.Standard;
-using Automation.CommonUI;
 using Macros;
 
 namespace TALRETRA.Main
