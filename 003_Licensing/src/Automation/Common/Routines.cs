@@ -141,7 +141,6 @@ namespace Automation.Common
 
         #region Folders
 
-        /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName).</summary>
         /// <summary>
         /// Start-up of the library: the folder the product runs from, which the licence and
         /// settings dialogs hand over before they read the product's files.
@@ -153,6 +152,7 @@ namespace Automation.Common
 
         public static string StartupPath { get; private set; }
 
+        /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName).</summary>
         public static string GetApplicationPath()
         {
             string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), GetProductName(false));
