@@ -49,7 +49,27 @@ namespace Tests
             Assert.Equal("Pune", city.Value.ToString());
             opened.Close();
         }
-            // A task saved with an edit password opens with it and is refused with a wrong one.
+            // A task file whose sealed section was changed on disk is refused.
+        [Fact]
+        public void ChangedTaskFileIsRefused()
+        {
+            string path = TempPath(".atmx");
+            Task task = new Task();
+            task.Variables.Add(new Variable(task, "City", Variable.ValueTypes.Value, "Pune"));
+            Assert.Equal("", task.Save(path));
+            task.Close();
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.Load(path);
+            System.Xml.XmlNode checksums = document.DocumentElement["Checksums"];
+            checksums["VariablesChecksum"].InnerText = "changed";
+            document.Save(path);
+
+            Task opened = new Task(path, TaskOpenModes.Edit);
+            Assert.NotEqual("", opened.LastErrorMessage);
+            opened.Close();
+        }
+
+        // A task saved with an edit password opens with it and is refused with a wrong one.
         [Fact]
         public void PasswordProtectedTaskOpensOnlyWithItsPassword()
         {
