@@ -192,6 +192,17 @@ namespace Tests
             visualLog.Close();
         }
 
+        // A run suite lists the tests added to it by file, name and state.
+        [Fact]
+        public void RunSuiteListsItsTests()
+        {
+            Automation.Core.CommonFiles.RunSuite.RunSuite suite = new Automation.Core.CommonFiles.RunSuite.RunSuite();
+            suite.AddTestEntry(new Automation.Core.CommonFiles.RunSuite.TestInfo("login.atmx", "Login", false));
+            Automation.Core.CommonFiles.RunSuite.TestInfo test = suite.TestFiles[0];
+            Assert.Equal(new object[] { "login.atmx", "Login", false }, new object[] { test.TestFilePath, test.TestName, test.Enabled });
+            suite.Close();
+        }
+
         // A variable name must start with a letter and hold only letters, digits, '-' and '_'.
         [Fact]
         public void VariableNameIsValidated()

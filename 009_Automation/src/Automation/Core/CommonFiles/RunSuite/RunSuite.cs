@@ -82,7 +82,7 @@ namespace Automation.Core.CommonFiles.RunSuite
                 this.testInfo = new TestInfo[this.Commands.Count];
                 for (int i = 0; i < this.Commands.Count; i++)
                 {
-                    this.testInfo[i] = new TestInfo(this.Commands[i].Parameters["TEST_FILE_PATH"].Value.ToString(), this.Commands[i].Parameters["PARAM_SUBTYPE"].Value.ToString(), !this.Commands[i].IsDisabled);
+                    this.testInfo[i] = new TestInfo(this.Commands[i].Parameters["TEST_FILE_PATH"].Value.ToString(), this.Commands[i].Parameters["ALIAS"].Value.ToString(), !this.Commands[i].IsDisabled);
                 }
                 return testInfo;
             }

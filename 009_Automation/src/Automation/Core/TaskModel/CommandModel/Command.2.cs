@@ -11,6 +11,13 @@ namespace Automation.Core.TaskModel.CommandModel
         {
             group = groupName;
             name = commandName;
+            api = string.Empty;
+            expertWord = string.Empty;
+            caption = string.Empty;
+            groupCaption = string.Empty;
+            description = string.Empty;
+            eventData = string.Empty;
+            fileEventData = string.Empty;
             parentTask = (Task)task;
             parameters = new ParameterCollection(this);
             if (group.Trim().Length > 0 && name.Trim().Length > 0)
