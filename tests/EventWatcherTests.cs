@@ -20,7 +20,8 @@ namespace Tests
     public class EventWatcherTests : IDisposable
     {
         static readonly string App = Routines.GetApplicationPath();
-        static readonly string Record = Path.Combine(App, "Player.runs.log");
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly string Record = Path.Combine(Bin, "Player.runs.log");
         readonly string work = Path.Combine(Path.GetTempPath(), "ewtest-" + Guid.NewGuid().ToString("N").Substring(0, 8));
         Event watcher;
 
@@ -29,9 +30,9 @@ namespace Tests
             Directory.CreateDirectory(work);
             File.Delete(Record);
             Directory.CreateDirectory(Path.Combine(App, "Tasks"));
-            GlobalMembers.CreateTriggerXmlFile(App + EnvironmentVariables.TriggerFileName);
+            GlobalMembers.CreateTriggerXmlFile(Path.Combine(App, EnvironmentVariables.TriggerFileName));
             GlobalVars.ApplicationPath = App;
-            GlobalVars.HotkeyFilePath = Path.Combine(App, "Automation.Player.exe");
+            GlobalVars.HotkeyFilePath = Path.Combine(Bin, "Automation.Player.exe");
         }
 
         public void Dispose()

@@ -15,7 +15,7 @@ namespace Automation.Common.Player
         }
 
         /// <summary>
-        /// The task player program, in the product's folder.
+        /// The task player program, beside the running program.
         /// </summary>
         public static string PlayerFileName = "Automation.Player.exe";
 
@@ -33,7 +33,7 @@ namespace Automation.Common.Player
         {
             try
             {
-                string player = Path.Combine(Routines.GetApplicationPath(), PlayerFileName);
+                string player = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PlayerFileName);
                 if (!File.Exists(player) || !File.Exists(taskFilePath))
                 {
                     Log.Write(Log.Modules.Player, Log.LogTypes.Error, "Start", "Player or task not found: " + player + ", " + taskFilePath);

@@ -32,7 +32,7 @@ namespace Automation.EventWatcherLibrary.Triggers
         private readonly string filePath;
 
         public TriggerCollection()
-            : this(Routines.GetApplicationPath() + EnvironmentVariables.TriggerFileName)
+            : this(Path.Combine(Routines.GetApplicationPath(), EnvironmentVariables.TriggerFileName))
         {
         }
 
