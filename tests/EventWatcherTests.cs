@@ -60,7 +60,7 @@ namespace Tests
 
         static bool PlayerRan(string task, int seconds = 20)
         {
-            for (int i = 0; i < seconds * 10; i++)
+            for (int i = 0; i <= seconds * 10; i++)
             {
                 if (File.Exists(Record) && File.ReadAllLines(Record).Any(l => l.Contains("\tran\t" + task + "\t")))
                     return true;
@@ -77,6 +77,28 @@ namespace Tests
             StartWatcher();
             File.WriteAllText(Path.Combine(work, "S11958"), "x");
             Assert.True(PlayerRan(task));
+        }
+
+        [Fact]
+        public void WindowTriggerRunsTaskWhenWindowOpens()
+        {
+            // Windows are listed through the user32 stand-in (stubs/User32) on the X display.
+            string title = "EW window " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string task = AddTrigger(new WindowTrigger { WindowTitle = title, Action = Actions.Launch }, "window");
+            StartWatcher();
+            Thread.Sleep(1000);
+            using (var form = new System.Windows.Forms.Form { Text = title })
+            {
+                form.Show();
+                bool ran = false;
+                for (int i = 0; i < 100 && !ran; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    ran = PlayerRan(task, 0);
+                    Thread.Sleep(100);
+                }
+                Assert.True(ran);
+            }
         }
 
         [Fact]
