@@ -20,7 +20,8 @@ namespace Tests
     public class EventWatcherTests : IDisposable
     {
         static readonly string App = Routines.GetApplicationPath();
-        static readonly string Record = Path.Combine(App, "Player.runs.log");
+        static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        static readonly string Record = Path.Combine(Bin, "Player.runs.log");
         readonly string work = Path.Combine(Path.GetTempPath(), "ewtest-" + Guid.NewGuid().ToString("N").Substring(0, 8));
         Event watcher;
 
@@ -29,9 +30,9 @@ namespace Tests
             Directory.CreateDirectory(work);
             File.Delete(Record);
             Directory.CreateDirectory(Path.Combine(App, "Tasks"));
-            GlobalMembers.CreateTriggerXmlFile(App + EnvironmentVariables.TriggerFileName);
+            GlobalMembers.CreateTriggerXmlFile(Path.Combine(App, EnvironmentVariables.TriggerFileName));
             GlobalVars.ApplicationPath = App;
-            GlobalVars.HotkeyFilePath = Path.Combine(App, "Automation.Player.exe");
+            GlobalVars.HotkeyFilePath = Path.Combine(Bin, "Automation.Player.exe");
         }
 
         public void Dispose()
@@ -59,7 +60,7 @@ namespace Tests
 
         static bool PlayerRan(string task, int seconds = 20)
         {
-            for (int i = 0; i < seconds * 10; i++)
+            for (int i = 0; i <= seconds * 10; i++)
             {
                 if (File.Exists(Record) && File.ReadAllLines(Record).Any(l => l.Contains("\tran\t" + task + "\t")))
                     return true;
@@ -76,6 +77,28 @@ namespace Tests
             StartWatcher();
             File.WriteAllText(Path.Combine(work, "S11958"), "x");
             Assert.True(PlayerRan(task));
+        }
+
+        [Fact]
+        public void WindowTriggerRunsTaskWhenWindowOpens()
+        {
+            // Windows are listed through the user32 stand-in (stubs/User32) on the X display.
+            string title = "EW window " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string task = AddTrigger(new WindowTrigger { WindowTitle = title, Action = Actions.Launch }, "window");
+            StartWatcher();
+            Thread.Sleep(1000);
+            using (var form = new System.Windows.Forms.Form { Text = title })
+            {
+                form.Show();
+                bool ran = false;
+                for (int i = 0; i < 100 && !ran; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    ran = PlayerRan(task, 0);
+                    Thread.Sleep(100);
+                }
+                Assert.True(ran);
+            }
         }
 
         [Fact]
