@@ -601,13 +601,13 @@ namespace ApplicationSetup
 
 		public ApplicationInstaller()
 		{
-			Bootstrapper.SLV0fFIsptsZtjvFft17();
+			Bootstrapper.Initialize();
 			this.applicationPath = Routines.GetApplicationPath();
 		}
 
 		static ApplicationInstaller()
 		{
-			Bootstrapper.SLV0fFIsptsZtjvFft17();
+			Bootstrapper.Initialize();
 		}
 
 		private string applicationPath;

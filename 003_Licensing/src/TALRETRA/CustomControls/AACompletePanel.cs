@@ -35,9 +35,9 @@ namespace TALRETRA.CustomControls
         public bool HowToUseVisible { get { return aaHeaderPanel1.HowToUseVisible; } set { aaHeaderPanel1.HowToUseVisible = value; } }
         public bool ExampleVisible { get { return aaHeaderPanel1.ExampleVisible; } set { aaHeaderPanel1.ExampleVisible = value; } }
         public bool RoundedHelp { get { return aaHeaderPanel1.RoundedHelp; } set { aaHeaderPanel1.RoundedHelp = value; } }
-        public int HelpIndexHowToUse { get { return aaHeaderPanel1.HelpIndexHowToUse; } set { aaHeaderPanel1.HelpIndexHowToUse = value; } }
-        public int HelpIndexExample { get { return aaHeaderPanel1.HelpIndexExample; } set { aaHeaderPanel1.HelpIndexExample = value; } }
-        public int HelpIndexRounded { get { return aaHeaderPanel1.HelpIndexRounded; } set { aaHeaderPanel1.HelpIndexRounded = value; } }
+        public uint HelpIndexHowToUse { get { return aaHeaderPanel1.HelpIndexHowToUse; } set { aaHeaderPanel1.HelpIndexHowToUse = value; } }
+        public uint HelpIndexExample { get { return aaHeaderPanel1.HelpIndexExample; } set { aaHeaderPanel1.HelpIndexExample = value; } }
+        public uint HelpIndexRounded { get { return aaHeaderPanel1.HelpIndexRounded; } set { aaHeaderPanel1.HelpIndexRounded = value; } }
 
         public MouseSymbol MousePointer
         {

@@ -57,9 +57,9 @@ namespace TALRETRA.CustomControls
         public bool RoundedHelp { get { return picHelp.Visible; } set { picHelp.Visible = value; } }
         /// <summary>The page the chat entry opens the chat for (e.g. "StartPage").</summary>
         public string ChatContext { get; set; }
-        public int HelpIndexHowToUse { get; set; }
-        public int HelpIndexExample { get; set; }
-        public int HelpIndexRounded { get; set; }
+        public uint HelpIndexHowToUse { get; set; }
+        public uint HelpIndexExample { get; set; }
+        public uint HelpIndexRounded { get; set; }
         /// <summary>True when the help window opened from here stays above the dialog.</summary>
         public bool isHelpTopMost { get; set; }
     }
