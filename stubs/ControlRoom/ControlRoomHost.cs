@@ -9,7 +9,7 @@ namespace ControlRoom
     public static class ControlRoomHost
     {
         // The reply prefix the client looks for (TALRETRA.Main Properties.Resources.AcknowledgementMessage).
-        public const string DiscoveryAcknowledgement = "ElveRoControlRoom";
+        public const string DiscoveryAcknowledgement = "Acknowledgement Message.";
 
         public static ServiceHost Start(int port, string dataFolder)
         {
