@@ -600,13 +600,13 @@ namespace ApplicationSetup
 
 		public ApplicationInstaller()
 		{
-			Bootstrapper.SLV0fFIsptsZtjvFft17();
+			Bootstrapper.Initialize();
 			this.applicationPath = Routines.GetApplicationPath();
 		}
 
 		static ApplicationInstaller()
 		{
-			Bootstrapper.SLV0fFIsptsZtjvFft17();
+			Bootstrapper.Initialize();
 		}
 
 		private string applicationPath;
