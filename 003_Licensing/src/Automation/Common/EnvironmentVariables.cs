@@ -42,6 +42,10 @@ namespace Automation.Common
 
         public const string PATH_SEPARATOR = "/";
         public const string PATH_SEPARATOR_OPP = "\\";
+        /// <summary>Folders of an exported task package: the task, its resources, the files it needs.</summary>
+        public const string TASK_PATH = "Task/";
+        public const string RES_PATH = "Resource/";
+        public const string DEF_PATH = "Files/";
         public const string TASKS_FOLDER = "Tasks";
         public const string TaskWord = "Task";
         public const string TriggerFileName = "Triggers.xml";

@@ -9,15 +9,9 @@ using DevExpress.XtraEditors;
 
 using Automation.Common;
 using Automation.Common.Configuration;
-using Automation.Core.Attended.MessageManager;
-using Automation.Core.Attended.Scheduler;
-using Automation.FileManager.Zip;
 using Automation.Util;
 using Automation.Core.CommonFiles.Report;
-using Automation.Core.CommonFiles.TaskFile;
-using Automation.Core.CommonFiles.V3;
 using Automation.Core.CommonFiles;
-using TALRETRA.Main.Compression;
 
 
 

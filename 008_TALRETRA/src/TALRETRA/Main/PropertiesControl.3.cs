@@ -4,15 +4,11 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.IO;
 using Automation;
-using Automation.DTO;
-using Automation.DataAnalytics;
-using Automation.RestServiceProvider;
 using Automation.Common;
 using Automation.Common.SystemLog;
 using static Automation.Core.Shared.Enums;
 using Automation.Resources;
 using Automation.Theme;
-using Automation.Explorer;
 
 namespace TALRETRA.Main
 {

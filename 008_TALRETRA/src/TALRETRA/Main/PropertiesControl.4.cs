@@ -3,12 +3,9 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using Automation.Common;
-using Automation.Common.GlobalizationManager;
 using System.Collections.Generic;
 using Automation.Common.Security;
-using Automation.DataAnalytics;
 using System.Management;
-using TALRETRA.Main.Languages;
 
 namespace TALRETRA.Main
 {

@@ -4,8 +4,6 @@ using Automation.Common;
 using System.ServiceModel;
 using Microsoft.Win32;
 using Automation.EventWatcherLibrary.Triggers;
-using AA.Core;
-using Automation.WorkflowManager;
 using Automation.Core.TaskModel;
 
 namespace TALRETRA.Main

@@ -1,11 +1,11 @@
 namespace TALRETRA.Main
 {
 	using TALRETRA.CustomControls;
+	using TaskManager;
 	using Automation.Common;
 	using Automation.Core.TaskModel;
 	using Automation.EventWatcherLibrary.Triggers;
 	using DevExpress.XtraNavBar;
-	using TaskManager;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;

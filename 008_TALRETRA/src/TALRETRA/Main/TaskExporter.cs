@@ -11,17 +11,15 @@ using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
 using Automation.Core.TaskModel.VariableModel;
 using Automation.Common;
-using Automation.Main;
 using TALRETRA.EditorX.UI;
-using Automation.Core.TaskModel.Packages;
 using Microsoft.Win32;
-using Automation.Core.TaskModel.Resources;
 using Automation.Common.Configuration;
 using Automation.Common.Security;
 using System.Xml.Serialization;
 using Automation.Common.SystemLog;
 using Automation.Common.ROI;
 using Automation.Resources;
+using EnvironmentVariables = Automation.Common.EnvironmentVariables;
 
 
 namespace TALRETRA.Main
@@ -63,7 +61,7 @@ namespace TALRETRA.Main
                 { _tempVariableHolder = this.CurrentTask; }
                 else
                 {
-                    _tempVariableHolder = new Task(filePath, TaskOpenModes.ReadOnly);
+                    _tempVariableHolder = new Task(filePath, TaskOpenModes.Play);
                     if (!string.IsNullOrEmpty(_tempVariableHolder.LastErrorMessage) && !_tempVariableHolder.LastErrorMessage.Equals(Constants.LICENSE_EXPIRY_MSG))
                     {
                         MessageBox.Show(_tempVariableHolder.LastErrorMessage, Task.RESOURCES.GetString("ExeError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -117,13 +115,13 @@ namespace TALRETRA.Main
                     {
                         switch (variable.ValueType)
                         {
-                            case Variable.ValueTypes.ListDataTable:
+                            case Variable.ValueTypes.ReadFromDatabase:
                                 filePath = Application.StartupPath + @"\Processes\List.dll";
                                 returnMessage = ProcessFile("List", filePath);
                                 if (!string.IsNullOrEmpty(returnMessage))
                                     return returnMessage;
                                 break;
-                            case Variable.ValueTypes.ListCollection:
+                            case Variable.ValueTypes.ReadFromExcelOrCsv:
                                 filePath = Application.StartupPath + @"\Processes\ListCollection.dll";
                                 returnMessage = ProcessFile("List", filePath);
                                 if (string.IsNullOrEmpty(returnMessage))
@@ -278,7 +276,7 @@ namespace TALRETRA.Main
                             string path = string.Empty;
                             if (command.ParentTask.Variables[oPath] != null)
                             {
-                                if (command.ParentTask.Variables[oPath].Type == Variable.Types.SimpleVariable)
+                                if (command.ParentTask.Variables[oPath].Type == Variable.Types.Value)
                                     path = command.ParentTask.Variables[oPath].Value.ToString();
                                 else
                                     path = oPath;
@@ -522,7 +520,7 @@ namespace TALRETRA.Main
                     string path = string.Empty;
                     if (command.ParentTask.Variables[taskParameter] != null)
                     {
-                        if (command.ParentTask.Variables[taskParameter].Type == Variable.Types.SimpleVariable)
+                        if (command.ParentTask.Variables[taskParameter].Type == Variable.Types.Value)
                             path = command.ParentTask.Variables[taskParameter].Value.ToString();
                         else
                             path = taskParameter;

@@ -1,15 +1,5 @@
-using AA.ControlRoom.Util;
 using TALRETRA.CustomControls;
-using AA.EditX.UIControls;
-using AA.IdleTimeout;
-using Automation.BAL.Security;
-using Automation.BusinessEntities;
-using Automation.CommonUtilities;
-using Automation.EditorX.UCP.Events;
-using Automation.EditorX.XRuntime;
-using Automation.NOTIFICATIONUI;
 using Automation.Resources;
-using Automation.Services.Client;
 using System;
 using System.Drawing;
 using System.IO;

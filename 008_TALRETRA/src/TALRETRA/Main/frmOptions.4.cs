@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Automation.Common;
 using Automation.Common.SystemLog;
-using Automation.Common.Routines;
+using static Automation.Common.Routines;
 using TALRETRA.CustomControls;
 
 namespace TALRETRA.Main

@@ -6,7 +6,6 @@ using System.Drawing;
 using Automation.Common;
 using System.ServiceProcess;
 using TALRETRA.CustomControls;
-using Automation.DataAnalytics;
 using Automation.Util;
 using System.Data.SqlClient;
 

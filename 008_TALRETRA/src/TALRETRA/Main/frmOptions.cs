@@ -1,17 +1,11 @@
 namespace TALRETRA.Main
 {
     using TALRETRA.CustomControls;
-    using TALRETRA.Main.Notification.SchedulerCompatibility;
-    using TALRETRA.Main.RestServiceProvider;
     using TALRETRA.Main.ServerCommunication;
     using TALRETRA.Main.UserControls;
-    using AA.SSO;
     using Automation.Common;
     using Automation.Common.SystemLog;
-    using Automation.Notification.UI;
     using Automation.Resources;
-    using Automation.SAP.BAPIManager;
-    using Automation.SSO.UI;
     using Automation.Util.Configuration;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;

@@ -67,7 +67,7 @@ namespace TALRETRA.Main
 					string taskPath = Path.Combine(Routines.GetApplicationPath(), sampleTasks[index]);
 					taskLabel.Tag = taskPath;
 
-					Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task(taskPath, Automation.Core.Shared.Enums.TaskOpenModes.ReadOnly);
+					Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task(taskPath, Automation.Core.Shared.Enums.TaskOpenModes.Play);
 					string status = task.Properties.Status;
 					if (status != null)
 					{

@@ -63,6 +63,9 @@ namespace Automation.Core.TaskModel
         // user32 GetKeyState through its stand-in (stubs/User32), which works where user32 is missing
         private static short GetKeyState(int nVirtKey) { return User32.GetKeyState(nVirtKey); }
 
+        /// <summary>Messages of the task model (Automation.Core.Properties.Resources).</summary>
+        public static readonly System.Resources.ResourceManager RESOURCES = Automation.Core.Properties.Resources.ResourceManager;
+
         #region Properties
 
         /// <summary>
