@@ -237,7 +237,7 @@ namespace TALRETRA.CustomControls
         public AAComboRefresh()
         {
             InitializeComponent();
-            pbTipImage.Image = CommonMethods.GetImage(Resources2.GetString(310));
+            pbTipImage.Image = Localization.CommonMethods.GetImage(Resources2.GetString(310));
         }
 
         #endregion

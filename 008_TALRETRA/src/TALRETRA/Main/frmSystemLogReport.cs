@@ -12,6 +12,7 @@ using TALRETRA.EditorX.UI;
 using System.IO;
 using System.Text;
 using Automation.Util;
+using SystemLog = Automation.Common.SystemLog;
 
 namespace TALRETRA.Main
 {
@@ -612,7 +613,7 @@ namespace TALRETRA.Main
                         return;
                     }
 
-                    string usedEncodingName = CommonMethods.IsValidEncoding(strFile, EncodingTypes.UTF8);
+                    string usedEncodingName = CommonMethods.IsValidEncoding(strFile, (int)EncodingType.UTF8);
                     if (!string.IsNullOrEmpty(usedEncodingName))
                     {
                         MessageBox.Show(usedEncodingName, Routines.GetProductTitle(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

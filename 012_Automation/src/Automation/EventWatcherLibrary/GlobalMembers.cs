@@ -27,5 +27,13 @@ namespace Automation.EventWatcherLibrary
         {
             return true;
         }
+
+        /// <summary>
+        /// True when the user name and password are those of a Windows account of the given domain.
+        /// </summary>
+        public static bool VerifyWindowsLoginCredentials(string userName, string password, string domain)
+        {
+            return WindowsLogon.Verify(userName, password, domain);
+        }
     }
 }

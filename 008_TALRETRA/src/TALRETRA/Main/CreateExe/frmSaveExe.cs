@@ -193,11 +193,11 @@ namespace TALRETRA.Main.CreateExe
             string fullPath = Path.Combine(this.sf.DefaultPath.Trim(), this.txtFileName.Text.Trim());
             if (this.sf.DefaultPath.Trim().Length > 248 || fullPath.Trim().Length > 260)
             {
-                MessageBox.Show(UIConstants.FILE_LONG_PATH_VALIDATE_MSG, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(TALRETRA.EditorX.Controller.UIConstants.FILE_LONG_PATH_VALIDATE_MSG, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.txtFileName.Focus();
                 return;
             }
-            if (CommonMethods.FileInUse(fullPath))
+            if (Automation.Util.CommonMethods.FileInUse(fullPath))
             {
                 string message = Resources2.StringTable.e1tGXC4dm57(35180) + this.txtFileName.Text + Resources2.StringTable.e1tGXC4dm57(35246);
                 MessageBox.Show(message, Routines.GetProductTitle() + Resources2.StringTable.e1tGXC4dm57(35420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
