@@ -2,7 +2,7 @@ using System.IO;
 
 namespace Automation.EventWatcherLibrary
 {
-    public static class GlobalMembers
+    public static partial class GlobalMembers
     {
         /// <summary>
         /// Creates an empty trigger file at the given path.
@@ -26,14 +26,6 @@ namespace Automation.EventWatcherLibrary
         public static bool IsEmailTriggerAvailable()
         {
             return true;
-        }
-
-        /// <summary>
-        /// True when the user name and password are those of a Windows account of the given domain.
-        /// </summary>
-        public static bool VerifyWindowsLoginCredentials(string userName, string password, string domain)
-        {
-            return WindowsLogon.Verify(userName, password, domain);
         }
     }
 }
