@@ -52,9 +52,9 @@ namespace TALRETRA.CustomControls
             Controls.Add(lblHeader);
         }
 
-        private void ShowHelp(int topicId)
+        private void ShowHelp(uint topicId)
         {
-            Routines.ShowHelp(topicId, isHelpTopMost, Routines.HelpSourceFile.PrimaryHelp, null);
+            Routines.ShowHelp((int)topicId, isHelpTopMost, Routines.HelpSourceFile.PrimaryHelp, null);
         }
 
         [Category("Fabrikam Properties")]
