@@ -49,7 +49,27 @@ namespace Tests
             Assert.Equal("Pune", city.Value.ToString());
             opened.Close();
         }
-            // A task saved with an edit password opens with it and is refused with a wrong one.
+            // A task file whose sealed section was changed on disk is refused.
+        [Fact]
+        public void ChangedTaskFileIsRefused()
+        {
+            string path = TempPath(".atmx");
+            Task task = new Task();
+            task.Variables.Add(new Variable(task, "City", Variable.ValueTypes.Value, "Pune"));
+            Assert.Equal("", task.Save(path));
+            task.Close();
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.Load(path);
+            System.Xml.XmlNode checksums = document.DocumentElement["Checksums"];
+            checksums["VariablesChecksum"].InnerText = "changed";
+            document.Save(path);
+
+            Task opened = new Task(path, TaskOpenModes.Edit);
+            Assert.NotEqual("", opened.LastErrorMessage);
+            opened.Close();
+        }
+
+        // A task saved with an edit password opens with it and is refused with a wrong one.
         [Fact]
         public void PasswordProtectedTaskOpensOnlyWithItsPassword()
         {
@@ -170,6 +190,17 @@ namespace Tests
             Assert.Equal("Line#7.png", shotEntry.LineNumber);
             Assert.Equal(4, shotEntry.VisualImage.Width);
             visualLog.Close();
+        }
+
+        // A run suite lists the tests added to it by file, name and state.
+        [Fact]
+        public void RunSuiteListsItsTests()
+        {
+            Automation.Core.CommonFiles.RunSuite.RunSuite suite = new Automation.Core.CommonFiles.RunSuite.RunSuite();
+            suite.AddTestEntry(new Automation.Core.CommonFiles.RunSuite.TestInfo("login.atmx", "Login", false));
+            Automation.Core.CommonFiles.RunSuite.TestInfo test = suite.TestFiles[0];
+            Assert.Equal(new object[] { "login.atmx", "Login", false }, new object[] { test.TestFilePath, test.TestName, test.Enabled });
+            suite.Close();
         }
 
         // A variable name must start with a letter and hold only letters, digits, '-' and '_'.
