@@ -165,6 +165,8 @@ namespace Automation.Resources
         public const String ClientAccountInactive = "This client is marked as inactive.";
         public const String ClientNotRegisteredMessage = "This client is not registered yet. Please register first.";
         public const String ClientUnregisteredMessage = "This client is not registered.";
+        public const String ClientSuccessfullyLoggedIn = "The client logged in to the Control Room successfully.";
+        public const String LogoffConditionMessage = "The client will log off from the Control Room. Do you want to continue?";
 
         public const String DeleteSelectedTasks = "Are you sure you want to delete selected task(s)?";
         public const String DocumentFolderAccessError =

@@ -123,21 +123,6 @@ catch (Exception ex)
 Log.Write(Log.Modules.THREAD, Log.LogTypes.ERROR, SharedConstants.ERROR_MODULE_ABORTALL_HELPER, string.Empty, ex);
 }
 }
-public enum OsNameEnum
-{
-Windows_95,
-Windows_98,
-Windows_98_SE,
-Windows_ME,
-Windows_NT_3_51,
-Windows_NT_4_0,
-Windows_2K,
-Windows_XP,
-Windows_7,
-Windows_Server_2003,
-Windows_Vista,
-Unknown
-}
 public static bool IsOSVersionNT6OrHigher
 {
 get
