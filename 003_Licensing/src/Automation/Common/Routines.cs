@@ -107,7 +107,7 @@ namespace Automation.Common
 
         public static string GetProductVersion()
         {
-            return ProductVersion + "." + BuildNo;
+            return ProductVersion + "-" + BuildNo;
         }
 
         public static string GetServerId()
