@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
@@ -28,6 +29,28 @@ namespace Tests
             Assert.Equal("", task.Save(path));
             task.Close();
             return path;
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        // New task: each of frmCreateNewTask's buttons closes the dialog with the choice the client's window acts on.
+        [Theory]
+        [InlineData("createButton", "Editor")]
+        [InlineData("createAndRunButton", "Smart Recorder")]
+        [InlineData("openTaskButton", "Recorder")]
+        [InlineData("cancelButton", "WebRecorder")]
+        public void NewTaskDialogReturnsTheChosenWayToCreateATask(string button, string choice)
+        {
+            using (frmCreateNewTask dialog = new frmCreateNewTask())
+            {
+                dialog.Show();
+                Field<Button>(dialog, button).PerformClick();
+                Assert.Equal(choice, dialog.ButtonText);
+                Assert.False(dialog.Visible);
+            }
         }
 
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
