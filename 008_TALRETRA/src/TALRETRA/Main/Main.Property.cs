@@ -154,7 +154,7 @@ namespace TALRETRA.Main
 
                     string taskFilePath = Routines.ConvertToRelativePath(_taskFilePath);
                     WriteRoiLog(taskFilePath, TaskStatusEnum.None);
-                    UpdateScheduleAndLaunch();
+                    RefreshHotkeyScheduleAndTrigger();
                 }
 
             }

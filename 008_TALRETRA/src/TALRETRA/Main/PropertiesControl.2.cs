@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using Automation.Common;
+using TALRETRA.Main.Properties;
+using SystemLog = Automation.Common.SystemLog;
 using Automation.Common.Configuration;
 using Automation.Util;
 using Automation.Core.CommonFiles.Report;
@@ -458,6 +460,11 @@ namespace TALRETRA.Main
             {
                 Automation.Common.Log.Write(Log.Modules.Main, Log.LogTypes.ERROR, new StackFrame(0, false).GetMethod().Name, string.Empty, exc);
             }
+        }
+
+        private void DisplayCreatedDateTime()
+        {
+            descriptionValueLabel.Text = string.Format("{0:g}", File.GetCreationTime(_taskFilePath));
         }
 
         private void RefreshHotkeyScheduleAndTrigger()

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using Automation;
 using Automation.Common;
+using ROI = Automation.Common.ROI;
 using Automation.Common.SystemLog;
 using static Automation.Core.Shared.Enums;
 using Automation.Resources;

@@ -3,6 +3,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using Automation.Common;
+using Configuration = Automation.Common.Configuration;
+using SystemLog = Automation.Common.SystemLog;
 using System.Collections.Generic;
 using Automation.Common.Security;
 using System.Management;
