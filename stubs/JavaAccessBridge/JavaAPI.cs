@@ -7,6 +7,9 @@ namespace Automation.Common
 {
     public static class JavaAPI
     {
+        /// <summary>Set once the bridge has been started for the current Java settings.</summary>
+        public static bool javarunflag;
+
         [DllImport("WindowsAccessBridge-32.dll", EntryPoint = "Windows_run")]
         private static extern void Windows_run();
 

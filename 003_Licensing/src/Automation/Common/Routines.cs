@@ -25,7 +25,8 @@ namespace Automation.Common
             Desktop, DevEdition, Developer, EE, ENTERPRISE_A2019, EnterpriseEdition, EnterpriseWithAnalytics,
             EnterprisewithOutAnalytics, Full, IQBot, LicensedCompleted, LinuxClient, ListedCertified, MasterBOT, MyBot, PA,
             PaidLicense, RemoteDesigner, Runtime, RuntimeOnly, Simulation, SmallBusiness, Standalone, StarterLicense, Studio,
-            StudioSDK, StudioX, TMA_A2019, TrainEdition, Trial, UpdateOnlyClient, WLM, Workgroup
+            StudioSDK, StudioX, TMA_A2019, TrainEdition, Trial, UpdateOnlyClient, WLM, Workgroup, SelfLearning, CrossCheck_Studio,
+            CrossCheck_Runtime
         }
 
         public enum CertificateTypes

@@ -11,6 +11,8 @@ namespace Automation.Resources
 
         public const string ProductName = "ElveRo";
         public const string ServerProductName = "ElveRo Server";
+        public const string ClientSuccessfullyLoggedIn = "The client is logged in to the Control Room.";
+        public const string LogoffConditionMessage = "Unregistering logs this client off the Control Room. Do you want to continue?";
         public const string MyDocsFolder = "My Docs";
         public const string MyExesFolder = "My Exes";
         public const string MyJobsFolder = "My Jobs";

@@ -191,7 +191,7 @@ namespace TALRETRA.Main
                         break;
                 }
                 pnl.BringToFront();
-                headerPanel.HelpIndexRounded = helpParentHandle;
+                headerPanel.HelpIndexRounded = (uint)helpParentHandle;
             }
             catch (Exception ex)
             {

@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.ServiceProcess;
 using System.Runtime.InteropServices;
 using Automation.Common;
+using SystemLog = Automation.Common.SystemLog;
 using Automation.Common.Configuration;
 using System.Linq;
 using System.Threading;
@@ -99,7 +100,7 @@ namespace TALRETRA.Main
         /// </summary>
         private void ShowSmartRecorderOptions()
         {
-            LoadEnableSMARTRecorderSetting();
+            ShowBannerImage();
         }
 
         /// <summary>
