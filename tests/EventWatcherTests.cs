@@ -102,6 +102,34 @@ namespace Tests
         }
 
         [Fact]
+        public void PopUpCloserClosesWindowWhoseTitleMatches()
+        {
+            // The pop-up title file is the hidden name S11998 in the application folder; '*' stands for any text.
+            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
+            File.WriteAllText(Path.Combine(App, "S11998"), "EW pop-up * " + id + "\n");
+            try
+            {
+                StartWatcher();
+                using (var form = new System.Windows.Forms.Form { Text = "EW pop-up number " + id })
+                {
+                    bool closed = false;
+                    form.FormClosed += (s, e) => closed = true;
+                    form.Show();
+                    for (int i = 0; i < 100 && !closed; i++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    Assert.True(closed);
+                }
+            }
+            finally
+            {
+                File.Delete(Path.Combine(App, "S11998"));
+            }
+        }
+
+        [Fact]
         public void FileTriggerRunsTaskWhenFileIsCreated()
         {
             // The file watcher's name filter is the hidden string S11374.
@@ -130,18 +158,19 @@ namespace Tests
         }
 
         [Fact]
-        public void PerformanceTriggerRunsTaskWhenCpuExceedsValue()
+        public void PerformanceTriggerRunsTaskWhenCpuFallsBelowValue()
         {
-            string task = AddTrigger(new PerformanceTrigger { Category = PerformanceCategories.CPU, Value = "90", Action = PerformaceActions.Exceeds }, "cpu");
-            StartWatcher();
+            // Full load on every core while the watcher starts (CPU above the value), then the load ends.
+            string task = AddTrigger(new PerformanceTrigger { Category = PerformanceCategories.CPU, Value = "95", Action = PerformaceActions.Falls }, "cpu");
             using (var load = new CancellationTokenSource(TimeSpan.FromSeconds(30)))
             {
                 for (int i = 0; i < Environment.ProcessorCount; i++)
                     Task.Run(() => { while (!load.IsCancellationRequested) { } });
-                bool ran = PlayerRan(task, 30);
+                Thread.Sleep(1500);
+                StartWatcher();
                 load.Cancel();
-                Assert.True(ran);
             }
+            Assert.True(PlayerRan(task, 30));
         }
 
         [Fact]

@@ -528,7 +528,7 @@ namespace FolderWatchMonitor
                     case FolderActions.AllFile:
                         if (task.IsSubFolder)
                         {
-                            if (path.StartsWith(task.FolderPath + @"\"))
+                            if (path.StartsWith(task.FolderPath + Path.DirectorySeparatorChar))
                             {
                                 actionOccured = true;
                             }
