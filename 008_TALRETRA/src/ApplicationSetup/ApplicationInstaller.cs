@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Resources2;
 using Automation.Resources;
-using Startup;
 using Automation.EventWatcherLibrary.Schedules;
 using Automation.EventWatcherLibrary.Triggers;
 using Automation.Common;
@@ -601,13 +600,13 @@ namespace ApplicationSetup
 
 		public ApplicationInstaller()
 		{
-			Bootstrapper.SLV0fFIsptsZtjvFft17();
+			Bootstrapper.Initialize();
 			this.applicationPath = Routines.GetApplicationPath();
 		}
 
 		static ApplicationInstaller()
 		{
-			Bootstrapper.SLV0fFIsptsZtjvFft17();
+			Bootstrapper.Initialize();
 		}
 
 		private string applicationPath;

@@ -141,6 +141,17 @@ namespace Automation.Common
 
         #region Folders
 
+        /// <summary>
+        /// Start-up of the library: the folder the product runs from, which the licence and
+        /// settings dialogs hand over before they read the product's files.
+        /// </summary>
+        public static void InitializeLibrary(string startupPath)
+        {
+            StartupPath = startupPath;
+        }
+
+        public static string StartupPath { get; private set; }
+
         /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName).</summary>
         public static string GetApplicationPath()
         {

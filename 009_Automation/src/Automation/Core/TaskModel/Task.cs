@@ -63,6 +63,9 @@ namespace Automation.Core.TaskModel
         // user32 GetKeyState through its stand-in (stubs/User32), which works where user32 is missing
         private static short GetKeyState(int nVirtKey) { return User32.GetKeyState(nVirtKey); }
 
+        /// <summary>Messages of the task model (Automation.Core.Properties.Resources).</summary>
+        public static readonly System.Resources.ResourceManager RESOURCES = Automation.Core.Properties.Resources.ResourceManager;
+
         #region Properties
 
         /// <summary>
@@ -1291,9 +1294,9 @@ namespace Automation.Core.TaskModel
 
                 XmlConfigReader.EncryptNodeContent(taskProperties);
                 xDoc.DocumentElement["TaskProperties"].InnerXml = taskProperties.InnerXml;
-                xDoc.DocumentElement["Variables"].InnerXml = XmlConfigReader.DecryptNodeContent(xDoc.DocumentElement["Variables"]).InnerXml;
+                xDoc.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64328)].InnerXml = XmlConfigReader.DecryptNodeContent(xDoc.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64328)]).InnerXml;
                 XmlConfigReader.StoreChecksum(xDoc.DocumentElement, taskProperties);
-                XmlConfigReader.EncryptNodeContent(xDoc.DocumentElement["Variables"]);
+                XmlConfigReader.EncryptNodeContent(xDoc.DocumentElement[Integrity.StringTable.eP6ceQ9J7g(64328)]);
                 xDoc.Save(filePath);
             }
             catch (Exception e)
