@@ -241,6 +241,141 @@ namespace TALRETRA.EditorX.App
         {
             frmLoaderForm = loadingForm;
             InitializeComponent();
+            CreateUnplacedControls();
+        }
+
+        /// <summary>
+        /// Creates the controls that the editor's other layouts declare and InitializeComponent does
+        /// not build, so that the pieces which set them work; they are not placed on the form.
+        /// </summary>
+        private void CreateUnplacedControls()
+        {
+            mnTaskEditor = new MenuStrip();
+            miEdit = new ToolStripMenuItem();
+            miView = new ToolStripMenuItem();
+            miInsert = new ToolStripMenuItem();
+            miNew = new ToolStripMenuItem();
+            miOpen = new ToolStripMenuItem();
+            miRecently = new ToolStripMenuItem();
+            miSaveAs = new ToolStripMenuItem();
+            miSaveAll = new ToolStripMenuItem();
+            miExit = new ToolStripMenuItem();
+            miCut = new ToolStripMenuItem();
+            miCopy = new ToolStripMenuItem();
+            miPaste = new ToolStripMenuItem();
+            miDelete = new ToolStripMenuItem();
+            miFind = new ToolStripMenuItem();
+            miFindNext = new ToolStripMenuItem();
+            miToggleDebugPane = new ToolStripMenuItem();
+            miRun = new ToolStripMenuItem();
+            miRunFromLine = new ToolStripMenuItem();
+            miStop = new ToolStripMenuItem();
+            miPause = new ToolStripMenuItem();
+            miStepInto = new ToolStripMenuItem();
+            miOptions = new ToolStripMenuItem();
+            miContent = new ToolStripMenuItem();
+            miFile = new ToolStripMenuItem();
+            miAbout = new ToolStripMenuItem();
+            miHelp = new ToolStripMenuItem();
+            miTools = new ToolStripMenuItem();
+            northPanel = new Panel();
+            linkLabelDebugCommands = new LinkLabel();
+            linkLabelEdit = new LinkLabel();
+            linkLabelSwitchToPlaybackView = new LinkLabel();
+            linkLabelEnableToggleSnapPointView = new LinkLabel();
+            linkLabelStart = new LinkLabel();
+            linkLabelRemoveBreakPoints = new LinkLabel();
+            linkLabelStepOver = new LinkLabel();
+            linkLabelStepInto = new LinkLabel();
+            btnByFileBack = new AAImageButton();
+            btnByFileForward = new AAImageButton();
+            aaLabel2 = new AALabel();
+            aaLabel1 = new AALabel();
+            btnByFileClose = new AAImageButton();
+            btnNext = new AACommandButton();
+            btnConditionalStepInto = new AACommandButton();
+            btnStepIntoMyTask = new AACommandButton();
+            btnSetOrRemoveBPs = new AACommandButton();
+            btnStepInto = new AACommandButton();
+            btnStepOver = new AACommandButton();
+            btnRemoveBreakPoints = new AACommandButton();
+            btnStart = new AACommandButton();
+            btnPlay = new AACommandButton();
+            mainLeftPanel = new Panel();
+            aaPanel3 = new AAPanel();
+            radioButtonsType = new AARadioButton();
+            LockView = new AALineControl();
+            aaLabel7 = new AALabel();
+            bottomLeftPanel = new Panel();
+            aaLineControl8 = new AALineControl();
+            aaLineControl6 = new AALineControl();
+            aaLineControl4 = new AALineControl();
+            aaLineControl1 = new AALineControl();
+            aaLabel6 = new AALabel();
+            pnlDebugBPS = new FlowLayoutPanel();
+            viewBreakPointsToolStripMenuItem = new ToolStripMenuItem();
+            viewCallStackToolStripMenuItem = new ToolStripMenuItem();
+            addWatchToolStripMenuItem = new ToolStripMenuItem();
+            deleteToolStripMenuItem = new ToolStripMenuItem();
+            deleteAllToolStripMenuItem = new ToolStripMenuItem();
+            toolStripSeparator10 = new ToolStripSeparator();
+            expandAllToolStripMenuItem = new ToolStripMenuItem();
+            collapseAllToolStripMenuItem = new ToolStripMenuItem();
+            toolStripSeparator11 = new ToolStripSeparator();
+            mainPanel = new Panel();
+            pnlTaskViewerLoader = new AAPanel();
+            navigationPanel = new Panel();
+            DebugContextMenuStrip1 = new ContextMenuStrip();
+            newMyTaskToolStripMenuItem = new ToolStripMenuItem();
+            viewDebugPaneButton = new AACommandButton();
+            viewDebugPaneToolStripMenuItem = new ToolStripMenuItem();
+            pctReferenceTreeSearchImage = new PictureBox();
+            upperPanel = new Panel();
+            flowlayoutpanel3 = new FlowLayoutPanel();
+            tveAdaptorEditor = new AATreeView();
+            smartCaptureImage = new PictureBox();
+            aaLabel10 = new AALabel();
+            aaLineControl2 = new AALineControl();
+            adaptorSidePanel = new Panel();
+            eeGjGxb6gr = new Control();
+            ehDjCwDoan = new Control();
+            eepjL4kH3U = new Control();
+            e8pjfkpo18 = new Control();
+            e0OjuZu4CJ = new Control();
+            eeaBECHkJ2 = new Control();
+            encBLyOUAZ = new PictureBox();
+            efUjnZdex6 = new Control();
+            efJjiJWCKs = new Control();
+            aaLblOR = new Control();
+            btnCtrl = new Control();
+            btnGoToLine = new Control();
+            btnHelp = new Control();
+            btnInfo = new Control();
+            btnSendFeedback = new Control();
+            btnVariableTest = new Control();
+            btnWhatsNew = new Control();
+            buttonFindNext = new Control();
+            panelAddCommand = new Control();
+            panelEditFunctions = new Control();
+            tabControlMain = new Control();
+            tabControl2 = new Control();
+            tabControl3 = new Control();
+            taskTreeTabControl = new Control();
+            splitEditorTab = new Control();
+            pictureBox1 = new PictureBox();
+            pbOutputWindow = new PictureBox();
+            tabControl1 = new AARadioButton();
+            e8KjMKQov2 = new AACommandButton();
+            objcontextTab = new ContextMenuStrip();
+            enableDisableWatchVar = new ToolStripMenuItem();
+            eCJBgCS1Bh = new ToolStripMenuItem();
+            eImjx3QA6k = new ToolStripMenuItem();
+            es5jJOQcpQ = new ToolStripMenuItem();
+            e2yBxR03Pt = new ToolStripMenuItem();
+            esiBJ6C9Ix = new ToolStripMenuItem();
+            e6mB0xCyRA = new ToolStripMenuItem();
+            saveAllTasksToolStripMenuItem = new ToolStripMenuItem();
+            toolStripButtonSave = new ToolStripMenuItem();
         }
 
         #region Pieces the editor's other parts call
@@ -709,7 +844,14 @@ namespace TALRETRA.EditorX.App
                 tveTaskEdit.CollapseAll();
 
                 tveTaskEdit.BeginUpdate();
-                SetScrollPos(tveTaskEdit.Handle, SB_VERT, 5, true);
+                try
+                {
+                    SetScrollPos(tveTaskEdit.Handle, SB_VERT, 5, true);
+                }
+                catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException)
+                {
+                    // No user32 (Mono on Linux): the tree keeps its scroll position; the set-up goes on.
+                }
                 tveTaskEdit.EndUpdate();
 
                 LoadConnectionData();
