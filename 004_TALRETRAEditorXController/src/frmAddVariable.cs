@@ -154,6 +154,11 @@ namespace TALRETRA.EditorX.Controller
                 if (_variableToAdd != null)
                 {
                     this.cboVariableDataType.SelectedItem = _variableToAdd.Type.ToString();
+                    if (this.cboVariableDataType.SelectedItem == null)
+                    {
+                        // the type texts of the list are hidden strings: keep the first type
+                        this.cboVariableDataType.SelectedItem = this.cboVariableDataType.Items[0];
+                    }
                     this.txtVarName.Text = _variableToAdd.Name.Substring(1, _variableToAdd.Name.Length - 2);
                     this.Text = ResourceReader.GetResString(51208);
                     this.pnlHeader.HeaderText = ResourceReader.GetResString(51238);

@@ -63,15 +63,15 @@ namespace TALRETRA.EditorX.Controller
         }
 
         /// <summary>
-        /// Saves the task to its file (asking for one when it has none or when saveAs is set).
-        /// Returns "" when saved, otherwise the error.
+        /// Saves the task to its file, asking for one when the task has none; with showMessages a
+        /// failed save is also reported here. Returns "" when saved, otherwise the error.
         /// </summary>
-        public string SaveTask(bool saveAs, Task task)
+        public string SaveTask(bool showMessages, Task task)
         {
             if (task == null)
                 return "No task";
             string path = task.FilePath;
-            if (saveAs || string.IsNullOrEmpty(path))
+            if (string.IsNullOrEmpty(path))
             {
                 using (SaveFileDialog dialog = new SaveFileDialog())
                 {
@@ -85,8 +85,11 @@ namespace TALRETRA.EditorX.Controller
             if (string.IsNullOrEmpty(error))
             {
                 IsSaved = true;
-                RaiseTaskUpdate(TaskActions.Save);
                 return string.Empty;
+            }
+            if (showMessages)
+            {
+                MessageBox.Show(error, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return error;
         }
@@ -175,7 +178,7 @@ namespace TALRETRA.EditorX.Controller
 
         private void RaiseTaskUpdate(TaskActions action)
         {
-            IsSaved = action == TaskActions.Save;
+            IsSaved = false;
             if (OnTaskUpdate != null) OnTaskUpdate(action);
         }
     }
