@@ -1,13 +1,13 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace TALRETRA.CustomControls
 {
-    /// <summary>The product's list box; the theme styles it by this name.</summary>
+    /// <summary>The product's list box, drawn in the Unicode font when Unicode support is on.</summary>
     public class AAListBox : ListBox
     {
         private bool isUnicodeSupportOn = CustomControlCommon.TURN_ON_UNICODE_SUPPORT;
 
-        /// <summary>Draws the items in the Unicode font when set.</summary>
         public bool IsUnicodeSupportOn
         {
             get { return isUnicodeSupportOn; }
@@ -19,7 +19,7 @@ namespace TALRETRA.CustomControls
             base.OnCreateControl();
             if (isUnicodeSupportOn)
             {
-                Font = new System.Drawing.Font("Arial Unicode MS", Font.Size, Font.Style);
+                Font = new Font("Arial Unicode MS", Font.Size, Font.Style);
             }
         }
     }

@@ -3,7 +3,10 @@ using System.Windows.Forms;
 
 namespace TALRETRA.CustomControls
 {
-    /// <summary>The product's tree view, drawn in the Unicode font when Unicode support is on.</summary>
+    /// <summary>
+    /// The product's tree view, drawn in the Unicode font when Unicode support is on. Owner-drawn (DrawMode
+    /// OwnerDrawText), it paints each node on NodeBackColor and the selected node on NodeSelectionColor.
+    /// </summary>
     public class AATreeView : TreeView
     {
         private bool isUnicodeSupportOn = CustomControlCommon.TURN_ON_UNICODE_SUPPORT;
@@ -14,27 +17,27 @@ namespace TALRETRA.CustomControls
             set { isUnicodeSupportOn = value; }
         }
 
-        /// <summary>Background of the nodes that are not selected.</summary>
-        public Color NodeBackColor { get; set; }
+        public Color NodeBackColor { get; set; } = Color.Transparent;
 
-        /// <summary>Background of the selected node.</summary>
-        public Color NodeSelectionColor { get; set; }
+        public Color NodeSelectionColor { get; set; } = SystemColors.Highlight;
 
-        protected override void OnAfterSelect(TreeViewEventArgs e)
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
-            if (previousNode != null && !NodeBackColor.IsEmpty)
+            if (DrawMode == TreeViewDrawMode.Normal || e.Bounds.IsEmpty)
             {
-                previousNode.BackColor = NodeBackColor;
+                base.OnDrawNode(e);
+                return;
             }
-            if (e.Node != null && !NodeSelectionColor.IsEmpty)
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            Color back = selected ? NodeSelectionColor : NodeBackColor;
+            using (SolidBrush brush = new SolidBrush(back.A == 0 ? BackColor : back))
             {
-                e.Node.BackColor = NodeSelectionColor;
+                e.Graphics.FillRectangle(brush, e.Bounds);
             }
-            previousNode = e.Node;
-            base.OnAfterSelect(e);
+            Color fore = selected ? SystemColors.HighlightText : (e.Node.ForeColor.IsEmpty ? ForeColor : e.Node.ForeColor);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? Font, e.Bounds, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            base.OnDrawNode(e);
         }
-
-        private TreeNode previousNode;
 
         protected override void OnCreateControl()
         {
