@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Resources2;
 using Automation.Resources;
+using AppBootstrap;
 using Automation.EventWatcherLibrary.Schedules;
 using Automation.EventWatcherLibrary.Triggers;
 using Automation.Common;
@@ -600,13 +601,13 @@ namespace ApplicationSetup
 
 		public ApplicationInstaller()
 		{
-			Bootstrapper.Initialize();
+			Bootstrapper.SLV0fFIsptsZtjvFft17();
 			this.applicationPath = Routines.GetApplicationPath();
 		}
 
 		static ApplicationInstaller()
 		{
-			Bootstrapper.Initialize();
+			Bootstrapper.SLV0fFIsptsZtjvFft17();
 		}
 
 		private string applicationPath;

@@ -278,7 +278,7 @@ namespace TALRETRA.Main
             this.cmdLogin.ButtonBackGroundImage = Routines.GetImage(Resources_clientlogin.login_btn_active);
             this.cmdCancel.ButtonBackGroundImage = Routines.GetImage(Resources_clientlogin.cancel_btn_active);
             this.cmdDetect.ButtonBackGroundImage = Routines.GetImage(Resources_clientlogin.autodetect_active);
-            this.cmdHelp.ButtonBackGroundImage = CommonMethods.GetImage(Resources_clientlogin.help_icon);
+            this.cmdHelp.ButtonBackGroundImage = Routines.GetImage(Resources_clientlogin.help_icon);
         }
 
         private bool ValidateControls()

@@ -54,7 +54,7 @@ namespace TALRETRA.Main
             // Displays contextual help on F2
             headerPanel.isHelpTopMost = true;
             this.Icon = Routines.GetWindowIcon();
-            this.KeyDown += new KeyEventHandler(TALRETRA.EditorX.UI.F2Support.ShowHelpOnKeyDown);
+            this.KeyDown += new KeyEventHandler(Automation.Util.F2Support.ShowHelpOnKeyDown);
         }
 
         private void frmClientRegistration_KeyDown(object sender, KeyEventArgs e)

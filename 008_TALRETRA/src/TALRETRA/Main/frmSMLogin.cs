@@ -356,7 +356,7 @@ namespace TALRETRA.Main
         {
             try
             {
-                this.KeyDown += new KeyEventHandler(TALRETRA.EditorX.UI.F2Support.ShowHelpOnKeyDown);
+                this.KeyDown += new KeyEventHandler(Automation.Util.F2Support.ShowHelpOnKeyDown);
                 this.chkADSupport.Visible = Automation.Common.Routines.IsADUserSupportOn;
 
                 if ((!this.chkADSupport.Visible) && this.chkADSupport.Checked)
