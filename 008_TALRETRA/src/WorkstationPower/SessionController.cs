@@ -40,7 +40,7 @@ namespace WorkstationPower
 
 		public static void PublishToPipe(string taskName)
 		{
-			using (NamedPipeServerStream namedPipeServerStream = new NamedPipeServerStream(Constants.AutoLoginPipeName + Routines.ProductVersion, PipeDirection.Out))
+			using (NamedPipeServerStream namedPipeServerStream = new NamedPipeServerStream(Automation.Common.Constants.AutoLoginPipeName + Routines.ProductVersion, PipeDirection.Out))
 			{
 				namedPipeServerStream.WaitForConnection();
 				Log.Write(Log.Modules.Player, Log.LogTypes.Information, "SessionController", "Autologin >> PipeWriter: Start writing to Pipe");
