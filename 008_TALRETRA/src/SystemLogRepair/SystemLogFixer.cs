@@ -50,7 +50,7 @@ namespace SystemLogRepair
                 xmlAttribute.Value = "4.0.3.3";
                 filenode.Attributes.Append(xmlAttribute);
 
-                XmlAttribute xmlAttribute1 = xmlDocument.CreateAttribute("Note", "http://www.w3.org/2000/xmlns/");
+                XmlAttribute xmlAttribute1 = xmlDocument.CreateAttribute("xmlns:Note", "http://www.w3.org/2000/xmlns/");
                 xmlAttribute1.Prefix = "xmlns";
                 xmlAttribute1.Value = CommonConstants.SystemLogNoteAttributeValue;
                 filenode.Attributes.Append(xmlAttribute1);

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Automation.Core.CommonFiles.Report;
 using Automation.Core.TaskModel;
 using Automation.Common;
-using Automation.Core.Shared.Enums;
+using static Automation.Core.Shared.Enums;
 using Path = System.IO.Path;
 using TALRETRA.Main;
 

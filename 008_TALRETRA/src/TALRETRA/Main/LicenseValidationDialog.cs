@@ -458,7 +458,9 @@ namespace TALRETRA.Main
             this.productName = Resources2.StringTable.GetString(48872);
             this.infoText = Resources2.StringTable.GetString(48914);
             this.InitializeComponent();
-            this.Icon = new Icon(Application.StartupPath + Resources2.StringTable.GetString(48928));
+            string iconPath = Application.StartupPath + Resources2.StringTable.GetString(48928);
+            if (File.Exists(iconPath))
+                this.Icon = new Icon(iconPath);
             Automation.Common.Routines.InitializeLibrary(Application.StartupPath);
             message = Resources2.StringTable.GetString(48960);
             productName = Resources2.StringTable.GetString(48998);

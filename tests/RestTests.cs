@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.IO.Pipes;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml;
+using Automation.Common;
+using Automation.Common.Configuration;
+using TALRETRA.Player;
+using Xunit;
+
+namespace Tests
+{
+    // Jobs of the client's smaller pieces (issue 11): auto-login hand-over, system-log upgrade, licence dialogs.
+    [Collection("ProductConfiguration")]
+    public class RestTests
+    {
+        // The auto-login hand-over writes the task, the application folder and the log-off/lock choice
+        // to the auto-login service's pipe.
+        [Fact]
+        public void AutologinIsHandedToThePipe()
+        {
+            string pipe = Automation.Common.Constants.AutoLoginPipeName + Routines.ProductVersion;
+            Task<string> reader = Task.Run(() =>
+            {
+                using (var client = new NamedPipeClientStream(".", pipe, PipeDirection.In))
+                {
+                    client.Connect(10000);
+                    return new StreamReader(client).ReadToEnd();
+                }
+            });
+            WorkstationPower.SessionController.ScheduleAutologin("Daily.atmx", 2);
+            var control = (AutologinControl)new AutologinSerializeDeserialize().DeserializeObject(reader.Result);
+            Assert.Equal("Daily.atmx", control.TaskName);
+            Assert.Equal(Routines.GetApplicationPath(), control.ApplicationPath);
+            Assert.Equal(2, control.LogOfforLock);
+        }
+
+        // The Enterprise system-log upgrade backs the log up, marks it and gives each entry its date as text;
+        // it runs once, and not at all for other products.
+        [Fact]
+        public void SystemLogIsUpgradedOnceForEnterprise()
+        {
+            string log = new Automation.Common.SystemLog.LogXml().SystemLogPath;
+            Directory.CreateDirectory(Path.GetDirectoryName(log));
+            File.WriteAllText(log, "<SystemLog><Log Date=\"3/4/2020\" /></SystemLog>");
+            string type = ProductConfiguration.GetValue(ProductComponents.Common, "Product", "ProductType", "Standard");
+            try
+            {
+                Assert.True(new SystemLogRepair.SystemLogFixer().ApplyLogFix());
+                Assert.DoesNotContain("DateString", File.ReadAllText(log));
+
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", "Enterprise");
+                ProductConfiguration.SetValue(ProductComponents.Enterprise, CommonConstants.ApplicationConfigurationKey, CommonConstants.SystemLogUpdationKey, "");
+                Assert.True(new SystemLogRepair.SystemLogFixer().ApplyLogFix(), File.ReadAllText(log));
+                var doc = new XmlDocument();
+                doc.Load(log);
+                Assert.Equal("03/04/2020", doc.SelectSingleNode("/SystemLog/Log/@DateString").Value);
+                Assert.NotEmpty(Directory.GetFiles(Path.GetDirectoryName(log), "SystemLog_V_4.0.0.0_BackupOn*.xml"));
+
+                File.WriteAllText(log, "<SystemLog><Log Date=\"3/4/2020\" /></SystemLog>");
+                Assert.True(new SystemLogRepair.SystemLogFixer().ApplyLogFix());
+                Assert.DoesNotContain("DateString", File.ReadAllText(log));
+            }
+            finally
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", type);
+                File.Delete(log);
+            }
+        }
+
+        // With no licence file the licence dialog still opens, and Exit closes it.
+        [Fact]
+        public void LicenceDialogOpensWithoutLicenceAndExitCloses()
+        {
+            using (var dialog = new TALRETRA.Main.LicenseValidationDialog("no licence"))
+            {
+                dialog.Show();
+                Assert.True(dialog.Visible);
+                dialog.GetType().GetMethod("btnExit_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { null, EventArgs.Empty });
+                Assert.False(dialog.Visible);
+            }
+        }
+    }
+}
