@@ -601,13 +601,13 @@ namespace ApplicationSetup
 
 		public ApplicationInstaller()
 		{
-			Bootstrapper.Initialize();
+			Bootstrapper.SLV0fFIsptsZtjvFft17();
 			this.applicationPath = Routines.GetApplicationPath();
 		}
 
 		static ApplicationInstaller()
 		{
-			Bootstrapper.Initialize();
+			Bootstrapper.SLV0fFIsptsZtjvFft17();
 		}
 
 		private string applicationPath;
