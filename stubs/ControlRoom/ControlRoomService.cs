@@ -16,6 +16,7 @@ namespace ControlRoom
         public const string InvalidCredentials = "Invalid credentials.";
         public const string ClientNotExist = "Client does not exist.";
         const string DateFormat = "MM/dd/yyyy HH:mm:ss";
+        const int InvalidCredentialsCode = 2;
         readonly string folder;
 
         public ControlRoomService(string dataFolder)
@@ -54,7 +55,12 @@ namespace ControlRoom
                 new DataContractSerializer(typeof(ClientInfo)).WriteObject(s, client);
         }
 
-        static Result_of_ClientInfo Fail(string message) { return new Result_of_ClientInfo { IsSuccess = false, ResultCode = 1, ResultMessage = message }; }
+        // Result codes: the client asks to register on InvalidArguments (the client is not known).
+        static Result_of_ClientInfo Fail(string message)
+        {
+            int code = message == ClientNotExist ? (int)Automation.Util.ErrorCodes.ClientLoginErrors.InvalidArguments : InvalidCredentialsCode;
+            return new Result_of_ClientInfo { IsSuccess = false, ResultCode = code, ResultMessage = message };
+        }
         static Result_of_ClientInfo Ok(ClientInfo client, string message) { return new Result_of_ClientInfo { IsSuccess = true, ResultMessage = message, Value = client }; }
 
         string[] Authenticate(ClientInfo client)

@@ -399,7 +399,7 @@ namespace TALRETRA.Main
             this.Controls.Add(this.btnOSConfig);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.pnlMessage);
-            this.Font = new System.Drawing.Font(FontConfig.FontFamily, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Font = new System.Drawing.Font(Automation.Util.FontConfig.FontFamily, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.KeyPreview = true;
             this.MaximizeBox = false;
