@@ -107,7 +107,7 @@ namespace Automation.Common
 
         public static string GetProductVersion()
         {
-            return ProductVersion + "." + BuildNo;
+            return ProductVersion + "-" + BuildNo;
         }
 
         public static string GetServerId()
@@ -152,11 +152,12 @@ namespace Automation.Common
 
         public static string StartupPath { get; private set; }
 
-        /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName).</summary>
+        /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName), ending with a separator.</summary>
         public static string GetApplicationPath()
         {
             string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), GetProductName(false));
-            return ProductConfiguration.GetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", defaultPath);
+            string path = ProductConfiguration.GetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", defaultPath);
+            return path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path : path + Path.DirectorySeparatorChar;
         }
 
         public static string GetSpecificApplicationPath(string specialFolder, string subFolder)
