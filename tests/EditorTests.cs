@@ -165,5 +165,30 @@ namespace Tests
             Task back = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
             Assert.Equal("bye", back.Variables["$greeting$"].Value.ToString());
         }
+    
+
+        // Silent start (command-line token S7612): the editor loads without opening a task, waiting for requests.
+        [Fact]
+        public void SilentStartLoadsWithoutOpeningATask()
+        {
+            TALRETRA.EditorX.App.Shared.Routines.StartUpMode = TALRETRA.EditorX.App.Shared.Routines.StartUpModes.SilentStartUp;
+            try
+            {
+                using (Responder responder = new Responder())
+                using (TaskEditor editor = new TaskEditor(new frmLoading()))
+                {
+                    editor.Opacity = 0;
+                    editor.Show();
+                    DateTime until = DateTime.Now.AddSeconds(20);
+                    while (editor.Opacity < 1 && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                    Assert.Equal(1d, editor.Opacity);
+                    Assert.Empty(Field<MultiTaskViewControl>(editor, "TrapLoaderCtrl").Controls);
+                }
+            }
+            finally
+            {
+                TALRETRA.EditorX.App.Shared.Routines.StartUpMode = TALRETRA.EditorX.App.Shared.Routines.StartUpModes.Normal;
+            }
+        }
     }
 }
