@@ -158,6 +158,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ServiceTriggerRunsTaskWhenServiceStops()
+        {
+            // A service is its daemon process here (stubs/ServiceProcess).
+            string name = "ew" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string exe = Path.Combine(work, name);
+            File.Copy("/bin/sleep", exe);
+            Process.Start("chmod", "+x " + exe).WaitForExit();
+            string task = AddTrigger(new ServiceTrigger { ServiceName = name, Action = ServiceActions.Stopped }, "service");
+            using (Process service = Process.Start(exe, "30"))
+            {
+                Thread.Sleep(500);
+                StartWatcher();
+                Thread.Sleep(1000);
+                service.Kill();
+                Assert.True(PlayerRan(task));
+            }
+        }
+
+        [Fact]
         public void PerformanceTriggerRunsTaskWhenCpuFallsBelowValue()
         {
             // Full load on every core while the watcher starts (CPU above the value), then the load ends.
