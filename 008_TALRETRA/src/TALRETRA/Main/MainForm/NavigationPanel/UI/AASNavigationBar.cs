@@ -118,6 +118,24 @@ namespace TALRETRA.Main.MainForm.NavigationPanel.UI
             }
         }
 		
+        /// <summary>
+        /// The bar of the Professional product: a rounded panel with one group per item (the tree items expand)
+        /// and a line under each.
+        /// </summary>
+        public AASNavigationBar()
+        {
+            _pnlBackColor = Color.FromArgb(238, 238, 230);
+            _pnlBorderColor = Color.FromArgb(200, 200, 190);
+            _lineColor = Color.FromArgb(200, 200, 190);
+            _navItemsInitial = new NavigationItems[] { NavigationItems.Tasks, NavigationItems.Processes, NavigationItems.MultiTask,
+                NavigationItems.Reports, NavigationItems.Documents, NavigationItems.Schedules, NavigationItems.Triggers, NavigationItems.Repository };
+            _navigationItems = new NavigationItems[] { NavigationItems.Tasks, NavigationItems.Processes, NavigationItems.MultiTask,
+                NavigationItems.Reports, NavigationItems.Documents };
+            InitializeComponent();
+            InitializeControls();
+            LoadNavigationItems();
+        }
+
         private void InitializeControls()
         {
             _pnlContainer = new FlowLayoutPanel();

@@ -67,6 +67,23 @@ namespace TALRETRA.Main.MainForm.NavigationPanel.UI
         }
         #endregion Properties
 
+        /// <summary>
+        /// The bar of the Standard product: one group per item (Tasks open with its folder tree), a separator under
+        /// each, in the product's colours.
+        /// </summary>
+        public AASPNavigationBar()
+        {
+            navigationBarBackColor = Color.FromArgb(238, 238, 230);
+            miscColor = Color.White;
+            allItems = new NavigationItems[] { NavigationItems.Tasks, NavigationItems.Processes, NavigationItems.MultiTask,
+                NavigationItems.Reports, NavigationItems.Schedules, NavigationItems.Triggers };
+            enabledItems = new NavigationItems[] { NavigationItems.Tasks, NavigationItems.Processes, NavigationItems.MultiTask,
+                NavigationItems.Reports };
+            InitializeComponent();
+            CreatePanel();
+            SetupControls();
+        }
+
         #region Internal Methods
         public void UpdateNavigationGroups(Routines.CertificateTypes Cert)
         {
