@@ -35,6 +35,7 @@ namespace TALRETRA.Main
         public static System.Threading.Mutex MutexAppPathChange;
         public static string AAFont;
 
+        public static readonly string PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
         public static bool isFromAutologin = false;
         public static int LogOfforLocked = 0;
         #endregion

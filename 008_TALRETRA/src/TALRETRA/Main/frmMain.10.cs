@@ -489,9 +489,9 @@ namespace TALRETRA.Main
                 appFolderWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName
                | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
 
-                appFolderWatcher.Changed += new FileSystemEventHandler(FileSystemChanged);
-                appFolderWatcher.Created += new FileSystemEventHandler(FileSystemCreated);
-                appFolderWatcher.Deleted += new FileSystemEventHandler(FileSystemDeleted);
+                appFolderWatcher.Changed += new FileSystemEventHandler(OnTaskFileUpdated);
+                appFolderWatcher.Created += new FileSystemEventHandler(OnTaskFileCreated);
+                appFolderWatcher.Deleted += new FileSystemEventHandler(OnTaskFileDeleted);
                 appFolderWatcher.Renamed += new RenamedEventHandler(OnFileRenamed);
                 // Begin watching.
                 appFolderWatcher.EnableRaisingEvents = true;

@@ -247,14 +247,14 @@ namespace TALRETRA.Main
 
         private void SetChatToolTip(object sender, EventArgs e)
         {
-            if (this.etbICRW4sH != null)
+            if (this.toolTip != null)
             {
-                this.etbICRW4sH.Dispose();
-                this.etbICRW4sH = null;
+                this.toolTip.Dispose();
+                this.toolTip = null;
             }
 
-            this.etbICRW4sH = new ToolTip();
-            this.etbICRW4sH.SetToolTip((Control)sender, Properties.Resources.ToolTip_Chat);
+            this.toolTip = new ToolTip();
+            this.toolTip.SetToolTip((Control)sender, Properties.Resources.ToolTip_Chat);
         }
 
         #endregion
@@ -581,7 +581,7 @@ namespace TALRETRA.Main
                 switch (key)
                 {
                     case Keys.Delete:
-                        delTreeNodeToolStripMenuItem_Click(objAreaControl, null);
+                        DeleteFolder(objAreaControl, null);
                         break;
                 }
             }

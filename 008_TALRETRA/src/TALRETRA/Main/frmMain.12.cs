@@ -249,7 +249,7 @@ namespace TALRETRA.Main
                 this.dialogCloseMenuItem.Name = StringTable.Features.GetString(199830);
                 this.dialogCloseMenuItem.Size = new System.Drawing.Size(135, 22);
                 this.dialogCloseMenuItem.Text = StringTable.Features.GetString(199868);
-                this.dialogCloseMenuItem.Click += new EventHandler(this.OnCloseDialogClick);
+                this.dialogCloseMenuItem.Click += new EventHandler(this.OnSignOutClick);
                 this.detailsMenuItem.Name = StringTable.Features.GetString(199894);
                 this.detailsMenuItem.ShortcutKeyDisplayString = StringTable.Features.GetString(199920);
                 this.detailsMenuItem.Size = new System.Drawing.Size(135, 22);
@@ -522,7 +522,7 @@ namespace TALRETRA.Main
                 this.closeMenuItem.Size = new System.Drawing.Size(50, 20);
                 this.closeMenuItem.Text = StringTable.Features.GetString(203792);
                 this.closeMenuItem.Visible = false;
-                this.closeMenuItem.Click += new EventHandler(this.OnCloseClick);
+                this.closeMenuItem.Click += new EventHandler(this.ssoLogin_OnLogin);
                 this.hideMenuItem.Alignment = ToolStripItemAlignment.Right;
                 this.hideMenuItem.DropDownItems.AddRange(new ToolStripItem[]
                 {
@@ -951,7 +951,7 @@ namespace TALRETRA.Main
                 this.navigationHost.Padding = new Padding(5, 0, 0, 7);
                 this.navigationHost.Size = new System.Drawing.Size(220, 551);
                 this.navigationHost.TabIndex = 6;
-                this.navigationHost.Resize += new EventHandler(this.OnNavigationResized);
+                this.navigationHost.Resize += new EventHandler(this.pnlButtons_SizeChanged);
                 this.footerContentPanel.BackColor = Color.FromArgb(210, 210, 190);
                 this.footerContentPanel.Controls.Add(this.versionLabel);
                 this.footerContentPanel.Controls.Add(this.footerLabel);
@@ -1039,7 +1039,7 @@ namespace TALRETRA.Main
                 this.taskListView.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.OnTaskSelectionChanged);
                 this.taskListView.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(this.OnRetrieveVirtualItem);
                 this.taskListView.SearchForVirtualItem += new SearchForVirtualItemEventHandler(this.HandleSearchForVirtualItem);
-                this.taskListView.KeyDown += new KeyEventHandler(this.OnTaskListKeyDown);
+                this.taskListView.KeyDown += new KeyEventHandler(this.listViewTasks_KeyDown);
                 this.taskListView.KeyPress += new KeyPressEventHandler(this.HandleKeyPress);
                 this.taskListView.MouseClick += new MouseEventHandler(this.OnTaskListMouseUp);
                 this.taskListView.MouseDoubleClick += new MouseEventHandler(this.OnTaskListDoubleClick);
@@ -1268,7 +1268,7 @@ namespace TALRETRA.Main
                 this.EditButton.TextImageRelation = TextImageRelation.ImageBeforeText;
                 this.EditButton.ToolTip = "";
                 this.EditButton.UseVisualStyleBackColor = false;
-                this.EditButton.Click += new EventHandler(this.OnEditClick);
+                this.EditButton.Click += new EventHandler(this.OnOpenTaskClick2);
                 this.InfoLinkLabel.AutoSize = true;
                 this.InfoLinkLabel.Font = new Font(StringTable.Features.GetString(206588), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 this.InfoLinkLabel.Location = new System.Drawing.Point(198, 7);
@@ -1278,7 +1278,7 @@ namespace TALRETRA.Main
                 this.InfoLinkLabel.TabStop = true;
                 this.InfoLinkLabel.Text = StringTable.Features.GetString(206628);
                 this.InfoLinkLabel.Visible = false;
-                this.InfoLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnInfoLinkClicked);
+                this.InfoLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
                 this.InfoLinkLabel.MouseLeave += new EventHandler(this.OnLinkLabelMouseLeave);
                 this.InfoLinkLabel.MouseMove += new MouseEventHandler(this.OnLinkLabelMouseEnter);
                 this.copyrightLabel.AutoSize = true;

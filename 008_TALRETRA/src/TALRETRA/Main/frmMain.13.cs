@@ -59,7 +59,7 @@ namespace TALRETRA.Main
 			this.DeleteMenuItem2.Name = "pasteToolStripMenuItem";
 			this.DeleteMenuItem2.Size = new System.Drawing.Size(153, 22);
 			this.DeleteMenuItem2.Text = "&Paste";
-			this.DeleteMenuItem2.Click += new System.EventHandler(this.OnDeleteFolderClick);
+			this.DeleteMenuItem2.Click += new System.EventHandler(this.DeleteFolder);
 			this.DeleteMenuItem.Name = "deleteToolStripMenuItem";
 			this.DeleteMenuItem.Size = new System.Drawing.Size(153, 22);
 			this.DeleteMenuItem.Text = "&Delete";
@@ -196,7 +196,7 @@ namespace TALRETRA.Main
 
 		private void RefreshAll()
 		{
-			RefreshTaskList();
+			RefreshFileList();
 			RefreshNotificationIndicator();
 		}
 

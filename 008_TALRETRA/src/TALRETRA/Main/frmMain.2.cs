@@ -34,7 +34,7 @@ namespace TALRETRA.Main
 						if (Common.Routines.GetProductType() == Common.Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
 						{
 							MessageBox.Show(string.Format(weblink, "open bot"), UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-							PrepareExit();
+							ExitApplication();
 						}
 						else
 						{
@@ -45,7 +45,7 @@ namespace TALRETRA.Main
 						if (Common.Routines.GetProductType() == Common.Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
 						{
 							MessageBox.Show(string.Format(weblink, "open bot"), UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-							PrepareExit();
+							ExitApplication();
 						}
 						else
 						{
@@ -66,7 +66,7 @@ namespace TALRETRA.Main
 									SessionController.ScheduleAutologin(commandLineArgs[1], CommonMethods.LogOfforLocked);
 								}
 								Log.Write(Log.Modules.PackageOptions, Log.LogTypes.INFO, "Before going to application log for remote desktop check", "With CommandLine");
-								PrepareExit();
+								ExitApplication();
 							}
 						}
 						ProcessAutologinArg(commandLineArgs[1]);
@@ -93,7 +93,7 @@ namespace TALRETRA.Main
 					if (Common.Routines.GetProductType() == Common.Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
 					{
 						MessageBox.Show(string.Format(weblink, "open bot"), UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-						PrepareExit();
+						ExitApplication();
 					}
 					else
 					{

@@ -261,7 +261,7 @@ using Automation.Common;
             {
                 if (File.Exists(taskFilePath))
                 {
-                    LoadTask(taskFilePath, UpdateOperation.Default);
+                    Global.OpenEditor(taskFilePath);
                     return;
                 }
                 else
@@ -563,11 +563,11 @@ using Automation.Common;
                 if (aaHotkeyString.Equals(Constants.TRUE))
                 {
                     trayExitMenuItem.ShortcutKeyDisplayString = string.Empty;
-                    btnFileOptions.ShortcutKeyDisplayString = string.Empty;
+                    recordMenuItem.ShortcutKeyDisplayString = string.Empty;
                     return;
                 }
                 trayExitMenuItem.ShortcutKeyDisplayString = aaHotkeyString;
-                btnFileOptions.ShortcutKeyDisplayString = aaHotkeyString;
+                recordMenuItem.ShortcutKeyDisplayString = aaHotkeyString;
             }
             else
             {
@@ -596,11 +596,11 @@ using Automation.Common;
                 if (aaHotkeyString.Equals(Constants.FALSE))
                 {
                     trayExitMenuItem.ShortcutKeyDisplayString = string.Empty;
-                    btnFileOptions.ShortcutKeyDisplayString = string.Empty;
+                    recordMenuItem.ShortcutKeyDisplayString = string.Empty;
                     return;
                 }
                 trayExitMenuItem.ShortcutKeyDisplayString = aaHotkeyString;
-                btnFileOptions.ShortcutKeyDisplayString = aaHotkeyString;
+                recordMenuItem.ShortcutKeyDisplayString = aaHotkeyString;
             }
         }
     }

@@ -12,10 +12,10 @@ using Automation.Common.Configuration;
 using Automation.Resources;
 using TALRETRA.CustomControls;
 
-using Strings = Resources2.StringTable;
 
 namespace TALRETRA.Main
 {
+    using Strings = Resources2.StringTable; // a namespace Strings exists too
     public partial class frmMain : AAForm, IMessageFilter
     {
         #region Private Methods
@@ -557,7 +557,7 @@ namespace TALRETRA.Main
                 {
                     CurrentPath = Path.GetDirectoryName(fullPath);
                     selectedFileName = e.Name;
-                    UpdateTaskItem(fullPath, UpdateOperation.Default);
+                    UpdateFileExplorerList(fullPath, UpdateOperation.Default);
                 }
                 UpdateTaskCount();
             }

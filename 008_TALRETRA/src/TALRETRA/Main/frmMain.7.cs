@@ -140,7 +140,7 @@ namespace TALRETRA.Main
 
         private void UpdateTaskView(string changedPath, UpdateOperation CurrentOperation = UpdateOperation.Default)
         {
-            Invoke(new MethodInvoker(delegate { _addtotalFiles(changedPath, CurrentOperation); }));
+            Invoke(new MethodInvoker(delegate { UpdateFileExplorerList(changedPath, CurrentOperation); }));
             Invoke(new MethodInvoker(delegate { ShowSelectedTaskProperties(); }));
         }
 

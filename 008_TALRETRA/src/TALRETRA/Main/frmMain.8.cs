@@ -340,12 +340,12 @@ namespace TALRETRA.Main
 
         private void OnMenuItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
         {
-            RestoreFromTray();
+            OnRestoreFromTray(null, EventArgs.Empty);
         }
 
         private void OnTaskListMouseClick(object sender, MouseEventArgs e)
         {
-            RestoreFromTray();
+            OnRestoreFromTray(null, EventArgs.Empty);
         }
 
         private void OnTreeViewMouseUp(object sender, MouseEventArgs e)
@@ -445,19 +445,19 @@ namespace TALRETRA.Main
                         }
                     }
                     if (del == true)
-                        treeViewFolderDeleteMenuItem_Click(null, null);
+                        DeleteFolder(null, null);
                 }
                 else
                 {
-                    treeViewFolderDeleteMenuItem_Click(null, null);
+                    DeleteFolder(null, null);
                 }
             }
         }
 
         private void OnRecentFilesOpening(object sender, EventArgs e)
         {
-            this.eEwIOfeTtl.DropDownItems.Clear();
-            this.eEwIOfeTtl.DropDownItems.AddRange(new ToolStripItem[] { newMenuItem, eNZI2FOLUE, footerSeparator, e4bIAnupA5, importMenuItem, fileMenuSeparator, exitMenuItem, helpMenuItem, editSeparator });
+            this.fileMenuItem.DropDownItems.Clear();
+            this.fileMenuItem.DropDownItems.AddRange(new ToolStripItem[] { newMenuItem, recordMenuItem, footerSeparator, openMenuItem, importMenuItem, fileMenuSeparator, exitMenuItem, helpMenuItem, editSeparator });
             this.ApplyShortcutKeys(true);
             if (Automation.Common.Routines.GetProductType() == Routines.ProductTypes.None)
             {
@@ -478,18 +478,18 @@ namespace TALRETRA.Main
                     string filepath = Path.Combine(Automation.Common.Routines.GetApplicationPath(), s);
                     ToolStripMenuItem recentfile = new ToolStripMenuItem(MRUindex + " | " + Path.GetFileName(filepath), null, new EventHandler(OnRecentFileClick));
                     recentfile.Tag = filepath;
-                    eEwIOfeTtl.DropDownItems.Add(recentfile);
+                    fileMenuItem.DropDownItems.Add(recentfile);
                 }
                 if (MRUindex > 0)
                 {
-                    eEwIOfeTtl.DropDownItems.Add(recentFilesSeparator);
+                    fileMenuItem.DropDownItems.Add(recentFilesSeparator);
                 }
             }
             if (Global.IsOnline && Global.ClientInfo.PermissionsGranted.IsCreatePermitted && Global.ClientInfo.IsFloating)
             {
-                eEwIOfeTtl.DropDownItems.Add(dialogCloseMenuItem);
+                fileMenuItem.DropDownItems.Add(dialogCloseMenuItem);
             }
-            eEwIOfeTtl.DropDownItems.Add(eKDIoomELv);
+            fileMenuItem.DropDownItems.Add(detailsMenuItem);
         }
 
         private void OnRecentFileClick(object sender, EventArgs e)
@@ -497,7 +497,7 @@ namespace TALRETRA.Main
             ToolStripMenuItem menu = sender as ToolStripMenuItem;
             if (File.Exists(menu.Tag.ToString()))
             {
-                LaunchFileEditor(menu.Tag.ToString(), UpdateOperation.Default);
+                Global.OpenEditor(menu.Tag.ToString());
             }
             else
             {

@@ -11,6 +11,7 @@ using Automation.Core.TaskModel;
 using Automation.EventWatcherLibrary.Triggers;
 using System.Diagnostics.PerformanceData;
 using Helpers;
+using TALRETRA.Main.Properties;
 
 namespace TALRETRA.Main
 {
@@ -56,20 +57,20 @@ namespace TALRETRA.Main
                 TaskFiles[indexValue].Description = properties.Description;
                 switch (properties.RepeatMode)
                 {
-                    case (int)RepeatModes.Never:
+                    case (int)RepeatValue.ONCE:
                         TaskFiles[indexValue].Repeat = Resources.REPEAT_NEVER;
 
                         break;
 
-                    case (int)RepeatModes.Number:
+                    case (int)RepeatValue.NTIMES:
                         TaskFiles[indexValue].Repeat = Resources.REPEAT_NUMBER + properties.RepeatTimes + Resources.REPEAT_TIMES;
                         break;
 
-                    case (int)RepeatModes.Forever:
+                    case (int)RepeatValue.UNTIL_STOPPED:
                         TaskFiles[indexValue].Repeat = Resources.MSG_TaskRepeatForever;
                         break;
 
-                    case (int)RepeatModes.Interval:
+                    case (int)RepeatValue.AT:
                         TaskFiles[indexValue].Repeat = Resources.MSG_TaskRepeatAfter + properties.RepeatTimes + Resources.MSG_TaskMins;
                         break;
                 }
@@ -276,20 +277,20 @@ namespace TALRETRA.Main
                 {
                     switch (task.Properties.RepeatType)
                     {
-                        case (int)RepeatModes.Never:
+                        case (int)RepeatValue.ONCE:
                             TaskFiles[indexValue].Repeat = Resources.REPEAT_NEVER;
 
                             break;
 
-                        case (int)RepeatModes.Number:
+                        case (int)RepeatValue.NTIMES:
                             TaskFiles[indexValue].Repeat = Resources.REPEAT_NUMBER + task.Properties.RepeatTimes + Resources.REPEAT_TIMES;
                             break;
 
-                        case (int)RepeatModes.Forever:
+                        case (int)RepeatValue.UNTIL_STOPPED:
                             TaskFiles[indexValue].Repeat = Resources.MSG_TaskRepeatForever;
                             break;
 
-                        case (int)RepeatModes.Interval:
+                        case (int)RepeatValue.AT:
                             TaskFiles[indexValue].Repeat = Resources.MSG_TaskRepeatAfter + task.Properties.RepeatTimes + Resources.MSG_TaskMins;
                             break;
                     }

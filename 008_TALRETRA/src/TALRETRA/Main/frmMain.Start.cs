@@ -19,8 +19,50 @@ namespace TALRETRA.Main
         private const string _PACKAGECHECK = "ShowIntro";
         private const string CONFIG_ENABLED = Automation.Util.Constants.ConfigConstants.CONST_ENABLED;
 
+        // Menu items InitializeComponent creates that no piece declares.
+        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem recordMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem detailsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem infoMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem productLinkMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem trayCreateTaskMenuItem;
+        private Converter<string, string> pathConverter;
+        private Converter<string, string> nameConverter;
+
         /// <summary>Kinds of DSA files as the task list shows them.</summary>
         private readonly DSANameTexts DSAName = new DSANameTexts();
+
+        /// <summary>Lists the files of a folder clicked in the navigation bar.</summary>
+        private void UpdateTasks(System.Windows.Forms.TreeNode node)
+        {
+            if (node == null || node.Tag == null)
+                return;
+            selectedNode = node;
+            CurrentPath = node.Tag.ToString();
+            RefreshFileList();
+        }
+
+        /// <summary>
+        /// After a file or folder changed on disk: the tree shows the changed folder again and the task list is read
+        /// again (the watcher handlers' and the rename handler's follow-up).
+        /// </summary>
+        private void UpdateFileExplorerList(string changedPath, UpdateOperation operation)
+        {
+            FileReloadContext context = new FileReloadContext();
+            context.Owner = this;
+            context.changedPath = changedPath;
+            context.CurrentOperation = operation;
+            context.RefreshTreeNode();
+            RefreshFileList();
+        }
+
+        /// <summary>Hides the window; the tray icon stays (a double-click there shows it again).</summary>
+        private void MinimizeToTray()
+        {
+            this.ShowInTaskbar = false;
+            this.Hide();
+            trayIcon.Visible = true;
+        }
 
         public frmMain()
         {
