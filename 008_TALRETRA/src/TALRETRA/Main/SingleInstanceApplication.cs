@@ -305,7 +305,7 @@ namespace TALRETRA.Main
 
         #region NativeMethods
 
-        private static class NativeMethods
+        internal static class NativeMethods
         {
             public const short WmCopyData = 0x004A;
 

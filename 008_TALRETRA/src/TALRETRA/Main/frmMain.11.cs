@@ -1,3 +1,4 @@
+using TALRETRA.IdleTimeOut;
 using System;
 using System.Diagnostics;
 using System.Drawing;

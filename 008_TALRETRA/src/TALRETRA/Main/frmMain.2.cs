@@ -24,14 +24,14 @@ namespace TALRETRA.Main
 			if (commandLineArgs != null && commandLineArgs.Length >= 2)
 			{
 				string weblink = "Use system configuration in order to access EULA URL" + WebLinksConfiguration.GetLinkURL(WebLinksConfiguration.ComponentName.Client, WebLinksConfiguration.LinkName.BuyLicense);
-				Routines.CertificateTypes certificateType = Common.Routines.GetCertificateType();
+				Routines.CertificateTypes certificateType = Routines.GetCertificateType();
 				switch (Path.GetExtension(commandLineArgs[1]).ToLower())
 				{
 				case ".aab":
 					switch (commandLineArgs.Length > 2 ? commandLineArgs[2] : null)
 					{
 					case "NORMAL":
-						if (Common.Routines.GetProductType() == Common.Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
+						if (Routines.GetProductType() == Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
 						{
 							MessageBox.Show(string.Format(weblink, "open bot"), UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							ExitApplication();
@@ -42,7 +42,7 @@ namespace TALRETRA.Main
 						}
 						break;
 					case "LOCKED":
-						if (Common.Routines.GetProductType() == Common.Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
+						if (Routines.GetProductType() == Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
 						{
 							MessageBox.Show(string.Format(weblink, "open bot"), UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							ExitApplication();
@@ -90,14 +90,14 @@ namespace TALRETRA.Main
 					}
 					break;
 				case ".atd":
-					if (Common.Routines.GetProductType() == Common.Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
+					if (Routines.GetProductType() == Routines.ProductTypes.Community && (certificateType == Routines.CertificateTypes.Neutral || certificateType == Routines.CertificateTypes.Expired))
 					{
 						MessageBox.Show(string.Format(weblink, "open bot"), UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						ExitApplication();
 					}
 					else
 					{
-						eq7xk3jjfGNdFL241ni.HelpLauncher.OpenFile(commandLineArgs[1]);
+						WorkflowWindows.HelpLauncher.ShowWorkflow(commandLineArgs[1]);
 					}
 					IsStartupPending = false;
 					break;

@@ -109,7 +109,7 @@ namespace TALRETRA.Main
                             {
                                 if (Path.GetExtension(files[index]).ToLower().Equals(EnvironmentVariables.EXT_TASKFILE) || Path.GetExtension(files[index]).ToLower().Equals(EnvironmentVariables.EXT_METAFILE))
                                 {
-                                    _objControlRoom.UpdateDependantFiles(Path.Combine(CurrentPath, Path.GetFileName(files[index])), Path.Combine(destFolder, Path.GetFileName(files[index])));
+                                    _objControlRoom.ChangeTaskPath(Path.Combine(CurrentPath, Path.GetFileName(files[index])), Path.Combine(destFolder, Path.GetFileName(files[index])));
                                 }
                             }
 

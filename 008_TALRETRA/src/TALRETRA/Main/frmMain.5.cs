@@ -322,13 +322,13 @@ using Automation.Common;
             {
                 if (taskListView.SelectedIndices[0] >= 0 && TaskFiles[0] != null)
                 {
-                    using (frmRenameTask childForm = new frmRenameTask(TaskFiles[taskListView.SelectedIndices[0]].GetFilePath()))
+                    using (frmRenameTask childForm = new frmRenameTask(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()))
                     {
                         childForm.ShowDialog();
 
                         if (childForm.DialogResult.Equals(DialogResult.OK) && taskListView.SelectedIndices.Count > 0)
                         {
-                            propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetFilePath();
+                            propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetLabel();
                         }
                     }
                 }

@@ -254,8 +254,8 @@ namespace TALRETRA.Main
 			#region Copy Data
 			else if (m.Msg == 0x004A)
 			{
-				NativeMethods.COPYDATASTRUCT c = (NativeMethods.COPYDATASTRUCT)Marshal.PtrToStructure(m.LParam, typeof(NativeMethods.COPYDATASTRUCT));
-				string str = Marshal.PtrToStringUni(c.lpData);
+				SingleInstanceApplication.NativeMethods.CopyDataStruct c = (SingleInstanceApplication.NativeMethods.CopyDataStruct)Marshal.PtrToStructure(m.LParam, typeof(SingleInstanceApplication.NativeMethods.CopyDataStruct));
+				string str = Marshal.PtrToStringUni(c.DataPointer);
 				if (str.Equals(Resources2.StringTable.GetString(170226)))
 					updateROI();
 				else if (str.StartsWith(54321.ToString()))
