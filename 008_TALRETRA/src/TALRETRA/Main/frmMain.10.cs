@@ -526,7 +526,7 @@ namespace TALRETRA.Main
             notificationFileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName
                         | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
             notificationFileWatcher.Filter = Properties.Resources.NotificationFileName;
-            notificationFileWatcher.Changed += new FileSystemEventHandler(NotificationSettingsFileSystemChanged);
+            notificationFileWatcher.Changed += new FileSystemEventHandler(OnTaskFolderChanged);
 
             // Begin watching.
             notificationFileWatcher.EnableRaisingEvents = true;

@@ -383,12 +383,12 @@ namespace TALRETRA.Main
                 this.helpOnlineMenuItem.ShortcutKeys = Keys.T | Keys.Control;
                 this.helpOnlineMenuItem.Size = new System.Drawing.Size(218, 22);
                 this.helpOnlineMenuItem.Text = StringTable.Features.GetString(201538);
-                this.helpOnlineMenuItem.Click += new EventHandler(this.OnToolbarRefreshClick);
+                this.helpOnlineMenuItem.Click += new EventHandler(this.OnOrchestratorDesignerClick);
                 this.refreshMenuItem.Name = StringTable.Features.GetString(201580);
                 this.refreshMenuItem.ShortcutKeyDisplayString = StringTable.Features.GetString(201626);
                 this.refreshMenuItem.Size = new System.Drawing.Size(218, 22);
                 this.refreshMenuItem.Text = StringTable.Features.GetString(201642);
-                this.refreshMenuItem.Click += new EventHandler(this.OpenHelp);
+                this.refreshMenuItem.Click += new EventHandler(this.OnHelpTopicClick);
                 this.settingsMenuItem.Name = StringTable.Features.GetString(201676);
                 this.settingsMenuItem.Size = new System.Drawing.Size(218, 22);
                 this.settingsMenuItem.Text = StringTable.Features.GetString(201714);
@@ -475,7 +475,7 @@ namespace TALRETRA.Main
                 this.createExeMenuItem.Name = StringTable.Features.GetString(202942);
                 this.createExeMenuItem.Size = new System.Drawing.Size(306, 22);
                 this.createExeMenuItem.Text = StringTable.Features.GetString(203024);
-                this.createExeMenuItem.Click += new EventHandler(this.OnImportLicenseClick);
+                this.createExeMenuItem.Click += new EventHandler(this.OnInstallLicenseClick);
                 this.toolsSeparator.BackColor = Color.FromArgb(240, 240, 240);
                 this.toolsSeparator.ForeColor = Color.Black;
                 this.toolsSeparator.Name = StringTable.Features.GetString(203078);

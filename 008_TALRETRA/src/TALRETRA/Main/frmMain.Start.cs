@@ -64,6 +64,29 @@ namespace TALRETRA.Main
             trayIcon.Visible = true;
         }
 
+        /// <summary>Closing the window keeps the client in the tray unless an exit was asked for (tray Exit, log-off).</summary>
+        private void HandleFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            if (e.CloseReason == System.Windows.Forms.CloseReason.UserClosing && !CommonMethods.allowExitApplication)
+            {
+                e.Cancel = true;
+                MinimizeToTray();
+            }
+        }
+
+        /// <summary>Puts the selected task's full path on the clipboard.</summary>
+        private void OnCopyPathClick(object sender, EventArgs e)
+        {
+            if (taskListView.SelectedIndices.Count > 0)
+                System.Windows.Forms.Clipboard.SetText(TaskFiles[taskListView.SelectedIndices[0]].GetLabel());
+        }
+
+        /// <summary>The licence file changed: the folders and the task list are read again.</summary>
+        private void LicenseFileSystemChanged(object sender, FileSystemEventArgs e)
+        {
+            this.Invoke(new System.Windows.Forms.MethodInvoker(RefreshAll));
+        }
+
         public frmMain()
         {
             CurrentFolder = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false));
