@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Automation.Common;
-using Automation.Common.Configuration;
 using DevExpress.XtraNavBar;
 using TALRETRA.Main.MainForm.NavigationPanel;
 using TALRETRA.Main.MainForm.NavigationPanel.UI;
@@ -12,17 +11,10 @@ using Xunit;
 
 namespace Tests
 {
-    // The client's main window (008) and its navigation bar, on a data folder of their own.
+    // The client's main window (008) and its navigation bar.
+    [Collection("ProductConfiguration")]
     public class MainWindowTests
     {
-        static string UseNewApplicationFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "mw" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            ProductConfiguration.SetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", folder);
-            return folder;
-        }
-
         static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
@@ -33,28 +25,35 @@ namespace Tests
         [Fact]
         public void NavigationBarShowsTheTaskFolderTreeAndHandsOnAFolderClick()
         {
-            string appFolder = UseNewApplicationFolder();
-            string tasks = Path.Combine(appFolder, Routines.GetProductName(false), "Tasks");
-            Directory.CreateDirectory(Path.Combine(tasks, "Invoices"));
-            using (Form form = new Form())
+            string tasks = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false), "Tasks");
+            string folderName = "mw" + Guid.NewGuid().ToString("N");
+            Directory.CreateDirectory(Path.Combine(tasks, folderName));
+            try
             {
-                AASPNavigationBar bar = new AASPNavigationBar();
-                form.Controls.Add(bar);
-                form.Show();
-                FlowLayoutPanel panel = Field<FlowLayoutPanel>(bar, "flowPanel");
-                string[] groups = panel.Controls.OfType<NavBarControl>().Select(n => n.Name).ToArray();
-                Assert.Equal(new[] { "Tasks", "Processes", "Reports", "Schedules", "Triggers" }, groups);
+                using (Form form = new Form())
+                {
+                    AASPNavigationBar bar = new AASPNavigationBar();
+                    form.Controls.Add(bar);
+                    form.Show();
+                    FlowLayoutPanel panel = Field<FlowLayoutPanel>(bar, "flowPanel");
+                    string[] groups = panel.Controls.OfType<NavBarControl>().Select(n => n.Name).ToArray();
+                    Assert.Equal(new[] { "Tasks", "Processes", "Reports", "Schedules", "Triggers" }, groups);
 
-                NavBarGroup taskGroup = panel.Controls.OfType<NavBarControl>().First().Groups[0];
-                Assert.True(taskGroup.Expanded);
-                TreeView tree = taskGroup.ControlContainer.Controls.OfType<TreeView>().Single();
-                Assert.Equal(tasks, tree.Nodes[0].Tag);
-                TreeNode invoices = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
+                    NavBarGroup taskGroup = panel.Controls.OfType<NavBarControl>().First().Groups[0];
+                    Assert.True(taskGroup.Expanded);
+                    TreeView tree = taskGroup.ControlContainer.Controls.OfType<TreeView>().Single();
+                    Assert.Equal(tasks, tree.Nodes[0].Tag);
+                    TreeNode folder = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == folderName);
 
-                TreeNode clicked = null;
-                bar.OnItemClicked += (sender, node) => clicked = node;
-                tree.SelectedNode = invoices;
-                Assert.Same(invoices, clicked);
+                    TreeNode clicked = null;
+                    bar.OnItemClicked += (sender, node) => clicked = node;
+                    tree.SelectedNode = folder;
+                    Assert.Same(folder, clicked);
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(tasks, folderName));
             }
         }
     }
