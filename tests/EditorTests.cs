@@ -23,14 +23,22 @@ namespace Tests
             readonly Timer timer = new Timer { Interval = 200 };
             public readonly List<string> Seen = new List<string>();
             public string Answer = "OK";
+            public Action<Form> Fill;
+            readonly HashSet<Form> filled = new HashSet<Form>();
 
             public Responder()
             {
                 timer.Tick += delegate
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !filled.Contains(f)).ToArray())
                     {
                         Seen.Add(form.GetType().Name + ":" + form.Text);
+                        if (Fill != null && !form.GetType().Name.StartsWith("MessageBox"))
+                        {
+                            filled.Add(form);
+                            form.BeginInvoke((Action)(() => Fill(form)));
+                            continue;
+                        }
                         Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == Answer);
                         if (button != null) button.PerformClick(); else form.Close();
                     }
@@ -117,25 +125,31 @@ namespace Tests
             }
         }
 
+        // The variable manager's New opens frmAddVariable: an empty name is refused, a named one is handed
+        // back, added to the task and listed, and the tab is marked unsaved.
         [Fact]
-        public void AddVariableRefusesEmptyNameAndHandsBackTheVariable()
+        public void VariableManagerAddsVariableThroughTheDialog()
         {
-            Task task = new Task();
+            string path = NewTaskFile("Add");
             using (Responder responder = new Responder())
-            using (frmAddVariable dialog = new frmAddVariable(task, null))
+            using (TaskEditor editor = StartEditor())
             {
-                dialog.Show();
-                Call(dialog, "AddVariable");
-                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
-                Assert.Null(dialog.VariableAdded);
-                Assert.Single(responder.Seen);
-
-                Field<TextBox>(dialog, "txtVarName").Text = "city";
-                Field<TextBox>(dialog, "txtString").Text = "Paris";
-                Call(dialog, "AddVariable");
-                Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                Assert.Equal("$city$", dialog.VariableAdded.Name);
-                Assert.Equal("Paris", dialog.VariableAdded.Value.ToString());
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Add", false, path));
+                responder.Fill = form =>
+                {
+                    Call(form, "AddVariable");
+                    Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                    Field<TextBox>(form, "txtVarName").Text = "city";
+                    Field<TextBox>(form, "txtString").Text = "Paris";
+                    Call(form, "AddVariable");
+                };
+                Call(viewer.NormalView.VariableManager, "NewVariable_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "frmAddVariable:Add Variable", "MessageBoxForm:" + ControllerConstants.ElveRoTitle }, responder.Seen);
+                Assert.Equal("Paris", viewer.Task.Variables["$city$"].Value.ToString());
+                TreeView variables = Field<TreeView>(viewer.NormalView.VariableManager, "treeView");
+                Assert.Contains("city", variables.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.True(Field<MultiTaskViewControl>(editor, "TrapLoaderCtrl").ActiveTasklabel.IsTaskUnSaved);
             }
         }
 
