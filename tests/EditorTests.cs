@@ -204,5 +204,29 @@ namespace Tests
                 TALRETRA.EditorX.App.Shared.Routines.StartUpMode = TALRETRA.EditorX.App.Shared.Routines.StartUpModes.Normal;
             }
         }
+    
+
+        // frmEditValue (one value of a list variable): an empty value or one with '$' is refused; OK hands the value back.
+        [Fact]
+        public void EditValueDialogRefusesEmptyValueAndHandsBackTheValue()
+        {
+            using (Responder responder = new Responder())
+            using (frmEditValue dialog = new frmEditValue("Paris"))
+            {
+                dialog.Show();
+                TextBox value = Field<TextBox>(dialog, "valueTextBox");
+                Assert.Equal("Paris", value.Text);
+                value.Text = "";
+                Call(dialog, "footerPanel_OnSaveClick", null, EventArgs.Empty);
+                value.Text = "$x";
+                Call(dialog, "footerPanel_OnSaveClick", null, EventArgs.Empty);
+                Assert.Equal(2, responder.Seen.Count);
+                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                value.Text = "Rome";
+                Call(dialog, "footerPanel_OnSaveClick", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal("Rome", dialog.Value);
+            }
+        }
     }
 }
