@@ -117,8 +117,6 @@ namespace Automation.Resources
         public const string PasswordRequiredPrompt = "Please enter Password.";
         public const string DomainRequiredPrompt = "Please enter Domain.";
         public const string OldPasswordRequiredPrompt = "Please enter old password.";
-        public const string ClientSuccessfullyLoggedIn = "You are logged in to the Control Room.";
-        public const string LogoffConditionMessage = "Unregistering closes the application and its open editors. Do you want to continue?";
 
         public const string OpenTaskPasswordError = "Unable to open task due to invalid password!";
         public const string PasswordProtectQuestion = "Are you sure you do not want to password protect the Task while running or editing?";
