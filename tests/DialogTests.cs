@@ -1,8 +1,10 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Automation.Common.SystemLog;
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
 using TALRETRA.Main;
@@ -54,8 +56,8 @@ namespace Tests
         }
 
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
-        // client's Resources folder, compiles the task program with the C# compiler, and the program runs the
-        // task through that player (the stand-in player records the run beside itself).
+        // client's Resources folder, compiles the task program with the C# compiler and logs it in the System Log;
+        // the program runs the task through that player (the stand-in player records the run beside itself).
         [Fact]
         public void CreateExeWritesProgramThatRunsTheTask()
         {
@@ -74,6 +76,8 @@ namespace Tests
             Assert.Equal("", exporter.CreateExe(taskPath, exePath));
             task.Close();
             Assert.True(File.Exists(exePath));
+            DataRow[] logged = new LogXml().GenerateLog(0, DateTime.Now, DateTime.Now);
+            Assert.Contains(logged, row => row["Description"].ToString().Contains(exePath));
 
             using (Process run = Process.Start(new ProcessStartInfo(exePath) { UseShellExecute = false }))
             {
