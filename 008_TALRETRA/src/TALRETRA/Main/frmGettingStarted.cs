@@ -1,6 +1,7 @@
 namespace TALRETRA.Main
 {
-	using System;
+	using Automation.Common.Trace;
+using System;
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.Drawing;
@@ -9,14 +10,9 @@ namespace TALRETRA.Main
 	using DevExpress.XtraNavBar;
 	using Automation.Common;
 	using Automation.Common.Configuration;
-	using Automation.Common.Trace;
-	using Automation.Common.DataAccess;
 	using Automation.Util;
 	using Automation.Util.Configuration;
 
-	using Automation.DataAccess.OObjects;
-	using Automation.DataAccess.Metadata;
-	using Automation.WorkflowManager;
 
 	public class frmGettingStarted : TALRETRA.CustomControls.AAForm
 	{		
