@@ -82,5 +82,20 @@ namespace Tests
                 Assert.False(dialog.Visible);
             }
         }
+
+        // Saving an open task writes it again and enters "modified" for it in the system log.
+        [Fact]
+        public void SavedTaskIsEnteredInTheSystemLog()
+        {
+            string folder = Path.Combine(Routines.GetApplicationPath(), "My Tasks");
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".atmx");
+            var task = new Automation.Core.TaskModel.Task();
+            Assert.Equal("", task.Save(path));
+            Assert.Equal(path, TaskFileSaver.SaveTask(task, false));
+            task.Close();
+            string log = File.ReadAllText(new Automation.Common.SystemLog.LogXml().SystemLogPath);
+            Assert.Contains(Path.GetFileName(path), log);
+        }
     }
 }
