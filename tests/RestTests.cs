@@ -97,5 +97,58 @@ namespace Tests
             string log = File.ReadAllText(new Automation.Common.SystemLog.LogXml().SystemLogPath);
             Assert.Contains(Path.GetFileName(path), log);
         }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        // The update settings chosen in the check-for-updates window are saved and shown again when it next opens.
+        [Fact]
+        public void UpdateSettingsAreShownAgainNextTime()
+        {
+            using (var form = new TALRETRA.Main.frmCheckForUpdate())
+            {
+                form.Show();
+                Field<RadioButton>(form, "rdbManualUpdate").Checked = true;
+                Field<RadioButton>(form, "rdbOnlyNewerComponents").Checked = true;
+                Click(form, "btnCancel_Click");
+            }
+            using (var form = new TALRETRA.Main.frmCheckForUpdate())
+            {
+                form.Show();
+                Assert.True(Field<RadioButton>(form, "rdbManualUpdate").Checked);
+                Assert.True(Field<RadioButton>(form, "rdbOnlyNewerComponents").Checked);
+                Field<RadioButton>(form, "rdbAutoUpdate").Checked = true;
+                Field<RadioButton>(form, "rdbAllComponents").Checked = true;
+                Click(form, "btnCancel_Click");
+            }
+        }
+
+        // The idle pop-up's "show next time" box is kept in the licence settings; the OS-restriction notice
+        // shows the product's restriction message.
+        [Fact]
+        public void IdlePopupChoiceIsKeptAndRestrictionNoticeShowsItsMessage()
+        {
+            using (var popup = new TALRETRA.Main.frmIdleTimeOutPopup())
+            {
+                Field<CheckBox>(popup, "checkBoxShowPopupNextTime").Checked = true;
+                Assert.Equal("false", ProductConfiguration.GetValue(ProductComponents.License, "Common", "IdleTimeRemainderPopup", ""));
+                Field<CheckBox>(popup, "checkBoxShowPopupNextTime").Checked = false;
+                Assert.Equal("true", ProductConfiguration.GetValue(ProductComponents.License, "Common", "IdleTimeRemainderPopup", ""));
+            }
+            using (var notice = new TALRETRA.Main.frmOSRestrictionDialog())
+            {
+                notice.Show();
+                Assert.Equal(Routines.GetOSRestrictionMessage(), Field<LinkLabel>(notice, "lblMessage").Text);
+                Click(notice, "btnOK_OnButtonClick");
+                Assert.False(notice.Visible);
+            }
+        }
     }
 }
