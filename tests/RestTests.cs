@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.IO.Pipes;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml;
+using Automation.Common;
+using Automation.Common.Configuration;
+using TALRETRA.Player;
+using Xunit;
+
+namespace Tests
+{
+    // Jobs of the client's smaller pieces (issue 11): auto-login hand-over, system-log upgrade, licence dialogs.
+    [Collection("ProductConfiguration")]
+    public class RestTests
+    {
+        // The auto-login hand-over writes the task, the application folder and the log-off/lock choice
+        // to the auto-login service's pipe.
+        [Fact]
+        public void AutologinIsHandedToThePipe()
+        {
+            string pipe = Automation.Common.Constants.AutoLoginPipeName + Routines.ProductVersion;
+            Task<string> reader = Task.Run(() =>
+            {
+                using (var client = new NamedPipeClientStream(".", pipe, PipeDirection.In))
+                {
+                    client.Connect(10000);
+                    return new StreamReader(client).ReadToEnd();
+                }
+            });
+            WorkstationPower.SessionController.ScheduleAutologin("Daily.atmx", 2);
+            var control = (AutologinControl)new AutologinSerializeDeserialize().DeserializeObject(reader.Result);
+            Assert.Equal("Daily.atmx", control.TaskName);
+            Assert.Equal(Routines.GetApplicationPath(), control.ApplicationPath);
+            Assert.Equal(2, control.LogOfforLock);
+        }
+
+        // The Enterprise system-log upgrade backs the log up, marks it and gives each entry its date as text;
+        // it runs once, and not at all for other products.
+        [Fact]
+        public void SystemLogIsUpgradedOnceForEnterprise()
+        {
+            string log = new Automation.Common.SystemLog.LogXml().SystemLogPath;
+            Directory.CreateDirectory(Path.GetDirectoryName(log));
+            File.WriteAllText(log, "<SystemLog><Log Date=\"3/4/2020\" /></SystemLog>");
+            string type = ProductConfiguration.GetValue(ProductComponents.Common, "Product", "ProductType", "Standard");
+            try
+            {
+                Assert.True(new SystemLogRepair.SystemLogFixer().ApplyLogFix());
+                Assert.DoesNotContain("DateString", File.ReadAllText(log));
+
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", "Enterprise");
+                ProductConfiguration.SetValue(ProductComponents.Enterprise, CommonConstants.ApplicationConfigurationKey, CommonConstants.SystemLogUpdationKey, "");
+                Assert.True(new SystemLogRepair.SystemLogFixer().ApplyLogFix(), File.ReadAllText(log));
+                var doc = new XmlDocument();
+                doc.Load(log);
+                Assert.Equal("03/04/2020", doc.SelectSingleNode("/SystemLog/Log/@DateString").Value);
+                Assert.NotEmpty(Directory.GetFiles(Path.GetDirectoryName(log), "SystemLog_V_4.0.0.0_BackupOn*.xml"));
+
+                File.WriteAllText(log, "<SystemLog><Log Date=\"3/4/2020\" /></SystemLog>");
+                Assert.True(new SystemLogRepair.SystemLogFixer().ApplyLogFix());
+                Assert.DoesNotContain("DateString", File.ReadAllText(log));
+            }
+            finally
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", type);
+                File.Delete(log);
+            }
+        }
+
+        // With no licence file the licence dialog still opens, and Exit closes it.
+        [Fact]
+        public void LicenceDialogOpensWithoutLicenceAndExitCloses()
+        {
+            using (var dialog = new TALRETRA.Main.LicenseValidationDialog("no licence"))
+            {
+                dialog.Show();
+                Assert.True(dialog.Visible);
+                dialog.GetType().GetMethod("btnExit_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { null, EventArgs.Empty });
+                Assert.False(dialog.Visible);
+            }
+        }
+
+        // Saving an open task writes it again and enters "modified" for it in the system log.
+        [Fact]
+        public void SavedTaskIsEnteredInTheSystemLog()
+        {
+            string folder = Path.Combine(Routines.GetApplicationPath(), "My Tasks");
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".atmx");
+            var task = new Automation.Core.TaskModel.Task();
+            Assert.Equal("", task.Save(path));
+            Assert.Equal(path, TaskFileSaver.SaveTask(task, false));
+            task.Close();
+            string log = File.ReadAllText(new Automation.Common.SystemLog.LogXml().SystemLogPath);
+            Assert.Contains(Path.GetFileName(path), log);
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        // The update settings chosen in the check-for-updates window are saved and shown again when it next opens.
+        [Fact]
+        public void UpdateSettingsAreShownAgainNextTime()
+        {
+            using (var form = new TALRETRA.Main.frmCheckForUpdate())
+            {
+                form.Show();
+                Field<RadioButton>(form, "rdbManualUpdate").Checked = true;
+                Field<RadioButton>(form, "rdbOnlyNewerComponents").Checked = true;
+                Click(form, "btnCancel_Click");
+            }
+            using (var form = new TALRETRA.Main.frmCheckForUpdate())
+            {
+                form.Show();
+                Assert.True(Field<RadioButton>(form, "rdbManualUpdate").Checked);
+                Assert.True(Field<RadioButton>(form, "rdbOnlyNewerComponents").Checked);
+                Field<RadioButton>(form, "rdbAutoUpdate").Checked = true;
+                Field<RadioButton>(form, "rdbAllComponents").Checked = true;
+                Click(form, "btnCancel_Click");
+            }
+        }
+
+        // The idle pop-up's "show next time" box is kept in the licence settings; the OS-restriction notice
+        // shows the product's restriction message.
+        [Fact]
+        public void IdlePopupChoiceIsKeptAndRestrictionNoticeShowsItsMessage()
+        {
+            using (var popup = new TALRETRA.Main.frmIdleTimeOutPopup())
+            {
+                Field<CheckBox>(popup, "checkBoxShowPopupNextTime").Checked = true;
+                Assert.Equal("false", ProductConfiguration.GetValue(ProductComponents.License, "Common", "IdleTimeRemainderPopup", ""));
+                Field<CheckBox>(popup, "checkBoxShowPopupNextTime").Checked = false;
+                Assert.Equal("true", ProductConfiguration.GetValue(ProductComponents.License, "Common", "IdleTimeRemainderPopup", ""));
+            }
+            using (var notice = new TALRETRA.Main.frmOSRestrictionDialog())
+            {
+                notice.Show();
+                Assert.Equal(Routines.GetOSRestrictionMessage(), Field<LinkLabel>(notice, "lblMessage").Text);
+                Click(notice, "btnOK_OnButtonClick");
+                Assert.False(notice.Visible);
+            }
+        }
+    }
+}
