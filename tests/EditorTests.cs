@@ -15,6 +15,11 @@ namespace Tests
     // The task editor (007) and its variable dialogs (004), driven through their own classes. With no
     // licence file Main stops at its licence gate; the editor's jobs are tried behind it on the real
     // TaskEditor. Modal boxes are answered by Responder.
+    [CollectionDefinition("Editor", DisableParallelization = true)]
+    public class EditorCollection { }
+
+    // The editor's forms run their own message loops (modal boxes, the start-up worker): they run alone.
+    [Collection("Editor")]
     public class EditorTests
     {
         /// <summary>Answers modal windows: clicks the named button of a message box, closes other dialogs.</summary>
