@@ -261,7 +261,7 @@ using Automation.Common;
             {
                 if (File.Exists(taskFilePath))
                 {
-                    LoadTask(taskFilePath, UpdateOperation.Default);
+                    Global.OpenEditor(taskFilePath);
                     return;
                 }
                 else
@@ -322,13 +322,13 @@ using Automation.Common;
             {
                 if (taskListView.SelectedIndices[0] >= 0 && TaskFiles[0] != null)
                 {
-                    using (frmRenameTask childForm = new frmRenameTask(TaskFiles[taskListView.SelectedIndices[0]].GetFilePath()))
+                    using (frmRenameTask childForm = new frmRenameTask(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()))
                     {
                         childForm.ShowDialog();
 
                         if (childForm.DialogResult.Equals(DialogResult.OK) && taskListView.SelectedIndices.Count > 0)
                         {
-                            propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetFilePath();
+                            propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetLabel();
                         }
                     }
                 }
@@ -563,11 +563,11 @@ using Automation.Common;
                 if (aaHotkeyString.Equals(Constants.TRUE))
                 {
                     trayExitMenuItem.ShortcutKeyDisplayString = string.Empty;
-                    btnFileOptions.ShortcutKeyDisplayString = string.Empty;
+                    recordMenuItem.ShortcutKeyDisplayString = string.Empty;
                     return;
                 }
                 trayExitMenuItem.ShortcutKeyDisplayString = aaHotkeyString;
-                btnFileOptions.ShortcutKeyDisplayString = aaHotkeyString;
+                recordMenuItem.ShortcutKeyDisplayString = aaHotkeyString;
             }
             else
             {
@@ -596,11 +596,11 @@ using Automation.Common;
                 if (aaHotkeyString.Equals(Constants.FALSE))
                 {
                     trayExitMenuItem.ShortcutKeyDisplayString = string.Empty;
-                    btnFileOptions.ShortcutKeyDisplayString = string.Empty;
+                    recordMenuItem.ShortcutKeyDisplayString = string.Empty;
                     return;
                 }
                 trayExitMenuItem.ShortcutKeyDisplayString = aaHotkeyString;
-                btnFileOptions.ShortcutKeyDisplayString = aaHotkeyString;
+                recordMenuItem.ShortcutKeyDisplayString = aaHotkeyString;
             }
         }
     }
