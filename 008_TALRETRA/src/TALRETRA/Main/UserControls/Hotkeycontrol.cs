@@ -6,14 +6,12 @@ namespace TALRETRA.Main.UserControls
     using Automation.EventWatcherLibrary.Triggers;
     using Automation.Resources;
     using Automation.Theme;
-    using AutomationStudioV3;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using static AutomationStudioV3.CommonMethods;
 
     public class HotkeyControl : UserControl
     {
