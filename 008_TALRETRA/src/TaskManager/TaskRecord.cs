@@ -40,6 +40,7 @@ namespace TaskManager
         string repeat_intervals;
 
         int priority_type;
+        string password;
 
         int play_mode_type;
 
@@ -109,6 +110,7 @@ namespace TaskManager
 
         public int GetPriorityType() { return this.priority_type; }
         public void SetPriorityType(int value) { this.priority_type = value; }
+        public void SetPassword(string value) { this.password = value; }
         public int GetPlayModeType() { return this.play_mode_type; }
         public void SetPlayModeType(int value) { this.play_mode_type = value; }
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using Automation.Common;
-using Configuration = Automation.Common.Configuration;
 using SystemLog = Automation.Common.SystemLog;
 using System.Collections.Generic;
 using Automation.Common.Security;
@@ -519,8 +518,8 @@ namespace TALRETRA.Main
             {
                 this._taskFileContent.Load(this._taskFilePath);
                 this.emailNotifyCheckBox.Checked = this._taskFileContent.OwnerEmailType;
-                if (Configuration.ProductConfiguration.GetValue(Configuration.ProductComponents.RoboServer, "CONFIGURATION", AAOptionEnums.To.ToString(), string.Empty).Length > 0 && !_taskFileContent.OwnerEmailType)
-                    this.limitValueTextBox.Text = Configuration.ProductConfiguration.GetValue(Configuration.ProductComponents.RoboServer, "CONFIGURATION", AAOptionEnums.To.ToString(), "");
+                if (Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.RoboServer, "CONFIGURATION", AAOptionEnums.To.ToString(), string.Empty).Length > 0 && !_taskFileContent.OwnerEmailType)
+                    this.limitValueTextBox.Text = Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.RoboServer, "CONFIGURATION", AAOptionEnums.To.ToString(), "");
                 else
                     this.limitValueTextBox.Text = this._taskFileContent.Email;
             }
