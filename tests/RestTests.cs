@@ -150,5 +150,28 @@ namespace Tests
                 Assert.False(notice.Visible);
             }
         }
+
+        // The properties sheet's record of a bot keeps its properties in the client's property store:
+        // written for a new bot, read back when the bot is opened again.
+        [Fact]
+        public void BotPropertiesAreWrittenAndReadBack()
+        {
+            string folder = Path.Combine(Routines.GetApplicationPath(), "My Tasks");
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".mbot");
+            File.WriteAllText(path, "");
+
+            var record = new TaskManager.TaskRecord();
+            record.SetFilePath(path);
+            record.SetIsActive(true);
+            record.Description = "nightly";
+            record.SetRepeatType(2);
+            record.SaveToFile(record);
+
+            var reread = new TaskManager.TaskRecord();
+            reread.OpenFile(path);
+            Assert.Equal("nightly", reread.Description);
+            Assert.Equal(2, reread.GetRepeatType());
+        }
     }
 }
