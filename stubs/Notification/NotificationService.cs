@@ -2,6 +2,7 @@
 // folder) is not part of this build; Notify writes each notification as one line of the notifications
 // file in that folder, where a notifier would pick it up.
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace ElveRo.Notification
@@ -9,11 +10,13 @@ namespace ElveRo.Notification
     public interface INotificationService
     {
         void Notify(NotificationDetail detail);
+
+        List<NotificationDetail> GetAllNotifications();
     }
 
-    public enum NotificationStatus { Active, Inactive }
+    public enum NotificationStatus { Active, Inactive, Info, New }
 
-    public enum NotificationType { TrialDetail, Information }
+    public enum NotificationType { TrialDetail, Information, Trial }
 
     public enum NotificationProductType { Unknown, Studio, Enterprise, PA, EE }
 
@@ -21,6 +24,7 @@ namespace ElveRo.Notification
     {
         public string RunLeft { get; set; }
         public string SaveLeft { get; set; }
+        public string DaysLeft { get; set; }
     }
 
     public class NotificationDetail
@@ -30,6 +34,7 @@ namespace ElveRo.Notification
         public string Type { get; set; }
         public string ProductType { get; set; }
         public TrialNotificationDetail TrialDetails { get; set; }
+        public DateTime CDate { get; set; }
     }
 
     public static class NotificationServiceUtil
@@ -56,8 +61,29 @@ namespace ElveRo.Notification
         {
             Directory.CreateDirectory(_folder);
             string line = string.Join("\t", DateTime.Now.ToString("s"), _productType, detail.Type, detail.Status, detail.Summary,
-                detail.TrialDetails == null ? "" : detail.TrialDetails.SaveLeft, detail.TrialDetails == null ? "" : detail.TrialDetails.RunLeft);
+                detail.TrialDetails == null ? "" : detail.TrialDetails.SaveLeft, detail.TrialDetails == null ? "" : detail.TrialDetails.RunLeft, detail.TrialDetails == null ? "" : detail.TrialDetails.DaysLeft);
             File.AppendAllText(Path.Combine(_folder, "Notifications.txt"), line.Replace(Environment.NewLine, " ") + Environment.NewLine);
+        }
+
+        /// <summary>The notifications written so far, read back from the notifications file.</summary>
+        public List<NotificationDetail> GetAllNotifications()
+        {
+            var all = new List<NotificationDetail>();
+            string file = Path.Combine(_folder, "Notifications.txt");
+            if (!File.Exists(file))
+                return all;
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string[] f = line.Split('\t');
+                if (f.Length < 8)
+                    continue;
+                all.Add(new NotificationDetail
+                {
+                    CDate = DateTime.Parse(f[0]), ProductType = f[1], Type = f[2], Status = f[3], Summary = f[4],
+                    TrialDetails = new TrialNotificationDetail { SaveLeft = f[5], RunLeft = f[6], DaysLeft = f[7] }
+                });
+            }
+            return all;
         }
     }
 }

@@ -10,13 +10,10 @@ namespace TALRETRA.Main
 	using Automation.Common;
 	using Automation.Common.Configuration;
 	using Automation.Common.Trace;
-	using Automation.Common.DataAccess;
 	using Automation.Util;
 	using Automation.Util.Configuration;
 
 	using Automation.DataAccess.OObjects;
-	using Automation.DataAccess.Metadata;
-	using Automation.WorkflowManager;
 
 	public class frmGettingStarted : TALRETRA.CustomControls.AAForm
 	{		

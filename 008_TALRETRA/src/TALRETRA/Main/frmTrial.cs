@@ -9,8 +9,6 @@ using TALRETRA.EditorX.UI;
 using Automation.Common;
 using TALRETRA.Main.Properties;
 using System.Linq;
-using TALRETRA.AAWelcomePage;
-using AAEditor;
 using TALRETRA.Main;
 using TALRETRA.IdleTimeOut;
 using ElveRo.Notification;
@@ -187,7 +185,7 @@ namespace TALRETRA.Main
                 CommonMethods.allowExitApplication = true;
                 Application.Exit();
             }
-            else if (!installMessage.ToLower().Equals("operation canceled.")) //if user clicks on cancel then Operation cancelled message shows otherwise error message...
+            else if (!installMessage.ToLower().Equals("installation cancelled")) //if user clicks on cancel then Operation cancelled message shows otherwise error message...
                 MessageBox.Show(installMessage, Automation.Common.Routines.GetProductTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }      
 
