@@ -612,7 +612,7 @@ namespace TALRETRA.Main
         private void SetCBUserORAutomationUser()
         {
             Automation.Core.Shared.Common.Initialize(
-                "SetCertType",
+                Constants.DEFAULT_LICENSE_DAYS,
                 Automation.Common.Routines.ProductVersion,
                 Automation.Common.Routines.BuildNo,
                 Automation.Common.Routines.GetProductType(),
