@@ -64,7 +64,7 @@ namespace WebAutomation.WebAutomationForms
 
 			WRLogger.LogInView = this.logListView;
 
-			CommonMethods.ActivateWindowByHandle(this.Handle);
+			TALRETRA.Main.CommonMethods.ActivateWindowByHandle(this.Handle);
 		}
 
 		/// <summary>
@@ -184,7 +184,7 @@ namespace WebAutomation.WebAutomationForms
 				this.favoritesButton.Cursor = Cursors.Hand;
 				this.favoritesButton.IsDefault = false;
 				this.favoritesButton.Location = new Point(420, 17);
-				this.favoritesButton.MousePointer = AACommandButton.MouseSymbol.HandCursor;
+				this.favoritesButton.MousePointer = AACommandButton.MouseSymbol.Hand;
 				this.favoritesButton.Name = Resources2.StringTable.e1tGXC4dm57(267824);
 				this.favoritesButton.Size = new Size(63, 21);
 				this.favoritesButton.TabIndex = 39;
@@ -219,7 +219,7 @@ namespace WebAutomation.WebAutomationForms
 				this.okButton.Cursor = Cursors.Hand;
 				this.okButton.IsDefault = false;
 				this.okButton.Location = new Point(187, 47);
-				this.okButton.MousePointer = AACommandButton.MouseSymbol.HandCursor;
+				this.okButton.MousePointer = AACommandButton.MouseSymbol.Hand;
 				this.okButton.Name = Resources2.StringTable.e1tGXC4dm57(267972);
 				this.okButton.Size = new Size(61, 21);
 				this.okButton.TabIndex = 40;
@@ -236,7 +236,7 @@ namespace WebAutomation.WebAutomationForms
 				this.cancelButton.Cursor = Cursors.Hand;
 				this.cancelButton.IsDefault = false;
 				this.cancelButton.Location = new Point(261, 47);
-				this.cancelButton.MousePointer = AACommandButton.MouseSymbol.HandCursor;
+				this.cancelButton.MousePointer = AACommandButton.MouseSymbol.Hand;
 				this.cancelButton.Name = Resources2.StringTable.e1tGXC4dm57(268022);
 				this.cancelButton.Size = new Size(61, 21);
 				this.cancelButton.TabIndex = 41;
