@@ -173,5 +173,36 @@ namespace Tests
             Assert.Equal("nightly", reread.Description);
             Assert.Equal(2, reread.GetRepeatType());
         }
+
+        // An orchestra opens in its designer window, one window per file, where tasks take the slots;
+        // with a single task slot licensed no designer opens.
+        [Fact]
+        public void OrchestraOpensInItsDesignerWhenSeveralTasksMayRun()
+        {
+            string task = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".atmx");
+            string orchestra = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mtlx");
+            string count = ProductConfiguration.GetValue(ProductComponents.Common, "Product", "MTPCount", "1");
+            try
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "MTPCount", "1");
+                OrchestraDesignerWindows.DesignerWindowRegistry.ShowDesigner(orchestra);
+                Assert.False(OrchestraDesignerWindows.DesignerWindowRegistry.OpenWindows.ContainsKey(orchestra));
+
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "MTPCount", "2");
+                OrchestraDesignerWindows.DesignerWindowRegistry.ShowDesigner(orchestra);
+                IntPtr handle = OrchestraDesignerWindows.DesignerWindowRegistry.OpenWindows[orchestra];
+                var window = (TALRETRA.Main.Orchestra.frmOrchestraDesigner)Control.FromHandle(handle);
+                Assert.True(window.Visible);
+                window.Panel.Set(task);
+                Assert.True(window.Panel.CheckList(task));
+                OrchestraDesignerWindows.DesignerWindowRegistry.ShowDesigner(orchestra);
+                Assert.Equal(handle, OrchestraDesignerWindows.DesignerWindowRegistry.OpenWindows[orchestra]);
+                window.Close();
+            }
+            finally
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "MTPCount", count);
+            }
+        }
     }
 }
