@@ -1,7 +1,6 @@
 namespace TALRETRA.Main
 {
-	using Automation.Common.Trace;
-using System;
+	using System;
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.Drawing;
@@ -10,9 +9,11 @@ using System;
 	using DevExpress.XtraNavBar;
 	using Automation.Common;
 	using Automation.Common.Configuration;
+	using Automation.Common.Trace;
 	using Automation.Util;
 	using Automation.Util.Configuration;
 
+	using Automation.DataAccess.OObjects;
 
 	public class frmGettingStarted : TALRETRA.CustomControls.AAForm
 	{		

@@ -3,27 +3,27 @@ using System.IO;
 
 namespace Automation.Core.CommonFiles
 {
-    /// <summary>The product's file kinds by extension: tasks, bots and reports.</summary>
+    /// <summary>The kinds of the product's files, told by their extensions.</summary>
     public static class FileRegister
     {
         public const string EXT_TASKFILE = ".atmx";
         public const string EXT_BOTFILE = ".bot";
-        public const string EXT_BOT_TASKFILE = ".btmx";
+        public const string EXT_METABOTFILE = ".mbot";
         public const string EXT_REPORTFILE = ".rpt";
 
-        public static bool IsTaskFile(string fileName)
+        public static bool IsTaskFile(string path)
         {
-            return HasExtension(fileName, EXT_TASKFILE);
+            return HasExtension(path, EXT_TASKFILE);
         }
 
-        public static bool IsBotFile(string fileName)
+        public static bool IsBotFile(string path)
         {
-            return HasExtension(fileName, EXT_BOTFILE) || HasExtension(fileName, EXT_BOT_TASKFILE);
+            return HasExtension(path, EXT_BOTFILE) || HasExtension(path, EXT_METABOTFILE);
         }
 
-        private static bool HasExtension(string fileName, string extension)
+        private static bool HasExtension(string path, string extension)
         {
-            return string.Equals(Path.GetExtension(fileName), extension, StringComparison.OrdinalIgnoreCase);
+            return string.Equals(Path.GetExtension(path ?? string.Empty), extension, StringComparison.OrdinalIgnoreCase);
         }
     }
 }
