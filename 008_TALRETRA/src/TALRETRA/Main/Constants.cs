@@ -107,12 +107,12 @@ namespace TALRETRA.Main
         public const string SCHEDULE_SAVED = "Schedule saved";
         public const string SECTION_NAME_SETTINGS = "Settings";
         public const string SettingScheduleDetails = "Task Files (*{0})|*{0}";
-        public const string SettingScheduleDetails1 = "|{0}";
-        public const string SettingScheduleDetails2 = "|{0}";
-        public const string SettingScheduleDetails3 = "|{0}";
-        public const string SettingScheduleDetails4 = "|{0}";
-        public const string SettingScheduleDetails5 = "|{0}";
-        public const string SettingScheduleDetails6 = "|{0}";
+        public const string SettingScheduleDetails1 = "|{0} Files (*.*)|*.*";
+        public const string SettingScheduleDetails2 = "|{0} Files (*.*)|*.*";
+        public const string SettingScheduleDetails3 = "|{0} Files (*.*)|*.*";
+        public const string SettingScheduleDetails4 = "|{0} Files (*.*)|*.*";
+        public const string SettingScheduleDetails5 = "|{0} Files (*.*)|*.*";
+        public const string SettingScheduleDetails6 = "|{0} Files (*.*)|*.*";
         public const string SysLogException = "Sys Log Exception";
         public const string TASKBOT = ".bot";
         public const string TASKDLL = ".dll";
@@ -161,7 +161,7 @@ namespace TALRETRA.Main
 
         public static class Colors
         {
-            public static readonly System.Drawing.Color HeaderBackColor = System.Drawing.Color.FromArgb(226, 235, 246);
+            public const string HeaderBackColor = "#E2EBF6";
         }
 
         public static class Controls

@@ -252,7 +252,7 @@ namespace TALRETRA.Main
                     lblForControl = new Label();
                     lblForControl.Dock = DockStyle.Fill;
                     lblForControl.TextAlign = ContentAlignment.MiddleCenter;
-                    lblForControl.Font = new Font(ConfigurationManager.FontFamily, 9.0F, FontStyle.Bold); ;
+                    lblForControl.Font = new Font(Automation.Util.FontConfig.FontFamily, 9.0F, FontStyle.Bold); ;
                     lblForControl.Text = rightNow.ToString();
                     lblForControl.BackColor = HeaderBackColor;
                     lblForControl.Padding = Padding.Empty;
@@ -281,7 +281,7 @@ namespace TALRETRA.Main
                     panelForControl.Dock = DockStyle.Fill;
 
 
-                    panelForControl.Font = new Font(ConfigurationManager.FontFamily, 8.0F, FontStyle.Regular);
+                    panelForControl.Font = new Font(Automation.Util.FontConfig.FontFamily, 8.0F, FontStyle.Regular);
 
                     panelForControl.MouseClick += new MouseEventHandler(panelForControl_MouseClick);
                     panelForControl.DoubleClick += new EventHandler(panelForControl_DoubleClick);

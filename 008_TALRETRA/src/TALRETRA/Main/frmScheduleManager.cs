@@ -70,7 +70,7 @@ namespace TALRETRA.Main
                 ShowHide_LBTrialVersion();
                 AttachScheduleControlEvents();
                 this.KeyPreview = true;
-                this.KeyDown += new System.Windows.Forms.KeyEventHandler(F2Support.ShowHelpOnKeyDown);
+                this.KeyDown += new System.Windows.Forms.KeyEventHandler(Automation.Util.F2Support.ShowHelpOnKeyDown);
             }
             catch (Exception ex)
             {

@@ -6,6 +6,7 @@ namespace TALRETRA.Main
     using System.Windows.Forms;
     using System.IO;
     using Automation.Common;
+    using SystemLog = Automation.Common.SystemLog;
     using Automation.EventWatcherLibrary;
     using Automation.EventWatcherLibrary.Triggers;
     using Automation.Resources;
@@ -51,7 +52,7 @@ namespace TALRETRA.Main
             try
             {
                 this.KeyPreview = true;
-                this.KeyDown += new System.Windows.Forms.KeyEventHandler(TALRETRA.EditorX.UI.F2Support.ShowHelpOnKeyDown);
+                this.KeyDown += new System.Windows.Forms.KeyEventHandler(Automation.Util.F2Support.ShowHelpOnKeyDown);
                 isLoading = true;
                 isUpdatingCheckAll = false;
 

@@ -5,6 +5,7 @@ namespace Automation.Common.ROI
     {
         public const string DEFAULT_TASK_ROI = "1";
         public const string TASK_ROI_ADD = "1";
+        public const double ManualTaskValue = 1;
         public const string TASK_ROI_DRY_RUN = "1";
         public const string ROIForTaskExeGenerate = "5";
         public const string ObjectRecorderRoiAvergaeTime = "2";

@@ -44,7 +44,7 @@ namespace TALRETRA.Main.EventWatcher
             scheduleUIControl1.OnSaveButtonClicked += new ScheduleUIControl.OnSaveButtonClickedHandler(scheduleUIControl1_OnSaveButtonClicked);
             this.CancelButton = scheduleUIControl1.CancelButton;
             this.KeyPreview = true;
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(TALRETRA.EditorX.UI.F2Support.ShowHelpOnKeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(Automation.Util.F2Support.ShowHelpOnKeyDown);
 
             SetPanelDisplay();
 

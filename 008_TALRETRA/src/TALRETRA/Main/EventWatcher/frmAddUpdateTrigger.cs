@@ -26,7 +26,7 @@ namespace TALRETRA.Main.EventWatcher
         private void frmAddUpdateTrigger_Load(object sender, EventArgs e)
         {
             this.KeyPreview = true;
-            this.KeyDown += new KeyEventHandler(TALRETRA.EditorX.UI.F2Support.ShowHelpOnKeyDown);
+            this.KeyDown += new KeyEventHandler(Automation.Util.F2Support.ShowHelpOnKeyDown);
             this.ctlTriggerControl.TriggerCertificateType = Automation.Common.Routines.GetCertificateType();
 
             this.ctlTriggerControl.SetPanelsToDisplay(Main.UserControls.TriggerUIControl.ParentMode.TriggerManager);

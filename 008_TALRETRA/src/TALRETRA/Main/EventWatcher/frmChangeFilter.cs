@@ -13,7 +13,7 @@ namespace TALRETRA.Main.EventWatcher
     {
         private System.Drawing.Color _enabledColor = Color.White;
         private Color _disableColor = Color.FromArgb(210, 210, 190);
-        private string _frmTitle = Automation.Common.Routines.GetApplicationPath() + "AAApplicationFiles\\" + Automation.Common.Routines.GetProductName();
+        private string _frmTitle = Automation.Common.Routines.GetApplicationPath() + "AAApplicationFiles\\" + Automation.Common.Routines.GetProductName(false);
         public Color DisableColor
         {
             get
@@ -30,7 +30,7 @@ namespace TALRETRA.Main.EventWatcher
             this.InitializeComponent();
             try
             {
-                this.CenterUI();
+                this.CenterToScreen();
             }
             catch (Exception ex)
             {
@@ -40,14 +40,14 @@ namespace TALRETRA.Main.EventWatcher
         private void frmChangeFilter_Load(object sender, EventArgs e)
         {
             this.KeyPreview = true;
-            this.KeyDown += new KeyEventHandler(EditorX.UI.F2Support.ShowHelpOnKeyDown);
+            this.KeyDown += new KeyEventHandler(Automation.Util.F2Support.ShowHelpOnKeyDown);
             this.Icon = Automation.Common.Routines.GetWindowIcon();
 
             ofdFilesSelector.Title = Automation.Common.MessageText.SelectFile_FileSelectBoxCaption;
             ofdFilesSelector.InitialDirectory = CommonMethods.GetInitialDirectoryPathForFileDialog(string.Empty);
 
             ofdFilesSelector.Filter = string.Format(Automation.Common.MessageText.FileFilter_Task, Automation.Common.EnvironmentVariables.EXT_TASKFILE);
-            ofdFilesSelector.Filter += string.Format(Automation.Common.MessageText.FileFilter_MetaBot, TALRETRA.EditorX.UI.Main.EXTENSIONS.MetaBot);
+            ofdFilesSelector.Filter += string.Format(Automation.Common.MessageText.FileFilter_MetaBot, Automation.Common.EnvironmentVariables.EXT_METABOTFILE);
             ofdFilesSelector.Filter += string.Format(Automation.Common.MessageText.FileFilter_Workflow, Automation.Common.MessageText.FileFilter_Workflow_Ext);
             ofdFilesSelector.Filter += string.Format(Automation.Common.MessageText.FileFilter_Report, Automation.Common.MessageText.FileFilter_Report_Ext);
             ofdFilesSelector.Filter += string.Format(Automation.Common.MessageText.FileFilter_All, Automation.Common.MessageText.FileFilter_All_Ext);
@@ -163,7 +163,7 @@ namespace TALRETRA.Main.EventWatcher
             {
                 if (string.IsNullOrEmpty(txtFilesPath.Text))
                 {
-                    MessageBox.Show(Automation.Common.MessageText.NoFilesPath_InteractionManagerSelectorMessage, AppInfo.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(Automation.Common.MessageText.NoFilesPath_InteractionManagerSelectorMessage, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     txtFilesPath.Focus();
                     return;
                 }
@@ -174,7 +174,7 @@ namespace TALRETRA.Main.EventWatcher
             {
                 if (string.IsNullOrEmpty(txtFolderPath.Text))
                 {
-                    MessageBox.Show(Automation.Common.MessageText.NoFolderPath_InteractionManagerSelectorMessage, AppInfo.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(Automation.Common.MessageText.NoFolderPath_InteractionManagerSelectorMessage, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     txtFolderPath.Focus();
                     return;
                 }

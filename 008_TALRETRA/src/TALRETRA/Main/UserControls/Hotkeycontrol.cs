@@ -6,6 +6,7 @@ namespace TALRETRA.Main.UserControls
     using Automation.EventWatcherLibrary.Triggers;
     using Automation.Resources;
     using Automation.Theme;
+    using Constants = TALRETRA.Main.Constants;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -4,23 +4,13 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TALRETRA.Main.RestService;
 using Automation;
 using Automation.Common;
-using Automation.CR;
-using Automation.TaskManagerLibrary;
 using Automation.EventWatcherLibrary;
-using Automation.WatcherServiceSubComponent;
-using Automation.ServiceComponents;
-using Automation.WatcherServiceComponent.Process;
-using Automation.TaskManagerLibrary.ExceptionHandler;
 using Automation.Common.ROI;
-using Automation.Properties;
 using TALRETRA.Main.EventWatcher;
-using TALRETRA.Main.LogConfig;
 using Automation.Common.SystemLog;
 using System.IO;
-using Automation.Common.DataEncryption;
 namespace TALRETRA.Main.UserControls
 {
 	public partial class ScheduleUIControl : UserControl

@@ -182,7 +182,7 @@ namespace TALRETRA.Main.UserControls
                         if (this.dailyWeekdaysRadio.Checked)
                         {
                             Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek daysOfTheWeek =
-                                Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek.Undefined;
+                                Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek.None;
                             daysOfTheWeek = Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek.Monday;
                             daysOfTheWeek |= Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek.Tuesday;
                             daysOfTheWeek |= Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek.Wednesday;
@@ -207,7 +207,7 @@ namespace TALRETRA.Main.UserControls
                     case Main.EventWatcher.ScheduleMethods.ScheduleType.Weekly:
                     {
                         Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek dowValue = this.GetSelectedDaysOfWeek();
-                        if (dowValue == Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek.Undefined)
+                        if (dowValue == Automation.EventWatcherLibrary.Schedules.DaysOfTheWeek.None)
                         {
                             str3 = Resources.NoDayError;
                         }

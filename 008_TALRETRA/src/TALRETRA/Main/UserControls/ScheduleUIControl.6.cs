@@ -101,10 +101,12 @@ namespace TALRETRA.Main.UserControls
         #region Control and text event
         IEnumerable<KeyValuePair<int, string>> GetAllMonths()
         {
+            List<KeyValuePair<int, string>> months = new List<KeyValuePair<int, string>>();
             for (int month = 1; month <= 12; month++)
             {
-                yield return new KeyValuePair<int, string>(month, DateTimeFormatInfo.CurrentInfo.GetMonthName(month));
+                months.Add(new KeyValuePair<int, string>(month, DateTimeFormatInfo.CurrentInfo.GetMonthName(month)));
             }
+            return months;
         }
         #endregion
     }

@@ -10,6 +10,7 @@ using TALRETRA.Main;
 using TALRETRA.Main.EventWatcher;
 using TALRETRA.CustomControls;
 using Automation.Common;
+using TALRETRA.Main.Properties;
 
 using System.IO;
 
@@ -273,7 +274,7 @@ namespace TALRETRA.Main.UserControls
                    (Routines.GetProductType() == Routines.ProductTypes.Attended || !ext.Equals(Resources.ExtensionDesc_AdvancedTaskBot.ToLower())))
                 {
                     MessageBox.Show(string.Format(Resources.WrongPackageFile, openFileDialog.FileName, ext_to_display),
-                        AppResources.MessageTexts.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (openFileDialog.FileName.StartsWith(initialFolder))
                 {
@@ -286,7 +287,7 @@ namespace TALRETRA.Main.UserControls
                         Resources.WrongPackageFile_1
                         + ext_to_display
                         + Resources.WrongPackageFile_2 + Environment.NewLine + Resources.Only_file_in_below_dir_allowd + Environment.NewLine + initialFolder + Resources.Use_Import_button,
-                        AppResources.MessageTexts.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 nameTextBox.Focus();
             }
@@ -297,28 +298,18 @@ namespace TALRETRA.Main.UserControls
         {
             string str = string.Empty;
             if (string.IsNullOrEmpty(selectedFileKey)) return string.Empty;
-            switch (selectedFileKey)
-            {
-                case Resources.ExtensionDesc_MetaBot:
-                    str = Resources.ExtensionDesc_MetaBotAccepted;
-                    break;
-                case Resources.ExtensionDesc_DiscoveryBot:
-                    str = Resources.ExtensionDesc_DiscoveryBotAccepted;
-                    break;
-                case Resources.ExtensionDesc_TaskBandPackage:
-                    str = Resources.ExtensionDesc_TaskBandPackageAccepted;
-                    break;
-                case Resources.ExtensionDesc_ReactBot:
-                    str = Resources.ExtensionDesc_ReactBotAccepted;
-                    break;
-                case Resources.ExtensionDesc_TaskBot:
-                    str = Resources.ExtensionDesc_TaskBotAccepted;
-                    break;
-                case Resources.ExtensionDesc_AdvancedTaskBot:
-                    if (Routines.GetProductType() != Routines.ProductTypes.Attended)
-                        str = Resources.ExtensionDesc_AdvancedTaskBotAccepted;
-                    break;
-            }
+            if (selectedFileKey == Resources.ExtensionDesc_MetaBot)
+                str = Resources.ExtensionDesc_MetaBotAccepted;
+            else if (selectedFileKey == Resources.ExtensionDesc_DiscoveryBot)
+                str = Resources.ExtensionDesc_DiscoveryBotAccepted;
+            else if (selectedFileKey == Resources.ExtensionDesc_TaskBandPackage)
+                str = Resources.ExtensionDesc_TaskBandPackageAccepted;
+            else if (selectedFileKey == Resources.ExtensionDesc_ReactBot)
+                str = Resources.ExtensionDesc_ReactBotAccepted;
+            else if (selectedFileKey == Resources.ExtensionDesc_TaskBot)
+                str = Resources.ExtensionDesc_TaskBotAccepted;
+            else if (selectedFileKey == Resources.ExtensionDesc_AdvancedTaskBot && Routines.GetProductType() != Routines.ProductTypes.Attended)
+                str = Resources.ExtensionDesc_AdvancedTaskBotAccepted;
             return str;
         }
 

@@ -13,7 +13,6 @@ using TALRETRA.CustomControls;
 using Automation.Theme;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Data.Mask;
-using AA.IdleTimeOut;
 
 
 namespace TALRETRA.Main.WindowLogin

@@ -446,7 +446,7 @@ namespace TALRETRA.Main.WindowLogin
         {
             //Enables form level Help on F2 key
             this.KeyPreview = true;
-            this.KeyDown += new KeyEventHandler(F2Support.ShowHelpOnKeyDown);
+            this.KeyDown += new KeyEventHandler(Automation.Util.F2Support.ShowHelpOnKeyDown);
 
             // Set the properties for the Form
             SetLoginProperty();

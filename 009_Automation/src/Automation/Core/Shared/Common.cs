@@ -12,7 +12,7 @@ using static Automation.Core.Shared.Enums;
 namespace Automation.Core.Shared
 {
     /// <summary>The product fields, the loaded command catalogue and helpers shared by the task classes.</summary>
-    public static class Common
+    public static partial class Common
     {
         private static XMLMap myXmlMap;
 

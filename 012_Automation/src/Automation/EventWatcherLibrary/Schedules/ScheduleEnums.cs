@@ -7,7 +7,6 @@ namespace Automation.EventWatcherLibrary.Schedules
     public enum DaysOfTheWeek
     {
         None = 0,
-        Undefined = 0,
         Sunday = 0x1,
         Monday = 0x2,
         Tuesday = 0x4,
