@@ -502,11 +502,15 @@ namespace TALRETRA.EditorX.Controller
 
             label26.Text = "Name";
             label26.Location = new Point(15, 48);
-            label26.AutoSize = true;
+            label26.Size = new Size(80, 17);
             txtVarName.Location = new Point(100, 45);
             txtVarName.Size = new Size(156, 21);
             label3.Visible = false;
-            foreach (Control control in new Control[] { label26, txtVarName, label3 })
+            // the value box and its label stand in a panel of the layout that the dialog's height hides: put them under the name
+            lblnewDefaultValue.Location = new Point(15, 75);
+            txtString.Location = new Point(100, 72);
+            txtString.Size = new Size(156, 21);
+            foreach (Control control in new Control[] { label26, txtVarName, label3, lblnewDefaultValue, txtString })
             {
                 pnlMain.Controls.Add(control);
                 control.BringToFront();
