@@ -158,6 +158,7 @@ namespace Tests
             }
         }
 
+        // The variable manager's Edit opens frmAddVariable on the variable; the new value is saved with the task and read back.
         [Fact]
         public void EditedVariableValueIsSavedAndReadBack()
         {
@@ -167,24 +168,26 @@ namespace Tests
             {
                 TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
                 Assert.True((bool)Call(editor, "createNewTask", "Edit", false, path));
-                IVariable greeting = viewer.Task.Variables.First(v => v.Name == "$greeting$");
-                using (frmAddVariable dialog = new frmAddVariable(viewer.Task, greeting))
+                VariableManagerControl manager = viewer.NormalView.VariableManager;
+                TreeView variables = Field<TreeView>(manager, "treeView");
+                variables.SelectedNode = variables.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "greeting");
+                string shown = null;
+                responder.Fill = form =>
                 {
-                    dialog.Show();
-                    Assert.Equal("hello", Field<TextBox>(dialog, "txtString").Text);
-                    Field<TextBox>(dialog, "txtString").Text = "bye";
-                    Call(dialog, "AddVariable");
-                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                    viewer.Task.Variables.Remove(greeting);
-                    viewer.Task.Variables.Add(dialog.ModifiedVariable);
-                }
+                    shown = Field<TextBox>(form, "txtString").Text;
+                    Field<TextBox>(form, "txtString").Text = "bye";
+                    Call(form, "AddVariable");
+                };
+                Call(manager, "EditVariable_Click", null, EventArgs.Empty);
+                Assert.Equal("hello", shown);
+                Assert.Equal("bye", viewer.Task.Variables["$greeting$"].Value.ToString());
+                responder.Fill = null;
                 responder.Answer = "Yes";
                 Call(editor, "mnuSaveTask_Click", null, EventArgs.Empty);
             }
             Task back = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
             Assert.Equal("bye", back.Variables["$greeting$"].Value.ToString());
         }
-    
 
         // Silent start (command-line token S7612): the editor loads without opening a task, waiting for requests.
         [Fact]
