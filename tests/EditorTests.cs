@@ -212,7 +212,6 @@ namespace Tests
                 TALRETRA.EditorX.App.Shared.Routines.StartUpMode = TALRETRA.EditorX.App.Shared.Routines.StartUpModes.Normal;
             }
         }
-    
 
         // frmEditValue (one value of a list variable): an empty value or one with '$' is refused; OK hands the value back.
         [Fact]
