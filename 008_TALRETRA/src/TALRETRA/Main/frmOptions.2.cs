@@ -17,7 +17,7 @@ namespace TALRETRA.Main
 
             try
             {
-                if (Global.GetOSName() != Global.OsNameEnum.Windows_2K)
+                if (Global.GetOSName() != OsNameEnum.Windows_2K)
                 {
                     using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
                     {
