@@ -1,5 +1,6 @@
 // Stands in for the control-room server's ICMSService: the operations the client 008 calls, over a folder of its own:
 // users.txt (name|password|permissions: C create, U upload, L download, D delete), clients/<user>.xml, Repository/.
+// Folder paths are the client's relative paths: it sends them with this machine's separator, and gets them back so.
 using System;
 using System.IO;
 using System.Linq;
@@ -146,12 +147,12 @@ namespace ControlRoom
             FolderDetail detail = new FolderDetail
             {
                 FolderInformation = new FolderInfo { FolderPath = folderPath, FolderPermissions = permissions },
-                ChildDirectory = Directory.GetDirectories(local).OrderBy(d => d).Select(d => new FolderInfo { FolderPath = folderPath + "\\" + Path.GetFileName(d), FolderPermissions = permissions }).ToArray(),
+                ChildDirectory = Directory.GetDirectories(local).OrderBy(d => d).Select(d => new FolderInfo { FolderPath = folderPath + Path.DirectorySeparatorChar + Path.GetFileName(d), FolderPermissions = permissions }).ToArray(),
                 Files = new RMSFileCollection
                 {
                     RMSFiles = Directory.GetFiles(local).OrderBy(f => f).Select(f => new RMSFileInfo
                     {
-                        Id = folderPath + "\\" + Path.GetFileName(f),
+                        Id = folderPath + Path.DirectorySeparatorChar + Path.GetFileName(f),
                         TaskFileName = Path.GetFileName(f),
                         FolderPath = folderPath,
                         DateModified = File.GetLastWriteTimeUtc(f).ToString("MM,dd,yyyy,HH,mm,ss")
@@ -192,7 +193,7 @@ namespace ControlRoom
             File.SetCreationTimeUtc(file, ParseDate(request.GmtFileCreateDateTime));
             File.SetLastWriteTimeUtc(file, ParseDate(request.GmtFileUpdateDateTime));
             string checksum = Checksum(file);
-            return new FileResult { IsSuccess = checksum == request.CheckSum, CheckSum = checksum, FileName = request.FileName, FileId = request.FolderPath + "\\" + request.FileName };
+            return new FileResult { IsSuccess = checksum == request.CheckSum, CheckSum = checksum, FileName = request.FileName, FileId = request.FolderPath + Path.DirectorySeparatorChar + request.FileName };
         }
 
         public Result IsFileExists(string fileName, string folderPath)

@@ -6,8 +6,8 @@ namespace TALRETRA.Main
     public static partial class Constants
     {
         public const string Tasks = "My Tasks";
-        public const string TSKEXTENSION = ".atmx";
-        public const string Separator = "\\";
+        public const string TSKEXTENSION = ".atmtp";
+        public static readonly string Separator = System.IO.Path.DirectorySeparatorChar.ToString();
         public const string UploadClickString = "";
         public const string DownloadClickString = "";
         public const string UploadloadCompareClientList = "Newer on client";
