@@ -19,8 +19,73 @@ namespace TALRETRA.Main
         private const string _PACKAGECHECK = "ShowIntro";
         private const string CONFIG_ENABLED = Automation.Util.Constants.ConfigConstants.CONST_ENABLED;
 
+        // Menu items InitializeComponent creates that no piece declares.
+        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem recordMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem detailsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem infoMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem productLinkMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem trayCreateTaskMenuItem;
+        private Converter<string, string> pathConverter;
+        private Converter<string, string> nameConverter;
+
         /// <summary>Kinds of DSA files as the task list shows them.</summary>
         private readonly DSANameTexts DSAName = new DSANameTexts();
+
+        /// <summary>Lists the files of a folder clicked in the navigation bar.</summary>
+        private void UpdateTasks(System.Windows.Forms.TreeNode node)
+        {
+            if (node == null || node.Tag == null)
+                return;
+            selectedNode = node;
+            CurrentPath = node.Tag.ToString();
+            RefreshFileList();
+        }
+
+        /// <summary>
+        /// After a file or folder changed on disk: the tree shows the changed folder again and the task list is read
+        /// again (the watcher handlers' and the rename handler's follow-up).
+        /// </summary>
+        private void UpdateFileExplorerList(string changedPath, UpdateOperation operation)
+        {
+            FileReloadContext context = new FileReloadContext();
+            context.Owner = this;
+            context.changedPath = changedPath;
+            context.CurrentOperation = operation;
+            context.RefreshTreeNode();
+            RefreshFileList();
+        }
+
+        /// <summary>Hides the window; the tray icon stays (a double-click there shows it again).</summary>
+        private void MinimizeToTray()
+        {
+            this.ShowInTaskbar = false;
+            this.Hide();
+            trayIcon.Visible = true;
+        }
+
+        /// <summary>Closing the window keeps the client in the tray unless an exit was asked for (tray Exit, log-off).</summary>
+        private void HandleFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        {
+            if (e.CloseReason == System.Windows.Forms.CloseReason.UserClosing && !CommonMethods.allowExitApplication)
+            {
+                e.Cancel = true;
+                MinimizeToTray();
+            }
+        }
+
+        /// <summary>Puts the selected task's full path on the clipboard.</summary>
+        private void OnCopyPathClick(object sender, EventArgs e)
+        {
+            if (taskListView.SelectedIndices.Count > 0)
+                System.Windows.Forms.Clipboard.SetText(TaskFiles[taskListView.SelectedIndices[0]].GetLabel());
+        }
+
+        /// <summary>The licence file changed: the folders and the task list are read again.</summary>
+        private void LicenseFileSystemChanged(object sender, FileSystemEventArgs e)
+        {
+            this.Invoke(new System.Windows.Forms.MethodInvoker(RefreshAll));
+        }
 
         public frmMain()
         {
