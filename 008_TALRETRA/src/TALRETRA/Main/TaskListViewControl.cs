@@ -15,6 +15,30 @@ namespace TALRETRA.Main
 {
     public class TaskListViewControl : AAListView
     {
+        #region Colours
+        /// <summary>Back colour of selected rows (drawn when the list draws its rows itself).</summary>
+        public Color SelectionColor { get; set; } = SystemColors.Highlight;
+
+        /// <summary>Colour of the rows' text.</summary>
+        public Color TextColor
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
+
+        protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+        {
+            if (e.Item.Selected)
+            {
+                using (SolidBrush brush = new SolidBrush(SelectionColor))
+                    e.Graphics.FillRectangle(brush, e.Bounds);
+                TextRenderer.DrawText(e.Graphics, e.SubItem.Text, Font, e.Bounds, TextColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+                return;
+            }
+            base.OnDrawSubItem(e);
+        }
+        #endregion
+
         #region Private Data Members
         private FileInfo[] mTasks;
         private int colSortIdx;
