@@ -12,6 +12,12 @@ namespace ElveRo.Notification
         void Notify(NotificationDetail detail);
 
         List<NotificationDetail> GetAllNotifications();
+
+        List<NotificationDetail> GetNotificationsByProduct();
+
+        int GetUnReadNotificationCount();
+
+        void DeleteOldNotification();
     }
 
     public enum NotificationStatus { Active, Inactive, Info, New }
@@ -43,6 +49,11 @@ namespace ElveRo.Notification
         {
             NotificationProductType type;
             return Enum.TryParse(productType, true, out type) ? type : NotificationProductType.Unknown;
+        }
+
+        public static DateTime GetDateTime()
+        {
+            return DateTime.Now;
         }
     }
 
@@ -84,6 +95,32 @@ namespace ElveRo.Notification
                 });
             }
             return all;
+        }
+
+        /// <summary>The notifications written for this service's product.</summary>
+        public List<NotificationDetail> GetNotificationsByProduct()
+        {
+            return GetAllNotifications().FindAll(n => n.ProductType == _productType.ToString());
+        }
+
+        /// <summary>Notifications of this product not yet read (status New).</summary>
+        public int GetUnReadNotificationCount()
+        {
+            return GetNotificationsByProduct().FindAll(n => n.Status == NotificationStatus.New.ToString()).Count;
+        }
+
+        /// <summary>Drops notifications older than 30 days from the notifications file.</summary>
+        public void DeleteOldNotification()
+        {
+            string file = Path.Combine(_folder, "Notifications.txt");
+            if (!File.Exists(file))
+                return;
+            DateTime oldest = DateTime.Now.AddDays(-30);
+            File.WriteAllLines(file, Array.FindAll(File.ReadAllLines(file), line =>
+            {
+                DateTime date;
+                return !DateTime.TryParse(line.Split('\t')[0], out date) || date >= oldest;
+            }));
         }
     }
 }
