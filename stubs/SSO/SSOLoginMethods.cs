@@ -15,5 +15,25 @@ namespace ElveRo.SSO.UI.Login
             }
             return false;
         }
+
+        /// <summary>Whether the session token of the cookie file is accepted by the SSO service.</summary>
+        public bool IsValidateToken()
+        {
+            string token = Automation.SSO.CookieUtil.GetSessionToken();
+            return !string.IsNullOrEmpty(token) && new Automation.SSO.SSORequest().IsValidToken(token);
+        }
+
+        /// <summary>The signed-in account (the cookie file's account id).</summary>
+        public string RetrieveUserName()
+        {
+            return Automation.SSO.CookieUtil.GetAAID();
+        }
+
+        /// <summary>Ends the session: the cookie file goes.</summary>
+        public void Logout()
+        {
+            if (Automation.SSO.CookieUtil.IsCookieFileExists())
+                System.IO.File.Delete(Automation.SSO.CookieUtil.CookieFilePath);
+        }
     }
 }

@@ -289,7 +289,7 @@ namespace TALRETRA.Main
                 String runtype = SystemLog.SetSysLogMainType(Path.GetExtension(SystemLog.FileRelPath).Trim().ToLower());
                 syslogdesc = runtype + SystemLog.RunC + SystemLog.CommaC + Desc + SystemLog.CommaC + filepath;
                 SystemLog.Description = syslogdesc;
-                SystemLog.Status = status;
+                SystemLog.Status = status.ToString();
                 SystemLog.WriteToSystemLog();
             }
             catch (Exception ex)

@@ -21,6 +21,7 @@ using Automation.Util.Configuration;
 
 using Automation.Core.TaskModel;
 using Automation.Core.Shared;
+using EnvironmentVariables = Automation.Common.EnvironmentVariables;
 
 namespace TALRETRA.Main
 {
@@ -184,8 +185,8 @@ namespace TALRETRA.Main
                         string hotkeyText = GlobalVars.processMessage(m);
                         if (!string.IsNullOrEmpty(hotkeyText))
                         {
-                            string hotKeyForStart = ProductConfiguration.GetValue(ProductComponents.IDE, Constants.KEY_HOTKEY_START, AAOptionEnums.Start.ToString(), AAOptionEnums.HotKeyDefaultValue);
-                            string hotKeyForStop = ProductConfiguration.GetValue(ProductComponents.IDE, Constants.KEY_HOTKEY_STOP, AAOptionEnums.Stop.ToString(), AAOptionEnums.HotKeyDefaultValue);
+                            string hotKeyForStart = ProductConfiguration.GetValue(ProductComponents.IDE, Constants.KEY_HOTKEY_START, AAOptionEnums.Start.ToString(), Automation.EventWatcherLibrary.Triggers.HotKeyTrigger.StartHotKey);
+                            string hotKeyForStop = ProductConfiguration.GetValue(ProductComponents.IDE, Constants.KEY_HOTKEY_STOP, AAOptionEnums.Stop.ToString(), Automation.EventWatcherLibrary.Triggers.HotKeyTrigger.StopHotKey);
 
                             if ((hotKeyForStart.Equals(hotkeyText)) && (Global.svrCommunication.GetCreatePermission()))
                             {

@@ -87,6 +87,30 @@ namespace TALRETRA.Main
             this.Invoke(new System.Windows.Forms.MethodInvoker(RefreshAll));
         }
 
+        /// <summary>The task buttons act only on a list that has tasks (as RefreshFileList sets them).</summary>
+        private void UpdateButtons()
+        {
+            DeleteButton.Enabled = CreateExeButton.Enabled = PlayButton.Enabled = EditButton.Enabled = taskListView.Items.Count != 0;
+        }
+
+        /// <summary>A runtime-only client shows the count of its tasks again after files changed.</summary>
+        private void RefreshCountAndTypeOfTasks(Routines.CertificateTypes certificateType)
+        {
+            UpdateTaskCount();
+        }
+
+        /// <summary>The File menu's items that open the task editor (new task, record, empty editor).</summary>
+        private void EditorVisibility(bool visible)
+        {
+            newMenuItem.Visible = recordMenuItem.Visible = duplicateMenuItem.Visible = visible;
+        }
+
+        /// <summary>Without the Control Room's create permission the task menu cannot edit, rename or export tasks.</summary>
+        private void SetMenuRights(bool createPermitted)
+        {
+            OpenInEditorMenuItem.Enabled = RenameItemMenuItem.Enabled = ReplayMenuItem.Enabled = CreateExeMenuItem.Enabled = createPermitted;
+        }
+
         public frmMain()
         {
             CurrentFolder = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false));

@@ -10,6 +10,9 @@ namespace Automation.Util.Configuration
         public static bool IsCloudDashboardDataAnalyticsEnabled { get; set; }
         public static bool IsChatEnabledForProduct { get; set; }
         public static bool IsSSOEnabled { get; set; }
+        public static bool IsCumulusIntegrationEnabled { get; set; }
+        public static bool IsExternalNotificationsEnabled { get; set; }
+        public static bool IsInternalNotificationsEnabled { get; set; }
 
         public static bool IsChatEnabled()
         {
