@@ -111,6 +111,12 @@ namespace TALRETRA.Main
             OpenInEditorMenuItem.Enabled = RenameItemMenuItem.Enabled = ReplayMenuItem.Enabled = CreateExeMenuItem.Enabled = createPermitted;
         }
 
+        /// <summary>The folder the Enterprise navigation starts from: the product's task folder.</summary>
+        private string GetDefaultSearchAttendedFolder()
+        {
+            return Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false), StringConstants.TasksFolderName);
+        }
+
         public frmMain()
         {
             CurrentFolder = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false));
