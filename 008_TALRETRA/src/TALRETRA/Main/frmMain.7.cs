@@ -566,7 +566,7 @@ namespace TALRETRA.Main
                             return;
                         }
 
-                        TALRETRA.EditorX.UI.frmLoginBoxUI frm = new EditorX.UI.frmLoginBoxUI(task);
+                        frmLoginBoxUI frm = new frmLoginBoxUI(task);
                         if (task.IsPasswordRequired(PasswordOptions.OpenCreateExe))
                         {
                             frm.FilePath = taskPath;

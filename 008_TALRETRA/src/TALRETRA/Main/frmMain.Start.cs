@@ -117,6 +117,37 @@ namespace TALRETRA.Main
             return Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false), StringConstants.TasksFolderName);
         }
 
+        /// <summary>Type-ahead in the (virtual) task list: the key typed finds the next task whose name starts with it.</summary>
+        private void HandleKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            if (char.IsControl(e.KeyChar) || TaskFiles == null)
+                return;
+            System.Windows.Forms.ListViewItem item = taskListView.FindItemWithText(e.KeyChar.ToString(), false,
+                taskListView.SelectedIndices.Count > 0 ? (taskListView.SelectedIndices[0] + 1) % Math.Max(1, TaskFiles.Count) : 0);
+            if (item != null)
+            {
+                taskListView.SelectedIndices.Clear();
+                taskListView.SelectedIndices.Add(item.Index);
+                taskListView.EnsureVisible(item.Index);
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>Finds a virtual row by the start of its file name (MatchesSearchText), from the start index on.</summary>
+        private void HandleSearchForVirtualItem(object sender, System.Windows.Forms.SearchForVirtualItemEventArgs e)
+        {
+            searchText = e.Text;
+            for (int i = 0; i < TaskFiles.Count; i++)
+            {
+                int index = (e.StartIndex + i) % TaskFiles.Count;
+                if (MatchesSearchText(TaskFiles[index]))
+                {
+                    e.Index = index;
+                    return;
+                }
+            }
+        }
+
         public frmMain()
         {
             CurrentFolder = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false));
