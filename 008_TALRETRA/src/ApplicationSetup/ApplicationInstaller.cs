@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Resources2;
 using Automation.Resources;
-using Startup;
+using AppBootstrap;
 using Automation.EventWatcherLibrary.Schedules;
 using Automation.EventWatcherLibrary.Triggers;
 using Automation.Common;
