@@ -204,5 +204,21 @@ namespace Tests
                 ProductConfiguration.SetValue(ProductComponents.Common, "Product", "MTPCount", count);
             }
         }
+
+        // The e-mail notification notice keeps "do not show again" in the user's settings.
+        [Fact]
+        public void EmailNoticeKeepsDoNotShowAgain()
+        {
+            foreach (bool hide in new[] { true, false })
+            {
+                using (var notice = new TALRETRA.Main.FrmEmailNotificationMSG())
+                {
+                    Field<CheckBox>(notice, "chkDisplayMsg").Checked = hide;
+                    Click(notice, "OkClick");
+                }
+                Assert.Equal(hide ? "False" : "True", UserConfiguration.GetValue(ProductComponents.Assembler,
+                    TALRETRA.Main.Constants.EmailNotificationConstant, TALRETRA.Main.Constants.ValidateFieldValueConstant, ""));
+            }
+        }
     }
 }
