@@ -14,9 +14,14 @@ using Xunit;
 
 namespace Tests
 {
+    // The monitors measure the whole machine (CPU, free disk): no other test runs beside them.
+    [CollectionDefinition("Monitors", DisableParallelization = true)]
+    public class MonitorsCollection { }
+
     // Each test stores one trigger in the trigger file through the store the client (008) writes with,
     // starts the watcher's monitors (Event.monitor_all), makes the event happen and waits until the
     // stand-in player (stubs/Player) records that it ran the trigger's task.
+    [Collection("Monitors")]
     public class EventWatcherTests : IDisposable
     {
         static readonly string App = Routines.GetApplicationPath();
