@@ -51,12 +51,7 @@ namespace TALRETRA.Main.EventWatcher
         public static string SystemDateFormat { get { return CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern; } }
         public static string SystemDateTimeFormat { get { return Schedule.GeneralDateTimePattern; } }
 
-        private static OnSchedulesModifiedHandler schedulesModified;
-        public event OnSchedulesModifiedHandler OnSchedulesModified
-        {
-            add { schedulesModified += value; }
-            remove { schedulesModified -= value; }
-        }
+        public event OnSchedulesModifiedHandler OnSchedulesModified;
 
         private static ScheduleInfo[] systemSchedules = new ScheduleInfo[0];
         public ScheduleInfo[] SystemSchedules
@@ -128,8 +123,6 @@ namespace TALRETRA.Main.EventWatcher
             }
             DateTimeSchedules = dateTime.ToArray();
             systemSchedules = system.ToArray();
-            if (schedulesModified != null)
-                schedulesModified();
         }
 
         private static ScheduleType TypeOf(Trigger trigger)

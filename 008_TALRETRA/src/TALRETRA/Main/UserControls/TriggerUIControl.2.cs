@@ -185,7 +185,7 @@ namespace TALRETRA.Main.UserControls
                 var finalLst = serviceDictionary1.Concat(sortedLst);
                 this.ServiceNameBox.ValueMember = "Key";
                 this.ServiceNameBox.DisplayMember = "Value";
-                this.ServiceNameBox.DataSource = new BindingSource(finalLst, null);
+                this.ServiceNameBox.DataSource = new BindingSource(finalLst.ToList(), null);
                 this.ServiceNameBox.SelectedIndex = 0;
             }
             catch (Exception ex)
