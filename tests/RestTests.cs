@@ -150,5 +150,75 @@ namespace Tests
                 Assert.False(notice.Visible);
             }
         }
+
+        // The properties sheet's record of a bot keeps its properties in the client's property store:
+        // written for a new bot, read back when the bot is opened again.
+        [Fact]
+        public void BotPropertiesAreWrittenAndReadBack()
+        {
+            string folder = Path.Combine(Routines.GetApplicationPath(), "My Tasks");
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".mbot");
+            File.WriteAllText(path, "");
+
+            var record = new TaskManager.TaskRecord();
+            record.SetFilePath(path);
+            record.SetIsActive(true);
+            record.Description = "nightly";
+            record.SetRepeatType(2);
+            record.SaveToFile(record);
+
+            var reread = new TaskManager.TaskRecord();
+            reread.OpenFile(path);
+            Assert.Equal("nightly", reread.Description);
+            Assert.Equal(2, reread.GetRepeatType());
+        }
+
+        // An orchestra opens in its designer window, one window per file, where tasks take the slots;
+        // with a single task slot licensed no designer opens.
+        [Fact]
+        public void OrchestraOpensInItsDesignerWhenSeveralTasksMayRun()
+        {
+            string task = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".atmx");
+            string orchestra = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mtlx");
+            string count = ProductConfiguration.GetValue(ProductComponents.Common, "Product", "MTPCount", "1");
+            try
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "MTPCount", "1");
+                OrchestraDesignerWindows.DesignerWindowRegistry.ShowDesigner(orchestra);
+                Assert.False(OrchestraDesignerWindows.DesignerWindowRegistry.OpenWindows.ContainsKey(orchestra));
+
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "MTPCount", "2");
+                OrchestraDesignerWindows.DesignerWindowRegistry.ShowDesigner(orchestra);
+                IntPtr handle = OrchestraDesignerWindows.DesignerWindowRegistry.OpenWindows[orchestra];
+                var window = (TALRETRA.Main.Orchestra.frmOrchestraDesigner)Control.FromHandle(handle);
+                Assert.True(window.Visible);
+                window.Panel.Set(task);
+                Assert.True(window.Panel.CheckList(task));
+                OrchestraDesignerWindows.DesignerWindowRegistry.ShowDesigner(orchestra);
+                Assert.Equal(handle, OrchestraDesignerWindows.DesignerWindowRegistry.OpenWindows[orchestra]);
+                window.Close();
+            }
+            finally
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "MTPCount", count);
+            }
+        }
+
+        // The e-mail notification notice keeps "do not show again" in the user's settings.
+        [Fact]
+        public void EmailNoticeKeepsDoNotShowAgain()
+        {
+            foreach (bool hide in new[] { true, false })
+            {
+                using (var notice = new TALRETRA.Main.FrmEmailNotificationMSG())
+                {
+                    Field<CheckBox>(notice, "chkDisplayMsg").Checked = hide;
+                    Click(notice, "OkClick");
+                }
+                Assert.Equal(hide ? "False" : "True", UserConfiguration.GetValue(ProductComponents.Assembler,
+                    TALRETRA.Main.Constants.EmailNotificationConstant, TALRETRA.Main.Constants.ValidateFieldValueConstant, ""));
+            }
+        }
     }
 }
