@@ -1,14 +1,196 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.ServiceModel;
+using System.Windows.Forms;
+using Automation.Common.Configuration;
+using Routines = Automation.Common.Routines;
+using EnvironmentVariables = Automation.Common.EnvironmentVariables;
 using TALRETRA.Main;
+using TALRETRA.Main.ServerCommunication;
 using Xunit;
 
 namespace Tests
 {
-    // The control-room client of 008 against the stand-in control room (stubs/ControlRoom) on 127.0.0.1.
-    public class ServerTests
+    // The control-room client of 008 (ServerCommunicationMethods, frmServerCommunication) against the stand-in
+    // control room (stubs/ControlRoom) started here on 127.0.0.1; the client's own WCF settings come from 008's App.config.
+    [Collection("ProductConfiguration")]
+    public class ServerTests : IDisposable
     {
+        readonly string root = Path.Combine(Path.GetTempPath(), "crtest" + Guid.NewGuid().ToString("N"));
+        readonly string serverData, appPath, product, serverPort;
+        readonly ServiceHost host;
+        readonly ServerCommunicationMethods client = Global.svrCommunication;
+        readonly List<string> messages = new List<string>();
+
+        public ServerTests()
+        {
+            serverData = Path.Combine(root, "server");
+            appPath = Path.Combine(root, "client");
+            ProductConfiguration.AAConfigurationFilePath = Path.Combine(root, "AA.Settings.xml");
+            ProductConfiguration.SetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", appPath);
+            product = Routines.GetProductName(false);
+            Directory.CreateDirectory(Path.Combine(appPath, product, TALRETRA.Main.Constants.Tasks));
+            Global.ClientConfigurationPath = Path.Combine(appPath, "ClientConfig.xml");
+            Global.IsOnline = false;
+            Global.ClientInfo = null;
+            var users = new ControlRoom.ControlRoomService(serverData);
+            users.AddUser("bob", "secret", "CULD");
+            users.AddUser("eve", "secret", "L");
+            int port = FreePort();
+            host = ControlRoom.ControlRoomHost.Start(port, serverData);
+            serverPort = port.ToString();
+            client.ClientStatus += () => { }; // as the main window does
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        // Runs a call that shows message boxes, answering each with the given result and keeping its text.
+        T Answer<T>(Func<T> call, DialogResult answer = DialogResult.OK)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name != "MessageBoxForm") continue;
+                    messages.Add((string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form));
+                    form.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            try { return call(); }
+            finally { timer.Dispose(); }
+        }
+
+        bool Register(string user)
+        {
+            return Answer(() => client.RegisterClientUsingReRegister(string.Empty, "127.0.0.1", ServerPort, user, "secret", false, string.Empty, "127.0.0.1", false));
+        }
+
+        string ServerPort { get { return serverPort; } }
+
+        string TaskFolder { get { return product + "\\" + TALRETRA.Main.Constants.Tasks; } }
+
+        string ServerFile(string name) { return Path.Combine(serverData, "Repository", product, TALRETRA.Main.Constants.Tasks, name); }
+
+        ListView.SelectedListViewItemCollection Selected(string name, string id)
+        {
+            var list = new ListView();
+            list.CreateControl();
+            list.Items.Add(new ListViewItem(name) { Tag = id });
+            list.Items[0].Selected = true;
+            return list.SelectedItems;
+        }
+
+        // J3 + J1: registration saves the client config and the registry flag; the next start logs in from them.
+        [Fact]
+        public void RegisterThenAutoLoginFromSavedClientConfig()
+        {
+            Assert.True(Register("bob"), string.Join("|", messages));
+            Assert.True(ServerCommunicationMethods.CheckIfClientRegistered());
+            Assert.True(File.Exists(Global.ClientConfigurationPath));
+            Global.IsOnline = false;
+            Global.ClientInfo = null;
+            Assert.True(Answer(() => client.ProcessUserLogin(false)));
+            Assert.True(Global.IsOnline);
+            Assert.Equal("bob", Global.ClientInfo.UserName);
+        }
+
+        // J2: a wrong password is refused with the client's message; the right one logs in.
+        [Fact]
+        public void LoginRefusesWrongPassword()
+        {
+            Assert.True(Register("bob"));
+            Assert.False(Answer(() => client.LoginUser(string.Empty, string.Empty, "bob", "wrong")));
+            Assert.Contains("Unable to login. Please check the server settings and your credentials, and try again.", messages);
+            Assert.True(Answer(() => client.LoginUser(string.Empty, string.Empty, "bob", "secret")));
+        }
+
+        // J8, J9, J10: a task goes up with its resource file, comes back into the task folder, and is deleted on the server.
+        [Fact]
+        public void UploadDownloadDeleteTaskWithItsResourceFile()
+        {
+            Assert.True(Register("bob"));
+            string local = Path.Combine(appPath, product, TALRETRA.Main.Constants.Tasks);
+            File.WriteAllText(Path.Combine(local, "t1.atmx"), "<Task/>");
+            File.WriteAllText(Path.Combine(local, "t1" + EnvironmentVariables.EXT_TASK_RES_FILE), "resources");
+
+            Assert.True(Answer(() => client.UploadFileToServer("t1.atmx", TaskFolder, true)), string.Join("|", messages));
+            Assert.Equal("<Task/>", File.ReadAllText(ServerFile("t1.atmx")));
+            Assert.True(File.Exists(ServerFile("t1" + EnvironmentVariables.EXT_TASK_RES_FILE)));
+
+            File.Delete(Path.Combine(local, "t1.atmx"));
+            File.Delete(Path.Combine(local, "t1" + EnvironmentVariables.EXT_TASK_RES_FILE));
+            Assert.True(Answer(() => client.DownloadFileFromServer(Selected("t1.atmx", TaskFolder + "\\t1.atmx"), TaskFolder)), string.Join("|", messages));
+            Assert.Equal("<Task/>", File.ReadAllText(Path.Combine(local, "t1.atmx")));
+            Assert.Equal("resources", File.ReadAllText(Path.Combine(local, "t1" + EnvironmentVariables.EXT_TASK_RES_FILE)));
+
+            Assert.True(Answer(() => client.DeleteFileFromServer(Selected("t1.atmx", TaskFolder + "\\t1.atmx"), TaskFolder), DialogResult.Yes));
+            Assert.False(File.Exists(ServerFile("t1.atmx")));
+            Assert.False(File.Exists(ServerFile("t1" + EnvironmentVariables.EXT_TASK_RES_FILE)));
+        }
+
+        static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+        }
+
+        // J7: the repository window shows the server's folder tree and the files of the folder double-clicked.
+        [Fact]
+        public void RepositoryWindowBrowsesTheServerFolders()
+        {
+            Assert.True(Register("bob"));
+            Directory.CreateDirectory(Path.GetDirectoryName(ServerFile("t2.atmx")));
+            File.WriteAllText(ServerFile("t2.atmx"), "<Task/>");
+            using (var form = new frmServerCommunication())
+            {
+                Answer(() => { form.Show(); return true; });
+                var tree = (TreeView)Field(form, "ServerTreeView");
+                Assert.Equal(product, tree.Nodes[0].Text);
+                Assert.Contains(TALRETRA.Main.Constants.Tasks, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                var files = (ListView)Field(form, "serverCommListView");
+                Assert.Equal(new[] { "t2.atmx" }, files.Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+        }
+
+        // J15: the create permission the other forms ask is the server's answer for the logged-in user.
+        [Fact]
+        public void CreatePermissionFollowsTheServer()
+        {
+            Assert.True(Register("eve"));
+            Assert.False(client.GetCreatePermission());
+            Assert.True(Register("bob"));
+            Assert.True(client.GetCreatePermission());
+        }
+
+        // J5: unregistering clears the flag, and the server no longer lets the client log in.
+        [Fact]
+        public void UnregisterClearsTheRegistration()
+        {
+            Assert.True(Register("bob"));
+            Assert.True(Answer(() => client.UnRegisterClient()));
+            Assert.False(ServerCommunicationMethods.CheckIfClientRegistered());
+            Assert.False(Answer(() => client.LoginUser(string.Empty, string.Empty, "bob", "secret")));
+        }
+
         static int FreeUdpPort()
         {
             using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))

@@ -28,6 +28,16 @@ namespace TALRETRA.Main
         private IContainer components;
         TriggerCollection triggerCollection;
         #endregion
+
+        /// <summary>Highlight of the selected rows (Transparent: the system's).</summary>
+        public Color SelectionColor { get; set; }
+
+        /// <summary>Colour of the rows' text.</summary>
+        public Color TextColor
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
         #region Public Constructor
 
         public TaskListViewControl()
