@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -52,6 +53,91 @@ namespace Tests
                 Field<Button>(dialog, button).PerformClick();
                 Assert.Equal(choice, dialog.ButtonText);
                 Assert.False(dialog.Visible);
+            }
+        }
+
+        // Runs the action, answering each message box it opens; returns how many opened.
+        static int AnsweringMessageBoxes(Action action)
+        {
+            int opened = 0;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        opened++;
+                        box.DialogResult = DialogResult.OK;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return opened;
+        }
+
+        // Rename task: an empty name or the name of another task is refused; a new name moves the task file.
+        [Fact]
+        public void RenameTaskRefusesEmptyOrTakenNamesAndMovesTheTask()
+        {
+            string folder = NewFolder();
+            string first = NewTask(folder, "First");
+            NewTask(folder, "Second");
+            using (frmRenameTask dialog = new frmRenameTask(first))
+            {
+                dialog.Show();
+                TextBox name = Field<TextBox>(dialog, "aaTxtTaskName");
+                Button save = Field<Button>(dialog, "aaCmdSave");
+                name.Text = " ";
+                Assert.Equal(1, AnsweringMessageBoxes(save.PerformClick));
+                name.Text = "Second";
+                Assert.Equal(1, AnsweringMessageBoxes(save.PerformClick));
+                Assert.True(File.Exists(first));
+                name.Text = "Third";
+                Assert.Equal(0, AnsweringMessageBoxes(save.PerformClick));
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            Assert.False(File.Exists(first));
+            Assert.True(File.Exists(Path.Combine(folder, "Third.atmx")));
+        }
+
+        // System log: the report lists today's entries of all categories and exports them as CSV.
+        [Fact]
+        public void SystemLogReportListsAndExportsTodaysEntries()
+        {
+            LogXml entry = new LogXml();
+            entry.SetDateTime();
+            entry.SysLogMainC = (int)SysLogMainCat.Settings;
+            string marker = "Options." + Guid.NewGuid().ToString("N");
+            entry.Description = marker;
+            entry.WriteToSystemLog();
+            string csv = Path.Combine(NewFolder(), "log.csv");
+            using (frmSystemLogReport report = new frmSystemLogReport())
+            {
+                report.Show();
+                Assert.Equal(0, AnsweringMessageBoxes(Field<Button>(report, "btnGenerateLog").PerformClick));
+                ListView list = Field<ListView>(report, "lvloglist");
+                Assert.True(list.VirtualListSize > 0);
+                Field<TALRETRA.CustomControls.AABrowseControl>(report, "ebrfp").SelectedPath = csv;
+                AnsweringMessageBoxes(Field<Button>(report, "btnExport").PerformClick);
+            }
+            Assert.Contains(marker, File.ReadAllText(csv));
+        }
+
+        // Hotkey picker: it lists the key combinations and returns the one chosen.
+        [Fact]
+        public void HotkeyPickerReturnsTheChosenKey()
+        {
+            using (frmHotkey picker = new frmHotkey(null))
+            {
+                picker.Show();
+                ListView keys = Field<ListView>(picker, "lvHotkeys");
+                Assert.True(keys.Items.Count > 100);
+                ListViewItem choice = keys.Items[5];
+                choice.Selected = true;
+                AnsweringMessageBoxes(Field<Button>(picker, "btnOk").PerformClick);
+                Assert.Equal(choice.Text, picker.SelectedHotKey);
             }
         }
 

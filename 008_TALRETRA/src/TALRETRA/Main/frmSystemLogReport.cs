@@ -188,7 +188,7 @@ namespace TALRETRA.Main
 
                 //Get logs
                 SystemLog.LogXml systemLogger = new LogXml();
-                lvloglist.Items.Clear();
+                lvloglist.VirtualListSize = 0;
                 m_dtRows = systemLogger.GenerateLog(logType, fromTime, toTime);
 
                 if (m_dtRows != null)
