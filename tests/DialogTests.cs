@@ -141,6 +141,40 @@ namespace Tests
             }
         }
 
+        // Tools > Options: a change on each page (record, view, play, e-mail server, e-mail notification) is saved
+        // to the product configuration by OK and read back by the options.
+        [Fact]
+        public void OptionsSavesAChangeOnEachPage()
+        {
+            AAoptions before = new AAoptions();
+            before.GetOptionsFromSettings();
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (frmOptions options = new frmOptions())
+            {
+                AnsweringMessageBoxes(options.Show);
+                CheckBox record = Field<CheckBox>(options, "showToolbarCheckBox");
+                record.Checked = before._optAdvanceSettings.val_aaOpt_Advanced_CaptureScreenShotRecord != "true";
+                CheckBox view = Field<CheckBox>(options, "ShowErrorCheckBox");
+                view.Checked = before._optView.val_aaOpt_View_ShowError != "1";
+                CheckBox play = Field<CheckBox>(options, "pluginEnabledCheckBox");
+                play.Checked = before._optRuntimeSettings.val_aaOpt_Runtime_CaptureScreenShotPlay != "true";
+                Field<TextBox>(options, "proxyUserTextBox").Text = "smtp" + mark;
+                Field<TextBox>(options, "txtFrom").Text = "from" + mark + "@example.org";
+                Field<TextBox>(options, "EmailToTextBox").Text = "to" + mark + "@example.org";
+                Field<TextBox>(options, "EmailSubjectTextBox").Text = "Subject " + mark;
+                Field<TextBox>(options, "EmailMessageTextBox").Text = "Message " + mark;
+                AnsweringMessageBoxes(Field<Button>(options, "okButton").PerformClick);
+                Assert.Equal(DialogResult.OK, options.DialogResult);
+                AAoptions after = new AAoptions();
+                after.GetOptionsFromSettings();
+                Assert.Equal(record.Checked ? "true" : "false", after._optAdvanceSettings.val_aaOpt_Advanced_CaptureScreenShotRecord);
+                Assert.Equal(view.Checked ? "1" : "0", after._optView.val_aaOpt_View_ShowError);
+                Assert.Equal(play.Checked ? "true" : "false", after._optRuntimeSettings.val_aaOpt_Runtime_CaptureScreenShotPlay);
+                Assert.Equal("smtp" + mark, after._optEmailSettings.val_aaOpt_HostServer);
+                Assert.Equal("to" + mark + "@example.org", after._optEmailNotification.val_aaOpt_EmailNotification_To);
+            }
+        }
+
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
         // client's Resources folder, compiles the task program with the C# compiler and logs it in the System Log;
         // the program runs the task through that player (the stand-in player records the run beside itself).
