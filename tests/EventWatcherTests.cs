@@ -14,9 +14,14 @@ using Xunit;
 
 namespace Tests
 {
+    // The monitors measure the whole machine (CPU, free disk): no other test runs beside them.
+    [CollectionDefinition("Monitors", DisableParallelization = true)]
+    public class MonitorsCollection { }
+
     // Each test stores one trigger in the trigger file through the store the client (008) writes with,
     // starts the watcher's monitors (Event.monitor_all), makes the event happen and waits until the
     // stand-in player (stubs/Player) records that it ran the trigger's task.
+    [Collection("Monitors")]
     public class EventWatcherTests : IDisposable
     {
         static readonly string App = Routines.GetApplicationPath();
@@ -154,6 +159,25 @@ namespace Tests
             {
                 Assert.True(PlayerRan(task));
                 process.Kill();
+            }
+        }
+
+        [Fact]
+        public void ServiceTriggerRunsTaskWhenServiceStops()
+        {
+            // A service is its daemon process here (stubs/ServiceProcess).
+            string name = "ew" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string exe = Path.Combine(work, name);
+            File.Copy("/bin/sleep", exe);
+            Process.Start("chmod", "+x " + exe).WaitForExit();
+            string task = AddTrigger(new ServiceTrigger { ServiceName = name, Action = ServiceActions.Stopped }, "service");
+            using (Process service = Process.Start(exe, "30"))
+            {
+                Thread.Sleep(500);
+                StartWatcher();
+                Thread.Sleep(1000);
+                service.Kill();
+                Assert.True(PlayerRan(task));
             }
         }
 

@@ -489,9 +489,9 @@ namespace TALRETRA.Main
                 appFolderWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName
                | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
 
-                appFolderWatcher.Changed += new FileSystemEventHandler(FileSystemChanged);
-                appFolderWatcher.Created += new FileSystemEventHandler(FileSystemCreated);
-                appFolderWatcher.Deleted += new FileSystemEventHandler(FileSystemDeleted);
+                appFolderWatcher.Changed += new FileSystemEventHandler(OnTaskFileUpdated);
+                appFolderWatcher.Created += new FileSystemEventHandler(OnTaskFileCreated);
+                appFolderWatcher.Deleted += new FileSystemEventHandler(OnTaskFileDeleted);
                 appFolderWatcher.Renamed += new RenamedEventHandler(OnFileRenamed);
                 // Begin watching.
                 appFolderWatcher.EnableRaisingEvents = true;
@@ -526,7 +526,7 @@ namespace TALRETRA.Main
             notificationFileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName
                         | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
             notificationFileWatcher.Filter = Properties.Resources.NotificationFileName;
-            notificationFileWatcher.Changed += new FileSystemEventHandler(NotificationSettingsFileSystemChanged);
+            notificationFileWatcher.Changed += new FileSystemEventHandler(OnTaskFolderChanged);
 
             // Begin watching.
             notificationFileWatcher.EnableRaisingEvents = true;

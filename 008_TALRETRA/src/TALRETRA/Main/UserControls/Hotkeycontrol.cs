@@ -6,12 +6,14 @@ namespace TALRETRA.Main.UserControls
     using Automation.EventWatcherLibrary.Triggers;
     using Automation.Resources;
     using Automation.Theme;
+    using Constants = TALRETRA.Main.Constants;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
+    using static TALRETRA.Main.CommonMethods;
 
     public class HotkeyControl : UserControl
     {
