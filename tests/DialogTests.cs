@@ -175,6 +175,32 @@ namespace Tests
             }
         }
 
+        // Tools > Options > Deployment: a new application folder is saved and the move is handed to the main window.
+        [Fact]
+        public void OptionsStagesMovingTheApplicationFolder()
+        {
+            string current = Automation.Common.Routines.GetApplicationPath();
+            string target = Path.Combine(NewFolder(), "ElveRo");
+            try
+            {
+                using (frmOptions options = new frmOptions())
+                {
+                    AnsweringMessageBoxes(options.Show);
+                    Field<TextBox>(options, "txtDirPath").Text = target;
+                    Field<CheckBox>(options, "showStatusBarCheckBox").Checked = true;
+                    AnsweringMessageBoxes(Field<Button>(options, "okButton").PerformClick);
+                }
+                Assert.True(ApplicationPathMethods.IsChangeApplicationPath);
+                Assert.Equal(target, ApplicationPathMethods.NewApplicationPath.TrimEnd(Path.DirectorySeparatorChar));
+                Assert.Equal(target, Automation.Common.Routines.GetApplicationPath().TrimEnd(Path.DirectorySeparatorChar));
+            }
+            finally
+            {
+                ApplicationPathMethods.IsChangeApplicationPath = false;
+                Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Studio, "Advanced", "ApplicationPath", current);
+            }
+        }
+
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
         // client's Resources folder, compiles the task program with the C# compiler and logs it in the System Log;
         // the program runs the task through that player (the stand-in player records the run beside itself).

@@ -184,6 +184,7 @@ namespace TALRETRA.Main
                 ApplicationPathMethods.IsChangeApplicationPath = false;
                 TaskStopHotkey.DefaultHotKey = "Alt + P";
                 _userSetOptions = new AAoptions();
+                applicationPaths = new ApplicationPathMethods();
                 optionErrorMessage = new AAOptionErrMsg();
 
                 UpdatePanelVisibility();
