@@ -81,12 +81,12 @@ namespace TALRETRA.Main
             if (Automation.Common.Routines.IsTrialVersion())
             {
                 btnLiveForum.ButtonBackGroundImage = Automation.Common.Routines.GetImage(AAImages.btnLiveForumOn);
-                m_SupportLink = Resources.LiveChatLinkForTrialSolutions;
+                m_SupportLink = Properties.Resources.LiveChatLinkForTrialSolutions;
             }
             else
             {
                 btnLiveForum.ButtonBackGroundImage = Automation.Common.Routines.GetImage(AAImages.btnLiveForumOff);
-                m_SupportLink = Resources.LiveChatLinkForCommunity;
+                m_SupportLink = Properties.Resources.LiveChatLinkForCommunity;
             }
         }
 
@@ -560,7 +560,7 @@ namespace TALRETRA.Main
                 {
                     if (Settings.IsWindowVisible(process.MainWindowHandle))
                     {
-                        MessageBox.Show(Resources.msgRunOnceAlreadyRunning1, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(Properties.Resources.msgRunOnceAlreadyRunning1, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
 
