@@ -15,6 +15,11 @@ namespace Tests
     // The task editor (007) and its variable dialogs (004), driven through their own classes. With no
     // licence file Main stops at its licence gate; the editor's jobs are tried behind it on the real
     // TaskEditor. Modal boxes are answered by Responder.
+    [CollectionDefinition("Editor", DisableParallelization = true)]
+    public class EditorCollection { }
+
+    // The editor's forms run their own message loops (modal boxes, the start-up worker): they run alone.
+    [Collection("Editor")]
     public class EditorTests
     {
         /// <summary>Answers modal windows: clicks the named button of a message box, closes other dialogs.</summary>
@@ -23,14 +28,22 @@ namespace Tests
             readonly Timer timer = new Timer { Interval = 200 };
             public readonly List<string> Seen = new List<string>();
             public string Answer = "OK";
+            public Action<Form> Fill;
+            readonly HashSet<Form> filled = new HashSet<Form>();
 
             public Responder()
             {
                 timer.Tick += delegate
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !filled.Contains(f)).ToArray())
                     {
                         Seen.Add(form.GetType().Name + ":" + form.Text);
+                        if (Fill != null && !form.GetType().Name.StartsWith("MessageBox"))
+                        {
+                            filled.Add(form);
+                            form.BeginInvoke((Action)(() => Fill(form)));
+                            continue;
+                        }
                         Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == Answer);
                         if (button != null) button.PerformClick(); else form.Close();
                     }
@@ -117,28 +130,35 @@ namespace Tests
             }
         }
 
+        // The variable manager's New opens frmAddVariable: an empty name is refused, a named one is handed
+        // back, added to the task and listed, and the tab is marked unsaved.
         [Fact]
-        public void AddVariableRefusesEmptyNameAndHandsBackTheVariable()
+        public void VariableManagerAddsVariableThroughTheDialog()
         {
-            Task task = new Task();
+            string path = NewTaskFile("Add");
             using (Responder responder = new Responder())
-            using (frmAddVariable dialog = new frmAddVariable(task, null))
+            using (TaskEditor editor = StartEditor())
             {
-                dialog.Show();
-                Call(dialog, "AddVariable");
-                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
-                Assert.Null(dialog.VariableAdded);
-                Assert.Single(responder.Seen);
-
-                Field<TextBox>(dialog, "txtVarName").Text = "city";
-                Field<TextBox>(dialog, "txtString").Text = "Paris";
-                Call(dialog, "AddVariable");
-                Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                Assert.Equal("$city$", dialog.VariableAdded.Name);
-                Assert.Equal("Paris", dialog.VariableAdded.Value.ToString());
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Add", false, path));
+                responder.Fill = form =>
+                {
+                    Call(form, "AddVariable");
+                    Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                    Field<TextBox>(form, "txtVarName").Text = "city";
+                    Field<TextBox>(form, "txtString").Text = "Paris";
+                    Call(form, "AddVariable");
+                };
+                Call(viewer.NormalView.VariableManager, "NewVariable_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "frmAddVariable:Add Variable", "MessageBoxForm:" + ControllerConstants.ElveRoTitle }, responder.Seen);
+                Assert.Equal("Paris", viewer.Task.Variables["$city$"].Value.ToString());
+                TreeView variables = Field<TreeView>(viewer.NormalView.VariableManager, "treeView");
+                Assert.Contains("city", variables.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.True(Field<MultiTaskViewControl>(editor, "TrapLoaderCtrl").ActiveTasklabel.IsTaskUnSaved);
             }
         }
 
+        // The variable manager's Edit opens frmAddVariable on the variable; the new value is saved with the task and read back.
         [Fact]
         public void EditedVariableValueIsSavedAndReadBack()
         {
@@ -148,24 +168,26 @@ namespace Tests
             {
                 TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
                 Assert.True((bool)Call(editor, "createNewTask", "Edit", false, path));
-                IVariable greeting = viewer.Task.Variables.First(v => v.Name == "$greeting$");
-                using (frmAddVariable dialog = new frmAddVariable(viewer.Task, greeting))
+                VariableManagerControl manager = viewer.NormalView.VariableManager;
+                TreeView variables = Field<TreeView>(manager, "treeView");
+                variables.SelectedNode = variables.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "greeting");
+                string shown = null;
+                responder.Fill = form =>
                 {
-                    dialog.Show();
-                    Assert.Equal("hello", Field<TextBox>(dialog, "txtString").Text);
-                    Field<TextBox>(dialog, "txtString").Text = "bye";
-                    Call(dialog, "AddVariable");
-                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                    viewer.Task.Variables.Remove(greeting);
-                    viewer.Task.Variables.Add(dialog.ModifiedVariable);
-                }
+                    shown = Field<TextBox>(form, "txtString").Text;
+                    Field<TextBox>(form, "txtString").Text = "bye";
+                    Call(form, "AddVariable");
+                };
+                Call(manager, "EditVariable_Click", null, EventArgs.Empty);
+                Assert.Equal("hello", shown);
+                Assert.Equal("bye", viewer.Task.Variables["$greeting$"].Value.ToString());
+                responder.Fill = null;
                 responder.Answer = "Yes";
                 Call(editor, "mnuSaveTask_Click", null, EventArgs.Empty);
             }
             Task back = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
             Assert.Equal("bye", back.Variables["$greeting$"].Value.ToString());
         }
-    
 
         // Silent start (command-line token S7612): the editor loads without opening a task, waiting for requests.
         [Fact]
@@ -188,6 +210,29 @@ namespace Tests
             finally
             {
                 TALRETRA.EditorX.App.Shared.Routines.StartUpMode = TALRETRA.EditorX.App.Shared.Routines.StartUpModes.Normal;
+            }
+        }
+
+        // frmEditValue (one value of a list variable): an empty value or one with '$' is refused; OK hands the value back.
+        [Fact]
+        public void EditValueDialogRefusesEmptyValueAndHandsBackTheValue()
+        {
+            using (Responder responder = new Responder())
+            using (frmEditValue dialog = new frmEditValue("Paris"))
+            {
+                dialog.Show();
+                TextBox value = Field<TextBox>(dialog, "valueTextBox");
+                Assert.Equal("Paris", value.Text);
+                value.Text = "";
+                Call(dialog, "footerPanel_OnSaveClick", null, EventArgs.Empty);
+                value.Text = "$x";
+                Call(dialog, "footerPanel_OnSaveClick", null, EventArgs.Empty);
+                Assert.Equal(2, responder.Seen.Count);
+                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                value.Text = "Rome";
+                Call(dialog, "footerPanel_OnSaveClick", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal("Rome", dialog.Value);
             }
         }
     }
