@@ -220,5 +220,48 @@ namespace Tests
                     TALRETRA.Main.Constants.EmailNotificationConstant, TALRETRA.Main.Constants.ValidateFieldValueConstant, ""));
             }
         }
+
+        // Trial notice: with no licence file "Continue" shows the restriction notice and the trial answers Cancel.
+        [Fact]
+        public void TrialContinueWithoutLicenceIsRefused()
+        {
+            using (var trial = new TALRETRA.Main.frmTrial())
+            {
+                trial.Show();
+                Form notice = null;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms)
+                        if (open is TALRETRA.Main.frmOSRestrictionDialog) { timer.Stop(); notice = open; open.Close(); break; }
+                };
+                timer.Start();
+                Click(trial, "btnClose_Click");
+                timer.Dispose();
+                Assert.NotNull(notice);
+                Assert.Equal(DialogResult.Cancel, trial.DialogResult);
+            }
+        }
+
+        // Web recorder start window: an empty address is refused in its log; an address is handed to the recorder.
+        // (Its Load also brings the window to the front through user32, which Mono lacks: the log is joined here.)
+        [Fact]
+        public void WebRecorderStartNeedsAnAddress()
+        {
+            using (var start = new WebAutomation.WebAutomationForms.FrmIEStartURL())
+            {
+                TALRETRA.EditorX.UI.WebAutomation.CommonFiles.WRLogger.LogInView = Field<ListView>(start, "logListView");
+                var urls = Field<ComboBox>(start, "urlComboBox");
+                urls.Text = "";
+                Click(start, "okButton_Click");
+                Assert.Single(Field<ListView>(start, "logListView").Items);
+                Assert.NotEqual(DialogResult.OK, start.DialogResult);
+
+                urls.Text = "http://127.0.0.1/start";
+                Click(start, "okButton_Click");
+                Assert.Equal(DialogResult.OK, start.DialogResult);
+                Assert.Equal("http://127.0.0.1/start", TALRETRA.EditorX.UI.WebAutomation.CommonFiles.WRLogger.WebRecorderStartURL);
+            }
+        }
     }
 }
