@@ -263,5 +263,32 @@ namespace Tests
                 Assert.Equal("http://127.0.0.1/start", TALRETRA.EditorX.UI.WebAutomation.CommonFiles.WRLogger.WebRecorderStartURL);
             }
         }
+
+        // A workflow opens in one designer window per task for a product that may create tasks, and closing the
+        // window forgets it; without the create permission no designer opens.
+        [Fact]
+        public void WorkflowDesignerOpensOnceWhenTasksMayBeCreated()
+        {
+            string workflow = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wkfx");
+            string type = ProductConfiguration.GetValue(ProductComponents.Common, "Product", "ProductType", "Standard");
+            try
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", "Standard");
+                WorkflowWindows.HelpLauncher.ShowWorkflow(workflow);
+                Assert.False(WorkflowWindows.HelpLauncher.WindowHandles.ContainsKey(workflow));
+
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", "Bot");
+                WorkflowWindows.HelpLauncher.ShowWorkflow(workflow);
+                IntPtr handle = WorkflowWindows.HelpLauncher.WindowHandles[workflow];
+                WorkflowWindows.HelpLauncher.ShowWorkflow(workflow);
+                Assert.Equal(handle, WorkflowWindows.HelpLauncher.WindowHandles[workflow]);
+                ((Form)Control.FromHandle(handle)).Close();
+                Assert.False(WorkflowWindows.HelpLauncher.WindowHandles.ContainsKey(workflow));
+            }
+            finally
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", type);
+            }
+        }
     }
 }
