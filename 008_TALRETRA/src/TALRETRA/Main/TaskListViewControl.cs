@@ -53,15 +53,6 @@ namespace TALRETRA.Main
         TriggerCollection triggerCollection;
         #endregion
 
-        /// <summary>Highlight of the selected rows (Transparent: the system's).</summary>
-        public Color SelectionColor { get; set; }
-
-        /// <summary>Colour of the rows' text.</summary>
-        public Color TextColor
-        {
-            get { return ForeColor; }
-            set { ForeColor = value; }
-        }
         #region Public Constructor
 
         public TaskListViewControl()
