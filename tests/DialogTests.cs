@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -52,6 +53,151 @@ namespace Tests
                 Field<Button>(dialog, button).PerformClick();
                 Assert.Equal(choice, dialog.ButtonText);
                 Assert.False(dialog.Visible);
+            }
+        }
+
+        // Runs the action, answering each message box it opens; returns how many opened.
+        static int AnsweringMessageBoxes(Action action)
+        {
+            int opened = 0;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        opened++;
+                        box.DialogResult = DialogResult.OK;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return opened;
+        }
+
+        // Rename task: an empty name or the name of another task is refused; a new name moves the task file.
+        [Fact]
+        public void RenameTaskRefusesEmptyOrTakenNamesAndMovesTheTask()
+        {
+            string folder = NewFolder();
+            string first = NewTask(folder, "First");
+            NewTask(folder, "Second");
+            using (frmRenameTask dialog = new frmRenameTask(first))
+            {
+                dialog.Show();
+                TextBox name = Field<TextBox>(dialog, "aaTxtTaskName");
+                Button save = Field<Button>(dialog, "aaCmdSave");
+                name.Text = " ";
+                Assert.Equal(1, AnsweringMessageBoxes(save.PerformClick));
+                name.Text = "Second";
+                Assert.Equal(1, AnsweringMessageBoxes(save.PerformClick));
+                Assert.True(File.Exists(first));
+                name.Text = "Third";
+                Assert.Equal(0, AnsweringMessageBoxes(save.PerformClick));
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            Assert.False(File.Exists(first));
+            Assert.True(File.Exists(Path.Combine(folder, "Third.atmx")));
+        }
+
+        // System log: the report lists today's entries of all categories and exports them as CSV.
+        [Fact]
+        public void SystemLogReportListsAndExportsTodaysEntries()
+        {
+            LogXml entry = new LogXml();
+            entry.SetDateTime();
+            entry.SysLogMainC = (int)SysLogMainCat.Settings;
+            string marker = "Options." + Guid.NewGuid().ToString("N");
+            entry.Description = marker;
+            entry.WriteToSystemLog();
+            string csv = Path.Combine(NewFolder(), "log.csv");
+            using (frmSystemLogReport report = new frmSystemLogReport())
+            {
+                report.Show();
+                Assert.Equal(0, AnsweringMessageBoxes(Field<Button>(report, "btnGenerateLog").PerformClick));
+                ListView list = Field<ListView>(report, "lvloglist");
+                Assert.True(list.VirtualListSize > 0);
+                Field<TALRETRA.CustomControls.AABrowseControl>(report, "ebrfp").SelectedPath = csv;
+                AnsweringMessageBoxes(Field<Button>(report, "btnExport").PerformClick);
+            }
+            Assert.Contains(marker, File.ReadAllText(csv));
+        }
+
+        // Hotkey picker: it lists the key combinations and returns the one chosen.
+        [Fact]
+        public void HotkeyPickerReturnsTheChosenKey()
+        {
+            using (frmHotkey picker = new frmHotkey(null))
+            {
+                picker.Show();
+                ListView keys = Field<ListView>(picker, "lvHotkeys");
+                Assert.True(keys.Items.Count > 100);
+                ListViewItem choice = keys.Items[5];
+                choice.Selected = true;
+                AnsweringMessageBoxes(Field<Button>(picker, "btnOk").PerformClick);
+                Assert.Equal(choice.Text, picker.SelectedHotKey);
+            }
+        }
+
+        // Tools > Options: a change on each page (record, view, play, e-mail server, e-mail notification) is saved
+        // to the product configuration by OK and read back by the options.
+        [Fact]
+        public void OptionsSavesAChangeOnEachPage()
+        {
+            AAoptions before = new AAoptions();
+            before.GetOptionsFromSettings();
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (frmOptions options = new frmOptions())
+            {
+                AnsweringMessageBoxes(options.Show);
+                CheckBox record = Field<CheckBox>(options, "showToolbarCheckBox");
+                record.Checked = before._optAdvanceSettings.val_aaOpt_Advanced_CaptureScreenShotRecord != "true";
+                CheckBox view = Field<CheckBox>(options, "ShowErrorCheckBox");
+                view.Checked = before._optView.val_aaOpt_View_ShowError != "1";
+                CheckBox play = Field<CheckBox>(options, "pluginEnabledCheckBox");
+                play.Checked = before._optRuntimeSettings.val_aaOpt_Runtime_CaptureScreenShotPlay != "true";
+                Field<TextBox>(options, "proxyUserTextBox").Text = "smtp" + mark;
+                Field<TextBox>(options, "txtFrom").Text = "from" + mark + "@example.org";
+                Field<TextBox>(options, "EmailToTextBox").Text = "to" + mark + "@example.org";
+                Field<TextBox>(options, "EmailSubjectTextBox").Text = "Subject " + mark;
+                Field<TextBox>(options, "EmailMessageTextBox").Text = "Message " + mark;
+                AnsweringMessageBoxes(Field<Button>(options, "okButton").PerformClick);
+                Assert.Equal(DialogResult.OK, options.DialogResult);
+                AAoptions after = new AAoptions();
+                after.GetOptionsFromSettings();
+                Assert.Equal(record.Checked ? "true" : "false", after._optAdvanceSettings.val_aaOpt_Advanced_CaptureScreenShotRecord);
+                Assert.Equal(view.Checked ? "1" : "0", after._optView.val_aaOpt_View_ShowError);
+                Assert.Equal(play.Checked ? "true" : "false", after._optRuntimeSettings.val_aaOpt_Runtime_CaptureScreenShotPlay);
+                Assert.Equal("smtp" + mark, after._optEmailSettings.val_aaOpt_HostServer);
+                Assert.Equal("to" + mark + "@example.org", after._optEmailNotification.val_aaOpt_EmailNotification_To);
+            }
+        }
+
+        // Tools > Options > Deployment: a new application folder is saved and the move is handed to the main window.
+        [Fact]
+        public void OptionsStagesMovingTheApplicationFolder()
+        {
+            string current = Automation.Common.Routines.GetApplicationPath();
+            string target = Path.Combine(NewFolder(), "ElveRo");
+            try
+            {
+                using (frmOptions options = new frmOptions())
+                {
+                    AnsweringMessageBoxes(options.Show);
+                    Field<TextBox>(options, "txtDirPath").Text = target;
+                    Field<CheckBox>(options, "showStatusBarCheckBox").Checked = true;
+                    AnsweringMessageBoxes(Field<Button>(options, "okButton").PerformClick);
+                }
+                Assert.True(ApplicationPathMethods.IsChangeApplicationPath);
+                Assert.Equal(target, ApplicationPathMethods.NewApplicationPath.TrimEnd(Path.DirectorySeparatorChar));
+                Assert.Equal(target, Automation.Common.Routines.GetApplicationPath().TrimEnd(Path.DirectorySeparatorChar));
+            }
+            finally
+            {
+                ApplicationPathMethods.IsChangeApplicationPath = false;
+                Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Studio, "Advanced", "ApplicationPath", current);
             }
         }
 

@@ -52,6 +52,7 @@ namespace TALRETRA.Main
         private IContainer components;
         TriggerCollection triggerCollection;
         #endregion
+
         #region Public Constructor
 
         public TaskListViewControl()
