@@ -153,13 +153,17 @@ namespace Tests
             return target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
         }
 
-        // J7: the repository window shows the server's folder tree and the files of the folder double-clicked.
+        // J7 + J8 from the window: the repository window shows the server's folder tree and the files of the task
+        // folder, and its Upload button sends the selected local task with its resource file.
         [Fact]
         public void RepositoryWindowBrowsesTheServerFolders()
         {
             Assert.True(Register("bob"));
             Directory.CreateDirectory(Path.GetDirectoryName(ServerFile("t2.atmx")));
             File.WriteAllText(ServerFile("t2.atmx"), "<Task/>");
+            string localTasks = Path.Combine(appPath, product, TALRETRA.Main.Constants.Tasks);
+            File.WriteAllText(Path.Combine(localTasks, "t3.atmx"), "<Task/>");
+            File.WriteAllText(Path.Combine(localTasks, "t3" + EnvironmentVariables.EXT_TASK_RES_FILE), "resources");
             using (var form = new frmServerCommunication())
             {
                 Answer(() => { form.Show(); return true; });
@@ -168,6 +172,13 @@ namespace Tests
                 Assert.Contains(TALRETRA.Main.Constants.Tasks, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 var files = (ListView)Field(form, "serverCommListView");
                 Assert.Equal(new[] { "t2.atmx" }, files.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                // Upload from the window: the selected task of the client list goes to the server folder.
+                var local = (ListView)Field(form, "clientCommListView");
+                local.Items.Cast<ListViewItem>().Single(i => i.Text == "t3.atmx").Selected = true;
+                Answer(() => { form.GetType().GetMethod("btnServerCommUpload_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, null }); return true; });
+                Assert.True(File.Exists(ServerFile("t3.atmx")), string.Join("|", messages));
+                Assert.True(File.Exists(ServerFile("t3" + EnvironmentVariables.EXT_TASK_RES_FILE)));
             }
         }
 

@@ -618,7 +618,7 @@ namespace TALRETRA.Main
                 Global.commType = CommunicationType.CommunicationOperation;
 
                 string sourceDirectory = ClientTreeView.SelectedNode.Tag.ToString();
-                sourceDirectory = sourceDirectory.Replace(Routines.GetApplicationPath() + @"\", "");
+                sourceDirectory = Routines.ConvertToRelativePath(sourceDirectory);
                 bool fileExists = Global.svrCommunication.UploadFileToServer(clientCommListView.SelectedItems, sourceDirectory);
                 if (fileExists || !Global.IsValidationFail)
                 {
