@@ -201,6 +201,78 @@ namespace Tests
             }
         }
 
+        static PropertiesControl NewPanel(Form host)
+        {
+            PropertiesControl panel = new PropertiesControl();
+            host.Controls.Add(panel);
+            AnsweringMessageBoxes(host.Show);
+            return panel;
+        }
+
+        static void Call(object owner, string method)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        // Properties panel: changed repeat, speed and notification settings are written into the task file, with a
+        // System-Log line for each change.
+        [Fact]
+        public void PropertiesPanelSavesRepeatSpeedAndNotificationIntoTheTask()
+        {
+            string taskPath = NewTask(NewFolder(), "Props");
+            using (Form host = new Form())
+            {
+                PropertiesControl panel = NewPanel(host);
+                panel._taskFilePath = taskPath;
+                panel.loadrepeatTab();
+                Field<RadioButton>(panel, "radioOption3").Checked = true;
+                Field<TextBox>(panel, "emailAddressTextBox").Text = "3";
+                AnsweringMessageBoxes(panel.saveRepeatTab);
+                panel.loadspeedtab();
+                Field<RadioButton>(panel, "radioOption5").Checked = true;
+                AnsweringMessageBoxes(panel.saveSpeedTab);
+                panel.CurrentTab = PropertiesControl.TabPageName.tpNotification;
+                Field<CheckBox>(panel, "emailNotifyCheckBox").Checked = true;
+                Field<TextBox>(panel, "limitValueTextBox").Text = "ops@example.org";
+                AnsweringMessageBoxes(() => Call(panel, "OnTabDeactivated"));
+            }
+            Task task = new Task(taskPath, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
+            Assert.Equal(1, task.Properties.RepeatType);
+            Assert.Equal("3", task.Properties.RepeatTimes);
+            Assert.Equal(2, task.Properties.ReplaySpeedType);
+            Assert.True(task.Properties.IsNotifyEMail);
+            Assert.Equal("ops@example.org", task.Properties.Email);
+            task.Close();
+            string relative = Automation.Common.Routines.ConvertToRelativePath(taskPath);
+            Assert.True(new LogXml().GenerateLog(0, DateTime.Now, DateTime.Now).Count(row => row["Description"].ToString().Contains(relative)) >= 3);
+        }
+
+        // Security tab: a password set on a task is required afterwards, and cleared with the old one.
+        [Fact]
+        public void PropertiesPanelSetsAndClearsATaskPassword()
+        {
+            string taskPath = NewTask(NewFolder(), "Locked");
+            using (Form host = new Form())
+            {
+                PropertiesControl panel = NewPanel(host);
+                panel._taskFilePath = taskPath;
+                panel.Task = new Task(taskPath, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
+                Field<CheckBox>(panel, "protectCheckBox").Checked = true;
+                Field<CheckBox>(panel, "lockCheckBox").Checked = true;
+                Field<TextBox>(panel, "hoursTextBox").Text = "secret";
+                Field<TextBox>(panel, "minutesTextBox").Text = "secret";
+                AnsweringMessageBoxes(Field<Button>(panel, "applyButton").PerformClick);
+                Assert.True(new Task(taskPath, Automation.Core.Shared.Enums.TaskOpenModes.Properties).IsPasswordRequired(Automation.Core.Shared.Enums.PasswordOptions.Both));
+
+                Field<TextBox>(panel, "groupTextBox").Text = "secret";
+                Field<CheckBox>(panel, "protectCheckBox").Checked = true;
+                AnsweringMessageBoxes(Field<Button>(panel, "applyButton").PerformClick);
+            }
+            Task opened = new Task(taskPath, "");
+            Assert.Equal("", opened.LastErrorMessage);
+            opened.Close();
+        }
+
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
         // client's Resources folder, compiles the task program with the C# compiler and logs it in the System Log;
         // the program runs the task through that player (the stand-in player records the run beside itself).

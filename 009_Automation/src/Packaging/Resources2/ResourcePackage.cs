@@ -904,79 +904,79 @@ namespace Packaging.Resources2
                             // Get values from package
                             if (eProperties.DocumentElement != null)
                             {
-                                eTaskProps.Description = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_description, string.Empty);
-                                eTaskProps.Created = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_created_dt, DateTime.Now.ToString(Constants.DateFormat + " " + Constants.TimeFormat2));
-                                eTaskProps.RunDuration = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_run_duration, string.Empty);
-                                eTaskProps.TotalCommands = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_commands, 0);
-                                eTaskProps.TotalClicks = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_clicks, 0);
-                                eTaskProps.TotalMouseClicks = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_mouse_clicks, 0);
-                                eTaskProps.TotalKeystrokes = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_key_strokes, 0);
-                                eTaskProps.TotalObjectUsed = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_objects, 0);
-                                eTaskProps.FileSize = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.Filesize, 0);
-                                eTaskProps.ReplaySpeedType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, Constants.xml_element_replay_speed_type, 0);
-                                eTaskProps.HotKey = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_hotkey, string.Empty);
-                                eTaskProps.Schedule = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_schedule, string.Empty);
-                                eTaskProps.RepeatType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, Constants.xml_element_repeat_type, 0);
-                                eTaskProps.RepeatTimes = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_repeat_time, string.Empty);
-                                eTaskProps.RepeatInterval = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_repeat_interval, string.Empty);
-                                eTaskProps.IsRepeatOnError = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, Constants.xml_element_repeat_on_error);
-                                eTaskProps.Status = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_recording_status, string.Empty);
-                                eTaskProps.LastRunTime = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_last_run_time, string.Empty);
-                                eTaskProps.LastModified = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_modified_date, string.Empty);
-                                eTaskProps.PlayModeType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, Constants.xml_element_play_mode_type, Common.DefaultPlayModeType);
-                                eTaskProps.IsRunWithSimilerWindows = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, Constants.xml_element_play_with_multiple_windows);
-                                eTaskProps.IsNotifyEMail = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, Constants.xml_element_notify_mail);
-                                eTaskProps.Email = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_email_id, string.Empty);
-                                eTaskProps.PriorityType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, Constants.xml_element_play_priority, 0);
-                                eTaskProps.IsBlockKeystroke = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, Constants.xml_element_block_keystroke);
-                                eTaskProps.IsStealthMode = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, Constants.xml_element_stealth_mode);
-                                eTaskProps.IsCapsLockOn = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, Constants.xml_element_is_capslock);
-                                eTaskProps.IsNumLockOn = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, Constants.xml_element_is_numlock);
+                                eTaskProps.Description = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(73832), string.Empty);
+                                eTaskProps.Created = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(73858), DateTime.Now.ToString(Constants.DateFormat + " " + Constants.TimeFormat2));
+                                eTaskProps.RunDuration = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(73876), string.Empty);
+                                eTaskProps.TotalCommands = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(73902), 0);
+                                eTaskProps.TotalClicks = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(73932), 0);
+                                eTaskProps.TotalMouseClicks = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(73958), 0);
+                                eTaskProps.TotalKeystrokes = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(73994), 0);
+                                eTaskProps.TotalObjectUsed = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74028), 0);
+                                eTaskProps.FileSize = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74062), 0);
+                                eTaskProps.ReplaySpeedType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74082), 0);
+                                eTaskProps.HotKey = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74116), string.Empty);
+                                eTaskProps.Schedule = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74132), string.Empty);
+                                eTaskProps.RepeatType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74152), 0);
+                                eTaskProps.RepeatTimes = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74176), string.Empty);
+                                eTaskProps.RepeatInterval = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74202), string.Empty);
+                                eTaskProps.IsRepeatOnError = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74234));
+                                eTaskProps.Status = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74268), string.Empty);
+                                eTaskProps.LastRunTime = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74284), string.Empty);
+                                eTaskProps.LastModified = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74310), string.Empty);
+                                eTaskProps.PlayModeType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74338), Common.DefaultPlayModeType);
+                                eTaskProps.IsRunWithSimilerWindows = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74366));
+                                eTaskProps.IsNotifyEMail = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74416));
+                                eTaskProps.Email = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74446), string.Empty);
+                                eTaskProps.PriorityType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74460), 0);
+                                eTaskProps.IsBlockKeystroke = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74488));
+                                eTaskProps.IsStealthMode = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74524));
+                                eTaskProps.IsCapsLockOn = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74554));
+                                eTaskProps.IsNumLockOn = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74582));
                                 //This will add new properties
                                 if (eOptType == TaskTypes.Process)
                                 {
-                                    eTaskProps.TotalKeyStrokesCommands = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_key_strokes, 0);
-                                    eTaskProps.TotalBusinessCommands = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_business_commands, 0);
-                                    eTaskProps.TotalProcessClicks = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_clicks, 0);
-                                    eTaskProps.TotalProcessKeystrokes = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_total_key_strokes, 0);
+                                    eTaskProps.TotalKeyStrokesCommands = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74608), 0);
+                                    eTaskProps.TotalBusinessCommands = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74724), 0);
+                                    eTaskProps.TotalProcessClicks = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74770), 0);
+                                    eTaskProps.TotalProcessKeystrokes = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74810), 0);
                                 }
                                 if (eOptType == TaskTypes.RunSuite)
                                 {
-                                    eTaskProps.DomainName = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_domain_name, string.Empty);
-                                    eTaskProps.ProjectName = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_project_name, string.Empty);
-                                    eTaskProps.TestSet = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_test_set, string.Empty);
+                                    eTaskProps.DomainName = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74656), string.Empty);
+                                    eTaskProps.ProjectName = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74680), string.Empty);
+                                    eTaskProps.TestSet = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74706), string.Empty);
                                 }
                                 if (Common.ProductType == ProductTypes.TA || Common.ProductType == ProductTypes.TAS || Common.ProductType == ProductTypes.TAES)
                                 {
-                                    eTaskProps.PlayBrowsers = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.recording_browser, 0);
-                                    eTaskProps.RepeatBrowsers = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.repeat_browser, Constants.na);
-                                    eTaskProps.BrowserUsedInRecording = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.browser_used_in_recording, string.Empty);
-                                    eTaskProps.IsHybridSmartRecorder = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.Is_Hybrid_Smart_Recorder, string.Empty);
-                                    eTaskProps.IsDeviceSmartRecorder = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, Constants.Is_Device_Smart_Recorder);
-                                    eTaskProps.IsBrowser = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.Is_Browser, 1);
-                                    eTaskProps.IsMobile = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.Is_Mobile, 0);
-                                    eTaskProps.MobileIPAddress = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.Mobile_IPAddress, string.Empty);
-                                    eTaskProps.ApplicationPackageName = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.ApplicationPackageName, string.Empty);
+                                    eTaskProps.PlayBrowsers = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74858), 0);
+                                    eTaskProps.RepeatBrowsers = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74886), Constants.na);
+                                    eTaskProps.BrowserUsedInRecording = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74918), string.Empty);
+                                    eTaskProps.IsHybridSmartRecorder = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(74966), string.Empty);
+                                    eTaskProps.IsDeviceSmartRecorder = XmlConfig.XmlConfigReader.GetChildBool(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75012));
+                                    eTaskProps.IsBrowser = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75058), 1);
+                                    eTaskProps.IsMobile = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75080), 0);
+                                    eTaskProps.MobileIPAddress = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75100), string.Empty);
+                                    eTaskProps.ApplicationPackageName = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75134), string.Empty);
                                 }
 
                                 // Load load test specific properties
                                 if (eOptType == TaskTypes.LoadTest)
                                 {
-                                    eTaskProps.TotalVirtualUsers = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, Constants.xml_element_total_virtual_users, 1);
-                                    eTaskProps.LoadType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, Constants.xml_element_load_type, 0);
-                                    eTaskProps.StepUpVirtualUsers = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, Constants.xml_element_step_up_vus, 1);
-                                    eTaskProps.StepUpDuration = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_step_up_time, 1);
-                                    eTaskProps.RandomLoadMinTime = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_min_time, 1);
-                                    eTaskProps.RandomLoadMaxTime = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_max_time, 10);
-                                    eTaskProps.RandomLoadMinVUsers = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_min_vusers, 1);
-                                    eTaskProps.RandomLoadMaxVUsers = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_max_vusers, 10);
-                                    eTaskProps.LoadDuration = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, Constants.xml_element_load_duration, Constants._00_00_00);
-                                    eTaskProps.DelayType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, Constants.xml_element_delay_type, 1);
-                                    eTaskProps.FixedDelaySeconds = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_fixed_delay_seconds, 1000);
-                                    eTaskProps.RandomMinDelay = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_random_min_delay, 1000);
-                                    eTaskProps.RandomMaxDelay = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_random_max_delay, 10000);
-                                    eTaskProps.PageLoadThreshold = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_page_load_threshold, 5000);
-                                    eTaskProps.ResponseThreshold = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.xml_element_response_threshold, 2000);
+                                    eTaskProps.TotalVirtualUsers = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75182), 1);
+                                    eTaskProps.LoadType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75220), 0);
+                                    eTaskProps.StepUpVirtualUsers = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75240), 1);
+                                    eTaskProps.StepUpDuration = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75280), 1);
+                                    eTaskProps.RandomLoadMinTime = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75312), 1);
+                                    eTaskProps.RandomLoadMaxTime = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75350), 10);
+                                    eTaskProps.RandomLoadMinVUsers = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75388), 1);
+                                    eTaskProps.RandomLoadMaxVUsers = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75430), 10);
+                                    eTaskProps.LoadDuration = XmlConfig.XmlConfigReader.GetChildString(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75472), Constants._00_00_00);
+                                    eTaskProps.DelayType = XmlConfig.XmlConfigReader.GetChildShort(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75500), 1);
+                                    eTaskProps.FixedDelaySeconds = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75522), 1000);
+                                    eTaskProps.RandomMinDelay = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75560), 1000);
+                                    eTaskProps.RandomMaxDelay = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75592), 10000);
+                                    eTaskProps.PageLoadThreshold = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75624), 5000);
+                                    eTaskProps.ResponseThreshold = XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, global::Integrity.StringTable.GetString(75662), 2000);
                                     eTaskProps.ValidationStatus = (ValidationStatus)XmlConfig.XmlConfigReader.GetChildInt(eProperties.DocumentElement, Constants.validation_status, 0);
                                 }
                             }
