@@ -261,12 +261,12 @@ namespace Tests
                 Field<CheckBox>(panel, "lockCheckBox").Checked = true;
                 Field<TextBox>(panel, "hoursTextBox").Text = "secret";
                 Field<TextBox>(panel, "minutesTextBox").Text = "secret";
-                AnsweringMessageBoxes(Field<Button>(panel, "applyButton").PerformClick);
+                AnsweringMessageBoxes(() => Call(panel, "OnTaskChanged"));
                 Assert.True(new Task(taskPath, Automation.Core.Shared.Enums.TaskOpenModes.Properties).IsPasswordRequired(Automation.Core.Shared.Enums.PasswordOptions.Both));
 
                 Field<TextBox>(panel, "groupTextBox").Text = "secret";
                 Field<CheckBox>(panel, "protectCheckBox").Checked = true;
-                AnsweringMessageBoxes(Field<Button>(panel, "applyButton").PerformClick);
+                AnsweringMessageBoxes(() => Call(panel, "OnTaskChanged"));
             }
             Task opened = new Task(taskPath, "");
             Assert.Equal("", opened.LastErrorMessage);
