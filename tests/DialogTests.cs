@@ -273,6 +273,23 @@ namespace Tests
             opened.Close();
         }
 
+        // Hotkey tab: the key chosen for a task is kept as the task's hotkey trigger.
+        [Fact]
+        public void PropertiesPanelGivesATaskItsHotkey()
+        {
+            string taskPath = NewTask(NewFolder(), "Keyed");
+            using (Form host = new Form())
+            {
+                PropertiesControl panel = NewPanel(host);
+                panel._taskFilePath = taskPath;
+                Field<TALRETRA.Main.UserControls.HotkeyControl>(panel, "hotkeyControl").SelectedKey = "Ctrl + Shift + F7";
+                AnsweringMessageBoxes(() => panel.GetType().GetMethod("OnHotkeyChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, null));
+            }
+            var triggers = new Automation.EventWatcherLibrary.Triggers.TriggerCollection().GetCollection(
+                Automation.EventWatcherLibrary.Triggers.TriggerType.HotKey, Automation.Common.Routines.ConvertToRelativePath(taskPath));
+            Assert.Equal("Ctrl + Shift + F7", ((Automation.EventWatcherLibrary.Triggers.HotKeyTrigger)triggers.Single()).Key);
+        }
+
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
         // client's Resources folder, compiles the task program with the C# compiler and logs it in the System Log;
         // the program runs the task through that player (the stand-in player records the run beside itself).
