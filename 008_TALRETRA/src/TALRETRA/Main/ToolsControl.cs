@@ -168,7 +168,7 @@ namespace TALRETRA.Main
         {
             try
             {
-                HelpLauncher.ShowWorkflowDesigner();
+                WorkflowWindows.HelpLauncher.CreateNewWorkflow();
             }
             catch (Exception ex)
             {

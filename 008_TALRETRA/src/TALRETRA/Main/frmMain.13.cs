@@ -439,7 +439,7 @@ namespace TALRETRA.Main
 								owner.TaskFiles[i].SetEnabled(false);
 								list.VirtualListSize = owner.TaskFiles.Count;
 								list.Refresh();
-								if (owner.propertiesPanel.CurrentTab == PropertyPanelTab.Properties)
+								if (owner.propertiesPanel.CurrentTab == PropertiesControl.TabPageName.tpGeneral)
 								{
 									owner.propertiesPanel.SetPropertyTab();
 								}

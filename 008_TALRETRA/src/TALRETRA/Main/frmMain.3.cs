@@ -138,7 +138,7 @@ namespace TALRETRA.Main
                         else
                         {
                             FileTypeResolver vic = new FileTypeResolver();
-                            TaskFiles[j].SetVersion(vic.GetTypeName(TaskFiles[j].GetLabel()));
+                            TaskFiles[j].SetVersion(vic.GetFileTypeDescription(TaskFiles[j].GetLabel()));
                         }
                     }
                 }

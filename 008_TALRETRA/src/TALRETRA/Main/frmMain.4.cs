@@ -305,7 +305,7 @@ namespace TALRETRA.Main
                         }
                         else if (fileInfo.Extension == Resources2.StringTable.GetString(176356))
                         {
-                            HelpLauncher.Open(filePath);
+                            WorkflowWindows.HelpLauncher.ShowWorkflow(filePath);
                         }
                         else if (fileInfo.Extension == Resources2.StringTable.GetString(176370))
                         {

@@ -171,7 +171,7 @@ namespace TALRETRA.Main
 
         private void OnHelpClick(object sender, EventArgs e)
         {
-            HelpLauncher.eURGwYdw0IP();
+            WorkflowWindows.HelpLauncher.CreateNewWorkflow();
         }
 
         public bool PreFilterMessage(ref Message m)

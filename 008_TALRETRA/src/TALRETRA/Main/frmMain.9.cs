@@ -139,7 +139,7 @@ namespace TALRETRA.Main
                         }
                         else if(selectedTaskFile.Extension.Equals(Automation.Common.EnvironmentVariables.EXT_TASKFILE_ATMX))
                         {
-                            HelpLauncher.Open(selectedTaskFile.FullName);
+                            HelpLauncher.ShowWorkflow(selectedTaskFile.FullName);
                         }
                         else if (selectedTaskFile.Extension.Equals(Automation.Common.EnvironmentVariables.EXT_BOT))
                         {

@@ -198,7 +198,7 @@ namespace TALRETRA.Main
                 String fileName = Path.GetFileName(TaskFiles[indexValue].GetLabel());
                 TaskFiles[indexValue].FileName = fileName;
                 FileTypeResolver fileTypeResolver = new FileTypeResolver();
-                TaskFiles[indexValue].SetVersion(fileTypeResolver.GetTypeName(TaskFiles[indexValue].GetLabel()));
+                TaskFiles[indexValue].SetVersion(fileTypeResolver.GetFileTypeDescription(TaskFiles[indexValue].GetLabel()));
                 TaskFiles[indexValue].Repeat = Resources.MSG_TaskRepeatNever;
                 TaskFiles[indexValue].SetCreatedBy(string.Empty);
                 TaskFiles[indexValue].SetLastModified(string.Empty);
@@ -264,7 +264,7 @@ namespace TALRETRA.Main
                     default:
                         {
                             FileTypeResolver fileTypeResolver = new FileTypeResolver();
-                            TaskFiles[indexValue].SetVersion(fileTypeResolver.GetTypeName(TaskFiles[indexValue].GetLabel()));
+                            TaskFiles[indexValue].SetVersion(fileTypeResolver.GetFileTypeDescription(TaskFiles[indexValue].GetLabel()));
                             break;
                         }
                 }
