@@ -296,7 +296,7 @@ namespace TALRETRA.Main
                 this.pasteMenuItem.Name = StringTable.Features.GetString(200314);
                 this.pasteMenuItem.Size = new System.Drawing.Size(198, 22);
                 this.pasteMenuItem.Text = StringTable.Features.GetString(200358);
-                this.pasteMenuItem.Click += new EventHandler(this.OnPasteClick);
+                this.pasteMenuItem.Click += new EventHandler(this.ShowTaskInfo);
                 this.deleteMenuItem.Name = StringTable.Features.GetString(200390);
                 this.deleteMenuItem.Size = new System.Drawing.Size(198, 22);
                 this.deleteMenuItem.Text = StringTable.Features.GetString(200430);
@@ -363,7 +363,7 @@ namespace TALRETRA.Main
                 this.moveUpMenuItem.ShortcutKeyDisplayString = StringTable.Features.GetString(201138);
                 this.moveUpMenuItem.Size = new System.Drawing.Size(218, 22);
                 this.moveUpMenuItem.Text = StringTable.Features.GetString(201154);
-                this.moveUpMenuItem.Click += new EventHandler(this.OnMoveUpClick);
+                this.moveUpMenuItem.Click += new EventHandler(this.OnSwitchViewRequested);
                 this.moveDownMenuItem.Name = StringTable.Features.GetString(201184);
                 this.moveDownMenuItem.ShortcutKeyDisplayString = StringTable.Features.GetString(201232);
                 this.moveDownMenuItem.Size = new System.Drawing.Size(218, 22);

@@ -165,7 +165,7 @@ namespace TALRETRA.Main
 			this.ExportAsGifItem.Name = "zipFileToolStripMenuItem";
 			this.ExportAsGifItem.Size = new System.Drawing.Size(210, 22);
 			this.ExportAsGifItem.Text = "Zip file";
-			this.ExportAsGifItem.Click += new System.EventHandler(this.OnExportAsGifClick);
+			this.ExportAsGifItem.Click += new System.EventHandler(this.ShowTaskInfo);
 			this.ExportAsWebmItem.Name = "";
 			this.ExportAsWebmItem.Size = new System.Drawing.Size(210, 22);
 			this.ExportAsWebmItem.Text = "";

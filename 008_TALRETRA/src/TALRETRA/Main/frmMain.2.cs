@@ -192,7 +192,7 @@ namespace TALRETRA.Main
 		private void UpdateMenuTexts2()
 		{
 			ProductMenuItem.Text = UiStrings.ProductTitle + " Editor";
-			efKIZnFATM.Text = "Run " + UiStrings.ProductTitle;
+			deleteFolderMenuItem.Text = "Run " + UiStrings.ProductTitle;
 		}
 
 		private void CreateSettingsFileIfMissing()

@@ -399,7 +399,7 @@ namespace TALRETRA.Main
             renameFolderMenuItem.Text = Global.GetLocaleString(4290) + sProductTile;
             deleteFolderMenuItem.Text = Global.GetLocaleString(4250) + sProductTile;
             ProductMenuItem.Text = sProductTile + Global.GetLocaleString(4227);
-            efKIZnFATM.Text = Global.GetLocaleString(4191) + sProductTile;
+            deleteFolderMenuItem.Text = Global.GetLocaleString(4191) + sProductTile;
 
         }
 

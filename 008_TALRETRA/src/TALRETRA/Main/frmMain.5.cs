@@ -134,7 +134,7 @@ using Automation.Common;
 
                 if (AreNotificationsEnabled())
                 {
-                    LoadNotifications();
+                    CreateNotificationDB();
                     RefreshNotificationIndicator();
                 }
             }
@@ -540,7 +540,7 @@ using Automation.Common;
 
             if (enableShortcuts)
             {
-                hkShowOptions_Alt_Shift_F4.ShortcutKeys = Keys.F4 | Keys.Alt;
+                detailsMenuItem.ShortcutKeys = Keys.F4 | Keys.Alt;
                 duplicateMenuItem.ShortcutKeys = Keys.E | Keys.Control;
                 moveUpMenuItem.ShortcutKeys = Keys.W | Keys.Control;
                 expandAllMenuItem.ShortcutKeys = Keys.R | Keys.Control;
@@ -572,7 +572,7 @@ using Automation.Common;
             else
             {
                 helpMenuItem.ShortcutKeys = Keys.None;
-                hkShowOptions_Alt_Shift_F4.ShortcutKeys = Keys.F4 | Keys.Alt;
+                detailsMenuItem.ShortcutKeys = Keys.F4 | Keys.Alt;
                 duplicateMenuItem.ShortcutKeys = Keys.None;
                 moveUpMenuItem.ShortcutKeys = Keys.None;
                 expandAllMenuItem.ShortcutKeys = Keys.R | Keys.Control;

@@ -45,7 +45,7 @@ namespace TALRETRA.Main
             }
             this.newMenuItem.Visible = e;
             this.trayShowMenuItem.Visible = e;
-            this.trayOptionsMenuItem.Visible = e;
+            this.trayExitMenuItem.Visible = e;
             this.traySeparatorOne.Visible = e;
             this.trayExitMenuItem.Visible = e;
             this.editMenuItem.Visible = e;

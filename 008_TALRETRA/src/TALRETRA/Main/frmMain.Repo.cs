@@ -498,7 +498,7 @@ namespace TALRETRA.Main
                 taskListView.VirtualListSize = 0;
                 LoadTaskListColumns();
                 taskListView.VirtualListSize = TaskFiles.Count;
-                SetDisplayProperty();
+                SetListViewColumnWidth();
             }
             catch (Exception ex)
             {

@@ -27,6 +27,9 @@ namespace TALRETRA.Main
         private System.Windows.Forms.ToolStripMenuItem productLinkMenuItem;
         private System.Windows.Forms.ToolStripMenuItem trayCreateTaskMenuItem;
         private Converter<string, string> pathConverter;
+
+        // The data-exploration panel of the MasterBOT/BUILDDERNET products; InitializeMainForm keeps it hidden.
+        private System.Windows.Forms.Panel btnExploreDataPanel = new System.Windows.Forms.Panel();
         private Converter<string, string> nameConverter;
 
         /// <summary>Kinds of DSA files as the task list shows them.</summary>
@@ -146,6 +149,92 @@ namespace TALRETRA.Main
                     return;
                 }
             }
+        }
+
+        /// <summary>The ROI label shows the time saved so far (as the window shows it when it loads).</summary>
+        private void RefreshRoiLabelOnLoad(object sender, EventArgs e)
+        {
+            string currentInfo = new Automation.Common.ROI.ROILogClass().GetROIValueFromSettings();
+            this.hintLabel.Text = currentInfo == string.Empty ? "$0" : "Total time saved: " + currentInfo;
+        }
+
+        private void RefreshRoiLabelOnShown(object sender, EventArgs e)
+        {
+            RefreshRoiLabelOnLoad(sender, e);
+        }
+
+        /// <summary>A group of the bar was opened: its selected folder is listed (Tasks, Processes, Reports…).</summary>
+        private void UpdatePanelVisibility(TALRETRA.Main.MainForm.NavigationPanel.NavigationItems item)
+        {
+            if (selectedNode != null)
+                UpdateTasks(selectedNode);
+        }
+
+        /// <summary>The list's columns as the column settings give them.</summary>
+        private void ApplyLayoutSettings()
+        {
+            LoadTaskListColumns();
+        }
+
+        private void UpdateToolbarState()
+        {
+            UpdateButtons();
+        }
+
+        /// <summary>A click on a column header sorts the tasks by name, each click the other way round.</summary>
+        private void OnColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
+        {
+            if (TaskFiles == null)
+                return;
+            bool descending = taskListView.Sorting == System.Windows.Forms.SortOrder.Ascending;
+            taskListView.Sorting = descending ? System.Windows.Forms.SortOrder.Descending : System.Windows.Forms.SortOrder.Ascending;
+            TaskFiles.Sort((a, b) => descending ? string.Compare(b.FileName, a.FileName, StringComparison.CurrentCultureIgnoreCase)
+                : string.Compare(a.FileName, b.FileName, StringComparison.CurrentCultureIgnoreCase));
+            taskListView.Refresh();
+        }
+
+        /// <summary>Column widths the user sets are kept in the column settings.</summary>
+        private void HandleColumnWidthChanging(object sender, System.Windows.Forms.ColumnWidthChangingEventArgs e)
+        {
+            SaveColumnSettings();
+        }
+
+        /// <summary>The row under the mouse becomes the selected one.</summary>
+        private void SelectPendingItemOnMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            System.Windows.Forms.ListViewItem item = taskListView.GetItemAt(e.X, e.Y);
+            if (item != null)
+                item.Selected = true;
+        }
+
+        /// <summary>A deleted task is entered in the ROI log.</summary>
+        private void WriteRoiLog(string taskPath)
+        {
+            Automation.Common.ROI.TaskROIProperty task = new Automation.Common.ROI.TaskROIProperty();
+            task.taskName = taskPath;
+            task.taskStatus = Automation.Common.ROI.TaskStatusEnum.None;
+            task.renameTaskName = string.Empty;
+            new Automation.Common.ROI.ROILogClass(task).WriteToRoiLogFile();
+        }
+
+        /// <summary>Whether a valid licence file is there (the secured-bundle path needs one).</summary>
+        private bool CheckLicenseStatus()
+        {
+            return Routines.IsLicenseFileValid(false);
+        }
+
+        /// <summary>After folders changed the count of tasks the licence counts is shown again.</summary>
+        private void GetLicense(Routines.CertificateTypes certificateType)
+        {
+            RefreshCountAndTypeOfTasks(certificateType);
+        }
+
+        /// <summary>The Control Room's create permission decides the editor items and the task menu's rights.</summary>
+        private void PermissionsCheck(Routines.CertificateTypes certificateType)
+        {
+            createPermitted = Global.svrCommunication.GetCreatePermission();
+            EditorVisibility(createPermitted);
+            SetMenuRights(createPermitted);
         }
 
         public frmMain()

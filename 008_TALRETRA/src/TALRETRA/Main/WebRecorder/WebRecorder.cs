@@ -9,6 +9,7 @@ using Automation.Core.TaskModel;
 
 namespace TALRETRA.Main.WebRecorder
 {
+using EventWatcher = TALRETRA.EditorX.UI.WebAutomation.WebRecorder.WebAutomationClass.EventWatcher; // TALRETRA.Main.EventWatcher is a namespace
 public static class WebRecorder
 {
 public static EventWatcher ObjWebRecordereventWatcher;
