@@ -6,6 +6,8 @@ using System.IO;
 using System.Windows.Forms;
 using MWC = AA.Primer.MWC;
 using TALRETRA.EditorX.UI;
+using TALRETRA.EditorX.Controller;
+using TALRETRA.Main.Properties;
 using Automation.Core.Shared;
 using Common = Automation.Common;
 

@@ -146,5 +146,23 @@ namespace TALRETRA.Main.Properties
         internal static string BOT_InsightTrialMessage { get { return ResourceManager.GetString("BOT_InsightTrialMessage", resourceCulture); } }
         internal static string BOTRunner_LicenseConfMessage0 { get { return ResourceManager.GetString("BOTRunner_LicenseConfMessage0", resourceCulture); } }
         internal static string AAStartUpFiles { get { return ResourceManager.GetString("AAStartUpFiles", resourceCulture); } }
+
+        /// <summary>Texts of the object recorder window.</summary>
+        internal static class frmObjectRecorderResource
+        {
+            internal const string ObjectRecorderAPI = "API";
+            internal const string ObjectRecorderRPA = "RPA";
+            internal const string ObjectutilityCommand = "object cloning";
+            internal const string backSlash = "\\";
+            internal const string errClickButton = "Error while handling the button click";
+            internal const string errOBRSave = "Error while saving the recorded task";
+            internal const string errObjectRecorderLoad = "Error while loading the object recorder";
+            internal const string errObjectWindow = "Error while listing the windows";
+            internal const string errSaveTask = "The task could not be saved.";
+            internal const string errSysLog = "Error while writing the system log";
+            internal const string htSaveTask = "Save the recorded task";
+            internal const string msgNoCommandRecorded = "No command was recorded.";
+            internal const string pathTooLongException = "The path of the task is too long.";
+        }
     }
 }

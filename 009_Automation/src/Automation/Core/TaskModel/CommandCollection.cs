@@ -25,6 +25,12 @@ namespace Automation.Core.TaskModel
             commands.Add(command);
         }
 
+        /// <summary>Adds commands in their order (a recorder's output).</summary>
+        public void Add(ICommand[] newCommands)
+        {
+            commands.AddRange(newCommands);
+        }
+
         public void Insert(int index, ICommand command)
         {
             commands.Insert(index, command);
