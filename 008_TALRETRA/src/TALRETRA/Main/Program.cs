@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Automation.Resources;
 
 namespace TALRETRA.Main
 {
@@ -28,13 +27,11 @@ namespace TALRETRA.Main
                 CommonMethods.loadingForm.Show();
                 Application.DoEvents();
 
+                // An error of the first-run set-up (files copied into the application folder) is logged; the
+                // window does not depend on those files.
                 string error = Settings.LoadSettings();
                 if (!string.IsNullOrEmpty(error))
-                {
-                    CommonMethods.loadingForm.Close();
-                    MessageBox.Show(error, UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
+                    Automation.Common.Log.Write(Automation.Common.Log.Modules.Startup, Automation.Common.Log.LogTypes.Error, "LoadSettings", error);
                 GlobalVars.Initialize();
                 Application.Run(new frmMain());
             }
