@@ -122,7 +122,7 @@ namespace TALRETRA.Main
             SecondFlag = Convert.ToBoolean(Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.MIQ, "DefaultUIEnhancements", "EnableCommandLineInterface", "true"));
             ThirdFlag = Convert.ToBoolean(Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.MIQ, "DefaultUIEnhancements", "EnableIndefaultUI", "true"));
             FourthFlag = Convert.ToBoolean(Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.MIQ, "DefaultUIEnhancements", "EnableMinimizeOnExecution", "true"));
-            FifthFlag = Convert.ToBoolean(Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.MIQ, "CommercialOffering", "ChangeType", "A"));
+            FifthFlag = Convert.ToBoolean(Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.MIQ, "CommercialOffering", "ChangeType", "true"));
             RetryLimit = Convert.ToInt16(Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.MIQ, "DefaultUIEnhancements", "WaitTimeForCommandExecution", "500"));
             ProductName = Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.MIQ, "DefaultData", "DefaultFileLocationForFileSelection", System.IO.Path.Combine(ApplicationPath, "UserProfile/" + Environment.MachineName + "/Documents"));
         }

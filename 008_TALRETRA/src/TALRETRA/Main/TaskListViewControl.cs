@@ -39,6 +39,18 @@ namespace TALRETRA.Main
         }
         #endregion
 
+        /// <summary>
+        /// In virtual mode the rows come from VirtualListSize, so clearing the list removes its columns only (Mono
+        /// refuses Items.Clear on a virtual list).
+        /// </summary>
+        public new void Clear()
+        {
+            if (VirtualMode)
+                Columns.Clear();
+            else
+                base.Clear();
+        }
+
         #region Private Data Members
         private FileInfo[] mTasks;
         private int colSortIdx;

@@ -246,6 +246,8 @@ namespace TALRETRA.Main
             InitializeComponent();
             InitializeItemContextMenu();
             ApplyProductBranding();
+            // The navigation bar selects its first folder as soon as it is shown, and listing it needs the extensions.
+            LoadProductExtensions();
             InitNavigationBar();
             LoadToolButtons();
             LoadEnvironment();
