@@ -169,7 +169,14 @@ namespace TALRETRA.Main
 			}
 			if (taskListView.Columns.Count > 0)
 			{
-				taskListView.Columns[taskListView.Columns.Count - 1].Width = -2;
+				try
+				{
+					taskListView.Columns[taskListView.Columns.Count - 1].Width = -2;
+				}
+				catch (InvalidOperationException)
+				{
+					// Mono fills the last column by enumerating the items, which a virtual list refuses: the column keeps its width.
+				}
 			}
 		}
 
