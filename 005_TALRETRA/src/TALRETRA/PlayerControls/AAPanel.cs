@@ -78,10 +78,6 @@ namespace TALRETRA.PlayerControls
             {
                 base.Refresh();
             }
-            finally
-            {
-                graphics.Dispose();
-            }
         }
 
         public void DrawRoundedRectangle(Graphics g, Rectangle r, int radius, Pen p)

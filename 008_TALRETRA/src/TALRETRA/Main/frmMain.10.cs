@@ -427,12 +427,13 @@ namespace TALRETRA.Main
                 appFolderWatcher = new FileSystemWatcher();
                 appFolderWatcher.Path = Path.Combine(Automation.Common.Routines.GetApplicationPath(), Automation.Common.Routines.GetProductName(false));
                 appFolderWatcher.IncludeSubdirectories = true;
+                appFolderWatcher.SynchronizingObject = this;
 
                 // Watch Change(create or delete or rename or changed) of file/folder
 
 
                 appFolderWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName
-               | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
+               | NotifyFilters.LastWrite;
 
                 appFolderWatcher.Changed += new FileSystemEventHandler(OnTaskFileUpdated);
                 appFolderWatcher.Created += new FileSystemEventHandler(OnTaskFileCreated);
