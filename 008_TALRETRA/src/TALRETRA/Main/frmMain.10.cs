@@ -437,6 +437,8 @@ namespace TALRETRA.Main
 
                 appFolderWatcher.Changed += new FileSystemEventHandler(OnTaskFileUpdated);
                 appFolderWatcher.Created += new FileSystemEventHandler(OnTaskFileCreated);
+                // inotify raises no Changed for the folder that a file or folder appears in (Windows does): read it again
+                appFolderWatcher.Created += new FileSystemEventHandler(OnTaskFileUpdated);
                 appFolderWatcher.Deleted += new FileSystemEventHandler(OnTaskFileDeleted);
                 appFolderWatcher.Renamed += new RenamedEventHandler(OnFileRenamed);
                 // Begin watching.

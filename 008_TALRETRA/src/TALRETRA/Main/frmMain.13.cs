@@ -424,7 +424,7 @@ namespace TALRETRA.Main
 						return;
 					}
 
-					if (fullpath.ToUpper().Contains(""))
+					if (fullpath.ToUpper().Contains(ApplicationFolders.TempFolder.ToUpper()))
 					{
 						return;
 					}

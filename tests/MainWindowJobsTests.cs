@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Automation.Common;
+using TALRETRA.Main;
+using Xunit;
+
+namespace Tests
+{
+    // The client's window as Program.Main opens it: settings, globals, then frmMain shown.
+    public class MainWindow : IDisposable
+    {
+        public readonly frmMain Form;
+        public readonly string TaskFolder = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false), "Tasks");
+
+        public MainWindow()
+        {
+            Settings.LoadSettings();
+            GlobalVars.Initialize();
+            Form = new frmMain();
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public T Field<T>(string name)
+        {
+            return (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            return typeof(frmMain).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Single(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(Form, args);
+        }
+
+        // Runs the window's message loop until the condition holds (or the seconds pass).
+        public bool Pump(Func<bool> until, double seconds = 5)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return until();
+        }
+
+        // The folder tree of the bar's Tasks group.
+        public TreeView Tree
+        {
+            get
+            {
+                Control bar = (Control)Field<object>("navigationBar");
+                FlowLayoutPanel panel = (FlowLayoutPanel)bar.GetType().GetField("flowPanel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar);
+                return panel.Controls.OfType<DevExpress.XtraNavBar.NavBarControl>().First().Groups[0].ControlContainer.Controls.OfType<TreeView>().Single();
+            }
+        }
+
+        public TreeNode Node(string folder)
+        {
+            return Find(Tree.Nodes, folder);
+        }
+
+        static TreeNode Find(TreeNodeCollection nodes, string folder)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (folder.Equals(node.Tag))
+                    return node;
+                TreeNode found = Find(node.Nodes, folder);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        // Clicks a folder in the tree, as the user does, and returns the task list.
+        public ListView Open(string folder)
+        {
+            Pump(() => Node(folder) != null);
+            Tree.SelectedNode = Tree.Nodes[0];
+            Tree.SelectedNode = Node(folder);
+            Application.DoEvents();
+            return Field<ListView>("taskListView");
+        }
+
+        public void Dispose()
+        {
+            CommonMethods.allowExitApplication = true;
+            Form.Close();
+            Form.Dispose();
+        }
+    }
+
+    [CollectionDefinition("MainWindow", DisableParallelization = true)]
+    public class MainWindowCollection : ICollectionFixture<MainWindow> { }
+
+    [Collection("MainWindow")]
+    public class MainWindowJobsTests
+    {
+        readonly MainWindow window;
+        public MainWindowJobsTests(MainWindow window) { this.window = window; }
+
+        static string NewTask(string folder, string name)
+        {
+            string path = Path.Combine(folder, name + ".atmx");
+            Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task();
+            Assert.Equal("", task.Save(path));
+            task.Close();
+            return path;
+        }
+
+        // A folder the tree shows; its name makes the list show all of its files (the Tasks folder's own patterns
+        // are hidden strings, see README).
+        string NewFolder()
+        {
+            string folder = Path.Combine(window.TaskFolder, "Runtime" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        // J1/J49: a folder that appears on disk is shown in the tree by the watcher; clicked, it lists its files;
+        // a folder that goes leaves the tree.
+        [Fact]
+        public void TaskListShowsTheFolderAndFollowsItsFiles()
+        {
+            string folder = NewFolder();
+            Assert.True(window.Pump(() => window.Node(folder) != null));
+            NewTask(folder, "first");
+            NewTask(folder, "second");
+            ListView list = window.Open(folder);
+            Assert.Equal(folder, window.Field<string>("CurrentPath"));
+            Assert.Equal(4, list.VirtualListSize); // each task with its resource file
+
+            Directory.Delete(folder, true);
+            Assert.True(window.Pump(() => window.Node(folder) == null));
+        }
+    }
+}
