@@ -105,6 +105,10 @@ namespace TALRETRA.Main
 					DesignerWindowRegistry.ShowDesigner(commandLineArgs[1]);
 					IsStartupPending = false;
 					break;
+				case EnvironmentVariables.EXT_TASKFILE:
+					RunStartupAction(commandLineArgs[1], false, false, false);
+					IsStartupPending = false;
+					break;
 				}
 			}
 			if (CommonMethods.loadingForm != null)
@@ -169,13 +173,17 @@ namespace TALRETRA.Main
 			}
 			if (taskListView.Columns.Count > 0)
 			{
+				ColumnHeader lastColumn = taskListView.Columns[taskListView.Columns.Count - 1];
+				int width = lastColumn.Width;
 				try
 				{
-					taskListView.Columns[taskListView.Columns.Count - 1].Width = -2;
+					lastColumn.Width = -2;
 				}
 				catch (InvalidOperationException)
 				{
-					// Mono fills the last column by enumerating the items, which a virtual list refuses: the column keeps its width.
+					// Mono fills the last column by enumerating the items, which a virtual list refuses, and keeps the -2 for
+					// every later layout (a new handle, a new font): the column gets its width back.
+					lastColumn.Width = width;
 				}
 			}
 		}

@@ -59,10 +59,10 @@ namespace TALRETRA.Main
             RefreshFileList();
         }
 
-        /// <summary>Hides the window; the tray icon stays (a double-click there shows it again).</summary>
+        /// <summary>Hides the window; the tray icon stays (a double-click there shows it again). A hidden window has no
+        /// taskbar button; ShowInTaskbar stays as it is, as changing it makes Mono build the window anew and load it again.</summary>
         private void MinimizeToTray()
         {
-            this.ShowInTaskbar = false;
             this.Hide();
             trayIcon.Visible = true;
         }
@@ -252,8 +252,8 @@ namespace TALRETRA.Main
             LoadToolButtons();
             LoadEnvironment();
             InitIdleTimeOut();
-            HandleCommandLineArgs();
             IsStartupPending = true;
+            HandleCommandLineArgs();
         }
     }
 }
