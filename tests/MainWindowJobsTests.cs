@@ -137,5 +137,74 @@ namespace Tests
             Directory.Delete(folder, true);
             Assert.True(window.Pump(() => window.Node(folder) == null));
         }
+
+        // A new folder with the tasks named, the folder listed and the first task's row selected; returns the task.
+        string ListedTask(out string folder, params string[] names)
+        {
+            folder = NewFolder();
+            string f = folder;
+            Assert.True(window.Pump(() => window.Node(f) != null));
+            string[] tasks = names.Select(n => NewTask(f, n)).ToArray();
+            ListView list = window.Open(folder);
+            var files = window.Field<System.Collections.Generic.List<Macros.MacroProfile>>("TaskFiles");
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(files.FindIndex(t => t.GetLabel() == tasks[0]));
+            Application.DoEvents();
+            return tasks[0];
+        }
+
+        // Runs the action; each dialog that it opens is handed to answer once it shows.
+        static void Answering(Action action, Action<Form> answer)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                        answer(dialog);
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        static void Click(Form dialog, string button)
+        {
+            ((Button)dialog.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dialog)).PerformClick();
+        }
+
+        static void Type(Form dialog, string box, string text)
+        {
+            ((TextBox)dialog.GetType().GetField(box, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dialog)).Text = text;
+        }
+
+        static void Yes(Form dialog)
+        {
+            dialog.DialogResult = DialogResult.Yes;
+        }
+
+        // J2: the selected task's properties show in the panel below the list.
+        [Fact]
+        public void SelectedTaskShowsItsProperties()
+        {
+            string folder;
+            string task = ListedTask(out folder, "shown");
+            PropertiesControl panel = window.Field<PropertiesControl>("propertiesPanel");
+            Assert.Equal(task, panel._taskFilePath);
+            Assert.Equal("shown.atmx", ((Label)typeof(PropertiesControl).GetField("createdLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).Text);
+        }
+
+        // J3: Run hands the selected task to the player.
+        [Fact]
+        public void RunHandsTheSelectedTaskToThePlayer()
+        {
+            string folder;
+            string task = ListedTask(out folder, "played");
+            string record = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.runs.log");
+            File.Delete(record);
+            window.Field<Control>("backButton").GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window.Field<Control>("backButton"), new object[] { EventArgs.Empty });
+            Assert.True(window.Pump(() => File.Exists(record) && File.ReadAllText(record).Contains(task), 15));
+        }
     }
 }

@@ -166,6 +166,7 @@ namespace TALRETRA.Main
 			this.enabledCheckBox.Location = new System.Drawing.Point(8, 172);
 			this.generalTabPanel.Controls.Add(this.enabledCheckBox);
 			this.queueCombo.Name = "queueCombo";
+			this.queueCombo.Items.AddRange(new object[] { "0", "1", "2" }); // the task's priority, which clearGeneralTab sets to the first
 			this.queueCombo.Location = new System.Drawing.Point(8, 196);
 			this.generalTabPanel.Controls.Add(this.queueCombo);
 			this.browseButton.Name = "browseButton";

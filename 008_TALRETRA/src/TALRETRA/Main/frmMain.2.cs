@@ -167,16 +167,11 @@ namespace TALRETRA.Main
 					}
 				}
 			}
-			if (taskListView.Columns.Count > 0)
+			// Mono fills the last column by enumerating the items at every layout, which a virtual list refuses: there
+			// the column keeps its width.
+			if (taskListView.Columns.Count > 0 && Type.GetType("Mono.Runtime") == null)
 			{
-				try
-				{
-					taskListView.Columns[taskListView.Columns.Count - 1].Width = -2;
-				}
-				catch (InvalidOperationException)
-				{
-					// Mono fills the last column by enumerating the items, which a virtual list refuses: the column keeps its width.
-				}
+				taskListView.Columns[taskListView.Columns.Count - 1].Width = -2;
 			}
 		}
 
