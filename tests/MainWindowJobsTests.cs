@@ -206,5 +206,101 @@ namespace Tests
                 .Invoke(window.Field<Control>("backButton"), new object[] { EventArgs.Empty });
             Assert.True(window.Pump(() => File.Exists(record) && File.ReadAllText(record).Contains(task), 15));
         }
+
+        static void Press(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        // J5: Edit hands the selected task to the task editor (007), which the client starts from its own folder
+        // (Global.OpenEditor); in the test host that folder is the host's, so the client says where it looked.
+        [Fact]
+        public void EditLooksForTheEditorBesideTheProgram()
+        {
+            string folder;
+            ListedTask(out folder, "edited");
+            string message = null;
+            Answering(() => Press(window.Field<Control>("EditButton")), dialog =>
+            {
+                message = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                dialog.Close();
+            });
+            Assert.Equal("Editor not found at: " + Application.StartupPath + "\\TALRETRA.EditorX.App.exe", message);
+        }
+
+        // J12: Delete asks first; No keeps the task, Yes deletes it with its resource file.
+        [Fact]
+        public void DeleteAsksAndRemovesTheTaskWithItsResources()
+        {
+            string folder;
+            string task = ListedTask(out folder, "deleted");
+            Answering(() => Press(window.Field<Control>("PlayButton")), dialog => dialog.DialogResult = DialogResult.No);
+            Assert.True(File.Exists(task));
+            Answering(() => Press(window.Field<Control>("PlayButton")), Yes);
+            Assert.False(File.Exists(task));
+            Assert.False(File.Exists(Path.ChangeExtension(task, EnvironmentVariables.EXT_TASK_RES_FILE)));
+        }
+
+        // J14: Rename through the window's menu: the dialog's new name moves the task file.
+        [Fact]
+        public void RenameMovesTheSelectedTask()
+        {
+            string folder;
+            string task = ListedTask(out folder, "before");
+            Answering(() => window.Field<ToolStripMenuItem>("importMenuItem").PerformClick(), dialog =>
+            {
+                Type(dialog, "aaTxtTaskName", "after");
+                Click(dialog, "aaCmdSave");
+            });
+            Assert.False(File.Exists(task));
+            Assert.True(File.Exists(Path.Combine(folder, "after.atmx")));
+        }
+
+        // J18: Copy puts the task and its resource file into the personal folder.
+        [Fact]
+        public void CopyPutsTheTaskIntoThePersonalFolder()
+        {
+            string folder;
+            ListedTask(out folder, "copied" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            string name = Path.GetFileName(Directory.GetFiles(folder, "*.atmx").Single());
+            window.Field<ToolStripMenuItem>("deleteMenuItem").PerformClick();
+            string personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            Assert.True(File.Exists(Path.Combine(personal, name)));
+            Assert.True(File.Exists(Path.Combine(personal, Path.ChangeExtension(name, EnvironmentVariables.EXT_TASK_RES_FILE))));
+            File.Delete(Path.Combine(personal, name));
+            File.Delete(Path.Combine(personal, Path.ChangeExtension(name, EnvironmentVariables.EXT_TASK_RES_FILE)));
+        }
+
+        // J25: the folder tree's menu creates a folder in the selected one, renames it and deletes it.
+        [Fact]
+        public void FolderMenuCreatesRenamesAndDeletesAFolder()
+        {
+            string parent = NewFolder();
+            window.Open(parent);
+            string created = Path.Combine(parent, "made");
+            Answering(() => window.Field<ToolStripMenuItem>("OpenFolderMenuItem").PerformClick(), dialog =>
+            {
+                Type(dialog, "nameTextBox", "made");
+                Click(dialog, "okButton");
+            });
+            Assert.True(Directory.Exists(created));
+            Assert.True(window.Pump(() => window.Node(created) != null));
+
+            window.Open(created);
+            string renamed = Path.Combine(parent, "renamed");
+            Answering(() => window.Field<ToolStripMenuItem>("DeleteMenuItem").PerformClick(), dialog =>
+            {
+                Type(dialog, "nameTextBox", "renamed");
+                Click(dialog, "okButton");
+            });
+            Assert.True(Directory.Exists(renamed));
+            Assert.False(Directory.Exists(created));
+
+            Assert.True(window.Pump(() => window.Node(renamed) != null));
+            window.Open(renamed);
+            Answering(() => window.Field<ToolStripMenuItem>("DeleteMenuItem2").PerformClick(), Yes);
+            Assert.False(Directory.Exists(renamed));
+            Assert.True(window.Pump(() => window.Node(renamed) == null));
+        }
     }
 }
