@@ -14,6 +14,7 @@ namespace Tests
     {
         public readonly frmMain Form;
         public readonly string TaskFolder = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false), "Tasks");
+        public readonly System.Collections.Generic.List<string> Folders = new System.Collections.Generic.List<string>();
 
         public MainWindow()
         {
@@ -91,6 +92,8 @@ namespace Tests
             CommonMethods.allowExitApplication = true;
             Form.Close();
             Form.Dispose();
+            foreach (string folder in Folders.Where(Directory.Exists))
+                Directory.Delete(folder, true);
         }
     }
 
@@ -118,6 +121,7 @@ namespace Tests
         {
             string folder = Path.Combine(window.TaskFolder, "Runtime" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
+            window.Folders.Add(folder);
             return folder;
         }
 
@@ -225,7 +229,7 @@ namespace Tests
                 message = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
                 dialog.Close();
             });
-            Assert.Equal("Editor not found at: " + Application.StartupPath + "\\TALRETRA.EditorX.App.exe", message);
+            Assert.Equal("Editor not found at: " + Path.Combine(Application.StartupPath, "TALRETRA.EditorX.App.exe"), message);
         }
 
         // J12: Delete asks first; No keeps the task, Yes deletes it with its resource file.

@@ -66,7 +66,7 @@ lock (lockObj)
 try
 {
 String editorPath =
-System.Windows.Forms.Application.StartupPath + "\\" + SharedConstants.EDITORX_EXE_FILENAME;
+System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, SharedConstants.EDITORX_EXE_FILENAME);
 if (System.IO.File.Exists(editorPath))
 {
 if (filePath.Trim().Length == 0)
