@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Automation.Common;
+using Automation.EventWatcherLibrary.Triggers;
 using TALRETRA.Main;
 using Xunit;
 
@@ -232,7 +233,7 @@ namespace Tests
             Assert.Equal("Editor not found at: " + Path.Combine(Application.StartupPath, "TALRETRA.EditorX.App.exe"), message);
         }
 
-        // J12: Delete asks first; No keeps the task, Yes deletes it with its resource file.
+        // J12: Delete asks first; No keeps the task, Yes deletes it with its resource file and its triggers.
         [Fact]
         public void DeleteAsksAndRemovesTheTaskWithItsResources()
         {
@@ -240,17 +241,20 @@ namespace Tests
             string task = ListedTask(out folder, "deleted");
             Answering(() => Press(window.Field<Control>("PlayButton")), dialog => dialog.DialogResult = DialogResult.No);
             Assert.True(File.Exists(task));
+            new TriggerCollection().Add(new FileTrigger { TaskPath = Routines.ConvertToRelativePath(task), FilePath = "/tmp/x", Enabled = true });
             Answering(() => Press(window.Field<Control>("PlayButton")), Yes);
             Assert.False(File.Exists(task));
+            Assert.Empty(new TriggerCollection().GetCollection(Routines.ConvertToRelativePath(task)));
             Assert.False(File.Exists(Path.ChangeExtension(task, EnvironmentVariables.EXT_TASK_RES_FILE)));
         }
 
-        // J14: Rename through the window's menu: the dialog's new name moves the task file.
+        // J14: Rename through the window's menu: the dialog's new name moves the task file; its triggers follow.
         [Fact]
         public void RenameMovesTheSelectedTask()
         {
             string folder;
             string task = ListedTask(out folder, "before");
+            new TriggerCollection().Add(new FileTrigger { TaskPath = Routines.ConvertToRelativePath(task), FilePath = "/tmp/x", Enabled = true });
             Answering(() => window.Field<ToolStripMenuItem>("importMenuItem").PerformClick(), dialog =>
             {
                 Type(dialog, "aaTxtTaskName", "after");
@@ -258,6 +262,7 @@ namespace Tests
             });
             Assert.False(File.Exists(task));
             Assert.True(File.Exists(Path.Combine(folder, "after.atmx")));
+            Assert.Single(new TriggerCollection().GetCollection(Routines.ConvertToRelativePath(Path.Combine(folder, "after.atmx"))));
         }
 
         // J18: Copy puts the task and its resource file into the personal folder.
@@ -305,6 +310,22 @@ namespace Tests
             Answering(() => window.Field<ToolStripMenuItem>("DeleteMenuItem2").PerformClick(), Yes);
             Assert.False(Directory.Exists(renamed));
             Assert.True(window.Pump(() => window.Node(renamed) == null));
+        }
+
+        // J8/J10: File > New opens the new-task choices; Recorder opens the object recorder.
+        [Fact]
+        public void NewTaskRecorderChoiceOpensTheObjectRecorder()
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            Answering(() => window.Field<ToolStripMenuItem>("newMenuItem").PerformClick(), dialog =>
+            {
+                shown.Add(dialog.GetType().Name);
+                if (dialog is frmCreateNewTask)
+                    Click(dialog, "openTaskButton");
+                else
+                    dialog.Close();
+            });
+            Assert.Equal(new[] { "frmCreateNewTask", "frmObjectRecorder" }, shown);
         }
     }
 }
