@@ -37,7 +37,14 @@ namespace TALRETRA.Main
             }
             finally
             {
-                SingleInstanceApplication.Close();
+                try
+                {
+                    SingleInstanceApplication.Close();
+                }
+                catch (InvalidCastException)
+                {
+                    // Mono cannot destroy the handle of a window that is no control; the process ends with it.
+                }
             }
         }
     }
