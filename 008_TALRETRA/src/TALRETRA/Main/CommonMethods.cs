@@ -42,10 +42,9 @@ namespace TALRETRA.Main
 
         #region [HotKey]
 
-        [DllImport("user32.dll", SetLastError = true, CharSet = CharSet.Ansi, ExactSpelling = true)]
-        public static extern bool RegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk);
-        [DllImport("user32.dll", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
-        public static extern int UnregisterHotKey(IntPtr hWnd, int id);
+        // user32's hotkeys through their stand-in (stubs/User32/HotKeys.cs), which calls user32 on Windows.
+        public static bool RegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk) { return HotKeys.Register(hWnd, id, (int)fsModifiers, vk); }
+        public static int UnregisterHotKey(IntPtr hWnd, int id) { return HotKeys.Unregister(hWnd, id); }
 
         [DllImport("user32.dll")]
         public static extern bool SetForegroundWindow(int hWnd);

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Automation.Common.Configuration;
+using TALRETRA.Main;
+using Xunit;
+
+namespace Tests
+{
+    // The forms the client's window opens from its menu, its buttons and its properties panel (issues 9 and 10).
+    [Collection("MainWindow")]
+    public class MainWindowFormsTests
+    {
+        readonly MainWindow window;
+        public MainWindowFormsTests(MainWindow window)
+        {
+            this.window = window;
+            if (CommonMethods.loadingForm == null)
+                CommonMethods.loadingForm = new frmLoading(); // as Program.Main has it before the window
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        // Runs the click; each form it opens is handed once to answer, each message box is answered OK.
+        // Returns the texts of the message boxes.
+        static List<string> Answering(Action click, Action<Form> answer)
+        {
+            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var messages = new List<string>();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!form.Visible || !seen.Add(form))
+                            continue;
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            messages.Add(Field<string>(form, "msgbox_text"));
+                            form.DialogResult = DialogResult.OK;
+                        }
+                        else // posted: the timer does not tick again while a tick's handler runs a dialog
+                            form.BeginInvoke(answer, form);
+                    }
+                };
+                timer.Start();
+                click();
+            }
+            return messages;
+        }
+
+        // A selected task in the window's list (a "Runtime" folder lists all its files, see MainWindowJobsTests).
+        string SelectNewTask(string name)
+        {
+            string folder = Path.Combine(window.TaskFolder, "Runtime" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            Assert.True(window.Pump(() => window.Node(folder) != null));
+            string path = Path.Combine(folder, name + ".atmx");
+            Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task();
+            Assert.Equal("", task.Save(path));
+            task.Close();
+            ListView list = window.Open(folder);
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(window.Field<List<Macros.MacroProfile>>("TaskFiles").FindIndex(t => t.GetLabel() == path));
+            Application.DoEvents();
+            return path;
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        // J28 (issue 9): the window's server-communication item, with an unregistered client, opens the registration;
+        // registered with the control room (the stand-in on 127.0.0.1), the repository window shows its folders.
+        [Fact]
+        public void ServerCommunicationMenuRegistersAndShowsTheRepository()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "crwin" + Guid.NewGuid().ToString("N"));
+            string settings = ProductConfiguration.AAConfigurationFilePath, clientConfig = Global.ClientConfigurationPath;
+            string appPath = Automation.Common.Routines.GetApplicationPath(), product = Automation.Common.Routines.GetProductName(false);
+            string serverData = Path.Combine(root, "server");
+            ProductConfiguration.AAConfigurationFilePath = Path.Combine(root, "AA.Settings.xml");
+            ProductConfiguration.SetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", appPath);
+            Global.ClientConfigurationPath = Path.Combine(root, "ClientConfig.xml");
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
+            new ControlRoom.ControlRoomService(serverData).AddUser("bob", "secret", "CULD");
+            Directory.CreateDirectory(Path.Combine(serverData, "Repository", product, TALRETRA.Main.Constants.Tasks));
+            int port = FreePort();
+            var host = ControlRoom.ControlRoomHost.Start(port, serverData);
+            try
+            {
+                var folders = new List<string>();
+                List<string> messages = Answering(window.Field<ToolStripMenuItem>("renameMenuItem").PerformClick, form =>
+                {
+                    if (form is frmClientRegistration)
+                    {
+                        Field<TextBox>(form, "txtServerIP").Text = "127.0.0.1";
+                        Field<TextBox>(form, "txtPort").Text = port.ToString();
+                        Field<TextBox>(form, "txtLoginUserName").Text = "bob";
+                        Field<TextBox>(form, "txtPassword").Text = "secret";
+                        Field<Button>(form, "btnRegsiter").PerformClick();
+                    }
+                    else if (form is frmServerCommunication)
+                    {
+                        TreeNode top = Field<TreeView>(form, "ServerTreeView").Nodes[0];
+                        folders.Add(top.Text);
+                        folders.AddRange(top.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                        form.Close();
+                    }
+                });
+                Assert.True(Global.IsOnline, string.Join("|", messages));
+                Assert.Equal(new[] { product, TALRETRA.Main.Constants.Tasks }, folders);
+            }
+            finally
+            {
+                host.Close();
+                Global.IsOnline = false;
+                Global.ClientInfo = null;
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
+                ProductConfiguration.AAConfigurationFilePath = settings;
+                Global.ClientConfigurationPath = clientConfig;
+                try { Directory.Delete(root, true); } catch (IOException) { }
+            }
+        }
+
+        // J35 (issue 10): the window's Options item opens the options; a changed option is saved by OK and read
+        // back (changed twice, so the setting ends as it was).
+        [Fact]
+        public void OptionsMenuSavesAChangedOption()
+        {
+            for (int pass = 0; pass < 2; pass++)
+            {
+                AAoptions before = new AAoptions();
+                before.GetOptionsFromSettings();
+                bool showError = before._optView.val_aaOpt_View_ShowError != "1";
+                bool opened = false;
+                Answering(window.Field<ToolStripMenuItem>("toolbarMenuItem").PerformClick, form =>
+                {
+                    if (!(form is frmOptions))
+                        return;
+                    opened = true;
+                    Field<CheckBox>(form, "ShowErrorCheckBox").Checked = showError;
+                    Field<Button>(form, "okButton").PerformClick();
+                });
+                Assert.True(opened);
+                AAoptions after = new AAoptions();
+                after.GetOptionsFromSettings();
+                Assert.Equal(showError ? "1" : "0", after._optView.val_aaOpt_View_ShowError);
+            }
+        }
+
+        // J2 (issue 10): a description typed into the properties panel of the selected task is written into the
+        // task file when the panel is left (its Leave handler).
+        [Fact]
+        public void PropertiesPanelShowsTheSelectedTaskAndSavesItsDescription()
+        {
+            string path = SelectNewTask("described");
+            PropertiesControl panel = window.Field<PropertiesControl>("propertiesPanel");
+            Field<TextBox>(panel, "searchTextBox").Text = "Monthly report";
+            Answering(() => panel.GetType().GetMethod("OnTabDeactivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { panel, EventArgs.Empty }), form => form.Close());
+            Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
+            Assert.Equal("Monthly report", task.Properties.Description);
+            task.Close();
+        }
+
+        // J21 (issue 10): Create EXE for the selected task, with no licence, goes through the window's own gates: no
+        // trial certificate, so no evaluation dialog; the files an EXE is built from are not installed beside the
+        // client, so it refuses with its message and opens no save dialog.
+        [Fact]
+        public void CreateExeButtonRefusesWithoutTheInstalledFiles()
+        {
+            SelectNewTask("packed");
+            var forms = new List<string>();
+            List<string> messages = Answering(window.Field<Button>("CreateExeButton").PerformClick, form => { forms.Add(form.GetType().Name); form.Close(); });
+            Assert.Equal(new[] { "Please contact TALRETRA support for this update." }, messages);
+            Assert.Empty(forms);
+        }
+    }
+}
