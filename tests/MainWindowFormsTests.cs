@@ -128,6 +128,7 @@ namespace Tests
             finally
             {
                 host.Close();
+                CommonMethods.loadingForm.Hide(); // shown again by the login's end (see README)
                 Global.IsOnline = false;
                 Global.ClientInfo = null;
                 Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
@@ -164,14 +165,16 @@ namespace Tests
         }
 
         // J2 (issue 10): a description typed into the properties panel of the selected task is written into the
-        // task file when the panel is left (its Leave handler).
+        // task file when the focus leaves the panel for the task list.
         [Fact]
-        public void PropertiesPanelShowsTheSelectedTaskAndSavesItsDescription()
+        public void PropertiesPanelSavesTheDescriptionOfTheSelectedTaskWhenLeft()
         {
             string path = SelectNewTask("described");
             PropertiesControl panel = window.Field<PropertiesControl>("propertiesPanel");
-            Field<TextBox>(panel, "searchTextBox").Text = "Monthly report";
-            Answering(() => panel.GetType().GetMethod("OnTabDeactivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { panel, EventArgs.Empty }), form => form.Close());
+            TextBox description = Field<TextBox>(panel, "searchTextBox");
+            description.Focus();
+            description.Text = "Monthly report";
+            Answering(() => { window.Field<ListView>("taskListView").Focus(); Application.DoEvents(); }, form => form.Close());
             Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
             Assert.Equal("Monthly report", task.Properties.Description);
             task.Close();
