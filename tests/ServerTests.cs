@@ -25,6 +25,7 @@ namespace Tests
         readonly ServiceHost host;
         readonly ServerCommunicationMethods client = Global.svrCommunication;
         readonly List<string> messages = new List<string>();
+        readonly string settings = ProductConfiguration.AAConfigurationFilePath, clientConfig = Global.ClientConfigurationPath;
 
         public ServerTests()
         {
@@ -50,6 +51,8 @@ namespace Tests
         public void Dispose()
         {
             host.Close();
+            ProductConfiguration.AAConfigurationFilePath = settings;
+            Global.ClientConfigurationPath = clientConfig;
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
