@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Automation.Common;
+using Automation.EventWatcherLibrary.Triggers;
 using TALRETRA.Main;
 using Xunit;
 
@@ -14,6 +15,7 @@ namespace Tests
     {
         public readonly frmMain Form;
         public readonly string TaskFolder = Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false), "Tasks");
+        public readonly System.Collections.Generic.List<string> Folders = new System.Collections.Generic.List<string>();
 
         public MainWindow()
         {
@@ -91,6 +93,8 @@ namespace Tests
             CommonMethods.allowExitApplication = true;
             Form.Close();
             Form.Dispose();
+            foreach (string folder in Folders.Where(Directory.Exists))
+                Directory.Delete(folder, true);
         }
     }
 
@@ -118,6 +122,7 @@ namespace Tests
         {
             string folder = Path.Combine(window.TaskFolder, "Runtime" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
+            window.Folders.Add(folder);
             return folder;
         }
 
@@ -136,6 +141,191 @@ namespace Tests
 
             Directory.Delete(folder, true);
             Assert.True(window.Pump(() => window.Node(folder) == null));
+        }
+
+        // A new folder with the tasks named, the folder listed and the first task's row selected; returns the task.
+        string ListedTask(out string folder, params string[] names)
+        {
+            folder = NewFolder();
+            string f = folder;
+            Assert.True(window.Pump(() => window.Node(f) != null));
+            string[] tasks = names.Select(n => NewTask(f, n)).ToArray();
+            ListView list = window.Open(folder);
+            var files = window.Field<System.Collections.Generic.List<Macros.MacroProfile>>("TaskFiles");
+            list.SelectedIndices.Clear();
+            list.SelectedIndices.Add(files.FindIndex(t => t.GetLabel() == tasks[0]));
+            Application.DoEvents();
+            return tasks[0];
+        }
+
+        // Runs the action; each dialog that it opens is handed to answer once it shows.
+        static void Answering(Action action, Action<Form> answer)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                        answer(dialog);
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        static void Click(Form dialog, string button)
+        {
+            ((Button)dialog.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dialog)).PerformClick();
+        }
+
+        static void Type(Form dialog, string box, string text)
+        {
+            ((TextBox)dialog.GetType().GetField(box, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(dialog)).Text = text;
+        }
+
+        static void Yes(Form dialog)
+        {
+            dialog.DialogResult = DialogResult.Yes;
+        }
+
+        // J2: the selected task's properties show in the panel below the list.
+        [Fact]
+        public void SelectedTaskShowsItsProperties()
+        {
+            string folder;
+            string task = ListedTask(out folder, "shown");
+            PropertiesControl panel = window.Field<PropertiesControl>("propertiesPanel");
+            Assert.Equal(task, panel._taskFilePath);
+            Assert.Equal("shown.atmx", ((Label)typeof(PropertiesControl).GetField("createdLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).Text);
+        }
+
+        // J3: Run hands the selected task to the player.
+        [Fact]
+        public void RunHandsTheSelectedTaskToThePlayer()
+        {
+            string folder;
+            string task = ListedTask(out folder, "played");
+            string record = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.runs.log");
+            File.Delete(record);
+            window.Field<Control>("backButton").GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window.Field<Control>("backButton"), new object[] { EventArgs.Empty });
+            Assert.True(window.Pump(() => File.Exists(record) && File.ReadAllText(record).Contains(task), 15));
+        }
+
+        static void Press(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        // J5: Edit hands the selected task to the task editor (007), which the client starts from its own folder
+        // (Global.OpenEditor); in the test host that folder is the host's, so the client says where it looked.
+        [Fact]
+        public void EditLooksForTheEditorBesideTheProgram()
+        {
+            string folder;
+            ListedTask(out folder, "edited");
+            string message = null;
+            Answering(() => Press(window.Field<Control>("EditButton")), dialog =>
+            {
+                message = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                dialog.Close();
+            });
+            Assert.Equal("Editor not found at: " + Path.Combine(Application.StartupPath, "TALRETRA.EditorX.App.exe"), message);
+        }
+
+        // J12: Delete asks first; No keeps the task, Yes deletes it with its resource file and its triggers.
+        [Fact]
+        public void DeleteAsksAndRemovesTheTaskWithItsResources()
+        {
+            string folder;
+            string task = ListedTask(out folder, "deleted");
+            Answering(() => Press(window.Field<Control>("PlayButton")), dialog => dialog.DialogResult = DialogResult.No);
+            Assert.True(File.Exists(task));
+            new TriggerCollection().Add(new FileTrigger { TaskPath = Routines.ConvertToRelativePath(task), FilePath = "/tmp/x", Enabled = true });
+            Answering(() => Press(window.Field<Control>("PlayButton")), Yes);
+            Assert.False(File.Exists(task));
+            Assert.Empty(new TriggerCollection().GetCollection(Routines.ConvertToRelativePath(task)));
+            Assert.False(File.Exists(Path.ChangeExtension(task, EnvironmentVariables.EXT_TASK_RES_FILE)));
+        }
+
+        // J14: Rename through the window's menu: the dialog's new name moves the task file; its triggers follow.
+        [Fact]
+        public void RenameMovesTheSelectedTask()
+        {
+            string folder;
+            string task = ListedTask(out folder, "before");
+            new TriggerCollection().Add(new FileTrigger { TaskPath = Routines.ConvertToRelativePath(task), FilePath = "/tmp/x", Enabled = true });
+            Answering(() => window.Field<ToolStripMenuItem>("importMenuItem").PerformClick(), dialog =>
+            {
+                Type(dialog, "aaTxtTaskName", "after");
+                Click(dialog, "aaCmdSave");
+            });
+            Assert.False(File.Exists(task));
+            Assert.True(File.Exists(Path.Combine(folder, "after.atmx")));
+            Assert.Single(new TriggerCollection().GetCollection(Routines.ConvertToRelativePath(Path.Combine(folder, "after.atmx"))));
+        }
+
+        // J18: Copy puts the task and its resource file into the personal folder.
+        [Fact]
+        public void CopyPutsTheTaskIntoThePersonalFolder()
+        {
+            string folder;
+            ListedTask(out folder, "copied" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            string name = Path.GetFileName(Directory.GetFiles(folder, "*.atmx").Single());
+            window.Field<ToolStripMenuItem>("deleteMenuItem").PerformClick();
+            string personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            Assert.True(File.Exists(Path.Combine(personal, name)));
+            Assert.True(File.Exists(Path.Combine(personal, Path.ChangeExtension(name, EnvironmentVariables.EXT_TASK_RES_FILE))));
+            File.Delete(Path.Combine(personal, name));
+            File.Delete(Path.Combine(personal, Path.ChangeExtension(name, EnvironmentVariables.EXT_TASK_RES_FILE)));
+        }
+
+        // J25: the folder tree's menu creates a folder in the selected one, renames it and deletes it.
+        [Fact]
+        public void FolderMenuCreatesRenamesAndDeletesAFolder()
+        {
+            string parent = NewFolder();
+            window.Open(parent);
+            string created = Path.Combine(parent, "made");
+            Answering(() => window.Field<ToolStripMenuItem>("OpenFolderMenuItem").PerformClick(), dialog =>
+            {
+                Type(dialog, "nameTextBox", "made");
+                Click(dialog, "okButton");
+            });
+            Assert.True(Directory.Exists(created));
+            Assert.True(window.Pump(() => window.Node(created) != null));
+
+            window.Open(created);
+            string renamed = Path.Combine(parent, "renamed");
+            Answering(() => window.Field<ToolStripMenuItem>("DeleteMenuItem").PerformClick(), dialog =>
+            {
+                Type(dialog, "nameTextBox", "renamed");
+                Click(dialog, "okButton");
+            });
+            Assert.True(Directory.Exists(renamed));
+            Assert.False(Directory.Exists(created));
+
+            Assert.True(window.Pump(() => window.Node(renamed) != null));
+            window.Open(renamed);
+            Answering(() => window.Field<ToolStripMenuItem>("DeleteMenuItem2").PerformClick(), Yes);
+            Assert.False(Directory.Exists(renamed));
+            Assert.True(window.Pump(() => window.Node(renamed) == null));
+        }
+
+        // J8/J10: File > New opens the new-task choices; Recorder opens the object recorder.
+        [Fact]
+        public void NewTaskRecorderChoiceOpensTheObjectRecorder()
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            Answering(() => window.Field<ToolStripMenuItem>("newMenuItem").PerformClick(), dialog =>
+            {
+                shown.Add(dialog.GetType().Name);
+                if (dialog is frmCreateNewTask)
+                    Click(dialog, "openTaskButton");
+                else
+                    dialog.Close();
+            });
+            Assert.Equal(new[] { "frmCreateNewTask", "frmObjectRecorder" }, shown);
         }
     }
 }

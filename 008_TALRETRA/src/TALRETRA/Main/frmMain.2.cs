@@ -171,20 +171,11 @@ namespace TALRETRA.Main
 					}
 				}
 			}
-			if (taskListView.Columns.Count > 0)
+			// Mono fills the last column by enumerating the items at every layout, which a virtual list refuses: there
+			// the column keeps its width.
+			if (taskListView.Columns.Count > 0 && Type.GetType("Mono.Runtime") == null)
 			{
-				ColumnHeader lastColumn = taskListView.Columns[taskListView.Columns.Count - 1];
-				int width = lastColumn.Width;
-				try
-				{
-					lastColumn.Width = -2;
-				}
-				catch (InvalidOperationException)
-				{
-					// Mono fills the last column by enumerating the items, which a virtual list refuses, and keeps the -2 for
-					// every later layout (a new handle, a new font): the column gets its width back.
-					lastColumn.Width = width;
-				}
+				taskListView.Columns[taskListView.Columns.Count - 1].Width = -2;
 			}
 		}
 
