@@ -17,11 +17,18 @@ namespace Tests
 {
     // Tools, tray, idle time-out and command line of the client's window (issues 7 and 8), through frmMain's own handlers.
     [Collection("MainWindow")]
-    public class MainWindowToolsTests
+    public class MainWindowToolsTests : IDisposable
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         readonly MainWindow window;
+        readonly List<string> folders = new List<string>();
         public MainWindowToolsTests(MainWindow window) { this.window = window; }
+
+        public void Dispose()
+        {
+            foreach (string folder in folders)
+                Directory.Delete(folder, true);
+        }
 
         static object Get(object o, string name)
         {
@@ -83,6 +90,7 @@ namespace Tests
         {
             string folder = Path.Combine(window.TaskFolder, "Runtime" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
+            folders.Add(folder);
             string path = Path.Combine(folder, "tools.atmx");
             var task = new Automation.Core.TaskModel.Task();
             Assert.Equal("", task.Save(path));
