@@ -217,6 +217,7 @@ namespace Tests
             finally
             {
                 ProductConfiguration.SetValue(ProductComponents.IdleTimeOut, Const.ENABLE, Const.VALUE, "false");
+                ProductConfiguration.SetValue(ProductComponents.IdleTimeOut, Const.TIMEOUT, Const.TIMEOUTVALUE, Const.DEFULT_TIMEOUT);
                 foreach (Form popup in Application.OpenForms.OfType<frmIdleTimeOutPopup>().ToArray())
                     popup.Close();
             }
