@@ -63,6 +63,7 @@ namespace Tests
         {
             string folder = Path.Combine(window.TaskFolder, "Runtime" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
+            window.Folders.Add(folder);
             Assert.True(window.Pump(() => window.Node(folder) != null));
             string path = Path.Combine(folder, name + ".atmx");
             Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task();
