@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Automation.Common.Configuration;
@@ -76,15 +74,6 @@ namespace Tests
             return path;
         }
 
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         // J28 (issue 9): the window's server-communication item, with an unregistered client, opens the registration;
         // registered with the control room (the stand-in on 127.0.0.1), the repository window shows its folders.
         [Fact]
@@ -100,7 +89,7 @@ namespace Tests
             Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
             new ControlRoom.ControlRoomService(serverData).AddUser("bob", "secret", "CULD");
             Directory.CreateDirectory(Path.Combine(serverData, "Repository", product, TALRETRA.Main.Constants.Tasks));
-            int port = FreePort();
+            int port = ServerTests.FreePort();
             var host = ControlRoom.ControlRoomHost.Start(port, serverData);
             try
             {

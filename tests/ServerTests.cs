@@ -56,7 +56,7 @@ namespace Tests
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
