@@ -175,7 +175,7 @@ namespace Tests
             }
         }
 
-        // Tools > Options > Deployment: a new application folder is saved and the move is handed to the main window.
+        // Tools > Options > Deployment: a new application folder is staged and the move is handed to the main window.
         [Fact]
         public void OptionsStagesMovingTheApplicationFolder()
         {
@@ -192,7 +192,7 @@ namespace Tests
                 }
                 Assert.True(ApplicationPathMethods.IsChangeApplicationPath);
                 Assert.Equal(target, ApplicationPathMethods.NewApplicationPath.TrimEnd(Path.DirectorySeparatorChar));
-                Assert.Equal(target, Automation.Common.Routines.GetApplicationPath().TrimEnd(Path.DirectorySeparatorChar));
+                Assert.Equal(current, Automation.Common.Routines.GetApplicationPath()); // until the window moves the data
             }
             finally
             {

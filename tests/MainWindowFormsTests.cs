@@ -29,7 +29,7 @@ namespace Tests
 
         // Runs the click; each form it opens is handed once to answer, each message box is answered OK.
         // Returns the texts of the message boxes.
-        static List<string> Answering(Action click, Action<Form> answer)
+        static List<string> Answering(Action click, Action<Form> answer, DialogResult reply = DialogResult.OK)
         {
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var messages = new List<string>();
@@ -44,7 +44,7 @@ namespace Tests
                         if (form.GetType().Name == "MessageBoxForm")
                         {
                             messages.Add(Field<string>(form, "msgbox_text"));
-                            form.DialogResult = DialogResult.OK;
+                            form.DialogResult = reply;
                         }
                         else // posted: the timer does not tick again while a tick's handler runs a dialog
                             form.BeginInvoke(answer, form);
@@ -81,10 +81,9 @@ namespace Tests
         {
             string root = Path.Combine(Path.GetTempPath(), "crwin" + Guid.NewGuid().ToString("N"));
             string settings = ProductConfiguration.AAConfigurationFilePath, clientConfig = Global.ClientConfigurationPath;
-            string appPath = Automation.Common.Routines.GetApplicationPath(), product = Automation.Common.Routines.GetProductName(false);
+            string product = Automation.Common.Routines.GetProductName(false);
             string serverData = Path.Combine(root, "server");
             ProductConfiguration.AAConfigurationFilePath = Path.Combine(root, "AA.Settings.xml");
-            ProductConfiguration.SetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", appPath);
             Global.ClientConfigurationPath = Path.Combine(root, "ClientConfig.xml");
             Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
             new ControlRoom.ControlRoomService(serverData).AddUser("bob", "secret", "CULD");
@@ -181,6 +180,39 @@ namespace Tests
             List<string> messages = Answering(window.Field<Button>("CreateExeButton").PerformClick, form => { forms.Add(form.GetType().Name); form.Close(); });
             Assert.Equal(new[] { "Please contact TALRETRA support for this update." }, messages);
             Assert.Empty(forms);
+        }
+
+        // J35 (issue 10): a new application folder set in Options and confirmed by the window is moved there
+        // (frmProcessIndicator): the data folder's files stand in the new folder, which the product then uses.
+        [Fact]
+        public void OptionsMoveTheApplicationFolder()
+        {
+            string current = Automation.Common.Routines.GetApplicationPath(), moved = ServerTests.ApplicationPathValue();
+            string target = Path.Combine(Path.GetTempPath(), "move" + Guid.NewGuid().ToString("N"), "ElveRo");
+            string marker = Path.Combine(current, "moved.txt");
+            File.WriteAllText(marker, "data");
+            try
+            {
+                List<string> messages = Answering(window.Field<ToolStripMenuItem>("toolbarMenuItem").PerformClick, form =>
+                {
+                    if (!(form is frmOptions))
+                        return;
+                    Field<TextBox>(form, "txtDirPath").Text = target;
+                    Field<CheckBox>(form, "showStatusBarCheckBox").Checked = true;
+                    Field<Button>(form, "okButton").PerformClick();
+                }, DialogResult.Yes);
+                Assert.True(File.Exists(Path.Combine(target, "moved.txt")), string.Join("|", messages));
+                Assert.Equal(target, Automation.Common.Routines.GetApplicationPath().TrimEnd(Path.DirectorySeparatorChar));
+            }
+            finally
+            {
+                ApplicationPathMethods.IsChangeApplicationPath = false;
+                ProductConfiguration.SetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", current);
+                ServerTests.PointApplicationPath(moved);
+                window.Field<FileSystemWatcher>("appFolderWatcher").EnableRaisingEvents = true;
+                File.Delete(marker);
+                Directory.Delete(Path.GetDirectoryName(target), true);
+            }
         }
     }
 }

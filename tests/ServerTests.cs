@@ -26,13 +26,14 @@ namespace Tests
         readonly ServerCommunicationMethods client = Global.svrCommunication;
         readonly List<string> messages = new List<string>();
         readonly string settings = ProductConfiguration.AAConfigurationFilePath, clientConfig = Global.ClientConfigurationPath;
+        readonly string applicationPath = ApplicationPathValue();
 
         public ServerTests()
         {
             serverData = Path.Combine(root, "server");
             appPath = Path.Combine(root, "client");
             ProductConfiguration.AAConfigurationFilePath = Path.Combine(root, "AA.Settings.xml");
-            ProductConfiguration.SetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", appPath);
+            PointApplicationPath(appPath);
             product = Routines.GetProductName(false);
             Directory.CreateDirectory(Path.Combine(appPath, product, TALRETRA.Main.Constants.Tasks));
             Global.ClientConfigurationPath = Path.Combine(appPath, "ClientConfig.xml");
@@ -53,7 +54,25 @@ namespace Tests
             host.Close();
             ProductConfiguration.AAConfigurationFilePath = settings;
             Global.ClientConfigurationPath = clientConfig;
+            PointApplicationPath(applicationPath);
             try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        // The client's data folder as the application-path move leaves it in the registry (null: the default).
+        internal static string ApplicationPathValue()
+        {
+            return (string)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\" + Automation.Common.Constants.REGISTRY_KEY + "\\Enterprise", "ApplicationPath", null);
+        }
+
+        internal static void PointApplicationPath(string path)
+        {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Automation.Common.Constants.REGISTRY_KEY + "\\Enterprise"))
+            {
+                if (path == null)
+                    key.DeleteValue("ApplicationPath", false);
+                else
+                    key.SetValue("ApplicationPath", path);
+            }
         }
 
         internal static int FreePort()

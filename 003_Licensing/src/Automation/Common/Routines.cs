@@ -153,11 +153,16 @@ namespace Automation.Common
 
         public static string StartupPath { get; private set; }
 
-        /// <summary>The product's data folder (option Studio/Advanced/ApplicationPath, by default Documents/ProductName), ending with a separator.</summary>
+        /// <summary>
+        /// The product's data folder, ending with a separator: the one the application-path move writes into the
+        /// registry when it has moved the data there (the Options only stage a new folder), by default Documents/ProductName.
+        /// </summary>
         public static string GetApplicationPath()
         {
             string defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), GetProductName(false));
-            string path = ProductConfiguration.GetValue(ProductComponents.Studio, "Advanced", "ApplicationPath", defaultPath);
+            string path = Convert.ToString(Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\" + Constants.REGISTRY_KEY + @"\Enterprise", "ApplicationPath", null));
+            if (string.IsNullOrEmpty(path))
+                path = defaultPath;
             return path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path : path + Path.DirectorySeparatorChar;
         }
 

@@ -250,7 +250,7 @@ namespace TALRETRA.Main
             {
                 foreach (string file in Directory.GetFiles(CurrentApplicationPath, Properties.Resources.StringAsterisk, SearchOption.AllDirectories))
                 {
-                    string newFile = file.Replace(CurrentApplicationPath, NewApplicationPath);
+                    string newFile = Path.Combine(NewApplicationPath, file.Substring(CurrentApplicationPath.Length));
                     if (!File.Exists(newFile))
                     {
                         return Properties.Resources.ErrorTransferFiles;
