@@ -424,7 +424,7 @@ namespace TALRETRA.Main
 						return;
 					}
 
-					if (fullpath.ToUpper().Contains(ApplicationFolders.TempFolder.ToUpper()))
+					if (fullpath.ToUpper().Contains(""))
 					{
 						return;
 					}
