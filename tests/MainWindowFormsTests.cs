@@ -85,7 +85,7 @@ namespace Tests
             string serverData = Path.Combine(root, "server");
             ProductConfiguration.AAConfigurationFilePath = Path.Combine(root, "AA.Settings.xml");
             Global.ClientConfigurationPath = Path.Combine(root, "ClientConfig.xml");
-            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
+            ServerTests.Unregister();
             new ControlRoom.ControlRoomService(serverData).AddUser("bob", "secret", "CULD");
             Directory.CreateDirectory(Path.Combine(serverData, "Repository", product, TALRETRA.Main.Constants.Tasks));
             int port = ServerTests.FreePort();
@@ -120,7 +120,7 @@ namespace Tests
                 CommonMethods.loadingForm.Hide(); // shown again by the login's end (see README)
                 Global.IsOnline = false;
                 Global.ClientInfo = null;
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
+                ServerTests.Unregister();
                 ProductConfiguration.AAConfigurationFilePath = settings;
                 Global.ClientConfigurationPath = clientConfig;
                 try { Directory.Delete(root, true); } catch (IOException) { }

@@ -218,6 +218,7 @@ namespace Tests
             {
                 ProductConfiguration.SetValue(ProductComponents.IdleTimeOut, Const.ENABLE, Const.VALUE, "false");
                 ProductConfiguration.SetValue(ProductComponents.IdleTimeOut, Const.TIMEOUT, Const.TIMEOUTVALUE, Const.DEFULT_TIMEOUT);
+                window.Field<TALRETRA.IdleTimeOut.ApplicationIdle>("applicationIdle").Dispose(); // the shared window stays awake for the other tests
                 foreach (Form popup in Application.OpenForms.OfType<frmIdleTimeOutPopup>().ToArray())
                     popup.Close();
             }

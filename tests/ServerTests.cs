@@ -46,7 +46,7 @@ namespace Tests
             host = ControlRoom.ControlRoomHost.Start(port, serverData);
             serverPort = port.ToString();
             client.ClientStatus += () => { }; // as the main window does
-            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Automation.Common.Constants.REGISTRY_KEY + "\\Registration", false);
+            Unregister();
         }
 
         public void Dispose()
@@ -55,7 +55,22 @@ namespace Tests
             ProductConfiguration.AAConfigurationFilePath = settings;
             Global.ClientConfigurationPath = clientConfig;
             PointApplicationPath(applicationPath);
+            // The client as it starts: offline, unregistered, with no channel to this server.
+            Global.IsOnline = Global.IsServerUpAndRunning = false;
+            Global.ClientInfo = null;
+            Global.Proxy = null;
+            Global.IsServerChanged = true;
+            Global.HostName = Global.Port = string.Empty;
+            Unregister();
             try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        // The client counts as unregistered. (The flag is cleared through the key, not by deleting the key: Mono keeps
+        // keys that are still open, with their values, after their tree is deleted.)
+        internal static void Unregister()
+        {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Automation.Common.Constants.REGISTRY_KEY + "\\Registration"))
+                key.DeleteValue("Flag", false);
         }
 
         // The client's data folder as the application-path move leaves it in the registry (null: the default).
