@@ -117,7 +117,7 @@ namespace Tests
             finally
             {
                 host.Close();
-                CommonMethods.loadingForm.Hide(); // shown again by the login's end (see README)
+                CommonMethods.loadingForm.Hide(); // the login shows the start-up loading box again at its end
                 Global.IsOnline = false;
                 Global.ClientInfo = null;
                 ServerTests.Unregister();
