@@ -87,15 +87,21 @@ namespace Tests
         [Fact]
         public void SavedTaskIsEnteredInTheSystemLog()
         {
-            string folder = Path.Combine(Routines.GetApplicationPath(), "My Tasks");
-            Directory.CreateDirectory(folder);
-            string path = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".atmx");
+            string path = NewFileInMyTasks(".atmx");
             var task = new Automation.Core.TaskModel.Task();
             Assert.Equal("", task.Save(path));
             Assert.Equal(path, TaskFileSaver.SaveTask(task, false));
             task.Close();
             string log = File.ReadAllText(new Automation.Common.SystemLog.LogXml().SystemLogPath);
             Assert.Contains(Path.GetFileName(path), log);
+        }
+
+        // A new file name in the product's own task folder.
+        static string NewFileInMyTasks(string extension)
+        {
+            string folder = Path.Combine(Routines.GetApplicationPath(), "My Tasks");
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, Guid.NewGuid().ToString("N") + extension);
         }
 
         static T Field<T>(object owner, string name)
@@ -156,9 +162,7 @@ namespace Tests
         [Fact]
         public void BotPropertiesAreWrittenAndReadBack()
         {
-            string folder = Path.Combine(Routines.GetApplicationPath(), "My Tasks");
-            Directory.CreateDirectory(folder);
-            string path = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".mbot");
+            string path = NewFileInMyTasks(".mbot");
             File.WriteAllText(path, "");
 
             var record = new TaskManager.TaskRecord();

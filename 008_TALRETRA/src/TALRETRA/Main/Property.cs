@@ -73,13 +73,7 @@ namespace TALRETRA.Main
         {
             RelatvitePath = relativePath;
             XmlDocument document = Load();
-            XmlElement entry = Find(document, relativePath);
-            if (entry == null)
-            {
-                entry = document.CreateElement(EntryNode);
-                entry.SetAttribute("Path", relativePath);
-                document.DocumentElement.AppendChild(entry);
-            }
+            XmlElement entry = FindOrAdd(document, relativePath);
             entry.SetAttribute("IsSendEmail", IsSendEmail.ToString());
             entry.SetAttribute("Email", Email ?? string.Empty);
             entry.SetAttribute("IsTimeBetReps", IsTimeBetReps.ToString());
@@ -110,13 +104,7 @@ namespace TALRETRA.Main
         public void UpdateSingleAttribute(string relativePath, Attributes attribute, string value)
         {
             XmlDocument document = Load();
-            XmlElement entry = Find(document, relativePath);
-            if (entry == null)
-            {
-                entry = document.CreateElement(EntryNode);
-                entry.SetAttribute("Path", relativePath);
-                document.DocumentElement.AppendChild(entry);
-            }
+            XmlElement entry = FindOrAdd(document, relativePath);
             entry.SetAttribute(attribute.ToString(), value ?? string.Empty);
             Save(document);
         }
@@ -131,6 +119,18 @@ namespace TALRETRA.Main
         {
             int value;
             return int.TryParse(entry.GetAttribute(name), out value) ? value : 0;
+        }
+
+        private static XmlElement FindOrAdd(XmlDocument document, string relativePath)
+        {
+            XmlElement entry = Find(document, relativePath);
+            if (entry == null)
+            {
+                entry = document.CreateElement(EntryNode);
+                entry.SetAttribute("Path", relativePath);
+                document.DocumentElement.AppendChild(entry);
+            }
+            return entry;
         }
 
         private static XmlElement Find(XmlDocument document, string relativePath)
