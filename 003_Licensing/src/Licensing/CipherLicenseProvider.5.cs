@@ -1,10 +1,11 @@
 /*
  * The parts of CipherLicenseProvider that the pieces call but do not hold; the same logic as
- * ActivatingLicenseProvider (005). GetLicense computes the licence status from disk: a status saved
- * there stands; otherwise no licence file gives LicenseFileNotFound, and a licence file gives
- * InvalidSignature, since the vendor's key (KeyBuffer, PayloadBytes) is not in the pieces and no file
- * can be verified. Licensed, EvaluationMode and LicenseFileNotFound are granted (the product's own
- * gates and licence dialogs then decide); every other status is refused.
+ * ActivatingLicenseProvider (005). GetLicense computes the licence status from disk: a refusal saved
+ * there stands (a saved grant is not taken, since nothing here can tell it from a hand-written one);
+ * otherwise no licence file gives LicenseFileNotFound, and a licence file gives InvalidSignature, since
+ * the vendor's key (KeyBuffer, PayloadBytes) is not in the pieces and no file can be verified.
+ * Licensed, EvaluationMode and LicenseFileNotFound are granted (the product's own gates and licence
+ * dialogs then decide); every other status is refused.
  */
 using System;
 using System.Collections;
@@ -23,6 +24,7 @@ namespace Licensing
     {
         private static readonly string LicenseFileName = typeof(CipherLicenseProvider).Assembly.GetName().Name + ".license";
         private static readonly string LicenseFolder = Path.DirectorySeparatorChar + "Licensing" + Path.DirectorySeparatorChar;
+        private static readonly LicenseStatus[] GrantedStatuses = { LicenseStatus.Licensed, LicenseStatus.EvaluationMode, LicenseStatus.LicenseFileNotFound };
 
         public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
         {
@@ -35,12 +37,12 @@ namespace Licensing
             }
         }
 
-        /// <summary>The status the files on disk give: a saved status, else whether a licence file is found.</summary>
+        /// <summary>The status the files on disk give: a saved refusal, else whether a licence file is found.</summary>
         internal static LicenseStatus ReadStatusFromDisk(Type type)
         {
             LicenseStatus saved;
             string statusFile = eLiXOuoTep(LicenseFileName + ".status");
-            if (File.Exists(statusFile) && Enum.TryParse(File.ReadAllText(statusFile).Trim(), out saved))
+            if (File.Exists(statusFile) && Enum.TryParse(File.ReadAllText(statusFile).Trim(), out saved) && !GrantedStatuses.Contains(saved))
             {
                 return saved;
             }
@@ -51,7 +53,7 @@ namespace Licensing
         internal static License CheckLicense(eEh01SaIioco9XWS2j.LicenseHolder holder, Type type, object instance, bool allowExceptions)
         {
             LicenseStatus status = GetLicenseStatus(holder);
-            if (status == LicenseStatus.Licensed || status == LicenseStatus.EvaluationMode || status == LicenseStatus.LicenseFileNotFound)
+            if (GrantedStatuses.Contains(status))
             {
                 return new GrantedLicense(status);
             }

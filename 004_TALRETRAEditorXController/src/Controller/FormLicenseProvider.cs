@@ -1,10 +1,11 @@
 /*
  * Licence provider of the editor's dialogs, with the same logic as CipherLicenseProvider (003):
- * GetLicense computes the licence status from disk. A status saved in the licence folder stands;
- * otherwise no licence file gives LicenseFileNotFound, and a licence file gives InvalidSignature,
- * since the vendor's key is not in the pieces and no file can be verified. Licensed,
- * EvaluationMode and LicenseFileNotFound are granted (the product's own gates and licence dialogs
- * then decide); every other status is refused.
+ * GetLicense computes the licence status from disk. A refusal saved in the licence folder stands (a
+ * saved grant is not taken, since nothing here can tell it from a hand-written one); otherwise no
+ * licence file gives LicenseFileNotFound, and a licence file gives InvalidSignature, since the
+ * vendor's key is not in the pieces and no file can be verified. Licensed, EvaluationMode and
+ * LicenseFileNotFound are granted (the product's own gates and licence dialogs then decide); every
+ * other status is refused.
  */
 using System;
 using System.ComponentModel;
@@ -35,15 +36,16 @@ namespace Licensing
             }
         }
 
-        /// <summary>The status the files on disk give: a saved status, else whether a licence file is found.</summary>
+        /// <summary>The status the files on disk give: a saved refusal, else whether a licence file is found.</summary>
         private string ReadStatusFromDisk(Type type)
         {
             string licenseFileName = GetType().Assembly.GetName().Name + ".license";
             string licenseFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Licensing");
             string statusFile = Path.Combine(licenseFolder, licenseFileName + ".status");
-            if (File.Exists(statusFile))
+            string saved = File.Exists(statusFile) ? File.ReadAllText(statusFile).Trim() : null;
+            if (saved != null && !GrantedStatuses.Contains(saved))
             {
-                return File.ReadAllText(statusFile).Trim();
+                return saved;
             }
             string[] folders =
             {

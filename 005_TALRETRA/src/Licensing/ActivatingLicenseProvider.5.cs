@@ -1,8 +1,9 @@
 /*
  * The parts of ActivatingLicenseProvider that the pieces call but do not hold: GetLicense, the paths and
  * checksums, the hardware strings, and the settings-block checks. GetLicense computes the licence status
- * from disk: a status saved by the expiry/heartbeat paths (SaveStatusToDisk) stands; otherwise no licence
- * file gives LicenseFileNotFound, and a licence file gives InvalidSignature, since the vendor's public key
+ * from disk: a refusal saved by the expiry/heartbeat paths (SaveStatusToDisk) stands (a saved grant is not
+ * taken, since nothing here can tell it from a hand-written one); otherwise no licence file gives
+ * LicenseFileNotFound, and a licence file gives InvalidSignature, since the vendor's public key
  * (PublicKeyBlob) is not in the pieces and no file can be verified. Licensed, EvaluationMode and
  * LicenseFileNotFound are granted (the product's own gates and licence dialogs then decide); every other
  * status is refused.
@@ -19,6 +20,8 @@ namespace Licensing
 {
 	internal partial class ActivatingLicenseProvider
 	{
+		private static readonly LicenseStatus[] GrantedStatuses = { LicenseStatus.Licensed, LicenseStatus.EvaluationMode, LicenseStatus.LicenseFileNotFound };
+
 		static ActivatingLicenseProvider()
 		{
 			LockObject = new object();
@@ -41,12 +44,12 @@ namespace Licensing
 			}
 		}
 
-		/// <summary>The status the files on disk give: a saved status, else whether a licence file is found.</summary>
+		/// <summary>The status the files on disk give: a saved refusal, else whether a licence file is found.</summary>
 		internal static LicenseStatus ReadStatusFromDisk(Type type)
 		{
 			LicenseStatus saved;
 			string statusFile = GetDataPath(LicenseeName + ".status");
-			if (File.Exists(statusFile) && Enum.TryParse(File.ReadAllText(statusFile).Trim(), out saved))
+			if (File.Exists(statusFile) && Enum.TryParse(File.ReadAllText(statusFile).Trim(), out saved) && !GrantedStatuses.Contains(saved))
 			{
 				return saved;
 			}
@@ -57,7 +60,7 @@ namespace Licensing
 		internal static License CheckLicense(LicenseClient client, Type type, object instance, bool allowExceptions)
 		{
 			LicenseStatus status = client.GetLicenseStatus();
-			if (status == LicenseStatus.Licensed || status == LicenseStatus.EvaluationMode || status == LicenseStatus.LicenseFileNotFound)
+			if (GrantedStatuses.Contains(status))
 			{
 				return new GrantedLicense(status);
 			}

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
 using Automation.Common.Configuration;
+using IntelliLock.Licensing;
 
 namespace Automation.Common
 {
@@ -215,10 +216,13 @@ namespace Automation.Common
             return LicenseFileName;
         }
 
-        /// <summary>A licence is there only if its file is; without one every check below refuses.</summary>
+        /// <summary>The licence file beside the program, judged as the licence providers judge theirs: a file found
+        /// cannot be verified here (the vendor's key is not in the pieces), so it is refused like a missing one,
+        /// and every check below refuses.</summary>
         public static bool IsLicenseFileValid(bool showMessage)
         {
-            bool valid = File.Exists(Path.Combine(Application.StartupPath, GetLicenseName()));
+            LicenseStatus status = File.Exists(Path.Combine(Application.StartupPath, GetLicenseName())) ? LicenseStatus.InvalidSignature : LicenseStatus.LicenseFileNotFound;
+            bool valid = status == LicenseStatus.Licensed;
             if (!valid && showMessage)
                 MessageBox.Show(GetOSRestrictionMessage(), GetProductTitle(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return valid;
