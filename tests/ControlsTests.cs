@@ -67,6 +67,30 @@ namespace Tests
             }
         }
 
+        // A status file written by hand grants nothing: a saved "Licensed" leaves each provider at what the disk
+        // gives (no licence file: LicenseFileNotFound), while a saved refusal stands. (Validated for an instance, so
+        // that the licence is handed back instead of the base types being checked after it.)
+        [Theory]
+        [InlineData(typeof(AAForm), "TALRETRA.CustomControls")]
+        [InlineData(typeof(TALRETRA.PlayerControls.AALabel), "TALRETRA.PlayerControls")]
+        [InlineData(typeof(TALRETRA.EditorX.Controller.frmEditValue), "TALRETRA.EditorX.Controller")]
+        public void HandWrittenStatusFileGrantsNothing(Type licensed, string assemblyName)
+        {
+            string status = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Licensing", assemblyName + ".license.status");
+            Directory.CreateDirectory(Path.GetDirectoryName(status));
+            try
+            {
+                File.WriteAllText(status, "Licensed");
+                Assert.Equal("LicenseFileNotFound", LicenseManager.Validate(licensed, this).LicenseKey);
+                File.WriteAllText(status, "EvaluationExpired");
+                Assert.Throws<LicenseException>(() => LicenseManager.Validate(licensed, null));
+            }
+            finally
+            {
+                File.Delete(status);
+            }
+        }
+
         // AADirectoryView reads its image list from its .resx and fills the tree from a folder.
         [Fact]
         public void DirectoryViewFillsTreeFromFolder()

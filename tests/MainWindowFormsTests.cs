@@ -182,6 +182,40 @@ namespace Tests
             Assert.Empty(forms);
         }
 
+        // Issue 15: a made-up licence file installed through the client's install step (what its install-licence items
+        // run) stands beside the program, yet no gate opens on it: the licence menu's licensed branch shows the
+        // restriction notice, and the editor's start stops at its gate.
+        [Fact]
+        public void MadeUpLicenceInstalledLeavesTheGatesRefusing()
+        {
+            string madeUp = Path.Combine(Path.GetTempPath(), "madeup" + Guid.NewGuid().ToString("N") + Applications.LicenseExt);
+            string installed = Path.Combine(Application.StartupPath, Automation.Common.Routines.GetLicenseName());
+            File.WriteAllText(madeUp, "not a licence");
+            try
+            {
+                string result = null;
+                Answering(() => result = CommonMethods.InstallLicense(), dialog =>
+                {
+                    dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = madeUp;
+                    dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                });
+                Assert.Equal("", result);
+                Assert.Equal("not a licence", File.ReadAllText(installed));
+
+                var forms = new List<string>();
+                List<string> messages = Answering(window.Field<ToolStripMenuItem>("helpLicenseMenuItem").PerformClick, form => { forms.Add(form.GetType().Name); form.Close(); });
+                Assert.Equal(new[] { Automation.Common.Routines.GetOSRestrictionMessage() }, messages);
+                MethodInfo editorMain = typeof(TALRETRA.EditorX.App.TaskEditor).Assembly.GetType("TALRETRA.EditorX.App.clsMainClass").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+                Answering(() => editorMain.Invoke(null, null), form => { forms.Add(form.GetType().Name); form.Close(); });
+                Assert.Equal(new[] { "frmOSRestrictionDialog", "frmOSRestrictionDialog" }, forms);
+            }
+            finally
+            {
+                File.Delete(installed);
+                File.Delete(madeUp);
+            }
+        }
+
         // J35 (issue 10): a new application folder set in Options and confirmed by the window is moved there
         // (frmProcessIndicator): the data folder's files stand in the new folder, which the product then uses.
         [Fact]
