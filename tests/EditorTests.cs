@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Automation.Core.TaskModel;
+using Automation.Core.TaskModel.CommandModel;
 using Automation.Core.TaskModel.VariableModel;
 using TALRETRA.EditorX.App;
 using TALRETRA.EditorX.Controller;
@@ -187,6 +188,58 @@ namespace Tests
             }
             Task back = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
             Assert.Equal("bye", back.Variables["$greeting$"].Value.ToString());
+        }
+
+        /// <summary>Double-clicks the first command of the editor's command tree, as the tree's NodeMouseDoubleClick does.</summary>
+        static void AddFirstCommandFromTree(TaskEditor editor)
+        {
+            TreeView tree = Field<TreeView>(editor, "tveTaskEdit");
+            TreeNode command = tree.Nodes[0].Nodes[0];
+            tree.SelectedNode = command;
+            Call(editor, "treeViewChildTask_nodemouseclick", tree, new TreeNodeMouseClickEventArgs(command, MouseButtons.Left, 2, command.Bounds.X, command.Bounds.Y));
+        }
+
+        // A command picked in the command tree is added to the open task, shown, marks the tab unsaved and is saved with the task.
+        [Fact]
+        public void CommandPickedInTheTreeIsAddedAndSaved()
+        {
+            string path = NewTaskFile("Picked");
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Picked", false, path));
+                AddFirstCommandFromTree(editor);
+                Assert.Equal(1, viewer.Task.Commands.Count);
+                Assert.Single(viewer.NormalView.CommandList.Items);
+                Assert.True(Field<MultiTaskViewControl>(editor, "TrapLoaderCtrl").ActiveTasklabel.IsTaskUnSaved);
+                responder.Answer = "Yes";
+                Call(editor, "mnuSaveTask_Click", null, EventArgs.Empty);
+            }
+            Task back = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
+            Assert.Equal(1, back.Commands.Count);
+            Assert.Equal("Keystrokes.SendKeys", back.Commands[0].Group + "." + back.Commands[0].Name);
+        }
+
+        // Undo takes back the command just added; Redo brings it back.
+        [Fact]
+        public void UndoTakesBackTheAddedCommandAndRedoBringsItBack()
+        {
+            string path = NewTaskFile("Undo");
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Undo", false, path));
+                AddFirstCommandFromTree(editor);
+                ICommand added = viewer.Task.Commands[0];
+                Call(editor, "MSUndo_Click", null, EventArgs.Empty);
+                Assert.Equal(0, viewer.Task.Commands.Count);
+                Assert.Empty(viewer.NormalView.CommandList.Items);
+                Call(editor, "MSRedo_Click", null, EventArgs.Empty);
+                Assert.Same(added, viewer.Task.Commands[0]);
+                Assert.Single(viewer.NormalView.CommandList.Items);
+            }
         }
 
         // Silent start (command-line token S7612): the editor loads without opening a task, waiting for requests.

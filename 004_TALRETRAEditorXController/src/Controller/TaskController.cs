@@ -1,10 +1,14 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
+using Automation.Core.Shared;
 
 namespace TALRETRA.EditorX.Controller
 {
     /// <summary>
     /// Fills the editor's command, category and adaptor trees. Node names carry a 4-character
     /// prefix before the command key ("cmd_" + key), which the editor strips when it adds a command.
+    /// A command is a leaf under its category: its name holds the command, its tag the group, both
+    /// as the command catalogue (009's XMLMap) lists them for the installed certificate.
     /// </summary>
     public class TaskController
     {
@@ -37,7 +41,10 @@ namespace TALRETRA.EditorX.Controller
             tree.Nodes.Clear();
             foreach (string category in categories)
             {
-                tree.Nodes.Add(NodePrefix + category, category);
+                TreeNode categoryNode = tree.Nodes.Add(NodePrefix + category, category);
+                foreach (string group in Common.MyXmlMap.GetNewCollection("").Keys)
+                    foreach (KeyValuePair<string, int> command in Common.MyXmlMap.GetNewCollection(group))
+                        categoryNode.Nodes.Add(NodePrefix + command.Key, command.Key, command.Value).Tag = NodePrefix + group;
             }
             tree.EndUpdate();
         }

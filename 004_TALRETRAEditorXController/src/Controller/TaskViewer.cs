@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Automation.Core.TaskModel;
 using Automation.Core.TaskModel.CommandModel;
@@ -30,6 +31,9 @@ namespace TALRETRA.EditorX.Controller
 
         private Task _task;
         private readonly NormalViewControl _normalView;
+        // the task's command lists before the changes that can be taken back, and after those taken back
+        private readonly Stack<ICommand[]> _undoList = new Stack<ICommand[]>();
+        private readonly Stack<ICommand[]> _redoList = new Stack<ICommand[]>();
 
         public TaskViewer()
         {
@@ -52,6 +56,8 @@ namespace TALRETRA.EditorX.Controller
             set
             {
                 _task = value;
+                _undoList.Clear();
+                _redoList.Clear();
                 _normalView.ShowTask(_task);
             }
         }
@@ -119,12 +125,33 @@ namespace TALRETRA.EditorX.Controller
             if (OnToggleSnapPoint != null) OnToggleSnapPoint();
         }
 
-        public void HandleUndoRedoAction(bool undo)
+        /// <summary>Takes back the last change to the task's commands, or with redo brings back the last one taken back.</summary>
+        public void HandleUndoRedoAction(bool redo)
         {
+            Stack<ICommand[]> from = redo ? _redoList : _undoList;
+            if (from.Count == 0)
+                return;
+            (redo ? _undoList : _redoList).Push(_task.Commands.Cast<ICommand>().ToArray());
+            _task.Commands.Clear();
+            _task.Commands.Add(from.Pop());
+            RefreshList();
+            RaiseTaskUpdate(TaskActions.ChangeVariableValue);
         }
 
+        /// <summary>
+        /// Adds the catalogue's command of the group (tag) and name after the selected line, or at the end,
+        /// shows it and marks the task changed (the editor marks its tab unsaved on this action).
+        /// </summary>
         public void AddCommand(string tag, string name, string index)
         {
+            List<int> selected = _normalView.SelectedIndexes();
+            int line = selected.Count > 0 ? selected[selected.Count - 1] + 1 : _task.Commands.Count;
+            _undoList.Push(_task.Commands.Cast<ICommand>().ToArray());
+            _redoList.Clear();
+            _task.Commands.Insert(line, Command.Create(_task, tag + "." + name));
+            RefreshList();
+            _normalView.SelectCommand(line);
+            RaiseTaskUpdate(TaskActions.ChangeVariableValue);
         }
 
         public TaskViewerStatus GetTaskViewerStatus()
