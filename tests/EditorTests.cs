@@ -242,6 +242,29 @@ namespace Tests
             }
         }
 
+        // The variable manager's Delete takes the variable out of the task and out of the list.
+        [Fact]
+        public void DeletedVariableLeavesTheList()
+        {
+            string path = NewTaskFile("Delete", "greeting=hello");
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Delete", false, path));
+                // the tab's activation shows the task again from the editor's worker: let it finish first
+                System.ComponentModel.BackgroundWorker worker = Field<System.ComponentModel.BackgroundWorker>(editor, "bgwLoadTask");
+                while (worker.IsBusy) Application.DoEvents();
+                Application.DoEvents();
+                TreeView variables = Field<TreeView>(viewer.NormalView.VariableManager, "treeView");
+                variables.SelectedNode = variables.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "greeting");
+                responder.Answer = "Yes";
+                Call(viewer.NormalView.VariableManager, "DeleteVariable_Click", null, EventArgs.Empty);
+                Assert.Null(viewer.Task.Variables["$greeting$"]);
+                Assert.DoesNotContain("greeting", variables.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
         // Silent start (command-line token S7612): the editor loads without opening a task, waiting for requests.
         [Fact]
         public void SilentStartLoadsWithoutOpeningATask()

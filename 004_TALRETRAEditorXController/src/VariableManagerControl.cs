@@ -755,11 +755,11 @@ namespace TALRETRA.EditorX.Controller
                         MyTask.Variables.Remove(var);
                         if (isChildNode == true)
                         {
-                            treeView.Nodes.Remove(treeView.SelectedNode.Parent);
+                            treeView.SelectedNode.Parent.Remove();
                         }
                         else
                         {
-                            treeView.Nodes.Remove(treeView.SelectedNode);
+                            treeView.SelectedNode.Remove();
                         }
                         VariableUpdated();
                         if (CheckOldVarExists(var.Name.Trim(new char[] { '$' })))
@@ -851,7 +851,7 @@ namespace TALRETRA.EditorX.Controller
                         {
                             MyTask.Variables.Remove(GetVariableByName(CopyVariablesList[0].Name));
                             MyTask.Variables.Add(CopyVariablesList[0]);
-                            treeView.Nodes.Remove(GetNodeByName(CopyVariablesList[0].Name));
+                            GetNodeByName(CopyVariablesList[0].Name).Remove();
                             FillVariables();
                         }
                         else
@@ -883,7 +883,7 @@ namespace TALRETRA.EditorX.Controller
                             {
                                 MyTask.Variables.Remove(GetVariableByName(CopyAllVariablesList[iCounter].Name));
                                 MyTask.Variables.Add(CopyAllVariablesList[iCounter]);
-                                treeView.Nodes.Remove(GetNodeByName(CopyAllVariablesList[iCounter].Name));
+                                GetNodeByName(CopyAllVariablesList[iCounter].Name).Remove();
                                 FillVariables();
                                 continue;
                             }
@@ -895,7 +895,7 @@ namespace TALRETRA.EditorX.Controller
                                 {
                                     MyTask.Variables.Remove(GetVariableByName(CopyAllVariablesList[iCounter].Name));
                                     MyTask.Variables.Add(CopyAllVariablesList[iCounter]);
-                                    treeView.Nodes.Remove(GetNodeByName(CopyAllVariablesList[iCounter].Name));
+                                    GetNodeByName(CopyAllVariablesList[iCounter].Name).Remove();
                                     FillVariables();
                                 }
                                 else if (replaceVariable.DialogResult == DialogResult.Yes) //*AllYes
@@ -903,7 +903,7 @@ namespace TALRETRA.EditorX.Controller
                                     blnAllYesFlag = true;
                                     MyTask.Variables.Remove(GetVariableByName(CopyAllVariablesList[iCounter].Name));
                                     MyTask.Variables.Add(CopyAllVariablesList[iCounter]);
-                                    treeView.Nodes.Remove(GetNodeByName(CopyAllVariablesList[iCounter].Name));
+                                    GetNodeByName(CopyAllVariablesList[iCounter].Name).Remove();
                                     FillVariables();
                                 }
                                 else if (replaceVariable.DialogResult == DialogResult.No)   //*No, continue
