@@ -265,6 +265,18 @@ namespace Tests
             }
         }
 
+        // The editor's first tab is a new task (009 Task.Create): its default variables are listed by their names.
+        [Fact]
+        public void NewTaskListsItsDefaultVariablesByName()
+        {
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TreeView variables = Field<TreeView>(Field<TaskViewer>(editor, "_taskViewer").NormalView.VariableManager, "treeView");
+                Assert.Equal(new[] { "ProcessName", "Return" }, variables.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
         // Silent start (command-line token S7612): the editor loads without opening a task, waiting for requests.
         [Fact]
         public void SilentStartLoadsWithoutOpeningATask()

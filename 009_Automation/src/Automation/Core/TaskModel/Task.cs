@@ -412,13 +412,13 @@ namespace Automation.Core.TaskModel
             Windows = new WindowCollection(this);
             
             //Add default processname and return variable for all applications starts
-            Variables.Add(new Variable(this, "Return", Variable.ValueTypes.Value, string.Empty, false));
+            Variables.Add(new Variable(this, "$Return$", Variable.ValueTypes.Value, string.Empty, false));
 
             IVariable inputVal;
             List<string> browsers;
             if (ProductType != ProductTypes.LT)
             {
-                inputVal = new Variable(this, "ProcessName", false, Variable.ValueTypes.Value, Variable.ArrayOptions.OneDimension);
+                inputVal = new Variable(this, "$ProcessName$", false, Variable.ValueTypes.Value, Variable.ArrayOptions.OneDimension);
                 browsers = new List<string>();
                 browsers.Add("IEXPLORE");
                 browsers.Add("CHROME");
