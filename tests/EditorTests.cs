@@ -277,6 +277,24 @@ namespace Tests
             }
         }
 
+        // Run (btnRun → mnuStepInto_Click) hands the open task to the player, which records the run.
+        [Fact]
+        public void RunHandsTheTaskToThePlayer()
+        {
+            string path = NewTaskFile("Run");
+            string record = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.runs.log");
+            File.Delete(record);
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                Assert.True((bool)Call(editor, "createNewTask", "Run", false, path));
+                Call(editor, "mnuStepInto_Click", null, EventArgs.Empty);
+                DateTime until = DateTime.Now.AddSeconds(15);
+                while (!(File.Exists(record) && File.ReadAllText(record).Contains(path)) && DateTime.Now < until) System.Threading.Thread.Sleep(100);
+                Assert.Contains("ran\t" + path, File.ReadAllText(record));
+            }
+        }
+
         // Silent start (command-line token S7612): the editor loads without opening a task, waiting for requests.
         [Fact]
         public void SilentStartLoadsWithoutOpeningATask()
