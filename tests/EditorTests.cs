@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Automation.Core.TaskModel;
+using Automation.Core.TaskModel.CommandModel;
 using Automation.Core.TaskModel.VariableModel;
 using TALRETRA.EditorX.App;
 using TALRETRA.EditorX.Controller;
@@ -187,6 +188,111 @@ namespace Tests
             }
             Task back = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
             Assert.Equal("bye", back.Variables["$greeting$"].Value.ToString());
+        }
+
+        /// <summary>Double-clicks the first command of the editor's command tree, as the tree's NodeMouseDoubleClick does.</summary>
+        static void AddFirstCommandFromTree(TaskEditor editor)
+        {
+            TreeView tree = Field<TreeView>(editor, "tveTaskEdit");
+            TreeNode command = tree.Nodes[0].Nodes[0];
+            tree.SelectedNode = command;
+            Call(editor, "treeViewChildTask_nodemouseclick", tree, new TreeNodeMouseClickEventArgs(command, MouseButtons.Left, 2, command.Bounds.X, command.Bounds.Y));
+        }
+
+        // A command picked in the command tree is added to the open task, shown, marks the tab unsaved and is saved with the task.
+        [Fact]
+        public void CommandPickedInTheTreeIsAddedAndSaved()
+        {
+            string path = NewTaskFile("Picked");
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Picked", false, path));
+                AddFirstCommandFromTree(editor);
+                Assert.Equal(1, viewer.Task.Commands.Count);
+                Assert.Single(viewer.NormalView.CommandList.Items);
+                Assert.True(Field<MultiTaskViewControl>(editor, "TrapLoaderCtrl").ActiveTasklabel.IsTaskUnSaved);
+                responder.Answer = "Yes";
+                Call(editor, "mnuSaveTask_Click", null, EventArgs.Empty);
+            }
+            Task back = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
+            Assert.Equal(1, back.Commands.Count);
+            Assert.Equal("Keystrokes.SendKeys", back.Commands[0].Group + "." + back.Commands[0].Name);
+        }
+
+        // Undo takes back the command just added; Redo brings it back.
+        [Fact]
+        public void UndoTakesBackTheAddedCommandAndRedoBringsItBack()
+        {
+            string path = NewTaskFile("Undo");
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Undo", false, path));
+                AddFirstCommandFromTree(editor);
+                ICommand added = viewer.Task.Commands[0];
+                Call(editor, "MSUndo_Click", null, EventArgs.Empty);
+                Assert.Equal(0, viewer.Task.Commands.Count);
+                Assert.Empty(viewer.NormalView.CommandList.Items);
+                Call(editor, "MSRedo_Click", null, EventArgs.Empty);
+                Assert.Same(added, viewer.Task.Commands[0]);
+                Assert.Single(viewer.NormalView.CommandList.Items);
+            }
+        }
+
+        // The variable manager's Delete takes the variable out of the task and out of the list.
+        [Fact]
+        public void DeletedVariableLeavesTheList()
+        {
+            string path = NewTaskFile("Delete", "greeting=hello");
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Delete", false, path));
+                // the tab's activation shows the task again from the editor's worker: let it finish first
+                System.ComponentModel.BackgroundWorker worker = Field<System.ComponentModel.BackgroundWorker>(editor, "bgwLoadTask");
+                while (worker.IsBusy) Application.DoEvents();
+                Application.DoEvents();
+                TreeView variables = Field<TreeView>(viewer.NormalView.VariableManager, "treeView");
+                variables.SelectedNode = variables.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "greeting");
+                responder.Answer = "Yes";
+                Call(viewer.NormalView.VariableManager, "DeleteVariable_Click", null, EventArgs.Empty);
+                Assert.Null(viewer.Task.Variables["$greeting$"]);
+                Assert.DoesNotContain("greeting", variables.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        // The editor's first tab is a new task (009 Task.Create): its default variables are listed by their names.
+        [Fact]
+        public void NewTaskListsItsDefaultVariablesByName()
+        {
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TreeView variables = Field<TreeView>(Field<TaskViewer>(editor, "_taskViewer").NormalView.VariableManager, "treeView");
+                Assert.Equal(new[] { "ProcessName", "Return" }, variables.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        // Run (btnRun → mnuStepInto_Click) hands the open task to the player, which records the run.
+        [Fact]
+        public void RunHandsTheTaskToThePlayer()
+        {
+            string path = NewTaskFile("Run");
+            string record = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.runs.log");
+            File.Delete(record);
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                Assert.True((bool)Call(editor, "createNewTask", "Run", false, path));
+                Call(editor, "mnuStepInto_Click", null, EventArgs.Empty);
+                DateTime until = DateTime.Now.AddSeconds(15);
+                while (!(File.Exists(record) && File.ReadAllText(record).Contains(path)) && DateTime.Now < until) System.Threading.Thread.Sleep(100);
+                Assert.Contains("ran\t" + path, File.ReadAllText(record));
+            }
         }
 
         // Silent start (command-line token S7612): the editor loads without opening a task, waiting for requests.
