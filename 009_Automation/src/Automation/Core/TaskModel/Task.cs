@@ -431,7 +431,7 @@ namespace Automation.Core.TaskModel
             }
             else
             {
-                IVariable avoidReturnInputVal = new Variable(this, "AvoidReturnDirectory", false, Variable.ValueTypes.Value, Variable.ArrayOptions.TwoDimention);
+                IVariable avoidReturnInputVal = new Variable(this, "$AvoidReturnDirectory$", false, Variable.ValueTypes.Value, Variable.ArrayOptions.TwoDimention);
                 string[,] arryAvoidReturnVal = new string[1, 1];
                 arryAvoidReturnVal[0, 0] = string.Empty;
 
