@@ -130,6 +130,34 @@ namespace Tests
             }
         }
 
+        // A task protected for editing (its password set as the client's properties panel sets it) opens after the
+        // editor's password prompt; with a wrong password the editor says so and opens no tab.
+        [Fact]
+        public void ProtectedTaskOpensAfterItsPasswordPrompt()
+        {
+            string path = NewTaskFile("Locked");
+            Assert.Equal("", Task.ResetPassword(path, "", "secret", Automation.Core.Shared.Enums.PasswordOptions.Both));
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                MultiTaskViewControl tabs = Field<MultiTaskViewControl>(editor, "TrapLoaderCtrl");
+                string password = "wrong";
+                responder.Fill = form =>
+                {
+                    form.Controls.OfType<TextBox>().Single().Text = password;
+                    form.Controls.OfType<Button>().Single().PerformClick();
+                };
+                Assert.False((bool)Call(editor, "createNewTask", "Locked", false, path));
+                Assert.Equal(new[] { "Form:Locked.atmx", "MessageBoxForm:Open Task" }, responder.Seen);
+                Assert.Single(tabs.Controls);
+
+                password = "secret";
+                Assert.True((bool)Call(editor, "createNewTask", "Locked", false, path));
+                Assert.Equal(2, tabs.Controls.Count);
+                Assert.Equal(path, Field<TaskViewer>(editor, "_taskViewer").Task.FilePath);
+            }
+        }
+
         // The variable manager's New opens frmAddVariable: an empty name is refused, a named one is handed
         // back, added to the task and listed, and the tab is marked unsaved.
         [Fact]

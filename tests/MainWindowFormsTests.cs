@@ -5,6 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Automation.Common.Configuration;
+using Automation.Core.TaskModel;
+using Automation.Core.TaskModel.CommandModel;
+using static Automation.Core.Shared.Enums;
 using TALRETRA.Main;
 using Xunit;
 
@@ -166,6 +169,77 @@ namespace Tests
             Answering(() => { window.Field<ListView>("taskListView").Focus(); Application.DoEvents(); }, form => form.Close());
             Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
             Assert.Equal("Monthly report", task.Properties.Description);
+            task.Close();
+        }
+
+        // J13 (issue 16): File > save a copy writes the selected task under the name chosen in the save dialog; the copy
+        // opens with the task's commands and description and is entered in the system log.
+        [Fact]
+        public void SaveACopyWritesTheTaskWithItsCommandsAndDescription()
+        {
+            string path = SelectNewTask("original");
+            Task task = new Task(path, TaskOpenModes.Edit);
+            Command wait = new Command(task, "Delay", "Wait");
+            wait.SetParameter("Milliseconds", 500);
+            task.Commands.Add(wait);
+            Assert.Equal("", task.Save(path));
+            task.Close();
+            task = new Task(path, TaskOpenModes.Properties);
+            task.Properties.Description = "Weekly report";
+            Assert.Equal("", task.SaveProperties());
+            task.Close();
+            string copy = Path.Combine(Path.GetDirectoryName(path), "copied.atmx");
+            List<string> messages = Answering(window.Field<ToolStripMenuItem>("openMenuItem").PerformClick, form =>
+            {
+                // the save dialog: the name box holds the proposed file name
+                ComboBox name = form.Controls.OfType<ComboBox>().Single(c => c.Text.EndsWith(".atmx") && !c.Text.StartsWith("*"));
+                name.Text = copy;
+                form.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            });
+            Assert.Empty(messages);
+            task = new Task(copy, TaskOpenModes.Edit);
+            Assert.Equal("", task.LastErrorMessage);
+            Assert.Equal("Wait", task.Commands.Cast<ICommand>().Single().Name);
+            Assert.Equal("Weekly report", task.Properties.Description);
+            task.Close();
+            Assert.Contains("copied.atmx", File.ReadAllText(new Automation.Common.SystemLog.LogXml().SystemLogPath));
+        }
+
+        // Issue 16: a password set in the properties panel's Security tab is written into the task file; save a copy then
+        // asks for it (frmLoginBoxUI), and the panel clears it again with the password.
+        [Fact]
+        public void PasswordSetInThePropertiesPanelIsInTheFileAskedOnCopyAndCleared()
+        {
+            string path = SelectNewTask("locked");
+            PropertiesControl panel = window.Field<PropertiesControl>("propertiesPanel");
+            MethodInfo navigate = typeof(PropertiesControl).GetMethod("OnNavigationMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            navigate.Invoke(panel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 40, 170, 0) }); // the Security tab
+            Field<TextBox>(panel, "hoursTextBox").Text = "secret";
+            Field<TextBox>(panel, "minutesTextBox").Text = "secret";
+            Assert.Empty(Answering(Field<Button>(panel, "applyButton").PerformClick, form => form.Close()));
+            Task task = new Task(path, TaskOpenModes.Edit);
+            Assert.Equal("Password is required to edit this atmx file", task.LastErrorMessage);
+            task.Close();
+
+            var forms = new List<string>();
+            Answering(window.Field<ToolStripMenuItem>("openMenuItem").PerformClick, form =>
+            {
+                forms.Add(form.GetType().Name);
+                if (form is frmLoginBoxUI)
+                {
+                    Field<TextBox>(form, "txtPassword").Text = "secret";
+                    Field<Button>(form, "btnOk").PerformClick();
+                }
+                else
+                    form.Close();
+            });
+            Assert.Equal(new[] { "frmLoginBoxUI", "DialogForm" }, forms);
+
+            navigate.Invoke(panel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 40, 170, 0) });
+            Field<TextBox>(panel, "groupTextBox").Text = "secret";
+            Assert.Empty(Answering(Field<Button>(panel, "applyButton").PerformClick, form => form.Close()));
+            task = new Task(path, TaskOpenModes.Edit);
+            Assert.Equal("", task.LastErrorMessage);
             task.Close();
         }
 

@@ -44,7 +44,7 @@ namespace TALRETRA.EditorX.App
                 Task task = null;
                 if (System.IO.File.Exists(filePath))
                 {
-                    task = new Task(filePath, TaskOpenModes.Edit);
+                    task = new Task(filePath, TaskOpenModes.Normal);
 					
                     if (!string.IsNullOrEmpty(task.LastErrorMessage) && !task.LastErrorMessage.Equals(FormsHelper.GetLocalizedMessage(Automation.Core.Shared.Constants.EMPTY_SCRIPT)))
                     {

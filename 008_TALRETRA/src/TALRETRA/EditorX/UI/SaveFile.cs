@@ -25,7 +25,7 @@ namespace TALRETRA.EditorX.UI
         public string FolderName { get; set; }
         public string Filename { get; set; }
         public FileTypes FileType { get; set; }
-        public string Password { get; set; }
+        public string Password { get; set; } = string.Empty;
         public bool WhileEditingTask { get; set; }
         public bool WhileRunningTask { get; set; }
         public bool CreateDesktopShortcut { get; set; }

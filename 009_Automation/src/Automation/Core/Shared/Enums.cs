@@ -80,11 +80,12 @@ namespace Automation.Core.Shared
             Edit,
             Play,
             Properties,
+            // opens as Edit whatever the task's password, which its caller asks for
+            Normal,
             // names the client and the editor use for the modes above
-            Normal = Edit,
-            ReadWrite = Edit,
-            Read = Play,
-            ReadOnly = Play,
+            ReadWrite = Properties,
+            Read = Properties,
+            ReadOnly = Normal,
             Information = Properties,
             TaskInfo = Properties
         }

@@ -371,6 +371,10 @@ namespace Automation.Core.TaskModel
                 case Automation.Core.Shared.Enums.TaskOpenModes.Play:
                     LastErrorMessage = openSigned(Password);
                     break;
+                case Automation.Core.Shared.Enums.TaskOpenModes.Normal:
+                    LastErrorMessage = openSigned(Password);
+                    _TaskOpenedMode = Automation.Core.Shared.Enums.TaskOpenModes.Edit;
+                    break;
 
                 default:
                     throw new Exception(string.Format("Task open mode not supported for {0} file", EnvironmentVariables.PKG_FILE_EXTENSION.ToLower()));
@@ -483,6 +487,7 @@ namespace Automation.Core.TaskModel
                     switch (_TaskOpenedMode)
                     {
                         case Automation.Core.Shared.Enums.TaskOpenModes.Properties:
+                        case Automation.Core.Shared.Enums.TaskOpenModes.Normal:
                             break;
                         case Automation.Core.Shared.Enums.TaskOpenModes.Edit:
                             if (_IsEditTimePassword)
