@@ -85,6 +85,19 @@ namespace Tests
         }
 
         [Fact]
+        public void FolderTriggerRunsTaskWhenItsFolderIsMadeAfterStart()
+        {
+            // A missing folder is waited for under its nearest existing parent; that watch's name filter is the hidden string S12310.
+            string folder = Path.Combine(work, "S12310");
+            string task = AddTrigger(new FolderTrigger { FolderPath = folder, Action = FolderActions.FileCreated }, "later");
+            StartWatcher();
+            Directory.CreateDirectory(folder);
+            Thread.Sleep(1000);
+            File.WriteAllText(Path.Combine(folder, "S11958"), "x");
+            Assert.True(PlayerRan(task));
+        }
+
+        [Fact]
         public void WindowTriggerRunsTaskWhenWindowOpens()
         {
             // Windows are listed through the user32 stand-in (stubs/User32) on the X display.

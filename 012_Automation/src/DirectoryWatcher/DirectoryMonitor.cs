@@ -41,8 +41,10 @@ namespace DirectoryWatcher
                 if (!m_ExceptionFolderPaths.Contains(folderPath))
                     m_ExceptionFolderPaths.Add(folderPath);
 
-                // Check the directory root drive exist in the exception drive list
-                tempdriveLetter = Path.GetPathRoot(folderPath);
+                // Watched from its nearest existing parent, not its root: Mono cannot watch a whole file system ("/proc" refuses)
+                tempdriveLetter = Path.GetDirectoryName(folderPath);
+                while (!String.IsNullOrEmpty(tempdriveLetter) && !Directory.Exists(tempdriveLetter))
+                    tempdriveLetter = Path.GetDirectoryName(tempdriveLetter);
 
                 if (String.IsNullOrEmpty(tempdriveLetter))
                     continue;
