@@ -29,6 +29,7 @@ namespace Tests
         static readonly string Record = Path.Combine(Bin, "Player.runs.log");
         readonly string work = Path.Combine(Path.GetTempPath(), "ewtest-" + Guid.NewGuid().ToString("N").Substring(0, 8));
         Event watcher;
+        Automation.EventWatcher.App.frmEventWatcher window;
 
         public EventWatcherTests()
         {
@@ -42,6 +43,14 @@ namespace Tests
 
         public void Dispose()
         {
+            if (window != null)
+            {
+                // Hidden, the window has no Stop button: undo what its start did.
+                window.GetType().GetMethod("UnRegisterHotKeysTriggers", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, null);
+                foreach (string name in new[] { "triggerFileWatcher", "taskFilePath" })
+                    ((FileSystemWatcher)window.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Dispose();
+                window.Dispose();
+            }
             if (watcher != null)
                 watcher.dispose_all();
             Directory.Delete(work, true);
@@ -61,6 +70,14 @@ namespace Tests
         {
             watcher = new Event();
             watcher.monitor_all();
+        }
+
+        // The watcher as its program starts it (hidden): its Load starts the monitors, the hotkeys and its file watches.
+        void StartWatcherWindow()
+        {
+            window = new Automation.EventWatcher.App.frmEventWatcher();
+            window.Show();
+            watcher = (Event)window.GetType().GetField("_event", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
         }
 
         static bool PlayerRan(string task, int seconds = 20)
@@ -240,6 +257,41 @@ namespace Tests
                 monitor.GetType().GetMethod("OnTimerElapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(monitor, new object[] { null, null });
                 Assert.True(PlayerRan(pop3));
                 Assert.True(PlayerRan(imap));
+            }
+        }
+
+        [Fact]
+        public void HotkeyTriggerRunsTaskWhenItsKeyIsPressedInTheWatcher()
+        {
+            // The hotkey registry joins a task path that starts with the hidden string S33802 to the data folder as it is.
+            string task = Path.Combine(App, "S33802hotkey" + EnvironmentVariables.EXT_TASKFILE);
+            File.WriteAllText(task, "<Task />");
+            new TriggerCollection().Add(new HotKeyTrigger { Key = "F8", TaskPath = Path.GetFileName(task) });
+            StartWatcherWindow();
+            // The watcher has a process of its own: the client's windows of other tests, which take every WM_HOTKEY
+            // in this one, filter no message meanwhile.
+            var filters = (System.Collections.ArrayList)typeof(System.Windows.Forms.Application).GetField("message_filters", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            object[] others = filters.Cast<object>().Where(f => f.GetType().Assembly != window.GetType().Assembly).ToArray();
+            others.ToList().ForEach(filters.Remove);
+            try
+            {
+                // The key goes into the window's queue as Mono posts a key pressed in it (System.Windows.Forms.XplatUI).
+                Type xplatUI = typeof(System.Windows.Forms.Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+                Type msg = typeof(System.Windows.Forms.Control).Assembly.GetType("System.Windows.Forms.Msg");
+                xplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { window.Handle, Enum.ToObject(msg, 0x100), new IntPtr((int)System.Windows.Forms.Keys.F8), IntPtr.Zero });
+                bool ran = false;
+                for (int i = 0; i < 100 && !ran; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    ran = PlayerRan(task, 0);
+                    Thread.Sleep(100);
+                }
+                Assert.True(ran);
+            }
+            finally
+            {
+                filters.InsertRange(0, others);
             }
         }
 

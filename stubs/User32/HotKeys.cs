@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
+namespace User32StandIn; // beside the watcher's own HotKeys namespace (012)
+
 internal sealed class HotKeys : IMessageFilter
 {
     [DllImport("user32.dll", EntryPoint = "RegisterHotKey")]

@@ -43,8 +43,8 @@ namespace TALRETRA.Main
         #region [HotKey]
 
         // user32's hotkeys through their stand-in (stubs/User32/HotKeys.cs), which calls user32 on Windows.
-        public static bool RegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk) { return HotKeys.Register(hWnd, id, (int)fsModifiers, vk); }
-        public static int UnregisterHotKey(IntPtr hWnd, int id) { return HotKeys.Unregister(hWnd, id); }
+        public static bool RegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk) { return User32StandIn.HotKeys.Register(hWnd, id, (int)fsModifiers, vk); }
+        public static int UnregisterHotKey(IntPtr hWnd, int id) { return User32StandIn.HotKeys.Unregister(hWnd, id); }
 
         [DllImport("user32.dll")]
         public static extern bool SetForegroundWindow(int hWnd);

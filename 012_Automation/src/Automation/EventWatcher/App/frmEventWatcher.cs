@@ -18,10 +18,9 @@ namespace Automation.EventWatcher.App
 {
 	public class frmEventWatcher : Form, IMessageFilter
 	{
-		[DllImport("user32.dll", EntryPoint = "RegisterHotKey", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		private static extern bool RegisterHotKey(IntPtr hwnd, int id, KeyModifiers modifiers, Keys key);
-		[DllImport("user32.dll", EntryPoint = "UnregisterHotKey", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		private static extern int UnregisterHotKey(IntPtr hwnd, int id);
+		// user32's hotkeys through their stand-in (stubs/User32/HotKeys.cs), which calls user32 on Windows.
+		private static bool RegisterHotKey(IntPtr hwnd, int id, KeyModifiers modifiers, Keys key) { return User32StandIn.HotKeys.Register(hwnd, id, (int)modifiers, key); }
+		private static int UnregisterHotKey(IntPtr hwnd, int id) { return User32StandIn.HotKeys.Unregister(hwnd, id); }
 		private const int WM_HOTKEY = 786;
 		private FileSystemWatcher triggerFileWatcher;
 		private FileSystemWatcher taskFilePath;
