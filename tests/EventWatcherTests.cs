@@ -296,6 +296,38 @@ namespace Tests
         }
 
         [Fact]
+        public void PopUpTitlesAreReadAgainWhenTheClientsTaskFolderChanges()
+        {
+            // The client keeps its tasks in <data>/<product>/Tasks; the pop-up title file is the hidden name S11998.
+            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string tasks = Path.Combine(App, Routines.GetProductName(false), "Tasks");
+            Directory.CreateDirectory(tasks);
+            StartWatcherWindow();
+            File.WriteAllText(Path.Combine(App, "S11998"), "EW pop-up * " + id + "\n");
+            try
+            {
+                File.WriteAllText(Path.Combine(tasks, "popup" + id + EnvironmentVariables.EXT_TASKFILE), "<Task />");
+                using (var form = new System.Windows.Forms.Form { Text = "EW pop-up number " + id })
+                {
+                    bool closed = false;
+                    form.FormClosed += (s, e) => closed = true;
+                    form.Show();
+                    for (int i = 0; i < 100 && !closed; i++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    Assert.True(closed);
+                }
+            }
+            finally
+            {
+                File.Delete(Path.Combine(App, "S11998"));
+                File.Delete(Path.Combine(tasks, "popup" + id + EnvironmentVariables.EXT_TASKFILE));
+            }
+        }
+
+        [Fact]
         public void TriggerWhoseTaskIsMissingIsRemovedAndNeverRuns()
         {
             string task = AddTrigger(new FolderTrigger { FolderPath = work, Action = FolderActions.FileCreated }, "missing", false);

@@ -243,7 +243,7 @@ namespace Automation.EventWatcher.App
 				{
 					fileName = "Tasks\\x64\\";
 				}
-				string text = Path.Combine(Routines.GetApplicationPath(), fileName);
+				string text = Path.Combine(Path.Combine(Routines.GetApplicationPath(), Routines.GetProductName(false)), fileName);
 				this.taskFilePath = new FileSystemWatcher();
 				this.taskFilePath.IncludeSubdirectories = false;
 				this.taskFilePath.Path = Path.GetDirectoryName(text);
