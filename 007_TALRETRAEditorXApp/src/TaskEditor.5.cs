@@ -467,6 +467,10 @@ namespace TALRETRA.EditorX.App
                     {
                         SaveAllTabbedTasks();
                     }
+                    else if (OpenTaskFiles(message))
+                    {
+                        BringEditorToFront();
+                    }
                 }
             }
             catch (Exception ex)

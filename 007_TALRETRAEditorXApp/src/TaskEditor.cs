@@ -762,12 +762,11 @@ namespace TALRETRA.EditorX.App
         }
 
         /// <summary>
-        /// Handles start up opertation including: Command line Args, .xml (task/tool) file open
-        /// </summary>       
-        private void LoadArgs()
+        /// Opens each task file among the arguments (after the program's own) in a tab; true when one opened
+        /// </summary>
+        private bool OpenTaskFiles(string[] args)
         {
             bool fileLoaded = false;
-            string[] args = Environment.GetCommandLineArgs();
             if (args != null)
                 if (args.Length > 1)
                     for (int iter = 1; iter < args.Length; iter++)
@@ -799,7 +798,15 @@ namespace TALRETRA.EditorX.App
                             }
                         }
                     }
+            return fileLoaded;
+        }
 
+        /// <summary>
+        /// Handles start up opertation including: Command line Args, .xml (task/tool) file open
+        /// </summary>       
+        private void LoadArgs()
+        {
+            bool fileLoaded = OpenTaskFiles(Environment.GetCommandLineArgs());
             if (!fileLoaded)
             {
                 if (frmLoaderForm != null && !Routines.StartUpMode.Equals(Routines.StartUpModes.SilentStartUp)

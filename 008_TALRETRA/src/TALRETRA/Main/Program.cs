@@ -33,7 +33,9 @@ namespace TALRETRA.Main
                 if (!string.IsNullOrEmpty(error))
                     Automation.Common.Log.Write(Automation.Common.Log.Modules.Startup, Automation.Common.Log.LogTypes.Error, "LoadSettings", error);
                 GlobalVars.Initialize();
-                Application.Run(new frmMain());
+                frmMain mainWindow = new frmMain();
+                SingleInstanceApplication.NewInstanceMessage += mainWindow.OnNewInstanceMessage;
+                Application.Run(mainWindow);
             }
             finally
             {

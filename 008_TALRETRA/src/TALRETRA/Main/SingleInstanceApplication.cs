@@ -48,6 +48,7 @@ namespace TALRETRA.Main
                 CreateParams cp = new CreateParams();
                 cp.Caption = _singleInstanceApplication._applicationIdentifier;
                 this.CreateHandle(cp);
+                Instances.Listen(this.Handle, cp.Caption);
             }
 
             #endregion Public Constructors
@@ -137,7 +138,7 @@ namespace TALRETRA.Main
         private bool NotifyOtherInstance(string[] arg)
         {
             //try to find a window with our special caption
-            IntPtr hOtherProcessWindow = NativeMethods.FindWindow(null, _applicationIdentifier);
+            IntPtr hOtherProcessWindow = Instances.FindWindow(null, _applicationIdentifier);
             if (hOtherProcessWindow != IntPtr.Zero)
             {
                 GCHandle handle = new GCHandle();
@@ -157,7 +158,7 @@ namespace TALRETRA.Main
                     GCHandle gentleHeart = GCHandle.Alloc(copyData, GCHandleType.Pinned);
                     try
                     {
-                        NativeMethods.SendMessage(hOtherProcessWindow, NativeMethods.WmCopyData, IntPtr.Zero, gentleHeart.AddrOfPinnedObject());
+                        Instances.SendMessage(hOtherProcessWindow, NativeMethods.WmCopyData, IntPtr.Zero, gentleHeart.AddrOfPinnedObject());
                         return true;
                     }
                     finally
@@ -230,7 +231,7 @@ namespace TALRETRA.Main
             // generate the app identifier based on the process name
             _applicationIdentifier = Constants.APP_DEFAULT_ID + Routines.GetProductName(true) + Constants.APP_USERNAME + ProcessName;
 
-            _singleApplicationMutex = new Mutex(false, _applicationIdentifier, out _newApplicationInstance);
+            _singleApplicationMutex = Instances.NamedMutex(false, _applicationIdentifier, out _newApplicationInstance);
         }
 
         #endregion Protected

@@ -18,9 +18,8 @@ namespace TALRETRA.Main
 {
 	public partial class frmMain : AAForm, IMessageFilter
 	{
-		private void HandleCommandLineArgs()
+		private void HandleCommandLineArgs(string[] commandLineArgs)
 		{
-			string[] commandLineArgs = Environment.GetCommandLineArgs();
 			if (commandLineArgs != null && commandLineArgs.Length >= 2)
 			{
 				string weblink = "Use system configuration in order to access EULA URL" + WebLinksConfiguration.GetLinkURL(WebLinksConfiguration.ComponentName.Client, WebLinksConfiguration.LinkName.BuyLicense);
@@ -115,6 +114,13 @@ namespace TALRETRA.Main
 			{
 				((Form)CommonMethods.loadingForm).Close();
 			}
+		}
+
+		/// <summary>A second start's command line: the window comes forward and handles it as its own.</summary>
+		internal void OnNewInstanceMessage(object sender, string[] message)
+		{
+			OnRestoreFromTray(sender, EventArgs.Empty);
+			HandleCommandLineArgs(message);
 		}
 
 		private void ProcessAutologinArg(string e)

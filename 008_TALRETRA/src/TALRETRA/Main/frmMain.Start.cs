@@ -253,7 +253,7 @@ namespace TALRETRA.Main
             LoadEnvironment();
             InitIdleTimeOut();
             IsStartupPending = true;
-            HandleCommandLineArgs();
+            HandleCommandLineArgs(Environment.GetCommandLineArgs());
         }
     }
 }
