@@ -213,6 +213,27 @@ namespace Tests
             }
         }
 
+        // A second start hands its task file to the running editor, which opens it in a new tab. The
+        // second start's steps past the licence gate are taken here: its SingleInstanceApplication notifies this one's
+        // listener (started as Main starts it) from another thread, as SendMessage waits for this window's thread.
+        [Fact]
+        public void TaskFileHandedOverByASecondStartOpensInANewTab()
+        {
+            string path = NewTaskFile("Handed");
+            typeof(TALRETRA.Main.SingleInstanceApplication).GetField("NewInstanceMessage", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null); // editors of earlier tests
+            TALRETRA.Main.SingleInstanceApplication.Initialize();
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                object secondStart = typeof(TALRETRA.Main.SingleInstanceApplication).GetField("_singleInstanceApplication", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                var sent = System.Threading.Tasks.Task.Run(() => (bool)Call(secondStart, "NotifyOtherInstance", (object)new[] { "TALRETRA.EditorX.App.exe", path }));
+                while (!sent.IsCompleted) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.True(sent.Result);
+                Assert.Equal(2, Field<MultiTaskViewControl>(editor, "TrapLoaderCtrl").Controls.Count);
+                Assert.Equal(path, Field<TaskViewer>(editor, "_taskViewer").Task.FilePath);
+            }
+        }
+
         // frmEditValue (one value of a list variable): an empty value or one with '$' is refused; OK hands the value back.
         [Fact]
         public void EditValueDialogRefusesEmptyValueAndHandsBackTheValue()

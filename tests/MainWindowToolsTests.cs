@@ -228,23 +228,13 @@ namespace Tests
         [Fact]
         public void TaskFileOnTheCommandLineOpensInTheEditor()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "cmdline" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string task = Path.Combine(folder, "started.atmx");
-            var model = new Automation.Core.TaskModel.Task();
-            Assert.Equal("", model.Save(task));
-            model.Close();
-            Process client = Process.Start(new ProcessStartInfo("mono", "\"" + typeof(frmMain).Assembly.Location + "\" \"" + task + "\"") { UseShellExecute = false });
+            string folder = NewFolder();
+            string task = NewTask(folder, "started");
+            Process client = StartClient(task);
             int editor = 0;
             try
             {
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (editor == 0 && DateTime.Now < end && !client.HasExited)
-                {
-                    System.Threading.Thread.Sleep(500);
-                    editor = Directory.GetDirectories("/proc").Select(d => int.TryParse(Path.GetFileName(d), out int pid) ? pid : 0)
-                        .FirstOrDefault(pid => pid != 0 && CommandLine(pid).Contains("TALRETRA.EditorX.App.exe\0" + task));
-                }
+                editor = EditorOf(task, client);
                 Assert.NotEqual(0, editor);
             }
             finally
@@ -253,6 +243,66 @@ namespace Tests
                 if (!client.HasExited) client.Kill();
                 Directory.Delete(folder, true);
             }
+        }
+
+        // Issue 21: a second start with a task file hands it to the running client and ends at once; the running
+        // client opens that task in the editor.
+        [Fact]
+        public void SecondStartHandsItsTaskToTheRunningClient()
+        {
+            string folder = NewFolder();
+            string first = NewTask(folder, "first"), second = NewTask(folder, "second");
+            Process client = StartClient(first), again = null;
+            var editors = new List<int>();
+            try
+            {
+                editors.Add(EditorOf(first, client)); // the running client has started
+                Assert.NotEqual(0, editors[0]);
+                again = StartClient(second);
+                Assert.True(again.WaitForExit(30000));
+                editors.Add(EditorOf(second, client));
+                Assert.NotEqual(0, editors[1]);
+            }
+            finally
+            {
+                foreach (int editor in editors.Where(pid => pid != 0)) Process.GetProcessById(editor).Kill();
+                if (again != null && !again.HasExited) again.Kill();
+                if (!client.HasExited) client.Kill();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "cmdline" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        static string NewTask(string folder, string name)
+        {
+            string task = Path.Combine(folder, name + ".atmx");
+            var model = new Automation.Core.TaskModel.Task();
+            Assert.Equal("", model.Save(task));
+            model.Close();
+            return task;
+        }
+
+        static Process StartClient(string task) =>
+            Process.Start(new ProcessStartInfo("mono", "\"" + typeof(frmMain).Assembly.Location + "\" \"" + task + "\"") { UseShellExecute = false });
+
+        /// <summary>The editor process started on the task, waited for while the client runs; 0 when none came.</summary>
+        static int EditorOf(string task, Process client)
+        {
+            int editor = 0;
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (editor == 0 && DateTime.Now < end && !client.HasExited)
+            {
+                System.Threading.Thread.Sleep(500);
+                editor = Directory.GetDirectories("/proc").Select(d => int.TryParse(Path.GetFileName(d), out int pid) ? pid : 0)
+                    .FirstOrDefault(pid => pid != 0 && CommandLine(pid).Contains("TALRETRA.EditorX.App.exe\0" + task));
+            }
+            return editor;
         }
 
         static string CommandLine(int pid)

@@ -60,7 +60,8 @@ internal static class Instances
         Socket listener = new Socket(AddressFamily.Unix, SocketType.Stream, ProtocolType.Unspecified);
         listener.Bind(new SocketPath(path));
         listener.Listen(4);
-        SynchronizationContext windowThread = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
+        Control windowThread = new Control(); // a control of this thread, through which the listener reaches it
+        windowThread.CreateControl();
         new Thread(() =>
         {
             while (true)
@@ -73,7 +74,7 @@ internal static class Instances
                         int tag = reader.ReadInt32();
                         byte[] data = reader.ReadBytes(reader.ReadInt32());
                         IntPtr result = IntPtr.Zero;
-                        windowThread.Send(delegate { result = CopyData(hWnd, tag, data); }, null);
+                        windowThread.Invoke((MethodInvoker)delegate { result = CopyData(hWnd, tag, data); });
                         new BinaryWriter(stream).Write(result.ToInt64());
                     }
                 }
