@@ -213,9 +213,9 @@ namespace Tests
             }
         }
 
-        // A second start hands its task file to the running editor, which opens it in a new tab. The
-        // second start's steps past the licence gate are taken here: its SingleInstanceApplication notifies this one's
-        // listener (started as Main starts it) from another thread, as SendMessage waits for this window's thread.
+        // A second start hands its task file to the running editor, which opens it in a new tab. The second start's
+        // steps past the licence gate are taken here: its SingleInstanceApplication notifies this one's listener
+        // (started as Main starts it) from another thread, as SendMessage waits for this window's thread.
         [Fact]
         public void TaskFileHandedOverByASecondStartOpensInANewTab()
         {
