@@ -327,5 +327,28 @@ namespace Tests
             });
             Assert.Equal(new[] { "frmCreateNewTask", "frmObjectRecorder" }, shown);
         }
+
+        // J23 (issue 18): New > web recorder opens the start-URL window (its Load brings it to the front through the
+        // user32 stand-in) and hands the address to the web recorder; the client's window stays and shows again.
+        [Fact]
+        public void NewTaskWebRecorderChoiceOpensTheStartUrlWindow()
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            Answering(() => window.Field<ToolStripMenuItem>("newMenuItem").PerformClick(), dialog =>
+            {
+                shown.Add(dialog.GetType().Name);
+                if (dialog is frmCreateNewTask)
+                    Click(dialog, "cancelButton");
+                else
+                {
+                    ((ComboBox)dialog.GetType().GetField("urlComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = "http://127.0.0.1/start";
+                    dialog.GetType().GetMethod("okButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                }
+            });
+            Assert.Equal(new[] { "frmCreateNewTask", "FrmIEStartURL" }, shown);
+            Assert.Equal("http://127.0.0.1/start", TALRETRA.EditorX.UI.WebAutomation.CommonFiles.WRLogger.WebRecorderStartURL);
+            Assert.False(window.Form.IsDisposed);
+            Assert.True(window.Form.Visible);
+        }
     }
 }

@@ -248,13 +248,12 @@ namespace Tests
         }
 
         // Web recorder start window: an empty address is refused in its log; an address is handed to the recorder.
-        // (Its Load also brings the window to the front through user32, which Mono lacks: the log is joined here.)
         [Fact]
         public void WebRecorderStartNeedsAnAddress()
         {
             using (var start = new WebAutomation.WebAutomationForms.FrmIEStartURL())
             {
-                TALRETRA.EditorX.UI.WebAutomation.CommonFiles.WRLogger.LogInView = Field<ListView>(start, "logListView");
+                start.Show();
                 var urls = Field<ComboBox>(start, "urlComboBox");
                 urls.Text = "";
                 Click(start, "okButton_Click");

@@ -46,12 +46,10 @@ namespace TALRETRA.Main
         public static bool RegisterHotKey(IntPtr hWnd, int id, KeyModifiers fsModifiers, Keys vk) { return HotKeys.Register(hWnd, id, (int)fsModifiers, vk); }
         public static int UnregisterHotKey(IntPtr hWnd, int id) { return HotKeys.Unregister(hWnd, id); }
 
-        [DllImport("user32.dll")]
-        public static extern bool SetForegroundWindow(int hWnd);
-        [DllImport("user32.dll")]
-        public static extern void SwitchToThisWindow(IntPtr hWnd, bool fAltTab);
-        [DllImport("user32.dll", SetLastError = true)]
-        public static extern bool BringWindowToTop(IntPtr hWnd);
+        // user32's window activation through its stand-in (stubs/User32/Foreground.cs), which calls user32 on Windows.
+        public static bool SetForegroundWindow(int hWnd) { return Foreground.SetForegroundWindow(new IntPtr(hWnd)); }
+        public static void SwitchToThisWindow(IntPtr hWnd, bool fAltTab) { Foreground.SwitchToThisWindow(hWnd, fAltTab); }
+        public static bool BringWindowToTop(IntPtr hWnd) { return Foreground.BringWindowToTop(hWnd); }
 
         public static string[] GetAssignedHotKeys()
         {
