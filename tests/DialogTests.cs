@@ -175,6 +175,32 @@ namespace Tests
             }
         }
 
+        // Tools > Options (issue 18): a box ticked or cleared on the record and play pages shows so when the options
+        // reopen (toggled twice, so the settings end as they were).
+        [Fact]
+        public void OptionsShowTheTicksTheySaved()
+        {
+            for (int pass = 0; pass < 2; pass++)
+            {
+                bool record, play;
+                using (frmOptions options = new frmOptions())
+                {
+                    AnsweringMessageBoxes(options.Show);
+                    CheckBox box = Field<CheckBox>(options, "showToolbarCheckBox");
+                    record = box.Checked = !box.Checked;
+                    box = Field<CheckBox>(options, "pluginEnabledCheckBox");
+                    play = box.Checked = !box.Checked;
+                    AnsweringMessageBoxes(Field<Button>(options, "okButton").PerformClick);
+                }
+                using (frmOptions options = new frmOptions())
+                {
+                    AnsweringMessageBoxes(options.Show);
+                    Assert.Equal(record, Field<CheckBox>(options, "showToolbarCheckBox").Checked);
+                    Assert.Equal(play, Field<CheckBox>(options, "pluginEnabledCheckBox").Checked);
+                }
+            }
+        }
+
         // Tools > Options > Deployment: a new application folder is staged and the move is handed to the main window.
         [Fact]
         public void OptionsStagesMovingTheApplicationFolder()

@@ -136,7 +136,7 @@ namespace TALRETRA.Main
         public const string _USERCNTRLEVnTSETTINGDETAILSMINS = "USERCNTRLEVn TSETTINGDETAILSMINS";
         public const string _USERCNTRLEVnTSETTINGSELECT = "USERCNTRLEVn TSETTINGSELECT";
         public const string aaOpt_Key_Single_Tenant_DataAnalytics = "SingleTenant";
-        public const string aaOpt_ON = "ON";
+        public const string aaOpt_ON = "true";
         public const string aaOpt_Section = "DataAnalytics";
         public const string aaOpt_Value_Single_Tenant_DataAnalytics = "false";
         public const string adddisableimage = "Images/adddisableimage.png";
