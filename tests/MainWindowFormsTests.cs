@@ -153,6 +153,33 @@ namespace Tests
             }
         }
 
+        // Issue 18: a start hotkey chosen in Options (shown for Controller products) is the one the window registers
+        // when they close: another window can no longer take that combination.
+        [Fact]
+        public void OptionsStartHotkeyIsRegisteredByTheWindow()
+        {
+            string type = ProductConfiguration.GetValue(ProductComponents.Common, "Product", "ProductType", "Standard");
+            string start = ProductConfiguration.GetValue(ProductComponents.Studio, "HotKeys", "Start", "120");
+            ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", "Controller");
+            try
+            {
+                Answering(window.Field<ToolStripMenuItem>("toolbarMenuItem").PerformClick, form =>
+                {
+                    if (!(form is frmOptions))
+                        return;
+                    Field<TALRETRA.Main.UserControls.HotkeyControl>(form, "StartHotkey").SelectedKey = "Ctrl + Shift + F6";
+                    Field<Button>(form, "okButton").PerformClick();
+                });
+                Assert.False(CommonMethods.RegisterHotKey(new IntPtr(-18), 1, KeyModifiers.Control | KeyModifiers.Shift, Keys.F6));
+            }
+            finally
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", type);
+                ProductConfiguration.SetValue(ProductComponents.Studio, "HotKeys", "Start", start);
+                window.Call("RegisterStartRecordingHotkey");
+            }
+        }
+
         // J2 (issue 10): a description typed into the properties panel of the selected task is written into the
         // task file when the focus leaves the panel for the task list.
         [Fact]

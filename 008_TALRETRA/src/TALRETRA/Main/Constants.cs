@@ -52,7 +52,7 @@ namespace TALRETRA.Main
         public const string IntroScreensShowAlways = "Always";
         public const string IntroScreensShowNone = "None";
         public const string KEY_FIXED_LIST = "RecentFiles";
-        public const string KEY_HOTKEY_START = "RecorderHotKeys";
+        public const string KEY_HOTKEY_START = "HotKeys";
         public const string KEY_HOTKEY_STOP = "RecorderHotKeys";
         public const string LABEL_TEXT_HIGH = "Label text high";
         public const string LABEL_TEXT_MEDIUM = "Label text medium";

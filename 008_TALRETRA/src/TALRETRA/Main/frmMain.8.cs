@@ -185,7 +185,7 @@ namespace TALRETRA.Main
                         string hotkeyText = GlobalVars.processMessage(m);
                         if (!string.IsNullOrEmpty(hotkeyText))
                         {
-                            string hotKeyForStart = ProductConfiguration.GetValue(ProductComponents.IDE, Constants.KEY_HOTKEY_START, AAOptionEnums.Start.ToString(), Automation.EventWatcherLibrary.Triggers.HotKeyTrigger.StartHotKey);
+                            string hotKeyForStart = ProductConfiguration.GetValue(ProductComponents.Studio, Constants.KEY_HOTKEY_START, AAOptionEnums.Start.ToString(), Automation.EventWatcherLibrary.Triggers.HotKeyTrigger.StartHotKey);
                             string hotKeyForStop = ProductConfiguration.GetValue(ProductComponents.IDE, Constants.KEY_HOTKEY_STOP, AAOptionEnums.Stop.ToString(), Automation.EventWatcherLibrary.Triggers.HotKeyTrigger.StopHotKey);
 
                             if ((hotKeyForStart.Equals(hotkeyText)) && (Global.svrCommunication.GetCreatePermission()))
@@ -210,7 +210,7 @@ namespace TALRETRA.Main
 
         private void RegisterStartRecordingHotkey()
         {
-            string hotKey = ProductConfiguration.GetValue(ProductComponents.IDE, Constants.KEY_HOTKEY_START, AAOptionEnums.Start.ToString(), "Windows + F8");
+            string hotKey = ProductConfiguration.GetValue(ProductComponents.Studio, Constants.KEY_HOTKEY_START, AAOptionEnums.Start.ToString(), "Windows + F8");
             try
             {
                 KeyModifiers mod;
