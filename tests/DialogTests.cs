@@ -316,17 +316,23 @@ namespace Tests
             Assert.Equal("Ctrl + Shift + F7", ((Automation.EventWatcherLibrary.Triggers.HotKeyTrigger)triggers.Single()).Key);
         }
 
+        // The client's Resources folder as the build makes it (008's output); under the test host the client's folder
+        // is the host's own, so the built files are put beside it.
+        internal static void PutBuiltResources()
+        {
+            string resources = Path.Combine(Application.StartupPath, "Resources");
+            Directory.CreateDirectory(resources);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources")))
+                File.Copy(file, Path.Combine(resources, Path.GetFileName(file)), true);
+        }
+
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
         // client's Resources folder, compiles the task program with the C# compiler and logs it in the System Log;
         // the program runs the task through that player (the stand-in player records the run beside itself).
         [Fact]
         public void CreateExeWritesProgramThatRunsTheTask()
         {
-            string resources = Path.Combine(Application.StartupPath, "Resources");
-            Directory.CreateDirectory(resources);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Automation.Player.exe"), Path.Combine(resources, "Enhanced.exe"), true);
-            if (!File.Exists(Path.Combine(resources, "AACert.cer")))
-                File.WriteAllBytes(Path.Combine(resources, "AACert.cer"), new byte[0]);
+            PutBuiltResources();
             string folder = NewFolder();
             string taskPath = NewTask(folder, "Greet");
             string exePath = Path.Combine(folder, "Greet.exe");

@@ -209,6 +209,33 @@ namespace Tests
             Assert.Empty(forms);
         }
 
+        // Create EXE (issue 18): the window's steps after its installed-files check (above). The save dialog takes the
+        // default EXE folder, which the client's start makes in the data folder, and the exporter packs the player and
+        // certificate that the build puts in the client's Resources folder (see DialogTests.PutBuiltResources).
+        [Fact]
+        public void CreateExeSavesIntoTheDefaultFolder()
+        {
+            string path = SelectNewTask("exported");
+            DialogTests.PutBuiltResources();
+            var task = new Automation.Core.TaskModel.Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
+            TaskExporter exporter = new TaskExporter(task);
+            Assert.Equal("", exporter.ValidateAndPrepareExe(path));
+            var file = new TALRETRA.EditorX.UI.SaveFile { DefaultPath = Automation.Common.Routines.GetApplicationPath() + TALRETRA.Main.StringLib.StringContants.ATOMATION_BASEEXEFOLDER };
+            var save = new TALRETRA.Main.CreateExe.frmSaveExe(file) { Exename = "exported" };
+            List<string> messages = Answering(() => save.ShowDialog(), form =>
+            {
+                form.GetType().GetMethod("AASaveSave_OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                form.Close(); // a refused save leaves the dialog open
+            });
+            Assert.Empty(messages);
+            Assert.Equal(DialogResult.OK, save.DialogResult);
+            string exe = file.DefaultPath + "\\" + file.Filename;
+            Assert.Equal("", exporter.CreateExe(path, exe));
+            task.Close();
+            Assert.True(File.Exists(exe));
+            File.Delete(exe);
+        }
+
         // J35 (issue 10): a new application folder set in Options and confirmed by the window is moved there
         // (frmProcessIndicator): the data folder's files stand in the new folder, which the product then uses.
         [Fact]

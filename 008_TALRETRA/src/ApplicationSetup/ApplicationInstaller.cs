@@ -387,6 +387,11 @@ namespace ApplicationSetup
 							this.CreateFolder(text4);
 						}
 					}
+					text4 = Path.Combine(this.applicationPath, TALRETRA.Main.StringLib.StringContants.ATOMATION_BASEEXEFOLDER);
+					if (!Directory.Exists(text4))
+					{
+						this.CreateFolder(text4);
+					}
 				}
 				return string.Empty;
 			}
