@@ -326,6 +326,22 @@ namespace Tests
                 File.Copy(file, Path.Combine(resources, Path.GetFileName(file)), true);
         }
 
+        // Report manager (issue 18): a report file the client opens is handed to the report manager program beside the
+        // client (the stand-in records it), with the report designer option and the file.
+        [Fact]
+        public void ReportFileStartsTheReportManager()
+        {
+            string manager = Path.Combine(Application.StartupPath, ReportLauncher.ReportRunner.ExecutableName);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ReportLauncher.ReportRunner.ExecutableName), manager, true);
+            string record = Path.Combine(Application.StartupPath, "AAReportManager.runs.log");
+            File.Delete(record);
+            string report = Path.Combine(NewFolder(), "sales.zip");
+            ReportLauncher.ReportRunner.ShowReport(report, false, true);
+            for (int wait = 0; wait < 300 && !(File.Exists(record) && File.ReadAllText(record).EndsWith("\n")); wait++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Contains("ReportDesigner\tFalse\tTrue\t" + report, File.ReadAllText(record));
+        }
+
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
         // client's Resources folder, compiles the task program with the C# compiler and logs it in the System Log;
         // the program runs the task through that player (the stand-in player records the run beside itself).
