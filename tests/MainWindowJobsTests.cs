@@ -333,10 +333,12 @@ namespace Tests
         [Fact]
         public void NewTaskWebRecorderChoiceOpensTheStartUrlWindow()
         {
-            var shown = new System.Collections.Generic.List<string>();
+            var shown = new System.Collections.Generic.List<Form>();
             Answering(() => window.Field<ToolStripMenuItem>("newMenuItem").PerformClick(), dialog =>
             {
-                shown.Add(dialog.GetType().Name);
+                if (shown.Contains(dialog))
+                    return; // hiding the start-URL window runs the message loop, which ticks the timer again
+                shown.Add(dialog);
                 if (dialog is frmCreateNewTask)
                     Click(dialog, "cancelButton");
                 else
@@ -345,7 +347,7 @@ namespace Tests
                     dialog.GetType().GetMethod("okButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
                 }
             });
-            Assert.Equal(new[] { "frmCreateNewTask", "FrmIEStartURL" }, shown);
+            Assert.Equal(new[] { "frmCreateNewTask", "FrmIEStartURL" }, shown.Select(f => f.GetType().Name));
             Assert.Equal("http://127.0.0.1/start", TALRETRA.EditorX.UI.WebAutomation.CommonFiles.WRLogger.WebRecorderStartURL);
             Assert.False(window.Form.IsDisposed);
             Assert.True(window.Form.Visible);
