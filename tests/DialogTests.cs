@@ -175,6 +175,32 @@ namespace Tests
             }
         }
 
+        // Tools > Options (issue 18): a box ticked or cleared on the record and play pages shows so when the options
+        // reopen (toggled twice, so the settings end as they were).
+        [Fact]
+        public void OptionsShowTheTicksTheySaved()
+        {
+            for (int pass = 0; pass < 2; pass++)
+            {
+                bool record, play;
+                using (frmOptions options = new frmOptions())
+                {
+                    AnsweringMessageBoxes(options.Show);
+                    CheckBox box = Field<CheckBox>(options, "showToolbarCheckBox");
+                    record = box.Checked = !box.Checked;
+                    box = Field<CheckBox>(options, "pluginEnabledCheckBox");
+                    play = box.Checked = !box.Checked;
+                    AnsweringMessageBoxes(Field<Button>(options, "okButton").PerformClick);
+                }
+                using (frmOptions options = new frmOptions())
+                {
+                    AnsweringMessageBoxes(options.Show);
+                    Assert.Equal(record, Field<CheckBox>(options, "showToolbarCheckBox").Checked);
+                    Assert.Equal(play, Field<CheckBox>(options, "pluginEnabledCheckBox").Checked);
+                }
+            }
+        }
+
         // Tools > Options > Deployment: a new application folder is staged and the move is handed to the main window.
         [Fact]
         public void OptionsStagesMovingTheApplicationFolder()
@@ -290,17 +316,39 @@ namespace Tests
             Assert.Equal("Ctrl + Shift + F7", ((Automation.EventWatcherLibrary.Triggers.HotKeyTrigger)triggers.Single()).Key);
         }
 
+        // The client's Resources folder as the build makes it (008's output); under the test host the client's folder
+        // is the host's own, so the built files are put beside it.
+        internal static void PutBuiltResources()
+        {
+            string resources = Path.Combine(Application.StartupPath, "Resources");
+            Directory.CreateDirectory(resources);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources")))
+                File.Copy(file, Path.Combine(resources, Path.GetFileName(file)), true);
+        }
+
+        // Report manager (issue 18): a report file the client opens is handed to the report manager program beside the
+        // client (the stand-in records it), with the report designer option and the file.
+        [Fact]
+        public void ReportFileStartsTheReportManager()
+        {
+            string manager = Path.Combine(Application.StartupPath, ReportLauncher.ReportRunner.ExecutableName);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ReportLauncher.ReportRunner.ExecutableName), manager, true);
+            string record = Path.Combine(Application.StartupPath, "AAReportManager.runs.log");
+            File.Delete(record);
+            string report = Path.Combine(NewFolder(), "sales.zip");
+            ReportLauncher.ReportRunner.ShowReport(report, false, true);
+            for (int wait = 0; wait < 300 && !(File.Exists(record) && File.ReadAllText(record).EndsWith("\n")); wait++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Contains("ReportDesigner\tFalse\tTrue\t" + report, File.ReadAllText(record));
+        }
+
         // Create EXE (behind the client's licence gate): TaskExporter packs the task with the player found in the
         // client's Resources folder, compiles the task program with the C# compiler and logs it in the System Log;
         // the program runs the task through that player (the stand-in player records the run beside itself).
         [Fact]
         public void CreateExeWritesProgramThatRunsTheTask()
         {
-            string resources = Path.Combine(Application.StartupPath, "Resources");
-            Directory.CreateDirectory(resources);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Automation.Player.exe"), Path.Combine(resources, "Enhanced.exe"), true);
-            if (!File.Exists(Path.Combine(resources, "AACert.cer")))
-                File.WriteAllBytes(Path.Combine(resources, "AACert.cer"), new byte[0]);
+            PutBuiltResources();
             string folder = NewFolder();
             string taskPath = NewTask(folder, "Greet");
             string exePath = Path.Combine(folder, "Greet.exe");

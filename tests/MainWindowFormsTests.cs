@@ -156,6 +156,33 @@ namespace Tests
             }
         }
 
+        // Issue 18: a start hotkey chosen in Options (shown for Controller products) is the one the window registers
+        // when they close: another window can no longer take that combination.
+        [Fact]
+        public void OptionsStartHotkeyIsRegisteredByTheWindow()
+        {
+            string type = ProductConfiguration.GetValue(ProductComponents.Common, "Product", "ProductType", "Standard");
+            string start = ProductConfiguration.GetValue(ProductComponents.Studio, "HotKeys", "Start", "120");
+            ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", "Controller");
+            try
+            {
+                Answering(window.Field<ToolStripMenuItem>("toolbarMenuItem").PerformClick, form =>
+                {
+                    if (!(form is frmOptions))
+                        return;
+                    Field<TALRETRA.Main.UserControls.HotkeyControl>(form, "StartHotkey").SelectedKey = "Ctrl + Shift + F6";
+                    Field<Button>(form, "okButton").PerformClick();
+                });
+                Assert.False(CommonMethods.RegisterHotKey(new IntPtr(-18), 1, KeyModifiers.Control | KeyModifiers.Shift, Keys.F6));
+            }
+            finally
+            {
+                ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", type);
+                ProductConfiguration.SetValue(ProductComponents.Studio, "HotKeys", "Start", start);
+                window.Call("RegisterStartRecordingHotkey");
+            }
+        }
+
         // J2 (issue 10): a description typed into the properties panel of the selected task is written into the
         // task file when the focus leaves the panel for the task list.
         [Fact]
@@ -288,6 +315,33 @@ namespace Tests
                 File.Delete(installed);
                 File.Delete(madeUp);
             }
+        }
+
+        // Create EXE (issue 18): the window's steps after its installed-files check (above). The save dialog takes the
+        // default EXE folder, which the client's start makes in the data folder, and the exporter packs the player and
+        // certificate that the build puts in the client's Resources folder (see DialogTests.PutBuiltResources).
+        [Fact]
+        public void CreateExeSavesIntoTheDefaultFolder()
+        {
+            string path = SelectNewTask("exported");
+            DialogTests.PutBuiltResources();
+            var task = new Automation.Core.TaskModel.Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
+            TaskExporter exporter = new TaskExporter(task);
+            Assert.Equal("", exporter.ValidateAndPrepareExe(path));
+            var file = new TALRETRA.EditorX.UI.SaveFile { DefaultPath = Automation.Common.Routines.GetApplicationPath() + TALRETRA.Main.StringLib.StringContants.ATOMATION_BASEEXEFOLDER };
+            var save = new TALRETRA.Main.CreateExe.frmSaveExe(file) { Exename = "exported" };
+            List<string> messages = Answering(() => save.ShowDialog(), form =>
+            {
+                form.GetType().GetMethod("AASaveSave_OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                form.Close(); // a refused save leaves the dialog open
+            });
+            Assert.Empty(messages);
+            Assert.Equal(DialogResult.OK, save.DialogResult);
+            string exe = file.DefaultPath + "\\" + file.Filename;
+            Assert.Equal("", exporter.CreateExe(path, exe));
+            task.Close();
+            Assert.True(File.Exists(exe));
+            File.Delete(exe);
         }
 
         // J35 (issue 10): a new application folder set in Options and confirmed by the window is moved there

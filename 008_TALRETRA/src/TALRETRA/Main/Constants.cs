@@ -52,7 +52,7 @@ namespace TALRETRA.Main
         public const string IntroScreensShowAlways = "Always";
         public const string IntroScreensShowNone = "None";
         public const string KEY_FIXED_LIST = "RecentFiles";
-        public const string KEY_HOTKEY_START = "RecorderHotKeys";
+        public const string KEY_HOTKEY_START = "HotKeys";
         public const string KEY_HOTKEY_STOP = "RecorderHotKeys";
         public const string LABEL_TEXT_HIGH = "Label text high";
         public const string LABEL_TEXT_MEDIUM = "Label text medium";
@@ -136,7 +136,7 @@ namespace TALRETRA.Main
         public const string _USERCNTRLEVnTSETTINGDETAILSMINS = "USERCNTRLEVn TSETTINGDETAILSMINS";
         public const string _USERCNTRLEVnTSETTINGSELECT = "USERCNTRLEVn TSETTINGSELECT";
         public const string aaOpt_Key_Single_Tenant_DataAnalytics = "SingleTenant";
-        public const string aaOpt_ON = "ON";
+        public const string aaOpt_ON = "true";
         public const string aaOpt_Section = "DataAnalytics";
         public const string aaOpt_Value_Single_Tenant_DataAnalytics = "false";
         public const string adddisableimage = "Images/adddisableimage.png";
