@@ -104,12 +104,8 @@ namespace TALRETRA.Main
 
             try
             {
-                while (!Global.CloseCommunicationScreen)
-                {
-                    Application.DoEvents();
-                }
-                this.Close();
-
+                // Its thread is busy with the call until StopCommunicationScreen closes it: paint it now.
+                this.Refresh();
             }
 
             catch (System.Exception ex)

@@ -43,6 +43,7 @@ namespace TALRETRA.Main.ServerCommunication
         private static System.Security.Cryptography.DESCryptoServiceProvider cryptography = new System.Security.Cryptography.DESCryptoServiceProvider();
         private string _MissingFile = string.Empty;
         private System.Threading.Thread thdServerComm;
+        private frmServerComm objfrmServerComm;
         private Result_of_ClientInfo _Result;
         private Result_of_FolderDetail _FolderResult;
 
@@ -517,8 +518,11 @@ namespace TALRETRA.Main.ServerCommunication
         {
             try
             {
-                frmServerComm objfrmServerComm = new frmServerComm();
-                objfrmServerComm.Show();
+                if (objfrmServerComm == null)
+                {
+                    objfrmServerComm = new frmServerComm();
+                    objfrmServerComm.Show();
+                }
             }
             catch (Exception ex)
             {
@@ -535,8 +539,9 @@ namespace TALRETRA.Main.ServerCommunication
             Global.CloseCommunicationScreen = false;
             try
             {
-                thdServerComm = new System.Threading.Thread(new System.Threading.ThreadStart(ShowCommunicationWindow));
-                thdServerComm.Start();
+                // Shown on the calling window's thread: under Mono a second thread pumping the one X connection takes the
+                // events that thread waits for (a tree's Expand waits for its scroll's expose events) and it hangs.
+                ShowCommunicationWindow();
             }
             catch (Exception ex)
             {
@@ -552,6 +557,11 @@ namespace TALRETRA.Main.ServerCommunication
         {
             //this block will stop the when one service task complted.
             Global.CloseCommunicationScreen = true;
+            if (objfrmServerComm != null)
+            {
+                objfrmServerComm.Close();
+                objfrmServerComm = null;
+            }
             System.Threading.Thread.Sleep(50);
         }
 
