@@ -5,7 +5,7 @@ namespace TALRETRA.Main
     /// </summary>
     public static partial class Constants
     {
-        public const string Tasks = "My Tasks";
+        public const string Tasks = "Tasks";
         public const string TSKEXTENSION = ".atmtp";
         public static readonly string Separator = System.IO.Path.DirectorySeparatorChar.ToString();
         public const string UploadClickString = "";
