@@ -76,6 +76,7 @@ namespace TALRETRA.Main
 			this.ReplayMenuItem = new ToolStripMenuItem();
 			this.RenameItemMenuItem = new ToolStripMenuItem();
 			this.LocateOnDiskMenuItem = new ToolStripMenuItem();
+			this.UploadtoADMServerToolStripItem = new ToolStripMenuItem();
 			this.ExportMenuItem = new ToolStripMenuItem();
 			this.ExportAsAviItem = new ToolStripMenuItem();
 			this.ExportAsMp4Item = new ToolStripMenuItem();
@@ -106,6 +107,7 @@ namespace TALRETRA.Main
             this.ReplayMenuItem,
             this.RenameItemMenuItem,
             this.LocateOnDiskMenuItem,
+            this.UploadtoADMServerToolStripItem,
             this.SeparatorTwo,
             this.ExportMenuItem,
             this.SeparatorThree,
@@ -145,6 +147,11 @@ namespace TALRETRA.Main
 			this.LocateOnDiskMenuItem.Size = new System.Drawing.Size(152, 22);
 			this.LocateOnDiskMenuItem.Text = "";
 			this.LocateOnDiskMenuItem.Click += new System.EventHandler(this.HandleLocateClick);
+			//
+			this.UploadtoADMServerToolStripItem.Name = "uploadtoADMServerToolStripItem";
+			this.UploadtoADMServerToolStripItem.Size = new System.Drawing.Size(152, 22);
+			this.UploadtoADMServerToolStripItem.Text = "Upload to server";
+			this.UploadtoADMServerToolStripItem.Click += new System.EventHandler(this.UploadtoADMServerToolStripItem_Click);
 			//
 			this.ExportMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ExportAsAviItem,

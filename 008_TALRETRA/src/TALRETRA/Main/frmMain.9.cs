@@ -360,7 +360,7 @@ namespace TALRETRA.Main
                     }
                 }
                 _subServerPath = selectedNode.Tag.ToString();
-                _subServerPath = _subServerPath.Replace(Routines.GetApplicationPath() + "\\" + Constants.TASKS_FOLDER, "");
+                _subServerPath = Routines.ConvertToRelativePath(_subServerPath);
                 if (!Global.svrCommunication.UploadFileToServer(taskListView.Items[taskListView.SelectedIndices[0]].Text, _subServerPath, true))
                 {
                     return;

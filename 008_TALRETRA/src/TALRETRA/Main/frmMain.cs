@@ -171,6 +171,7 @@ namespace TALRETRA.Main
 		private ToolStripMenuItem ExportAsWebmItem;
 		private ToolStripMenuItem CreateExeMenuItem;
 		private ToolStripMenuItem RefreshMenuItem;
+		private ToolStripMenuItem UploadtoADMServerToolStripItem;
 		private PropertiesControl propertiesPanel;
 		private TaskListViewControl taskListView;
 		private OpenFileDialog openFileDialog;
