@@ -208,7 +208,7 @@ namespace Automation.Resources
         #region Fields
         public static string ProductTitle = Routines.GetProductTitle();
         public static readonly bool IsTrialBuild = IsStageProductionFlagEnabled();
-        public static readonly string ProductEdition = GetProductTitleBasedOnConfiguration();
+        public static readonly string ProductEdition = GetProductTitleBasedOnConfiguration() + " cannot reach the Control Room at {0}:{1}. Please check the server address and port, and try again.";
         public static readonly String DefaultLabel = "http://portal.vendor.example/cloudsearch?query=";
         public static string StartupMessage = "" + Environment.NewLine + Environment.NewLine + "";
 
