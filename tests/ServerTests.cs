@@ -198,7 +198,8 @@ namespace Tests
             Assert.True(Register("bob"));
             Directory.CreateDirectory(Path.GetDirectoryName(ServerFile("t2.atmx")));
             File.WriteAllText(ServerFile("t2.atmx"), "<Task/>");
-            string localTasks = Path.Combine(appPath, product, TALRETRA.Main.Constants.Tasks);
+            string localTasks = Path.Combine(appPath, Routines.GetDirectoryStructure()[1]); // the data folder's task folder
+            Directory.CreateDirectory(localTasks);
             File.WriteAllText(Path.Combine(localTasks, "t3.atmx"), "<Task/>");
             File.WriteAllText(Path.Combine(localTasks, "t3" + EnvironmentVariables.EXT_TASK_RES_FILE), "resources");
             using (var form = new frmServerCommunication())
@@ -210,6 +211,14 @@ namespace Tests
                 var files = (ListView)Field(form, "serverCommListView");
                 Assert.Equal(new[] { "t2.atmx" }, files.Items.Cast<ListViewItem>().Select(i => i.Text));
 
+                // A double-click in the server tree loads the folder with the wait window up, and brings the client
+                // tree to the same folder (the path that hung while the wait window ran on a thread of its own).
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == TALRETRA.Main.Constants.Tasks);
+                form.GetType().GetMethod("ServerTreeView_NodeMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                Assert.Equal(new[] { "t2.atmx" }, files.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(TALRETRA.Main.Constants.Tasks, ((TreeView)Field(form, "ClientTreeView")).SelectedNode.Text);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmServerComm);
+
                 // Upload from the window: the selected task of the client list goes to the server folder.
                 var local = (ListView)Field(form, "clientCommListView");
                 local.Items.Cast<ListViewItem>().Single(i => i.Text == "t3.atmx").Selected = true;
@@ -217,6 +226,37 @@ namespace Tests
                 Assert.True(File.Exists(ServerFile("t3.atmx")), string.Join("|", messages));
                 Assert.True(File.Exists(ServerFile("t3" + EnvironmentVariables.EXT_TASK_RES_FILE)));
             }
+        }
+
+        // J1 + J2: an auto-login the server refuses opens the log-in dialog; it refuses a wrong password and logs in.
+        [Fact]
+        public void RefusedAutoLoginOpensTheLoginDialog()
+        {
+            Assert.True(Register("bob"));
+            string saved = File.ReadAllText(Global.ClientConfigurationPath);
+            Assert.True(Register("bob")); // the server now holds a new key; the client gets its old one back
+            File.WriteAllText(Global.ClientConfigurationPath, saved);
+            Global.IsOnline = false;
+            if (CommonMethods.loadingForm == null)
+                CommonMethods.loadingForm = new frmLoading(); // as Program.Main has it before the window
+            int tries = 0;
+            bool pending = false;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var login = Application.OpenForms.OfType<frmSMLogin>().FirstOrDefault(f => f.Visible);
+                if (login == null || pending || tries == 2) return;
+                ((TextBox)Field(login, "txtUserName")).Text = "bob";
+                ((TextBox)Field(login, "txtPassword")).Text = tries++ == 0 ? "wrong" : "secret";
+                pending = true; // the click is posted: its message box runs outside the tick
+                login.BeginInvoke((Action)(() => { ((Button)Field(login, "btnEnter")).PerformClick(); pending = false; }));
+            };
+            timer.Start();
+            try { Assert.True(Answer(() => client.ProcessUserLogin(false)), string.Join("|", messages)); }
+            finally { timer.Dispose(); CommonMethods.loadingForm.Hide(); }
+            Assert.Equal(2, tries);
+            Assert.Contains("Unable to login. Please check the server settings and your credentials, and try again.", messages);
+            Assert.True(Global.IsOnline);
         }
 
         // J15: the create permission the other forms ask is the server's answer for the logged-in user.
