@@ -127,6 +127,45 @@ namespace Tests
             }
         }
 
+        // J23 (issue 17): the task list's Upload to server item sends the selected task with its resource file to the
+        // same folder on the control room (the stand-in on 127.0.0.1), the client registered there.
+        [Fact]
+        public void UploadToServerItemSendsTheSelectedTask()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "crup" + Guid.NewGuid().ToString("N"));
+            string settings = ProductConfiguration.AAConfigurationFilePath, clientConfig = Global.ClientConfigurationPath;
+            string serverData = Path.Combine(root, "server");
+            ProductConfiguration.AAConfigurationFilePath = Path.Combine(root, "AA.Settings.xml");
+            Global.ClientConfigurationPath = Path.Combine(root, "ClientConfig.xml");
+            ServerTests.Unregister();
+            new ControlRoom.ControlRoomService(serverData).AddUser("bob", "secret", "CULD");
+            int port = ServerTests.FreePort();
+            var host = ControlRoom.ControlRoomHost.Start(port, serverData);
+            try
+            {
+                Answering(() => Global.svrCommunication.RegisterClientUsingReRegister(string.Empty, "127.0.0.1", port.ToString(), "bob", "secret", false, string.Empty, "127.0.0.1", false), form => { });
+                string task = SelectNewTask("upload");
+                File.WriteAllText(Path.ChangeExtension(task, Automation.Common.EnvironmentVariables.EXT_TASK_RES_FILE), "resources");
+                List<string> messages = Answering(window.Field<ToolStripMenuItem>("UploadtoADMServerToolStripItem").PerformClick, form => { });
+                string relative = Automation.Common.Routines.ConvertToRelativePath(task);
+                Assert.True(File.Exists(Path.Combine(serverData, "Repository", relative)), string.Join("|", messages));
+                Assert.True(File.Exists(Path.Combine(serverData, "Repository", Path.ChangeExtension(relative, Automation.Common.EnvironmentVariables.EXT_TASK_RES_FILE))));
+                Directory.Delete(Path.GetDirectoryName(task), true);
+            }
+            finally
+            {
+                host.Close();
+                Global.IsOnline = false;
+                Global.ClientInfo = null;
+                Global.Proxy = null;
+                Global.IsServerChanged = true;
+                ServerTests.Unregister();
+                ProductConfiguration.AAConfigurationFilePath = settings;
+                Global.ClientConfigurationPath = clientConfig;
+                try { Directory.Delete(root, true); } catch (IOException) { }
+            }
+        }
+
         // J35 (issue 10): the window's Options item opens the options; a changed option is saved by OK and read
         // back (changed twice, so the setting ends as it was).
         [Fact]
