@@ -259,6 +259,19 @@ namespace Tests
             Assert.True(Global.IsOnline);
         }
 
+        // J6 + J8: the upload gate refuses a user the server lets download only.
+        [Fact]
+        public void UploadGateRefusesUserWithoutUploadPermission()
+        {
+            Assert.True(Register("eve"));
+            string local = Path.Combine(appPath, product, TALRETRA.Main.Constants.Tasks);
+            File.WriteAllText(Path.Combine(local, "t4.atmx"), "<Task/>");
+            File.WriteAllText(Path.Combine(local, "t4" + EnvironmentVariables.EXT_TASK_RES_FILE), "resources");
+            Assert.False(Answer(() => client.UploadFileToServer("t4.atmx", TaskFolder, true)));
+            Assert.False(File.Exists(ServerFile("t4.atmx")));
+            Assert.Contains(messages, m => m.StartsWith("You do not have permission to upload"));
+        }
+
         // J15: the create permission the other forms ask is the server's answer for the logged-in user.
         [Fact]
         public void CreatePermissionFollowsTheServer()
