@@ -136,6 +136,23 @@ namespace Tests
             }
         }
 
+        // A window titled as the pop-up title file names is shown: the watcher's pop-up closer closes it.
+        static void AssertPopUpIsClosed(string id)
+        {
+            using (var form = new System.Windows.Forms.Form { Text = "EW pop-up number " + id })
+            {
+                bool closed = false;
+                form.FormClosed += (s, e) => closed = true;
+                form.Show();
+                for (int i = 0; i < 100 && !closed; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.True(closed);
+            }
+        }
+
         [Fact]
         public void PopUpCloserClosesWindowWhoseTitleMatches()
         {
@@ -145,18 +162,7 @@ namespace Tests
             try
             {
                 StartWatcher();
-                using (var form = new System.Windows.Forms.Form { Text = "EW pop-up number " + id })
-                {
-                    bool closed = false;
-                    form.FormClosed += (s, e) => closed = true;
-                    form.Show();
-                    for (int i = 0; i < 100 && !closed; i++)
-                    {
-                        System.Windows.Forms.Application.DoEvents();
-                        Thread.Sleep(100);
-                    }
-                    Assert.True(closed);
-                }
+                AssertPopUpIsClosed(id);
             }
             finally
             {
@@ -307,18 +313,7 @@ namespace Tests
             try
             {
                 File.WriteAllText(Path.Combine(tasks, "popup" + id + EnvironmentVariables.EXT_TASKFILE), "<Task />");
-                using (var form = new System.Windows.Forms.Form { Text = "EW pop-up number " + id })
-                {
-                    bool closed = false;
-                    form.FormClosed += (s, e) => closed = true;
-                    form.Show();
-                    for (int i = 0; i < 100 && !closed; i++)
-                    {
-                        System.Windows.Forms.Application.DoEvents();
-                        Thread.Sleep(100);
-                    }
-                    Assert.True(closed);
-                }
+                AssertPopUpIsClosed(id);
             }
             finally
             {

@@ -35,7 +35,17 @@ namespace TALRETRA.Main
                 GlobalVars.Initialize();
                 frmMain mainWindow = new frmMain();
                 SingleInstanceApplication.NewInstanceMessage += mainWindow.OnNewInstanceMessage;
-                Application.Run(mainWindow);
+                // Under Mono an exit from a modal dialog (Options > Unregister) ends that dialog's loop alone, and
+                // its quit goes to the window it disposed: once the window is gone, the window's loop is told again.
+                ApplicationContext context = new ApplicationContext(mainWindow);
+                mainWindow.Disposed += delegate
+                {
+                    context.MainForm = null;
+                    Timer quit = new Timer { Interval = 1 };
+                    quit.Tick += delegate { Application.ExitThread(); };
+                    quit.Start();
+                };
+                Application.Run(context);
             }
             finally
             {
