@@ -125,15 +125,21 @@ namespace Tests
             using (var form = new System.Windows.Forms.Form { Text = title })
             {
                 form.Show();
-                bool ran = false;
-                for (int i = 0; i < 100 && !ran; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    ran = PlayerRan(task, 0);
-                    Thread.Sleep(100);
-                }
-                Assert.True(ran);
+                AssertPlayerRunsWhileWindowsWork(task);
             }
+        }
+
+        // The window thread keeps working until the player has run the task (10 s at most).
+        static void AssertPlayerRunsWhileWindowsWork(string task)
+        {
+            bool ran = false;
+            for (int i = 0; i < 100 && !ran; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                ran = PlayerRan(task, 0);
+                Thread.Sleep(100);
+            }
+            Assert.True(ran);
         }
 
         // A window titled as the pop-up title file names is shown: the watcher's pop-up closer closes it.
@@ -286,14 +292,7 @@ namespace Tests
                 Type msg = typeof(System.Windows.Forms.Control).Assembly.GetType("System.Windows.Forms.Msg");
                 xplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
                     .Invoke(null, new object[] { window.Handle, Enum.ToObject(msg, 0x100), new IntPtr((int)System.Windows.Forms.Keys.F8), IntPtr.Zero });
-                bool ran = false;
-                for (int i = 0; i < 100 && !ran; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    ran = PlayerRan(task, 0);
-                    Thread.Sleep(100);
-                }
-                Assert.True(ran);
+                AssertPlayerRunsWhileWindowsWork(task);
             }
             finally
             {
