@@ -321,6 +321,54 @@ namespace Tests
             }
         }
 
+        // Issue 24: the watcher started as its program starts it, its window shown (the console's hidden setting
+        // S22206/S22224) and the product's certificate ESL: with no licence file, and with a made-up one, it shows
+        // the restriction dialog, ends when the dialog is closed (Main returns), and runs no task.
+        [Fact]
+        public void WatcherWithEslCertificateAndNoValidLicenceShowsRestrictionDialogAndEnds()
+        {
+            string file = Path.Combine(work, "S11374");
+            string task = AddTrigger(new FileTrigger { FilePath = file, Action = FileActions.Created }, "esl");
+            string licence = Path.Combine(System.Windows.Forms.Application.StartupPath, Routines.GetLicenseName());
+            MethodInfo main = typeof(GlobalVars).Assembly.GetType("Automation.EventWatcher.App.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            var seen = new System.Collections.Generic.List<string>();
+            string log = Log.LogFilePath;
+            var closer = new System.Windows.Forms.Timer { Interval = 200 };
+            int ticks = 0;
+            closer.Tick += delegate
+            {
+                // A watcher that has not stopped at its gate is closed after 5 s, so that Main returns and the test fails.
+                if (++ticks % 25 == 0)
+                    System.Windows.Forms.Application.OpenForms.OfType<Automation.EventWatcher.App.frmEventWatcher>().Where(f => !f.IsDisposed).ToList().ForEach(f => f.Close());
+                foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToArray())
+                {
+                    seen.Add(form.GetType().Name);
+                    form.Close();
+                }
+            };
+            Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "Product", "CertificateType", "ESL");
+            Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.EventWatcherConsole, "S22206", "S22224", "true");
+            try
+            {
+                closer.Start();
+                main.Invoke(null, null);
+                File.WriteAllText(licence, "made up");
+                main.Invoke(null, null);
+                File.WriteAllText(file, "x");
+                Assert.Equal(new[] { "frmOSRestrictionDialog", "frmOSRestrictionDialog" }, seen);
+                Assert.False(PlayerRan(task, 3));
+            }
+            finally
+            {
+                closer.Dispose();
+                File.Delete(licence);
+                GlobalVars.ShowEventLog = false;
+                Log.LogFilePath = log;
+                Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "Product", "CertificateType", "None");
+                Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.EventWatcherConsole, "S22206", "S22224", "false");
+            }
+        }
+
         [Fact]
         public void TriggerWhoseTaskIsMissingIsRemovedAndNeverRuns()
         {

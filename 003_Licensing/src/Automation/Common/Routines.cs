@@ -228,16 +228,17 @@ namespace Automation.Common
             return valid;
         }
 
+        /// <summary>The certificate type named in the product settings, whatever the licence: the checks pair it with
+        /// IsLicenseFileValid where a type without a valid licence must refuse.</summary>
         public static CertificateTypes GetCertificateType()
         {
-            if (!IsLicenseFileValid(false))
-                return CertificateTypes.None;
             return ParseEnum(Product("CertificateType", CertificateTypes.None.ToString()), CertificateTypes.None);
         }
 
+        /// <summary>A trial is a licence: without a valid licence file there is none.</summary>
         public static bool IsTrialVersion()
         {
-            return GetCertificateType() == CertificateTypes.Trial;
+            return IsLicenseFileValid(false) && GetCertificateType() == CertificateTypes.Trial;
         }
 
         public static bool IsCustomEnabled()

@@ -165,7 +165,7 @@ namespace TALRETRA.Main
             Routines.CertificateTypes certType = Routines.GetCertificateType();
             bool isBotInsight = productType == Routines.ProductTypes.BOTINSIGHT;
             bool isEnterprise = productType == Routines.ProductTypes.ENTERPRISE || productType == Routines.ProductTypes.CLIENT;
-            bool isLicensed = certType == Routines.CertificateTypes.IQBOT_TRIAL || certType == Routines.CertificateTypes.IQBOT_DEVELOPER;
+            bool isLicensed = Routines.IsLicenseFileValid(false) && (certType == Routines.CertificateTypes.IQBOT_TRIAL || certType == Routines.CertificateTypes.IQBOT_DEVELOPER);
 
             if (Routines.IsSMARTAdaptorEnabled)
             {

@@ -232,7 +232,7 @@ namespace TALRETRA.Main
 					btnWebRecorder.ButtonEnabled = false;
 				}
 
-				if (Routines.GetCertificateType() == Routines.CertificateTypes.None || Routines.GetCertificateType() == Routines.CertificateTypes.Runtime)
+				if (!Routines.IsLicenseFileValid(false) || Routines.GetCertificateType() == Routines.CertificateTypes.None || Routines.GetCertificateType() == Routines.CertificateTypes.Runtime)
 				{
 					lblRoi.Visible = false;
 					btnRoiBullet.Visible = false;

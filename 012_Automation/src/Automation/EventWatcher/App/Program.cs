@@ -13,7 +13,15 @@ namespace Automation.EventWatcher.App
         static void Main()
         {
             GlobalVars.Initialize();
-            Application.Run(new frmEventWatcher());
+            frmEventWatcher window = new frmEventWatcher();
+            // Under Mono a DoEvents after the window has closed (its licence gate closes it in its Load) takes the
+            // loop's quit: once the window is gone, the loop is told again until it ends.
+            ApplicationContext context = new ApplicationContext(window);
+            Timer quit = new Timer { Interval = 1 };
+            quit.Tick += delegate { Application.ExitThread(); };
+            window.Disposed += delegate { context.MainForm = null; quit.Start(); };
+            Application.Run(context);
+            quit.Dispose();
         }
     }
 }
