@@ -346,6 +346,15 @@ namespace Tests
                     form.Close();
                 }
             };
+            // Mono posts the quit of a loop whose window is gone to the queue of the thread that opened the process's
+            // first window: in the program that is Main's thread; here this test's thread stands in for it while Main runs.
+            Assembly forms = typeof(System.Windows.Forms.Form).Assembly;
+            object testQueue = forms.GetType("System.Windows.Forms.XplatUI").GetMethod("StartLoop", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, new object[] { Thread.CurrentThread });
+            IntPtr foster = (IntPtr)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("FosterParent", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+            object fosterWindow = forms.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle").Invoke(null, new object[] { foster });
+            PropertyInfo queue = fosterWindow.GetType().GetProperty("Queue", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            object fosterQueue = queue.GetValue(fosterWindow);
+            queue.SetValue(fosterWindow, testQueue);
             Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "Product", "CertificateType", "ESL");
             Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.EventWatcherConsole, "S22206", "S22224", "true");
             try
@@ -361,6 +370,7 @@ namespace Tests
             finally
             {
                 closer.Dispose();
+                queue.SetValue(fosterWindow, fosterQueue);
                 File.Delete(licence);
                 GlobalVars.ShowEventLog = false;
                 Log.LogFilePath = log;
