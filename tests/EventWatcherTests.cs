@@ -333,44 +333,58 @@ namespace Tests
             MethodInfo main = typeof(GlobalVars).Assembly.GetType("Automation.EventWatcher.App.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
             var seen = new System.Collections.Generic.List<string>();
             string log = Log.LogFilePath;
-            var closer = new System.Windows.Forms.Timer { Interval = 200 };
-            int ticks = 0;
-            closer.Tick += delegate
+            Exception failure = null;
+            // The watcher starts twice on a thread of its own, as on the program's main thread: Mono posts the quit of a
+            // loop whose window is gone to the thread that opened the process's first window, which this thread stands for.
+            Thread program = new Thread(() =>
             {
-                // A watcher that has not stopped at its gate is closed after 5 s, so that Main returns and the test fails.
-                if (++ticks % 25 == 0)
-                    System.Windows.Forms.Application.OpenForms.OfType<Automation.EventWatcher.App.frmEventWatcher>().Where(f => !f.IsDisposed).ToList().ForEach(f => f.Close());
-                foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToArray())
+                Assembly forms = typeof(System.Windows.Forms.Form).Assembly;
+                object programQueue = forms.GetType("System.Windows.Forms.XplatUI").GetMethod("StartLoop", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, new object[] { Thread.CurrentThread });
+                IntPtr foster = (IntPtr)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("FosterParent", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+                object fosterWindow = forms.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle").Invoke(null, new object[] { foster });
+                PropertyInfo queue = fosterWindow.GetType().GetProperty("Queue", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                object fosterQueue = queue.GetValue(fosterWindow);
+                queue.SetValue(fosterWindow, programQueue);
+                var closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += delegate
                 {
-                    seen.Add(form.GetType().Name);
-                    form.Close();
+                    foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToArray())
+                    {
+                        seen.Add(form.GetType().Name);
+                        form.Close();
+                    }
+                };
+                try
+                {
+                    closer.Start();
+                    main.Invoke(null, null);
+                    File.WriteAllText(licence, "made up");
+                    main.Invoke(null, null);
                 }
-            };
-            // Mono posts the quit of a loop whose window is gone to the queue of the thread that opened the process's
-            // first window: in the program that is Main's thread; here this test's thread stands in for it while Main runs.
-            Assembly forms = typeof(System.Windows.Forms.Form).Assembly;
-            object testQueue = forms.GetType("System.Windows.Forms.XplatUI").GetMethod("StartLoop", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, new object[] { Thread.CurrentThread });
-            IntPtr foster = (IntPtr)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("FosterParent", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-            object fosterWindow = forms.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle").Invoke(null, new object[] { foster });
-            PropertyInfo queue = fosterWindow.GetType().GetProperty("Queue", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            object fosterQueue = queue.GetValue(fosterWindow);
-            queue.SetValue(fosterWindow, testQueue);
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                finally
+                {
+                    closer.Dispose();
+                    queue.SetValue(fosterWindow, fosterQueue);
+                }
+            }) { IsBackground = true };
+            program.SetApartmentState(ApartmentState.STA);
             Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "Product", "CertificateType", "ESL");
             Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.EventWatcherConsole, "S22206", "S22224", "true");
             try
             {
-                closer.Start();
-                main.Invoke(null, null);
-                File.WriteAllText(licence, "made up");
-                main.Invoke(null, null);
+                program.Start();
+                Assert.True(program.Join(TimeSpan.FromSeconds(30)));
+                Assert.Null(failure);
                 File.WriteAllText(file, "x");
                 Assert.Equal(new[] { "frmOSRestrictionDialog", "frmOSRestrictionDialog" }, seen);
                 Assert.False(PlayerRan(task, 3));
             }
             finally
             {
-                closer.Dispose();
-                queue.SetValue(fosterWindow, fosterQueue);
                 File.Delete(licence);
                 GlobalVars.ShowEventLog = false;
                 Log.LogFilePath = log;
