@@ -321,70 +321,49 @@ namespace Tests
             }
         }
 
-        // Issue 24: the watcher started as its program starts it, its window shown (the console's hidden setting
-        // S22206/S22224) and the product's certificate ESL: with no licence file, and with a made-up one, it shows
-        // the restriction dialog, ends when the dialog is closed (Main returns), and runs no task.
+        // Issue 24: the watcher started as Program.Main starts it (its settings, then its window), the window shown (the
+        // console's hidden setting S22206/S22224) and the product's certificate ESL: with no licence file, and with a
+        // made-up one, its Load shows the restriction dialog and closes the window, and no task runs.
         [Fact]
-        public void WatcherWithEslCertificateAndNoValidLicenceShowsRestrictionDialogAndEnds()
+        public void WatcherWithEslCertificateAndNoValidLicenceShowsRestrictionDialogAndCloses()
         {
             string file = Path.Combine(work, "S11374");
             string task = AddTrigger(new FileTrigger { FilePath = file, Action = FileActions.Created }, "esl");
             string licence = Path.Combine(System.Windows.Forms.Application.StartupPath, Routines.GetLicenseName());
-            MethodInfo main = typeof(GlobalVars).Assembly.GetType("Automation.EventWatcher.App.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
             var seen = new System.Collections.Generic.List<string>();
             string log = Log.LogFilePath;
-            Exception failure = null;
-            // The watcher starts twice on a thread of its own, as on the program's main thread: Mono posts the quit of a
-            // loop whose window is gone to the thread that opened the process's first window, which this thread stands for.
-            Thread program = new Thread(() =>
+            var closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += delegate
             {
-                Assembly forms = typeof(System.Windows.Forms.Form).Assembly;
-                object programQueue = forms.GetType("System.Windows.Forms.XplatUI").GetMethod("StartLoop", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, new object[] { Thread.CurrentThread });
-                IntPtr foster = (IntPtr)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("FosterParent", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
-                object fosterWindow = forms.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle").Invoke(null, new object[] { foster });
-                PropertyInfo queue = fosterWindow.GetType().GetProperty("Queue", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                object fosterQueue = queue.GetValue(fosterWindow);
-                queue.SetValue(fosterWindow, programQueue);
-                var closer = new System.Windows.Forms.Timer { Interval = 200 };
-                closer.Tick += delegate
+                foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToArray())
                 {
-                    foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToArray())
-                    {
-                        seen.Add(form.GetType().Name);
-                        form.Close();
-                    }
-                };
-                try
-                {
-                    closer.Start();
-                    main.Invoke(null, null);
-                    File.WriteAllText(licence, "made up");
-                    main.Invoke(null, null);
+                    seen.Add(form.GetType().Name);
+                    form.Close();
                 }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-                finally
-                {
-                    closer.Dispose();
-                    queue.SetValue(fosterWindow, fosterQueue);
-                }
-            }) { IsBackground = true };
-            program.SetApartmentState(ApartmentState.STA);
+            };
             Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.Common, "Product", "CertificateType", "ESL");
             Automation.Common.Configuration.ProductConfiguration.SetValue(Automation.Common.Configuration.ProductComponents.EventWatcherConsole, "S22206", "S22224", "true");
             try
             {
-                program.Start();
-                Assert.True(program.Join(TimeSpan.FromSeconds(30)));
-                Assert.Null(failure);
+                closer.Start();
+                foreach (bool madeUp in new[] { false, true })
+                {
+                    if (madeUp)
+                        File.WriteAllText(licence, "made up");
+                    GlobalVars.Initialize();
+                    using (var watcher = new Automation.EventWatcher.App.frmEventWatcher())
+                    {
+                        watcher.Show();
+                        Assert.True(watcher.IsDisposed);
+                    }
+                }
                 File.WriteAllText(file, "x");
                 Assert.Equal(new[] { "frmOSRestrictionDialog", "frmOSRestrictionDialog" }, seen);
                 Assert.False(PlayerRan(task, 3));
             }
             finally
             {
+                closer.Dispose();
                 File.Delete(licence);
                 GlobalVars.ShowEventLog = false;
                 Log.LogFilePath = log;
