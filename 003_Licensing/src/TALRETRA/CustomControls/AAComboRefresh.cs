@@ -74,6 +74,11 @@ namespace TALRETRA.CustomControls
                     ttToolTip.SetToolTip(this, sTooltip);
                     ttToolTip.SetToolTip(aaCombobox1, sTooltip);
                 }
+                else
+                {
+                    ttToolTip.SetToolTip(this, string.Empty);
+                    ttToolTip.SetToolTip(aaCombobox1, string.Empty);
+                }
             }
         }
         #endregion
@@ -246,6 +251,7 @@ namespace TALRETRA.CustomControls
 
         protected override void OnCreateControl()
         {
+            base.OnCreateControl();
             this.Height = aaCombobox1.Height + 3;
         }
 
@@ -411,6 +417,10 @@ namespace TALRETRA.CustomControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                ttToolTip.Dispose();
             }
             base.Dispose(disposing);
         }
