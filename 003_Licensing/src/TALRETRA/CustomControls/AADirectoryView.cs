@@ -137,7 +137,8 @@ namespace TALRETRA.CustomControls
 
         protected override void OnCreateControl()
         {
-            this.Font = new Font("Microsoft Sans Serif", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            if (!IsUnicodeSupportOn)
+                this.Font = new Font("Microsoft Sans Serif", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         }
 
         private void LoadDefaultDirectory(string defaultDirectory)
@@ -196,8 +197,9 @@ namespace TALRETRA.CustomControls
         {
             for (int i = 0; i < Nodes[0].Nodes.Count; i++)
             {
-                foreach (TreeNode tn in Nodes[0].Nodes[i].Nodes)
+                for (int j = Nodes[0].Nodes[i].Nodes.Count - 1; j >= 0; j--)
                 {
+                    TreeNode tn = Nodes[0].Nodes[i].Nodes[j];
                     if (tn.Text == "Images" && tn.Parent.Text != "MyRecordedActions" && tn.Parent.Text != "MyMetaBots")
                     {
                         Nodes[0].Nodes[i].Nodes.Remove(tn);
@@ -205,13 +207,13 @@ namespace TALRETRA.CustomControls
                 }
                 if (Nodes[0].Nodes[i].Text.ToUpper().Equals("MYPROJECT") || Nodes[0].Nodes[i].Text.ToUpper().Equals("MYCOMPILEDBOTS"))
                 {
-                    Nodes[0].Nodes[i].Nodes.Remove(Nodes[0].Nodes[i]);
+                    Nodes[0].Nodes.RemoveAt(i);
                     i--;
                     continue;
                 }
                 if (Nodes[0].Nodes[i].Text.ToUpper().Equals("MYMETABOTS") && mtpcount <= 1)
                 {
-                    Nodes[0].Nodes[i].Nodes.Remove(Nodes[0].Nodes[i]);
+                    Nodes[0].Nodes.RemoveAt(i);
                     i--;
                 }
             }
