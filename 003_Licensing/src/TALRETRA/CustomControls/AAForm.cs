@@ -159,7 +159,13 @@ namespace TALRETRA.CustomControls
         public AAForm(IContainer container)
         {
             container.Add(this);
+            if (_theme == null)
+            {
+                _theme = new Automation.Theme.Theme();
+                _theme.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "themes", "aawindow.xml"));
+            }
             InitializeComponent();
+            ApplySkin();
         }
 
         private void AAForm_Load(object sender, EventArgs e)
