@@ -248,6 +248,7 @@ namespace TALRETRA.EditorX.Controller
                     VariableUpdated();
                 }
             }
+            addVariable.Dispose();
         }
 
         /// <summary>
@@ -273,6 +274,7 @@ namespace TALRETRA.EditorX.Controller
         {
             frmSystemVariables frmSysVar = new frmSystemVariables(TopLevelControl.Height, TopLevelControl.Width);
             frmSysVar.ShowDialog();
+            frmSysVar.Dispose();
         }
 
         private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
@@ -561,7 +563,7 @@ namespace TALRETRA.EditorX.Controller
         {
             foreach (Variable var in MyTask.Variables)
             {
-                if (var.Name == variableName)
+                if (string.Equals(var.Name, variableName, StringComparison.OrdinalIgnoreCase))
                 {
                     return var;
                 }
@@ -579,7 +581,7 @@ namespace TALRETRA.EditorX.Controller
             {
                 foreach (TreeNode node in treeView.Nodes[0].Nodes)
                 {
-                    if (node.Text == variableName.Substring(1, variableName.Length - 2))
+                    if (node.Text.ToUpper() == variableName.Substring(1, variableName.Length - 2).ToUpper())
                     {
                         return node;
                     }
@@ -686,6 +688,7 @@ namespace TALRETRA.EditorX.Controller
                             SetVariableValuestoFile();
                         }
                     }
+                    renameVariable.Dispose();
                 }
             }
             catch (Exception ex)
@@ -891,6 +894,7 @@ namespace TALRETRA.EditorX.Controller
                             {
                                 frmReplaceVariable replaceVariable = new frmReplaceVariable(CopyAllVariablesList[iCounter].Name);
                                 replaceVariable.ShowDialog();
+                                replaceVariable.Dispose();
                                 if (replaceVariable.DialogResult == DialogResult.OK)       //*Yes
                                 {
                                     MyTask.Variables.Remove(GetVariableByName(CopyAllVariablesList[iCounter].Name));
@@ -1144,6 +1148,14 @@ namespace TALRETRA.EditorX.Controller
         {
             if (OnTViewerVariableManagerWatchUpdated != null)
             {
+                foreach (string key in VariablesDct.Keys.ToList())
+                {
+                    VariablesDct[key] = false;
+                }
+                foreach (ListViewItem item in listView.Items)
+                {
+                    VariablesDct[item.Text] = true;
+                }
                 OnTViewerVariableManagerWatchUpdated(VariablesDct);
             }
         }
@@ -1281,7 +1293,7 @@ namespace TALRETRA.EditorX.Controller
                     else
                     {
                         nodeType = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85578) + var.ValueType.ToString());
-                        if (var.Value != null)
+                        if (var.Value is List<string>)
                         {
                             List<string> valueList = var.Value as List<string>;
                             string temp = string.Empty;
@@ -1289,7 +1301,10 @@ namespace TALRETRA.EditorX.Controller
                             {
                                 temp = temp + val + eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85598);
                             }
-                            temp = temp.Remove(temp.Length - 1, 1);
+                            if (temp.Length > 0)
+                            {
+                                temp = temp.Remove(temp.Length - 1, 1);
+                            }
                             nodeValue = new TreeNode(eXhKIbJgwMp5rLbi4Bi.e8A0on0HkN(85604) + temp);
                         }
                         else
