@@ -83,9 +83,9 @@ namespace TALRETRA.EditorX.Controller
                     MessageBox.Show(ControllerConstants.ActionInvalidFilePath, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         private void buttonFileBrowseText_Click(object sender, System.EventArgs e)
@@ -108,9 +108,9 @@ namespace TALRETRA.EditorX.Controller
                     MessageBox.Show(ControllerConstants.ActionInvalidFilePath, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
         }
