@@ -236,7 +236,10 @@ namespace TALRETRA.EditorX.Controller
                 }
                 AdjustFormHeight();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Log.Write(Log.Modules.Controller, Log.LogTypes.Error, ex.Message, string.Empty, ex);
+            }
         }
 
        
@@ -424,13 +427,13 @@ namespace TALRETRA.EditorX.Controller
 
         private void objControlBtnBrowse_Click(object sender, EventArgs e)
         {
-            if (System.IO.File.Exists(browseSourceFile.SelectedPath))
+            if (System.IO.File.Exists(browsefile.SelectedPath))
             {
-                System.Diagnostics.Process.Start(browseSourceFile.SelectedPath);
+                System.Diagnostics.Process.Start(browsefile.SelectedPath);
             }
             else
             {
-                MessageBox.Show("File - " + browseSourceFile.SelectedPath + " - does not exists.", ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("File - " + browsefile.SelectedPath + " - does not exists.", ControllerConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
