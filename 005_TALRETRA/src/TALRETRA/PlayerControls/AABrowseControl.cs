@@ -42,7 +42,7 @@ namespace TALRETRA.PlayerControls
 
         private string strSelectedPath;        
 
-        private static DialogResult dlgResult;
+        private DialogResult dlgResult;
 
         private MouseSymbol enmMouseSymbol;
 
@@ -298,7 +298,7 @@ namespace TALRETRA.PlayerControls
             set
             {
                 strToolTip = value;
-                if (strToolTip != String.Empty)
+                if (strToolTip != null)
                 {
                     this.tltpForControl.SetToolTip(this.txtAABrowsePath, strToolTip);
                     this.tltpForControl.SetToolTip(this, strToolTip);
@@ -375,7 +375,7 @@ namespace TALRETRA.PlayerControls
 
             if (!MultiSelect)
             {
-                objFile.CheckFileExists = objFile.CheckPathExists = IsToAllowNonExistFile;
+                objFile.CheckFileExists = objFile.CheckPathExists = !IsToAllowNonExistFile;
             }
             else
             {
@@ -393,15 +393,18 @@ namespace TALRETRA.PlayerControls
             {
                 DialogResult = DialogResult.OK;
                 SelectedPath = "";
+                String strPaths = "";
                 foreach (String file in objFile.FileNames)
                 {
-                    SelectedPath += file + ";";
+                    strPaths += file + ";";
                 }
-                if (!string.IsNullOrEmpty(SelectedPath))
-                    SelectedPath = SelectedPath.Remove(SelectedPath.Length - 1);
+                if (!string.IsNullOrEmpty(strPaths))
+                    strPaths = strPaths.Remove(strPaths.Length - 1);
+                SelectedPath = strPaths;
             }
             else
                 DialogResult = DialogResult.Cancel;
+            objFile.Dispose();
         }
         /// <summary>
         /// Save as function..
