@@ -61,6 +61,8 @@ namespace TALRETRA.PlayerControls
 				m_Tooltip = value;
 				if (m_Tooltip != String.Empty)
 					m_ButtonTooltip.SetToolTip(this, m_Tooltip);
+				else
+					m_ButtonTooltip.SetToolTip(this, String.Empty);
 			}
 		}
 
@@ -314,7 +316,7 @@ namespace TALRETRA.PlayerControls
 					DrawBackground(g);
 				}
 				
-				if (!String.IsNullOrEmpty(this.ButtonText))
+				if (!String.IsNullOrEmpty(this.Text))
 					DrawButtonText(g);
 
 				if (this.Image != null)
@@ -327,7 +329,6 @@ namespace TALRETRA.PlayerControls
 			}
 			catch 
 			{
-				Refresh();
 			}
 		}
 
@@ -373,10 +374,10 @@ namespace TALRETRA.PlayerControls
 		//*******************************************************
 		private void DrawButtonText(Graphics g)
 		{
-			Font f = new Font("Microsoft Sans Serif", 8.25F);
+			Font f = (m_ButtonFont != null)? m_ButtonFont : new Font("Microsoft Sans Serif", 8.25F);
 			
 			Color color;
-			color = (Enabled || m_Enabled)? ForeColor : SystemColors.GrayText;
+			color = (Enabled && m_Enabled)? ForeColor : SystemColors.GrayText;
 
 			SolidBrush sBrush	= new SolidBrush(color);
 			SizeF szMeasure		= g.MeasureString(this.Text, f);
@@ -385,6 +386,9 @@ namespace TALRETRA.PlayerControls
 			Rectangle rFit		= GetTextBounds();
 			Point  iLoc			= GetXYCoord(TextAlign, rFit, (int)szMeasure.Width, (int)szMeasure.Height);
 			g.DrawString(this.Text, f, sBrush, iLoc);					
+			sBrush.Dispose();
+			if (f != m_ButtonFont)
+				f.Dispose();
 		}//
 		//******************************************************
 		private void DrawImage(Graphics g)
@@ -529,6 +533,10 @@ namespace TALRETRA.PlayerControls
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if (m_ButtonTooltip != null)
+				{
+					m_ButtonTooltip.Dispose();
 				}
 			}
 			base.Dispose( disposing );
