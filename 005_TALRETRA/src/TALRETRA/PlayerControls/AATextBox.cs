@@ -78,7 +78,7 @@ namespace TALRETRA.PlayerControls
             {
                 Form form = new Form();
                 form = (Form) this.f2Form;
-                if (!string.IsNullOrEmpty(form.ToString()))
+                if (!form.IsDisposed && !string.IsNullOrEmpty(form.ToString()))
                 {
                     form.Show();
                 }
@@ -97,6 +97,10 @@ namespace TALRETRA.PlayerControls
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && (this.toolTipProvider != null))
+            {
+                this.toolTipProvider.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -198,6 +202,10 @@ namespace TALRETRA.PlayerControls
                 if (this.toolTipText != string.Empty)
                 {
                     this.toolTipProvider.SetToolTip(this, this.toolTipText);
+                }
+                else
+                {
+                    this.toolTipProvider.SetToolTip(this, string.Empty);
                 }
             }
         }
