@@ -300,7 +300,8 @@ namespace NativeInterop
         {
             #region variables
 
-            public int DataId;
+            private IntPtr dataIdValue;
+            public int DataId { get { return dataIdValue.ToInt32(); } set { dataIdValue = new IntPtr(value); } }
             public int DataSize;
             public IntPtr DataPointer;
 
