@@ -61,7 +61,7 @@ namespace TALRETRA.EditorX.App
                 ((TaskTab)(this.Controls[0])).pctClose.Visible = false;
 
             }
-            else
+            else if (this.Controls.Count > 1)
             {
                 ((TaskTab)(this.Controls[0])).pctClose.Visible = true;
             }
@@ -184,8 +184,9 @@ namespace TALRETRA.EditorX.App
                     MaintainDisplayTask(tt);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("In routine - EnsureVisible \n\n" + ex.Message);
             }
         }
 
