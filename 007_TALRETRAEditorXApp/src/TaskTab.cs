@@ -414,7 +414,7 @@ namespace TALRETRA.EditorX.App
             get { return isActive; }
             set
             {
-                this.BackgroundImage = (value ? TabBackgroundImg : TabBackgroundImgActive);
+                this.BackgroundImage = (value ? TabBackgroundImgActive : TabBackgroundImg);
                 taskLabel.Font = (value ? activeTabFont : normalTabFont);
                 isActive = value;
             }
@@ -440,6 +440,11 @@ namespace TALRETRA.EditorX.App
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                normalTabFont.Dispose();
+                activeTabFont.Dispose();
             }
             base.Dispose(disposing);
         }
