@@ -48,14 +48,27 @@ namespace TALRETRA.EditorX.App
             Routines.ShowHelp(5350, false, Routines.HelpSourceFile.NO_SOURCE, "platformrequirements");
         }
 
+        private System.Drawing.Font linkFont;
+
+        private void SetLinkFont(System.Drawing.FontStyle style)
+        {
+            System.Drawing.Font previous = linkFont;
+            linkFont = new System.Drawing.Font(linkLabel1.Font, style);
+            linkLabel1.Font = linkFont;
+            if (previous != null)
+            {
+                previous.Dispose();
+            }
+        }
+
         private void linkLabel1_MouseLeave(object sender, EventArgs e)
         {
-            linkLabel1.Font = new System.Drawing.Font(linkLabel1.Font, System.Drawing.FontStyle.Regular);
+            SetLinkFont(System.Drawing.FontStyle.Regular);
         }
 
         private void linkLabel1_Move(object sender, EventArgs e)
         {
-            linkLabel1.Font = new System.Drawing.Font(linkLabel1.Font, System.Drawing.FontStyle.Bold);
+            SetLinkFont(System.Drawing.FontStyle.Bold);
         }
 
         private void lnkBrowserCheck(object sender, LinkLabelLinkClickedEventArgs e)
