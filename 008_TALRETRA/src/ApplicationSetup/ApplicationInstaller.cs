@@ -345,7 +345,7 @@ namespace ApplicationSetup
 				text = text.Replace(Path.GetExtension(text), StringTable.e1tGXC4dm57(21064));
 				if (File.Exists(text))
 				{
-					File.Move(text, text.Replace(Path.GetFileName(oldTaskPath), Path.GetFileName(newTaskPath)));
+					File.Move(text, text.Replace(Path.GetFileNameWithoutExtension(oldTaskPath), Path.GetFileNameWithoutExtension(newTaskPath)));
 				}
 			}
 			catch (Exception ex)
