@@ -30,7 +30,7 @@ namespace DesktopGuard
 		public static extern IntPtr FindWindowEx(IntPtr parentHandle, IntPtr childAfter, string className, IntPtr windowTitle);
 
 		[DllImport("user32.dll")]
-		private static extern IntPtr OpenDesktop(string desktopName, int flags, bool inherit, long desiredAccess);
+		private static extern IntPtr OpenDesktop(string desktopName, int flags, bool inherit, uint desiredAccess);
 
 		[DllImport("user32.dll", SetLastError = true)]
 		private static extern IntPtr SwitchDesktop(IntPtr desktop);
@@ -77,7 +77,7 @@ namespace DesktopGuard
 		{
 			try
 			{
-				IntPtr intPtr = DesktopLocker.OpenDesktop("Default", 0, false, 129L);
+				IntPtr intPtr = DesktopLocker.OpenDesktop("Default", 0, false, 129u);
 				if (intPtr != IntPtr.Zero)
 				{
 					DesktopLocker.EnumDesktopWindows(intPtr, new DesktopLocker.EnumDesktopWindowsCallback(this.CloseVisibleWindow), IntPtr.Zero);
@@ -138,7 +138,7 @@ namespace DesktopGuard
 				if (num != 0)
 				{
 					num2 = DesktopLocker.SwitchDesktopA(num);
-					if (num2 == 0)
+					if (num2 != 0)
 					{
 						DesktopLocker.CloseDesktopA(num);
 						return true;
