@@ -24,7 +24,7 @@ namespace ListViewStyling
 			if ((int)(e.ItemState & System.Windows.Forms.ListViewItemStates.Focused) > 0)
 			{
 				e.Graphics.FillRectangle(System.Drawing.SystemBrushes.Highlight, e.Bounds);
-				e.Graphics.DrawString(e.Item.Text, this.ItemFont, System.Drawing.SystemBrushes.HighlightText, e.Bounds);
+				e.Graphics.DrawString(e.SubItem.Text, this.ItemFont, System.Drawing.SystemBrushes.HighlightText, e.Bounds);
 			}
 			else
 			{
