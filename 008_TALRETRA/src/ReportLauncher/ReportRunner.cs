@@ -64,7 +64,15 @@ namespace ReportLauncher
                 {
                     foreach (Process appProcess in appProcesses)
                     {
-                        string exePath = Path.GetDirectoryName(appProcess.MainModule.FileName);
+                        string exePath;
+                        try
+                        {
+                            exePath = Path.GetDirectoryName(appProcess.MainModule.FileName);
+                        }
+                        catch (Exception)
+                        {
+                            continue;
+                        }
                         if (Application.StartupPath.Equals(exePath))
                         {
                             appInstance = appProcess;
@@ -83,13 +91,16 @@ namespace ReportLauncher
 
             try
             {
-                if (windowHandles.ContainsKey(additionalArgs))
+                lock (windowHandles)
                 {
-                    AAReportManagerProcessHandle = windowHandles[additionalArgs];
-                    if (AAReportManagerProcessHandle != IntPtr.Zero)
+                    if (windowHandles.ContainsKey(additionalArgs))
                     {
-                        SetForegroundWindow(AAReportManagerProcessHandle);
-                        return;
+                        AAReportManagerProcessHandle = windowHandles[additionalArgs];
+                        if (AAReportManagerProcessHandle != IntPtr.Zero)
+                        {
+                            SetForegroundWindow(AAReportManagerProcessHandle);
+                            return;
+                        }
                     }
                 }
 
@@ -241,17 +252,23 @@ namespace ReportLauncher
 
         private static void AddHandle(string AppHandle, IntPtr PtrAppHandle)
         {
-            if ((!DisableReportingWindowCache) && (!windowHandles.ContainsKey(AppHandle)))
+            lock (windowHandles)
             {
-                windowHandles.Add(AppHandle, PtrAppHandle);
+                if ((!DisableReportingWindowCache) && (!windowHandles.ContainsKey(AppHandle)))
+                {
+                    windowHandles.Add(AppHandle, PtrAppHandle);
+                }
             }
         }
 
         private static void RemoveHandle(string AppHandle)
         {
-            if ((!string.IsNullOrEmpty(AppHandle)) && (windowHandles.ContainsKey(AppHandle)))
+            lock (windowHandles)
             {
-                windowHandles.Remove(AppHandle);
+                if ((!string.IsNullOrEmpty(AppHandle)) && (windowHandles.ContainsKey(AppHandle)))
+                {
+                    windowHandles.Remove(AppHandle);
+                }
             }
         }
         #endregion
