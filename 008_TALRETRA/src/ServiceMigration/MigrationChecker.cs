@@ -205,6 +205,7 @@ namespace ServiceMigration
 				}
 				catch (System.Exception)
 				{
+					stoppedServices = stoppedServices + services[i] + System.Environment.NewLine;
 				}
 			}
 			return stoppedServices;
