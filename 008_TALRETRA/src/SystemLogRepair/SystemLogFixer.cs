@@ -71,7 +71,7 @@ namespace SystemLogRepair
                         string logDate = XmlNodelist[iIndex].Attributes["Date"].Value;
                         string[] date = logDate.Split('/');
                         DateTime loggedDate = new DateTime(Convert.ToInt16(date[2]), Convert.ToInt16(date[0]), Convert.ToInt16(date[1]));
-                        string stringDate = loggedDate.ToString("MM/dd/yyyy");
+                        string stringDate = loggedDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         XmlAttribute attribute = xmlDocument.CreateAttribute("DateString");
                         attribute.Value = stringDate;
                         XmlNodelist[iIndex].Attributes.Append(attribute);
