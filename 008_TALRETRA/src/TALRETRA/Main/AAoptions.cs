@@ -167,6 +167,8 @@ namespace TALRETRA.Main
                     AAOptionEnums.IPAddress.ToString(), _optServerSettings.val_aaOpt_ServerSettings_IPAddress);
                 ProductConfiguration.SetValue(ProductComponents.Studio, ConfigurationGroups.ServerSettings,
                     AAOptionEnums.ServerPort.ToString(), _optServerSettings.val_aaOpt_ServerSettings_Port);
+                ProductConfiguration.SetValue(ProductComponents.Studio, ConfigurationGroups.ServerSettings,
+                    AAOptionEnums.ServerName.ToString(), _optServerSettings.val_aaOpt_ServerSettings_HostName);
             }
 
             SetRuntimeSettings();
@@ -662,7 +664,11 @@ namespace TALRETRA.Main
 
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                Automation.Common.Log.Write(Automation.Common.Log.Modules.Core, Automation.Common.Log.LogTypes.Error, "error deleting java path", string.Empty, ex);
+                throw;
+            }
 
         }
 
@@ -696,6 +702,8 @@ namespace TALRETRA.Main
                                 node["_Bit"].InnerText.ToLower().Equals(_optJavaSettings.val_aaOpt_JavaSettings_Bit.ToLower())
                                 )
                             {
+                                Automation.Common.Configuration.ProductConfiguration.SetValue(ProductComponents.Studio, ConfigurationGroups.Options, AAOptionEnums.JavaPath.ToString(), _optJavaSettings.val_aaOpt_JavaSettings_JavaPath);
+                                Automation.Common.Configuration.ProductConfiguration.SetValue(ProductComponents.Studio, ConfigurationGroups.Options, AAOptionEnums.Bit.ToString().ToLower(), _optJavaSettings.val_aaOpt_JavaSettings_Bit);
                                 return;
                             }
                         }
