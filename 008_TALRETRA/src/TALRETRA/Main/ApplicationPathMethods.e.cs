@@ -40,7 +40,7 @@ namespace TALRETRA.Main
                 return Properties.Resources.InvalidAppPath;
             }
 
-            else if (Path.GetDirectoryName(NewApplicationPath).Contains(Properties.Resources.StringProgramFiles))
+            else if ((Path.GetDirectoryName(NewApplicationPath) ?? string.Empty).Contains(Properties.Resources.StringProgramFiles))
             {
                 return (Properties.Resources.SpecificationProgramFiles + Environment.NewLine) + Properties.Resources.WarningAppPathChange;
             }
@@ -62,7 +62,12 @@ namespace TALRETRA.Main
             try
             {
                 CommonMethods.MutexAppPathChange = new Mutex(false, Properties.Resources.StringIsChangeApplicationPath);
-                CommonMethods.MutexAppPathChange.WaitOne(5);
+                if (!CommonMethods.MutexAppPathChange.WaitOne(5))
+                {
+                    CommonMethods.MutexAppPathChange.Close();
+                    CommonMethods.MutexAppPathChange = null;
+                    return "Another application path change is in progress.";
+                }
 
                 return string.Empty;
             }
@@ -309,7 +314,11 @@ namespace TALRETRA.Main
                 if (isscUpdated)
                 {
                     ChangeAppPath changeAppPath = new ChangeAppPath();
-                    changeAppPath.UpdateSchedules(NewApplicationPath, CurrentApplicationPath, UserName, Password);
+                    string result = changeAppPath.UpdateSchedules(NewApplicationPath, CurrentApplicationPath, UserName, Password);
+                    if (!string.IsNullOrEmpty(result))
+                    {
+                        return result;
+                    }
                 }
                 Application.DoEvents();
                 Application.DoEvents();
@@ -372,7 +381,11 @@ namespace TALRETRA.Main
                 {
                     string name = Path.GetFileName(folder);
                     string dest = Path.Combine(target, name);
-                    CopyFolder(folder, dest);
+                    string subFolderErrorMsg = CopyFolder(folder, dest);
+                    if (!string.IsNullOrEmpty(subFolderErrorMsg))
+                    {
+                        return subFolderErrorMsg;
+                    }
                     Application.DoEvents();
                 }
 
