@@ -89,7 +89,7 @@ namespace TALRETRA.Main
             existing[i++] = ProductConfiguration.GetValue(ProductComponents.Core, Settings.ComponentTaskRecorder, ((AAOptionEnums)AAOptionEnums.Start).ToString(), HotKeyTrigger.StartHotKey);
             existing[i++] = ProductConfiguration.GetValue(ProductComponents.Core, Settings.ComponentTaskRecorder, ((AAOptionEnums)AAOptionEnums.Stop).ToString(), HotKeyTrigger.StopHotKey);
             existing[i++] = ProductConfiguration.GetValue(ProductComponents.Core, Settings.ComponentTaskRecorder, ((AAOptionEnums)AAOptionEnums.TaskStop).ToString(), HotKeyTrigger.TasksHotKey);
-            if (existing.Contains("")) existing = existing.Where(val => val != "").ToArray();
+            if (existing.Any(string.IsNullOrEmpty)) existing = existing.Where(val => !string.IsNullOrEmpty(val)).ToArray();
 
             string[] Predefined = new string[] { "Pause", "Scroll", "F5", "F8", "F9", mDoubleClick, mTripleClick,
                 mCtrlPause,"Ctrl + F1", "Ctrl + F2", "Ctrl + F3", "Ctrl + F4", "Ctrl + F5", "Ctrl + F6", "Ctrl + F7",
@@ -372,16 +372,16 @@ namespace TALRETRA.Main
                     string key = hotKey.Substring(hotKey.LastIndexOf(AppLocale.GetString(AppMessages.HotKeyGroup)) + 1).Trim();
                     if (key.Length >= 2)
                     {
-                        keys = (Keys)Enum.Parse(typeof(Keys), key.ToUpper());
+                        keys = (Keys)Enum.Parse(typeof(Keys), key, true);
                     }
                     else
                     {
-                        keys = (Keys)Enum.Parse(typeof(Keys), Convert.ToString((int)key[0]));
+                        keys = (Keys)Enum.Parse(typeof(Keys), Convert.ToString((int)char.ToUpper(key[0])));
                     }
                 }
                 else
                 {
-                    keys = (Keys)Enum.Parse(typeof(Keys), hotKey.ToUpper());
+                    keys = (Keys)Enum.Parse(typeof(Keys), hotKey, true);
                 }
 
                 if (hotKey.IndexOf(AppLocale.GetString(AppMessages.HotKeyProp)) >= 0)
@@ -505,6 +505,7 @@ namespace TALRETRA.Main
                 bool LSAval = false;
                 try { LSAval = regkey.GetValue("LmCompatibilityLevel").Equals(1); }
                 catch { return true; }
+                finally { if (regkey != null) regkey.Close(); }
 
                 if (LSAval)
                 {
