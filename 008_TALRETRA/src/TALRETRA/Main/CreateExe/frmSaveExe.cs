@@ -97,18 +97,21 @@ namespace TALRETRA.Main.CreateExe
         {
             try
             {
-                frmSelectFolder folder = new frmSelectFolder(this.sf);
-                folder.foldername = Resources2.StringTable.e1tGXC4dm57(34606);
-                folder.ShowDialog();
-                if (folder.DialogResult == DialogResult.OK)
+                using (frmSelectFolder folder = new frmSelectFolder(this.sf))
                 {
-                    this.sf.DefaultPath = folder.SaveFile.DefaultPath;
-                    this.txtFolder.Text = this.sf.FolderName;
-                    this.UpdateFileMRU();
+                    folder.foldername = Resources2.StringTable.e1tGXC4dm57(34606);
+                    folder.ShowDialog();
+                    if (folder.DialogResult == DialogResult.OK)
+                    {
+                        this.sf.DefaultPath = folder.SaveFile.DefaultPath;
+                        this.txtFolder.Text = this.sf.FolderName;
+                        this.UpdateFileMRU();
+                    }
                 }
             }
-            catch
+            catch (System.Exception exception)
             {
+                Log.Write(Log.Modules.Client, Log.LogTypes.Error, "Folder selection failed.", string.Empty, exception);
             }
         }
 
