@@ -107,15 +107,21 @@ namespace TALRETRA.Main
                     }
                     if (Nodes[0].Nodes[i].Text.ToUpper().Equals("TEMPLATE IMAGES") || Nodes[0].Nodes[i].Text.ToUpper().Equals("TEMPLATE TEXTS"))
                     {
-                        Nodes[0].Nodes[i].Nodes.Remove(Nodes[0].Nodes[i]);
+                        Nodes[0].Nodes.RemoveAt(i);
+                        i--;
+                        continue;
                     }
                     if (Nodes[0].Nodes[i].Text.ToUpper().Equals("MTPBOTS".ToUpper()) && Automation.Common.Routines.MTPCount <= 1)
                     {
-                        Nodes[0].Nodes[i].Nodes.Remove(Nodes[0].Nodes[i]);
+                        Nodes[0].Nodes.RemoveAt(i);
+                        i--;
+                        continue;
                     }
                     if (Nodes[0].Nodes[i].Text.ToUpper().Equals("STEP POST EXECUTION ACTIONS".ToUpper()))
                     {
-                        Nodes[0].Nodes[i].Nodes.Remove(Nodes[0].Nodes[i]);
+                        Nodes[0].Nodes.RemoveAt(i);
+                        i--;
+                        continue;
                     }
                 }
             }
