@@ -43,6 +43,14 @@ namespace TALRETRA.Main
                 Log.Write(Log.Modules.COMMON, Log.LogTypes.ERROR, "AAReportManager.GetServerInfo", string.Empty, exc);
                 return serverInfo;
             }
+            finally
+            {
+                if (UDPListener != null)
+                {
+                    UDPListener.Close();
+                    UDPListener = null;
+                }
+            }
             return serverInfo;
         }
 
