@@ -165,7 +165,7 @@ namespace TALRETRA.Main
 
         private static bool CheckColumnID( string e)
         {
-            if (e.Length > 5 && (e.Substring(0, e.IndexOf("|"))) == s_Id)
+            if (e.IndexOf("|") >= 0 && (e.Substring(0, e.IndexOf("|"))) == s_Id)
             {
                 s_ColumnName = e;
                 return true;
