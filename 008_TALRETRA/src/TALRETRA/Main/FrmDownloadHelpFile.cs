@@ -48,7 +48,7 @@ namespace TALRETRA.Main
 
         private void myWebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            base.DialogResult = DialogResult.OK;
+            base.DialogResult = (e.Error == null && !e.Cancelled) ? DialogResult.OK : DialogResult.Cancel;
             base.Close();
         }
 
