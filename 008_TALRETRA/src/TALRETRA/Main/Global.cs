@@ -84,8 +84,10 @@ MessageBox.Show("Editor not found at: " + editorPath, UiStrings.ProductTitle,
 MessageBoxButtons.OK, MessageBoxIcon.Warning);
 }
 }
-catch
+catch (Exception ex)
 {
+MessageBox.Show(ex.Message, UiStrings.ProductTitle,
+MessageBoxButtons.OK, MessageBoxIcon.Error);
 }
 }
 }
