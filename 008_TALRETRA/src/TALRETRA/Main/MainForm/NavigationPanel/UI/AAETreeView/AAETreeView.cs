@@ -174,7 +174,10 @@ namespace TALRETRA.Main.MainForm.NavigationPanel.UI.AAETreeView
 
                 // Finally draw the node text
                 Font font = e.Node.NodeFont != null ? e.Node.NodeFont : Font;
-                e.Graphics.DrawString(e.Node.Text, font, new SolidBrush(this.ForeColor), textBounds);
+                using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+                {
+                    e.Graphics.DrawString(e.Node.Text, font, textBrush, textBounds);
+                }
 
             }
         }
