@@ -488,7 +488,7 @@ namespace TALRETRA.Main.MainForm.NavigationPanel.UI
                     return NavigationItems.Tasks;
                 else if (pathToCompare.ToLower().StartsWith(@"Reports".ToLower()))
                     return NavigationItems.Reports;
-                else if (pathToCompare.ToLower().StartsWith(@".\MultiTaskProcesses".ToLower()))
+                else if (pathToCompare.ToLower().StartsWith(@"MultiTaskProcesses".ToLower()))
                     return NavigationItems.MultiTask;
             }
             return NavigationItems.Tasks;
