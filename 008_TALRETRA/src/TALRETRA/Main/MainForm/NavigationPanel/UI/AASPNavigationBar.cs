@@ -194,13 +194,17 @@ namespace TALRETRA.Main.MainForm.NavigationPanel.UI
 
         void nav_CustomPaintBackground(object sender, CustomDrawObjectEventArgs e)
         {
-            DrawRoundRectRegion
-                (
-                e.Graphics,
-                e.RealBounds,
-                10,
-                new Pen(new SolidBrush(navigationBarBackColor))
-                );
+            using (SolidBrush penBrush = new SolidBrush(navigationBarBackColor))
+            using (Pen pen = new Pen(penBrush))
+            {
+                DrawRoundRectRegion
+                    (
+                    e.Graphics,
+                    e.RealBounds,
+                    10,
+                    pen
+                    );
+            }
             e.Handled = true;
         }
 
@@ -223,12 +227,14 @@ namespace TALRETRA.Main.MainForm.NavigationPanel.UI
                 path.Flatten();
                 graphics.FillPath(brush, path);
                 graphics.DrawPath(borderPen, path);
+                path.Dispose();
             }
             else
             {
                 graphics.FillRectangle(brush, rectangle);
                 graphics.DrawRectangle(borderPen, rectangle);
             }
+            brush.Dispose();
         }
 
         private NavBarGroup CreateGroup(NavBarControl navBar, NavigationItems item)
