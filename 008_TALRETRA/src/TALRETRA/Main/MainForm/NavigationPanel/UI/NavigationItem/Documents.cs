@@ -93,7 +93,6 @@ namespace TALRETRA.Main.MainForm.NavigationPanel.UI.NavigationItem
                 _tree.SelectedNode = _tree.Nodes[0];
             
 
-            _customEvent(null, null);
         }
         #endregion
 
