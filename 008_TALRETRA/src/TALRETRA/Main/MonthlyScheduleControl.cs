@@ -360,7 +360,10 @@ namespace TALRETRA.Main
                         {
                             lblForControl.Tag = currentDate.ToShortDateString();
 
+                            Font oldFont = lblForControl.Font;
                             lblForControl.Font = new Font(parentControlStatic.Font, FontStyle.Bold);
+                            if (!ReferenceEquals(oldFont, parentControlStatic.Font))
+                                oldFont.Dispose();
                             lblForControl.BackColor = HighlightedBackColor;
                             lblForControl.Cursor = System.Windows.Forms.Cursors.Hand;
 
@@ -393,7 +396,10 @@ namespace TALRETRA.Main
                         {
                             lblForControl.Tag = "";
                             lblForControl.Cursor = System.Windows.Forms.Cursors.Default;
+                            Font oldFont = lblForControl.Font;
                             lblForControl.Font = new Font(parentControlStatic.Font, FontStyle.Regular);
+                            if (!ReferenceEquals(oldFont, parentControlStatic.Font))
+                                oldFont.Dispose();
                             lblForControl.BackColor = Color.Transparent;
                         }
                         FillDateSchedulesInPanel(parentControlStatic);
@@ -421,7 +427,11 @@ namespace TALRETRA.Main
             for (int j = count - 1; j >= 0; j--)
             {
                 if (c.Controls[j].GetType().Name != "Label")
+                {
+                    Control removed = c.Controls[j];
                     c.Controls.RemoveAt(j);
+                    removed.Dispose();
+                }
             }
 
             if (ScheduleMethods.DateTimeSchedules != null)
