@@ -62,8 +62,9 @@ namespace TALRETRA.Main.Orchestra
         public OrchestraFile()
         {
             this.CloseButton = new PictureBox();
-            this.toolTip1 = new ToolTip();
-            this.toolTip2 = new ToolTip();
+            this.components = new Container();
+            this.toolTip1 = new ToolTip(this.components);
+            this.toolTip2 = new ToolTip(this.components);
             this.InitializeComponent();
             this.Clear();
             this.Resize += this.OrchestraFile_Resize;
@@ -136,6 +137,7 @@ namespace TALRETRA.Main.Orchestra
                 this.toolTip2.SetToolTip(this.CloseButton, "Remove Task From Orchestra");
                 this.Controls.Add(this.CloseButton);
                 this.CloseButton.Cursor = Cursors.Hand;
+                this.CloseButton.Click -= this.CloseButton_Click;
                 this.CloseButton.Click += this.CloseButton_Click;
                 this.CloseButton.BringToFront();
                 return;
