@@ -93,6 +93,7 @@ namespace TALRETRA.Main.Orchestra
                     if (orchestraFile.Id.Equals(Id))
                     {
                         this.Controls.RemoveAt(i);
+                        orchestraFile.Dispose();
                         break;
                     }
                     else
@@ -135,7 +136,13 @@ namespace TALRETRA.Main.Orchestra
 
         public void New()
         {
+            Control[] oldControls = new Control[this.Controls.Count];
+            this.Controls.CopyTo(oldControls, 0);
             this.Controls.Clear();
+            foreach (Control control in oldControls)
+            {
+                control.Dispose();
+            }
         }
 
         private Point GetNextSlotLocation()
