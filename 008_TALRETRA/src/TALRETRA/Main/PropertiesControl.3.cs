@@ -403,16 +403,17 @@ namespace TALRETRA.Main
                     return;
                 }
 
+                DialogResult r = DialogResult.None;
                 if (protectCheckBox.Checked == false && lockCheckBox.Checked == false)
                 {
-                    DialogResult r = MessageBox.Show("Not password checking option is selected. This task will run without any protection.\r\nDo you want to continue?", UiStrings.ProductTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+                    r = MessageBox.Show("Not password checking option is selected. This task will run without any protection.\r\nDo you want to continue?", UiStrings.ProductTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                     if (r == DialogResult.No)
                         return;
                 }
 
 
                 #region When both the Edit & Play time options are unchecked
-                if (lockCheckBox.Checked == false && protectCheckBox.Checked == false)
+                if (lockCheckBox.Checked == false && protectCheckBox.Checked == false && r != DialogResult.Yes)
                 {
                     lockCheckBox.Checked = true;
                     protectCheckBox.Checked = true;
