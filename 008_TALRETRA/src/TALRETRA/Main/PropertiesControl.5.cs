@@ -61,7 +61,7 @@ namespace TALRETRA.Main
                             }
                             else if (currentColumn == 1)
                             {
-                                string extension = System.IO.Path.GetExtension(_taskFilePath).ToLower();
+                                string extension = (System.IO.Path.GetExtension(_taskFilePath) ?? string.Empty).ToLower();
                                 if (!extension.Equals(EnvironmentVariables.EXT_TASKFILE.ToLower())
                                     && !extension.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_WEBTASK.ToLower())
                                     && !extension.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_EXECUTABLE.ToLower())
@@ -92,7 +92,7 @@ namespace TALRETRA.Main
                             }
                             else if (currentColumn == 2)
                             {
-                                string extension = System.IO.Path.GetExtension(_taskFilePath).ToLower();
+                                string extension = (System.IO.Path.GetExtension(_taskFilePath) ?? string.Empty).ToLower();
                                 if (!extension.Equals(EnvironmentVariables.EXT_TASKFILE.ToLower())
                                     && !extension.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_WEBTASK.ToLower())
                                     && !extension.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_EXECUTABLE.ToLower())
@@ -216,6 +216,7 @@ namespace TALRETRA.Main
             {
                 for (int i = 0; i < LogProperty.Count; i++)
                 {
+                    _message = string.Empty;
                     _keyLogProperty = LogProperty[i].Index;
                     _valueProperty = LogProperty[i].Label;
 
@@ -525,12 +526,12 @@ namespace TALRETRA.Main
                             else if (currentColumn == 2)
                             {
                                 if (!type.Equals(EnvironmentVariables.EXT_TASKFILE.ToLower())
-                                    || type.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_WEBTASK.ToLower())
-                                    || type.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_EXECUTABLE.ToLower())
-                                    || type.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_SAP.ToLower())
-                                    || type.Equals(Constants.LIST_NAME_TASK_FILE_WORKFLOW.ToLower())
-                                    || type.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_BOT.ToLower())
-                                    || type.Equals(Constants.LIST_NAME_TASK_FILE_ATTENDED_BOT.ToLower()))
+                                    && !type.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_WEBTASK.ToLower())
+                                    && !type.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_EXECUTABLE.ToLower())
+                                    && !type.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_SAP.ToLower())
+                                    && !type.Equals(Constants.LIST_NAME_TASK_FILE_WORKFLOW.ToLower())
+                                    && !type.Equals(Constants.LIST_NAME_TASK_FILE_EXTENSION_BOT.ToLower())
+                                    && !type.Equals(Constants.LIST_NAME_TASK_FILE_ATTENDED_BOT.ToLower()))
                                 {
                                     tableLayoutPanel1.Cursor = Cursors.Arrow;
                                     break;
