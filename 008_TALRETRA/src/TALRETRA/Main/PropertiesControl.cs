@@ -440,6 +440,7 @@ namespace TALRETRA.Main
 				{
 					System.Windows.Forms.MessageBox.Show(Properties.Resources.ErrorChangingTriggerStatus + iReturnMessage,
 						Automation.Resources.UiStrings.ProductTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
+					e.NewValue = e.CurrentValue;
 				}
 				else
 				{
