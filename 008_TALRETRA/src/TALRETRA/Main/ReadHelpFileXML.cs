@@ -108,12 +108,14 @@ namespace TALRETRA.Main
 
             public bool DownloadHelpFile(string version)
             {
-                FrmDownloadHelpFile agentFile = new FrmDownloadHelpFile(GetHelpFilePath(), version);
-                if (agentFile.ShowDialog() == DialogResult.OK)
+                using (FrmDownloadHelpFile agentFile = new FrmDownloadHelpFile(GetHelpFilePath(), version))
                 {
-                    return true;
+                    if (agentFile.ShowDialog() == DialogResult.OK)
+                    {
+                        return true;
+                    }
+                    return false;
                 }
-                return false;
             }
 
         #endregion
