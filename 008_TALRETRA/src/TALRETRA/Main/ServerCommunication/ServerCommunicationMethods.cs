@@ -453,20 +453,22 @@ namespace TALRETRA.Main.ServerCommunication
                 string strKey = Automation.Common.Constants.REGISTRY_KEY;
                 string strRegKey = "HKEY_CURRENT_USER\\" + strKey;
 
-                RegistryKey TheRegKey = Registry.CurrentUser.OpenSubKey(strKey, true);
-
-                if (TheRegKey == null)
+                using (RegistryKey TheRegKey = Registry.CurrentUser.OpenSubKey(strKey, true))
                 {
-                    return false;
-                }
-
-                if (TheRegKey != null)
-                {
-                    RegistryKey l_RegKey = TheRegKey.OpenSubKey("Registration", false);
-
-                    if ((l_RegKey != null) && (l_RegKey.GetValue("Flag") != null) && (l_RegKey.GetValue("Flag").ToString() == "Registered"))
+                    if (TheRegKey == null)
                     {
-                        return true;
+                        return false;
+                    }
+
+                    if (TheRegKey != null)
+                    {
+                        using (RegistryKey l_RegKey = TheRegKey.OpenSubKey("Registration", false))
+                        {
+                            if ((l_RegKey != null) && (l_RegKey.GetValue("Flag") != null) && (l_RegKey.GetValue("Flag").ToString() == "Registered"))
+                            {
+                                return true;
+                            }
+                        }
                     }
                 }
                 return false;
@@ -1250,6 +1252,7 @@ namespace TALRETRA.Main.ServerCommunication
                 {
                     Automation.Common.Log.Write(Automation.Common.Log.Modules.ServerCommunication, Automation.Common.Log.LogTypes.Exception, new System.Diagnostics.StackFrame(0).GetMethod().Name, string.Empty, ex);
                     Console.WriteLine(ex.Message, ex.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    throw;
                 }
             }
             else
@@ -1287,32 +1290,35 @@ namespace TALRETRA.Main.ServerCommunication
 
                 string checksum = string.Empty;
                 Global.Proxy.DownloadFile(ref clientInfo, fileId, ref fileName, ref filePath, out checksum, out createdTime, out modifiedTime, out isDownloaded, out fileLength, out message, out fileStream);
-                if (!isDownloaded)
+                using (fileStream)
                 {
-                    return false;
-                }
-
-                if (!Directory.Exists(System.IO.Path.GetDirectoryName(localFilePath)))
-                {
-                    Directory.CreateDirectory(System.IO.Path.GetDirectoryName(localFilePath));
-                }
-                if (File.Exists(localFilePath))
-                {
-                    DeleteLocal(localFilePath, false);
-                }
-
-                using (FileStream outputStream = new FileStream(localFilePath, FileMode.CreateNew, FileAccess.Write))
-                {
-                    int bufferSize = 2048;
-                    byte[] buffer = new byte[bufferSize];
-                    int bytesRead;
-                    while ((bytesRead = fileStream.Read(buffer, 0, bufferSize)) != 0)
+                    if (!isDownloaded)
                     {
-                        outputStream.Write(buffer, 0, bytesRead);
+                        return false;
                     }
-                    outputStream.Close();
+
+                    if (!Directory.Exists(System.IO.Path.GetDirectoryName(localFilePath)))
+                    {
+                        Directory.CreateDirectory(System.IO.Path.GetDirectoryName(localFilePath));
+                    }
+                    if (File.Exists(localFilePath))
+                    {
+                        DeleteLocal(localFilePath, false);
+                    }
+
+                    using (FileStream outputStream = new FileStream(localFilePath, FileMode.CreateNew, FileAccess.Write))
+                    {
+                        int bufferSize = 2048;
+                        byte[] buffer = new byte[bufferSize];
+                        int bytesRead;
+                        while ((bytesRead = fileStream.Read(buffer, 0, bufferSize)) != 0)
+                        {
+                            outputStream.Write(buffer, 0, bytesRead);
+                        }
+                        outputStream.Close();
+                    }
+                    fileStream.Dispose();
                 }
-                fileStream.Dispose();
 
                 SetFileTimes(localFilePath, createdTime, modifiedTime);
 
@@ -1842,7 +1848,14 @@ namespace TALRETRA.Main.ServerCommunication
                     string procDir = string.Empty;
                     foreach (Process p in arrProcesses)
                     {
-                        procDir = System.IO.Path.GetDirectoryName(p.MainModule.FileName);
+                        try
+                        {
+                            procDir = System.IO.Path.GetDirectoryName(p.MainModule.FileName);
+                        }
+                        catch (Exception)
+                        {
+                            continue;
+                        }
 
                         if (Application.StartupPath.Equals(procDir))
                         {
@@ -2413,6 +2426,7 @@ namespace TALRETRA.Main.ServerCommunication
 
             if (!IsValidClient(ServerPath, CommunicationOperartion.Delete))
             {
+                StopCommunicationScreen();
                 return false;
             }
 
@@ -2651,7 +2665,7 @@ namespace TALRETRA.Main.ServerCommunication
             string isChatbotEnabledString = Automation.Util.Configuration.CloudFeatureConfiguration.GetValue(Automation.Util.Constants.ProductConfigurationKeys.CloudDashboardFeatureSectionName, Automation.Util.Constants.ProductConfigurationKeys.Setting.IsCloudDashboardDashboardFeatureEnabled, Automation.Util.Constants.ProductConfigurationKeys.Setting.IsChatbotFeatureEnabled_DefaultValue);
             bool isChatbotDashboardEventsEnabled = false;
             bool.TryParse(isChatbotEnabledString, out isChatbotDashboardEventsEnabled);
-            if (isChatbotDashboardEventsEnabled)
+            if (!isChatbotDashboardEventsEnabled)
             {
                 Automation.Util.Configuration.CloudFeatureConfiguration.SetValue(Automation.Util.Constants.ProductConfigurationKeys.CloudDashboardFeatureSectionName, Automation.Util.Constants.ProductConfigurationKeys.Setting.IsChatbotFeatureEnabled, Automation.Util.Constants.ProductConfigurationKeys.Setting.IsChatbotFeatureEnabled_DefaultValue);
             }
