@@ -150,7 +150,7 @@ namespace TALRETRA.Main
                         byte[] arrBytes = SerializeStringToByteArray(arg);
                         handle = GCHandle.Alloc(arrBytes, GCHandleType.Pinned);
 
-                        copyData.Tag = 0;
+                        copyData.Tag = IntPtr.Zero;
                         copyData.DataSize = arrBytes.Length;
                         copyData.DataPointer = handle.AddrOfPinnedObject();
                     }
@@ -327,7 +327,7 @@ namespace TALRETRA.Main
             [StructLayout(LayoutKind.Sequential)]
             public struct CopyDataStruct
             {
-                public int Tag;
+                public IntPtr Tag;
                 public int DataSize;
                 public IntPtr DataPointer;
             }
