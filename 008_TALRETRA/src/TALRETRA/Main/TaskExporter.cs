@@ -79,14 +79,14 @@ namespace TALRETRA.Main
                             {
                                 MessageBox.Show(Task.RESOURCES.GetString("TaskPasswordNoMatch"), Task.RESOURCES.GetString("PasswordWarningCaption"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 frm.Task.Close();
-                                return _tempVariableHolder.LastErrorMessage;
+                                return frm.Task.LastErrorMessage;
                             }
                             else
                             { _tempVariableHolder = frm.Task; }
                         }
                         else
                         {
-                            return _tempVariableHolder.LastErrorMessage;
+                            return "Creation of the executable was cancelled.";
                         }
                     }
 
@@ -128,6 +128,8 @@ namespace TALRETRA.Main
                                 {
                                     filePath = Application.StartupPath + @"\Processes\ListCollectionHelper.dll";
                                     returnMessage = ProcessFile("List", filePath);
+                                    if (!string.IsNullOrEmpty(returnMessage))
+                                        return returnMessage;
                                 }
                                 else
                                     return returnMessage;
@@ -337,6 +339,11 @@ namespace TALRETRA.Main
                 Log.Write(Log.Modules.Automation, Log.LogTypes.Error, ex.Message, string.Empty, ex);
                 returnMessage = returnMessage + ex.Message + Environment.NewLine;
             }
+            finally
+            {
+                if (openTaskFlag && _tempVariableHolder != null)
+                    _tempVariableHolder.Close();
+            }
             return returnMessage;
         }
 
@@ -471,6 +478,8 @@ namespace TALRETRA.Main
                         return result;
                     }
                 }
+                if (!string.IsNullOrEmpty(result))
+                    return result;
                 bool isNotify = Convert.ToBoolean(command.GetParameter("NotifyByEmail") == null ? false : command.GetParameter("NotifyByEmail"));
                 if (isNotify && IsSMTPEnabled())
                 {
@@ -970,9 +979,10 @@ namespace TALRETRA.Main
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                return;
+                Log.Write(Log.Modules.Automation, Log.LogTypes.Error, ex.Message, string.Empty, ex);
+                throw;
             }
         }
 
@@ -992,6 +1002,7 @@ namespace TALRETRA.Main
             }
             catch
             {
+                throw;
             }
         }
 
