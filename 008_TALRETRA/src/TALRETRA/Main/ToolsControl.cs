@@ -148,14 +148,15 @@ namespace TALRETRA.Main
                         {
                             OnToolsControlClicked(Tools.DeploymentManager);
                         }
-                        var SrvCom = new frmServerCommunication();
-                        SrvCom.ShowDialog();
+                        using (var SrvCom = new frmServerCommunication())
+                            SrvCom.ShowDialog();
                     }
+                    frmlg.Dispose();
                 }
                 else
                 {
-                    var SrvCom = new frmServerCommunication();
-                    SrvCom.ShowDialog();
+                    using (var SrvCom = new frmServerCommunication())
+                        SrvCom.ShowDialog();
                 }
             }
             catch (Exception ex)
@@ -223,8 +224,8 @@ namespace TALRETRA.Main
                 {
                     OnToolsControlClicked(Tools.ServerCommunication);
                 }
-                var SrvCom = new frmServerCommunication();
-                SrvCom.ShowDialog();
+                using (var SrvCom = new frmServerCommunication())
+                    SrvCom.ShowDialog();
             }
             catch (Exception ex)
             {
