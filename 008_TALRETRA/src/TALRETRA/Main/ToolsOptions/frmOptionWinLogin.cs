@@ -82,7 +82,7 @@ namespace TALRETRA.Main.ToolsOptions
         /// </summary>
         public bool OnSaveWindowsLogOnForAppPath()
         {
-            if (this.txtUserName.Text.CompareTo(Environment.UserName) < 0)
+            if (this.txtUserName.Text.CompareTo(Environment.UserName) != 0)
             {
                 MessageBox.Show(AALibResource.Getx432(), UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.txtPassword.Focus();
