@@ -103,7 +103,7 @@ namespace TALRETRA.Main.UserControls
 
                     if (pressedKey.Contains("ControlKey") || pressedKey.Contains("Menu"))
                     {
-                        isFnKeyPressed = true;
+                        isFnKeyPressed = false;
                     }
                     else if(pressedKey.Contains(','))
                     {
