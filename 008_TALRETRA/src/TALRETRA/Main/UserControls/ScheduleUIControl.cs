@@ -526,8 +526,15 @@ namespace TALRETRA.Main.UserControls
                     LogRoiTask(path);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Write(Log.Modules.EventWatcher,
+                    Log.LogTypes.Critical,
+                    Schedule_Resources.ScheduleUI.ScheduleItemDialog.ExceptionMessage,
+                    string.Empty,
+                    ex);
+                MessageBox.Show(Schedule_Resources.ScheduleUI.ScheduleItemDialog.ExceptionMessage,
+                    Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
