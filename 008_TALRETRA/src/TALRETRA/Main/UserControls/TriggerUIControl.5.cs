@@ -41,14 +41,14 @@ namespace TALRETRA.Main.UserControls
                         {
                             WindowTrigger _workflow = (WindowTrigger)fileColl[j];
                             PublicFolder = ((ITrigger)_workflow).TaskPath;
-                            triggerAction = "On Window " + _workflow.WindowTitle + " opens ";
+                            triggerAction = "On Window " + _workflow.WindowTitle + " ";
                             switch (_workflow.Action)
                             {
                                 case Actions.OnCreate:
-                                    triggerAction += "run the file";
+                                    triggerAction += "opens run the file";
                                     break;
                                 case Actions.OnExit:
-                                    triggerAction += "the trigger will be removed from system";
+                                    triggerAction += "closes the trigger will be removed from system";
                                     break;
                             }
                         }
@@ -183,6 +183,8 @@ namespace TALRETRA.Main.UserControls
                                 PublicFolder = ((ITrigger)_workflow).TaskPath;
                                 triggerAction = "On email received from ";
                             }
+                            else
+                                continue;
                         }
                         else
                         {
