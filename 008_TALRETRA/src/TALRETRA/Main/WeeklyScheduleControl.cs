@@ -520,9 +520,8 @@ namespace TALRETRA.Main
                                 tblProdViewer.GetControlFromPosition(col, row).GetType().Name ==
                                     Constants.Controls.Panel)
                             {
-                                currentControl.Controls.Clear();
-                                tblProdViewer.Controls.RemoveByKey(
-                                    currentControl.Name);
+                                tblProdViewer.Controls.Remove(currentControl);
+                                currentControl.Dispose();
                             }
                         }
                     }
@@ -629,6 +628,7 @@ namespace TALRETRA.Main
                                     Constants.Controls.Label)
                             {
                                 tblProdViewer.Controls.Remove(currentControl);
+                                currentControl.Dispose();
                                 currentControl = null;
                             }
 
@@ -640,7 +640,7 @@ namespace TALRETRA.Main
                                 bool isAdd = false;
                                 if (pnl.Controls.Count > 0)
                                 {
-                                    if (pnl.Controls.Count > 2)
+                                    if (pnl.Controls.Count > 1)
                                         //no space to add one more control
                                         continue;
 
@@ -898,13 +898,9 @@ namespace TALRETRA.Main
         private void SelectDateInReadMode(Control ctrl)
         {
             DateTime dtResult;
-            if (ctrl != null &&
-                DateTime.TryParseExact(
-                    ctrl.Text, "hh:mm tt",
-                    System.Globalization.CultureInfo.InvariantCulture,
-                    System.Globalization.DateTimeStyles.None,
-                    out dtResult))
+            if (ctrl is Label && ctrl.Tag is int)
             {
+                dtResult = DateTime.Today.AddHours((int)ctrl.Tag);
                 SelectedTime = dtResult;
                 if (currentTimeLabel != null)
                     currentTimeLabel.ForeColor = Color.Black;
