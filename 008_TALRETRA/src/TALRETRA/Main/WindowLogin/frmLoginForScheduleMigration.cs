@@ -222,6 +222,7 @@ namespace TALRETRA.Main.WindowLogin
         private void SetToolTip()
         {
             ToolTip toolTip1 = new ToolTip();
+            this.Disposed += delegate { toolTip1.Dispose(); };
             toolTip1.ToolTipIcon = ToolTipIcon.Warning;
             toolTip1.IsBalloon = true;
             toolTip1.InitialDelay = 0;
