@@ -564,6 +564,7 @@ namespace TALRETRA.Main.WindowLogin
                 catch (Exception generalException)
                 {
                     Log.Write(Log.Modules.Core, Log.LogTypes.Error, "Failed writing cached credentials", string.Empty, generalException);
+                    return;
                 }
                 this.DialogResult = DialogResult.Yes;
                 this.Close();
@@ -635,7 +636,7 @@ namespace TALRETRA.Main.WindowLogin
                 // Write the Autologin Option in the Registry if the user has requested it
                 if (FeatureAvailibility.AutologinFeature && this.aacbAutologin.Checked == true && _Autologin)
                 {
-                    ProductConfiguration.SetValue(ProductComponents.Options, "Autologin", AAOptionEnums.Autologin.ToString(), "Yes");
+                    ProductConfiguration.SetValue(ProductComponents.Options, "Autologin", AAOptionEnums.Autologin.ToString(), "No");
                 }
             }
             catch (Exception generalException)
