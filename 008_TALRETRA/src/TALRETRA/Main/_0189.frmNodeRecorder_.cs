@@ -255,10 +255,10 @@ namespace TALRETRA.Main
 						if (_saveFileResult == DialogResult.OK)
 						{							
 							FilePath = _oSaveFile.DefaultPath + Resources.frmObjectRecorderResource.backSlash + _oSaveFile.Filename;
-							MWC.clsObjectRecorder.ITask.Commands.Add(MWC.clsObjectRecorder.ICommands);
 							try
 							{
 								MWC.clsObjectRecorder.ITask.FilePath = FilePath;
+								MWC.clsObjectRecorder.ITask.Commands.Add(MWC.clsObjectRecorder.ICommands);
 								pathAccepted = true;
 								break;
 							}
@@ -291,10 +291,17 @@ namespace TALRETRA.Main
 								objValue=objValue+1;
 							}
 						}
-						WriteToROILog(relePath,objValue);
+						if (_status == string.Empty)
+						{
+							WriteToROILog(relePath,objValue);
+						}
 						//ROI end
 
-						_status = MWC.clsObjectRecorder.ITask.Close();
+						string closeStatus = MWC.clsObjectRecorder.ITask.Close();
+						if (_status == string.Empty)
+						{
+							_status = closeStatus;
+						}
 
 						if (_oSaveFile.CreateDesktopShortcut && File.Exists(Path.Combine(_oSaveFile.DefaultPath, _oSaveFile.Filename)))
 						{
@@ -302,6 +309,10 @@ namespace TALRETRA.Main
 							string shortCutName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + Path.GetFileName(_oSaveFile.Filename) + ".lnk";
 							commands.CreateShortcut(Path.Combine(_oSaveFile.DefaultPath, _oSaveFile.Filename), shortCutName);
 						}
+					}
+					else
+					{
+						return false;
 					}
 				}
 
@@ -312,7 +323,7 @@ namespace TALRETRA.Main
 				}				
 				else
 				{
-					MessageBox.Show(Resources.frmObjectRecorderResource.msgNoCommandRecorded, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(_status != string.Empty ? _status : Resources.frmObjectRecorderResource.msgNoCommandRecorded, Automation.Resources.UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					fileSaved = false;
 				}
 			}
