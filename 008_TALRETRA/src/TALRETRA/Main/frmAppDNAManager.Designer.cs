@@ -72,7 +72,6 @@ namespace TALRETRA.Main {
 				TreeNode rootNode = tvAdaptors.Nodes.Add("TaskBot");
 				Global.svrCommunication.StartCommunicationWindow();
 				Global.svrCommunication.LoadAdaptors("SyncAdaptors", rootNode);
-				Global.svrCommunication.StopCommunicationScreen();
 			}
 			catch (Exception ex)
 			{
@@ -81,6 +80,7 @@ namespace TALRETRA.Main {
 			}
 			finally
 			{
+				Global.svrCommunication.StopCommunicationScreen();
 				Global.svrCommunication.IsFromSynchronizeAdaptors = false;
 			}
 		}
@@ -96,7 +96,7 @@ namespace TALRETRA.Main {
 					if (nd.Checked)
 					{
                         string[] tagParts = nd.Tag.ToString().Split('|');
-						if (tagParts.Length > 1)
+						if (tagParts.Length > 2)
 							Global.svrCommunication.DownloadFile(tagParts[0], tagParts[1], tagParts[2]);
 					}
 				}
@@ -114,9 +114,14 @@ namespace TALRETRA.Main {
   
 				Global.svrCommunication.StartCommunicationWindow();
 
-				DownloadCheckedAdaptors(tvAdaptors.Nodes[0]);
-
-				Global.svrCommunication.StopCommunicationScreen();
+				try
+				{
+					DownloadCheckedAdaptors(tvAdaptors.Nodes[0]);
+				}
+				finally
+				{
+					Global.svrCommunication.StopCommunicationScreen();
+				}
 
 				Process pr = Automation.Common.Routines.GetProcessByName(Application.StartupPath, @"\TaskBot.exe", false);
 
