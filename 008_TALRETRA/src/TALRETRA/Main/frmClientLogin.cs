@@ -35,6 +35,8 @@ namespace TALRETRA.Main
         private bool _isClientRegistered = false;
         private bool _showLater = false;
         private BackgroundWorker _detectWorker = null;
+        private frmLoading _detectLoading = null;
+        private List<string> _detectedServers = null;
         private TALRETRA.CustomControls.AALabel lblUsername;
         private TALRETRA.CustomControls.AALabel lblPassword;
         private TALRETRA.CustomControls.AALabel lblDomainName;
@@ -336,9 +338,13 @@ namespace TALRETRA.Main
         {
             try
             {
-                this.txtDomain.Text = Domain.GetCurrentDomain().ToString();
-                string[] strArray = Domain.GetCurrentDomain().GetDirectoryEntry().Options.GetCurrentServerName().ToString().Split(new char[] { '.' });
-                this.txtDomainUsername.Text = strArray[0];
+                using (Domain domain = Domain.GetCurrentDomain())
+                using (DirectoryEntry domainEntry = domain.GetDirectoryEntry())
+                {
+                    this.txtDomain.Text = domain.ToString();
+                    string[] strArray = domainEntry.Options.GetCurrentServerName().ToString().Split(new char[] { '.' });
+                    this.txtDomainUsername.Text = strArray[0];
+                }
             }
             catch (Exception exception)
             {
@@ -405,27 +411,36 @@ namespace TALRETRA.Main
             {
                 this._detectWorker = new BackgroundWorker();
                 this._detectWorker.DoWork += new DoWorkEventHandler(this.DetectWorker_DoWork);
+                this._detectWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.DetectWorker_RunWorkerCompleted);
             }
             if (!this._detectWorker.IsBusy)
             {
+                this._detectedServers = null;
+                this._detectLoading = new frmLoading(Resources.DetectingServersMsg);
+                this._detectLoading.Show();
                 this._detectWorker.RunWorkerAsync();
             }
+        }
+
+        private void DetectWorker_RunWorkerCompleted(object e, RunWorkerCompletedEventArgs i)
+        {
+            this.DetectServers();
         }
 
         private void DetectWorker_DoWork(object e, DoWorkEventArgs i)
         {
             Application.DoEvents();
             Application.DoEvents();
-            this.BeginInvoke(new MethodInvoker(this.DetectServers));
+            this._detectedServers = this.GetServerList();
             Application.DoEvents();
             Application.DoEvents();
         }
 
         private void DetectServers()
         {
-            frmLoading loading = new frmLoading(Resources.DetectingServersMsg);
-            loading.Show();
-            this.FillServerList(this.GetServerList());
+            frmLoading loading = this._detectLoading;
+            this._detectLoading = null;
+            this.FillServerList(this._detectedServers);
             this.cmbServerName.SelectedIndex = -1;
             string str = this._serverConnection.BuildServerDisplayName();
             this.cmbServerName.SelectedItem = str;
