@@ -282,9 +282,13 @@ namespace TALRETRA.Main
 
                     Application.DoEvents();
 
-                    txtDomainName.Text = Domain.GetCurrentDomain().ToString();
-                    String[] strArr = (Domain.GetCurrentDomain().GetDirectoryEntry().Options.GetCurrentServerName().ToString().Split('.'));
-                    txtDomainServer.Text = strArr[0];
+                    using (Domain currentDomain = Domain.GetCurrentDomain())
+                    using (System.DirectoryServices.DirectoryEntry domainEntry = currentDomain.GetDirectoryEntry())
+                    {
+                        txtDomainName.Text = currentDomain.ToString();
+                        String[] strArr = (domainEntry.Options.GetCurrentServerName().ToString().Split('.'));
+                        txtDomainServer.Text = strArr[0];
+                    }
                 }
                 catch (Exception ex)
                 {
