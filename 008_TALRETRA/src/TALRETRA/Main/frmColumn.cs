@@ -420,7 +420,7 @@ namespace TALRETRA.Main
             this.aaButton2.TabIndex = 38;
             this.aaButton2.Text = "Select->";
             this.aaButton2.UseVisualStyleBackColor = false;
-            this.aaButton2.OnButtonClick += new System.EventHandler(this.btnUp_Click);
+            this.aaButton2.OnButtonClick += new System.EventHandler(this.aaButton1_OnButtonClick);
             // 
             // aaPanel1
             // 
@@ -464,7 +464,7 @@ namespace TALRETRA.Main
             this.aaButton5.TabIndex = 42;
             this.aaButton5.Text = "Refresh";
             this.aaButton5.UseVisualStyleBackColor = false;
-            this.aaButton5.OnButtonClick += new System.EventHandler(this.btnOK_Click);
+            this.aaButton5.OnButtonClick += new System.EventHandler(this.btnRefresh_Click);
             // 
             // aaButton4
             // 
@@ -505,7 +505,7 @@ namespace TALRETRA.Main
             this.aaButton3.TabIndex = 44;
             this.aaButton3.Text = "OK";
             this.aaButton3.UseVisualStyleBackColor = false;
-            this.aaButton3.OnButtonClick += new System.EventHandler(this.btnRefresh_Click);
+            this.aaButton3.OnButtonClick += new System.EventHandler(this.btnOK_Click);
             // 
             // aaButton1
             // 
@@ -545,7 +545,7 @@ namespace TALRETRA.Main
             this.btnDown.TabIndex = 38;
             this.btnDown.Text = "Down";
             this.btnDown.UseVisualStyleBackColor = false;
-            this.btnDown.OnButtonClick += new System.EventHandler(this.aaButton1_OnButtonClick);
+            this.btnDown.OnButtonClick += new System.EventHandler(this.btnDown_Click);
             // 
             // btnUp
             // 
@@ -565,7 +565,7 @@ namespace TALRETRA.Main
             this.btnUp.TabIndex = 38;
             this.btnUp.Text = "Up";
             this.btnUp.UseVisualStyleBackColor = false;
-            this.btnUp.OnButtonClick += new System.EventHandler(this.btnDown_Click);
+            this.btnUp.OnButtonClick += new System.EventHandler(this.btnUp_Click);
             // 
             // lbReportColumns
             // 
