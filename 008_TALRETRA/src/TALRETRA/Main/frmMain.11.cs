@@ -288,8 +288,10 @@ namespace TALRETRA.Main
                 return;
             }
 
-            frmAppDNAManager appDnaManager = new frmAppDNAManager();
-            appDnaManager.ShowDialog();
+            using (frmAppDNAManager appDnaManager = new frmAppDNAManager())
+            {
+                appDnaManager.ShowDialog();
+            }
         }
 
         #endregion
@@ -304,8 +306,10 @@ namespace TALRETRA.Main
             // Variable declaration
             CumulusIntegration.frmCumulusIntegration frmCumulusIntegration; // Cumulus integration
 
-            frmCumulusIntegration = new CumulusIntegration.frmCumulusIntegration();
-            frmCumulusIntegration.ShowDialog();
+            using (frmCumulusIntegration = new CumulusIntegration.frmCumulusIntegration())
+            {
+                frmCumulusIntegration.ShowDialog();
+            }
         }
 
         /// <summary>
