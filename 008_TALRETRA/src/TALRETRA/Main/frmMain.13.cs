@@ -390,8 +390,9 @@ namespace TALRETRA.Main
 					}
 					Owner.UpdateButtons();
 				}
-				catch
+				catch (Exception err)
 				{
+					Log.Write(Log.Modules.File, Log.LogTypes.Error, "Error handling modified file", string.Empty, err);
 				}
 			}
 		}
@@ -456,7 +457,7 @@ namespace TALRETRA.Main
 						}
 					}
 
-					if (owner.selectedNode.Tag.ToString() != Path.GetDirectoryName(fullpath) && extension.Equals(""))
+					if ((owner.selectedNode == null || owner.selectedNode.Tag.ToString() != Path.GetDirectoryName(fullpath)) && extension.Equals(""))
 					{
 						owner.UpdateFileExplorerList(fullpath, UpdateOperation.Default);
 						for (int i = 0; i < owner.TaskFiles.Count; i++)
