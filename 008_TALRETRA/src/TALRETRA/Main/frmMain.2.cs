@@ -76,7 +76,7 @@ namespace TALRETRA.Main
 						}
 						else
 						{
-							string text = commandLineArgs[1].Substring(commandLineArgs[1].IndexOf("FILENAME") + 6);
+							string text = commandLineArgs[1].Substring(commandLineArgs[1].IndexOf("FILENAME") + "FILENAME".Length);
 							Log.Write(Log.Modules.Main, Log.LogTypes.INFO, "After commandlineArgs(1) getting filename without ReadonlyMode", "With CommandLine" + text);
 							ReportRunner.LaunchReport(text, true, false);
 							Log.Write(Log.Modules.Main, Log.LogTypes.INFO, "After global openeditor command to object recorder - LOCK = FALSE", "With CommandLine");
