@@ -179,29 +179,29 @@ namespace TALRETRA.Main
                 Filelist.Append(TaskFiles[taskListView.SelectedIndices[0]].FileName + Environment.NewLine + Environment.NewLine);
                 Filelist.Append(StringConstants.ZipFooterText);
                 TaskReportWriter lAAZip = new TaskReportWriter();
-                if (Path.GetExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()).Equals(EnvironmentVariables.EXT_TASKFILE))
+                if (Path.GetExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()).ToLower().Equals(EnvironmentVariables.EXT_TASKFILE))
                 {
                     if (File.Exists(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()))
                         lAAZip.AddToZip(TaskFiles[taskListView.SelectedIndices[0]].GetLabel());
-                    if (File.Exists(TaskFiles[taskListView.SelectedIndices[0]].GetLabel().Replace(EnvironmentVariables.EXT_TASKFILE, EnvironmentVariables.EXT_TASK_RES_FILE)))
-                        lAAZip.AddToZip(TaskFiles[taskListView.SelectedIndices[0]].GetLabel().Replace(EnvironmentVariables.EXT_TASKFILE, EnvironmentVariables.EXT_TASK_RES_FILE));
+                    if (File.Exists(Path.ChangeExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel(), EnvironmentVariables.EXT_TASK_RES_FILE)))
+                        lAAZip.AddToZip(Path.ChangeExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel(), EnvironmentVariables.EXT_TASK_RES_FILE));
                 }
-                else if (Path.GetExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()).Equals(EnvironmentVariables.EXT_METABOTFILE))
+                else if (Path.GetExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()).ToLower().Equals(EnvironmentVariables.EXT_METABOTFILE))
                 {
                     if (File.Exists(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()))
                         lAAZip.AddToZip(TaskFiles[taskListView.SelectedIndices[0]].GetLabel());
-                    if (File.Exists(TaskFiles[taskListView.SelectedIndices[0]].GetLabel().Replace(EnvironmentVariables.EXT_METABOTFILE,
+                    if (File.Exists(Path.ChangeExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel(),
                                                                    EnvironmentVariables.EXT_METABOT_RES_FILE)))
-                        lAAZip.AddToZip(TaskFiles[taskListView.SelectedIndices[0]].GetLabel().Replace(EnvironmentVariables.EXT_METABOTFILE,
+                        lAAZip.AddToZip(Path.ChangeExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel(),
                                                         EnvironmentVariables.EXT_METABOT_RES_FILE));
                 }
-                else if (Path.GetExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()).Equals(EnvironmentVariables.EXT_BOTFILE))
+                else if (Path.GetExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()).ToLower().Equals(EnvironmentVariables.EXT_BOTFILE))
                 {
                     if (File.Exists(TaskFiles[taskListView.SelectedIndices[0]].GetLabel()))
                         lAAZip.AddToZip(TaskFiles[taskListView.SelectedIndices[0]].GetLabel());
-                    if (File.Exists(TaskFiles[taskListView.SelectedIndices[0]].GetLabel().Replace(EnvironmentVariables.EXT_BOTFILE,
+                    if (File.Exists(Path.ChangeExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel(),
                                                                    EnvironmentVariables.EXT_BOT_RES_FILE)))
-                        lAAZip.AddToZip(TaskFiles[taskListView.SelectedIndices[0]].GetLabel().Replace(EnvironmentVariables.EXT_BOTFILE,
+                        lAAZip.AddToZip(Path.ChangeExtension(TaskFiles[taskListView.SelectedIndices[0]].GetLabel(),
                                                        EnvironmentVariables.EXT_BOT_RES_FILE));
                 }
                 else
