@@ -488,6 +488,7 @@ using Automation.Common;
             frmOptions frmOptions = new frmOptions();
             CommonMethods.UnregisterHotKey(this.Handle, startHotkeyId);
             frmOptions.ShowDialog();
+            frmOptions.Dispose();
 
             string startHotkey = Automation.Common.Configuration.ProductConfiguration.GetValue(Automation.Common.Configuration.ProductComponents.PACKAGE, Constants.HOTKEYS_PATH, AAOptionEnums.Start.ToString(), Automation.Util.Constants.ConfigConstants.CONST_ENABLED);
             if (startHotkey != Constants.FALSE)
@@ -560,7 +561,7 @@ using Automation.Common;
                     gotoMenuItem.ShortcutKeys = Keys.None;
                 }
                 toolbarMenuItem.ShortcutKeys = Keys.O | Keys.Control;
-                if (aaHotkeyString.Equals(Constants.TRUE))
+                if (aaHotkeyString.Equals(Constants.TRUE) || aaHotkeyString.Equals(Constants.FALSE))
                 {
                     trayExitMenuItem.ShortcutKeyDisplayString = string.Empty;
                     recordMenuItem.ShortcutKeyDisplayString = string.Empty;
