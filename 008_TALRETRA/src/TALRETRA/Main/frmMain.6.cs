@@ -453,8 +453,9 @@ namespace TALRETRA.Main
                 handler.fullpath = e.FullPath;
                 this.Invoke(new MethodInvoker(handler.HandleCreatedFile));
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Write(Log.Modules.FormMain, Log.LogTypes.Error, new StackFrame(0).GetMethod().Name, string.Empty, ex);
             }
         }
 
