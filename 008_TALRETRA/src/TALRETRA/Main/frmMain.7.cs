@@ -184,7 +184,7 @@ namespace TALRETRA.Main
                         Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task(selectedTaskName, TaskOpenModes.Read);
 
                         propertiesPanel.Task = task;
-                        propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetLabel();
+                        propertiesPanel._taskFilePath = selectedTaskName;
                         propertiesPanel.SetPropertyTab();
                     }
                     else if (Path.GetExtension(selectedTaskName).ToLower() == ".tso")
@@ -193,20 +193,20 @@ namespace TALRETRA.Main
                         Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task(selectedTaskName, TaskOpenModes.Read);
 
                         propertiesPanel.Task = task;
-                        propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetLabel();
+                        propertiesPanel._taskFilePath = selectedTaskName;
                         propertiesPanel.SetPropertyTab();
 
                     }
                     else if (Path.GetExtension(selectedTaskName).ToLower() == ".bot")
                     {
                         propertiesPanel.clearGeneralTab();
-                        propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetLabel();
+                        propertiesPanel._taskFilePath = selectedTaskName;
                         propertiesPanel.SetPropertyTab();
                     }
                     else if (Path.GetExtension(selectedTaskName).ToLower() == ".vw")
                     {
                         propertiesPanel.clearGeneralTab();
-                        propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetLabel();
+                        propertiesPanel._taskFilePath = selectedTaskName;
                         propertiesPanel.SetPropertyTab();
                     }
                     else if (Path.GetExtension(selectedTaskName).ToLower() == ".vwo")
@@ -217,7 +217,7 @@ namespace TALRETRA.Main
                             propertiesPanel.SetTabFocus(PropertiesControl.TabPageName.tpGeneral);
                         }
                         propertiesPanel.clearGeneralTab();
-                        propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetLabel();
+                        propertiesPanel._taskFilePath = selectedTaskName;
                         propertiesPanel.SetPropertyTab();
                     }
                     else
@@ -229,7 +229,7 @@ namespace TALRETRA.Main
                         }
                         propertiesPanel.clearGeneralTab();
                         propertiesPanel.Task = null;
-                        propertiesPanel._taskFilePath = TaskFiles[taskListView.SelectedIndices[0]].GetLabel();
+                        propertiesPanel._taskFilePath = selectedTaskName;
                         propertiesPanel.SetPropertyTab();
                     }
                 }
@@ -432,8 +432,8 @@ namespace TALRETRA.Main
             }
 
             ShowPermittedButtons();
-            frmServerCommunication serverSetting = new frmServerCommunication();
-            serverSetting.ShowDialog();
+            using (frmServerCommunication serverSetting = new frmServerCommunication())
+                serverSetting.ShowDialog();
         }
 
         private bool AreRequiredFilesPresent()
@@ -582,6 +582,7 @@ namespace TALRETRA.Main
                             }
                             else
                             {
+                                task.Close();
                                 return;
                             }
 
@@ -591,11 +592,13 @@ namespace TALRETRA.Main
                         valid = aaex.ValidateAndPrepareExe(taskPath);
                         if (valid.Equals(StringLib.StringContants.HiddenImage))
                         {
+                            task.Close();
                             return;
                         }
                         if (valid != string.Empty)
                         {
                             MessageBox.Show(valid, UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            task.Close();
                             return;
                         }
 
@@ -648,6 +651,7 @@ namespace TALRETRA.Main
                             }
                             frm1.Close();
                         }
+                        task.Close();
                         sfile = null;
                         GC.Collect();
                     }
@@ -658,8 +662,10 @@ namespace TALRETRA.Main
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Write(Log.Modules.SendLogs, Log.LogTypes.e, "CreateExecutable ", string.Empty, ex);
+                MessageBox.Show(ex.Message, UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
