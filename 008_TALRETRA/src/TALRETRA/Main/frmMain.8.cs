@@ -66,6 +66,7 @@ namespace TALRETRA.Main
                     if (!string.IsNullOrEmpty(task.LastErrorMessage) && !task.LastErrorMessage.Equals(Resources2.StringTable.e1tGXC4dm57(186914)))
                     {
                         MessageBox.Show(task.LastErrorMessage, Resources2.StringTable.e1tGXC4dm57(187006), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        task.Close();
                         return;
                     }
                     if (task.IsPasswordRequired(PasswordOptions.Editing))
@@ -74,7 +75,10 @@ namespace TALRETRA.Main
                         loginBox.FilePath = filePath;
                         loginBox.ShowDialog();
                         if (loginBox.DialogResult != DialogResult.OK)
+                        {
+                            task.Close();
                             return;
+                        }
                         task = loginBox.Task;
                     }
                 }
@@ -95,6 +99,8 @@ namespace TALRETRA.Main
                 bool saved = false;
                 while (!saved)
                 {
+                    if (originalTask != null)
+                        originalTask.Close();
                     DialogResult result = saveCommand.ShowSaveDialog(string.Empty);
                     if (!result.Equals(DialogResult.OK))
                         break;
@@ -218,6 +224,7 @@ namespace TALRETRA.Main
 
                 CommonMethods.GetHotkeyModifier(hotKey, out mod, out key);
 
+                Application.RemoveMessageFilter(this);
                 Application.AddMessageFilter(this);
                 bool start = CommonMethods.RegisterHotKey(this.Handle, startHotkeyId, mod, key);
                 Application.DoEvents();
@@ -225,6 +232,7 @@ namespace TALRETRA.Main
                 if (!start)
                 {
                     CommonMethods.GetHotkeyModifier("Windows + F8", out mod, out key);
+                    Application.RemoveMessageFilter(this);
                     Application.AddMessageFilter(this);
                     start = CommonMethods.RegisterHotKey(this.Handle, startHotkeyId, mod, key);
                     Application.DoEvents();
@@ -247,6 +255,7 @@ namespace TALRETRA.Main
 
                 CommonMethods.GetHotkeyModifier(hotKey, out mod, out key);
 
+                Application.RemoveMessageFilter(this);
                 Application.AddMessageFilter(this);
                 bool stop = CommonMethods.RegisterHotKey(this.Handle, stopHotkeyId, mod, key);
                 Application.DoEvents();
@@ -254,6 +263,7 @@ namespace TALRETRA.Main
                 if (!stop)
                 {
                     CommonMethods.GetHotkeyModifier("Ctrl + F11", out mod, out key);
+                    Application.RemoveMessageFilter(this);
                     Application.AddMessageFilter(this);
                     stop = CommonMethods.RegisterHotKey(this.Handle, stopHotkeyId, mod, key);
                     Application.DoEvents();
@@ -407,12 +417,16 @@ namespace TALRETRA.Main
 
         private void OnLinkLabelMouseEnter(object sender, MouseEventArgs e)
         {
-            InfoLinkLabel.Font = new Font(InfoLinkLabel.Font, FontStyle.Bold);
+            Font oldFont = InfoLinkLabel.Font;
+            InfoLinkLabel.Font = new Font(oldFont, FontStyle.Bold);
+            oldFont.Dispose();
         }
 
         private void OnLinkLabelMouseLeave(object sender, EventArgs e)
         {
-            InfoLinkLabel.Font = new Font(InfoLinkLabel.Font, FontStyle.Regular);
+            Font oldFont = InfoLinkLabel.Font;
+            InfoLinkLabel.Font = new Font(oldFont, FontStyle.Regular);
+            oldFont.Dispose();
         }
 
         private void listViewTasks_KeyDown(object sender, KeyEventArgs e)
@@ -532,11 +546,23 @@ namespace TALRETRA.Main
                     scheduleManagerForm.Visible = false;
 
                     frmLoading l = new frmLoading();
-                    l.Show();
-                    Application.DoEvents();
-                    scheduleManagerForm.LoadForm();
-                    l.Hide();
-                    l.Dispose();
+                    try
+                    {
+                        l.Show();
+                        Application.DoEvents();
+                        scheduleManagerForm.LoadForm();
+                    }
+                    catch
+                    {
+                        scheduleManagerForm.Dispose();
+                        scheduleManagerForm = null;
+                        throw;
+                    }
+                    finally
+                    {
+                        l.Hide();
+                        l.Dispose();
+                    }
                     scheduleManagerForm.Visible = true;
                     scheduleManagerForm.OnScheduleManagerFormClosed += new frmScheduleManager.OnScheduleManagerFormClosedHandler(ClearScheduleManager);
                 }
