@@ -46,7 +46,7 @@ namespace TALRETRA.Main
 
                 SuppressTrayMenu();
                
-                this.openFileDialog.Filter = "All supported (*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ", *.atmx, *.zip, *.app, *.aab)|*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE;
+                this.openFileDialog.Filter = "All supported (*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ", *.atmx, *.zip, *.app, *.aab)|*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ";*.atmx;*.zip;*.app;*.aab";
                 this.openFileDialog.Filter += "|CheetahTask Files (*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ")|*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE;
                 this.openFileDialog.Filter += "|ElveRo Task Files (*.atmx)|*.atmx";
                 this.openFileDialog.Filter += "|Zip Files (*.zip)|*.zip";
@@ -107,7 +107,7 @@ namespace TALRETRA.Main
                     return;
 
                 SuppressTrayMenu();
-                this.openFileDialog.Filter = "All supported (*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ", *.atmx, *.zip, *"+ Automation.Common.EnvironmentVariables.EXT_BOT+")|*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE;
+                this.openFileDialog.Filter = "All supported (*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ", *.atmx, *.zip, *"+ Automation.Common.EnvironmentVariables.EXT_BOT+")|*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ";*.atmx;*.zip;*" + Automation.Common.EnvironmentVariables.EXT_BOT;
                 this.openFileDialog.Filter += "|CheetahTask Files (*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE + ")|*" + Automation.Common.EnvironmentVariables.EXT_TASKFILE;
                 this.openFileDialog.Filter += "|ElveRo Task Files (*.atmx)|*.atmx";
                 this.openFileDialog.Filter += "|Zip Files (*.zip)|*.zip";
@@ -135,6 +135,7 @@ namespace TALRETRA.Main
                         else if(selectedTaskFile.Extension.Contains(Automation.Common.EnvironmentVariables.EXT_TASKFILE_UI))
                         {
                             MessageBox.Show("File [" + fileName + "] is UI file and cannot be edited", UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            RestoreTrayMenu();
                             return;
                         }
                         else if(selectedTaskFile.Extension.Equals(Automation.Common.EnvironmentVariables.EXT_TASKFILE_ATMX))
@@ -156,6 +157,7 @@ namespace TALRETRA.Main
                         else
                         {
                             MessageBox.Show("Invalid file type; cannot open or edit this file.", UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            RestoreTrayMenu();
                             return;
                         }
                     }
