@@ -203,7 +203,7 @@ namespace TALRETRA.Main
                 TaskFiles[indexValue].SetCreatedBy(string.Empty);
                 TaskFiles[indexValue].SetLastModified(string.Empty);
                 TaskFiles[indexValue].Description = string.Empty;
-                TaskFiles[indexValue].SetTitle(fileInfo.LastAccessTime.ToString());
+                TaskFiles[indexValue].SetTitle(fileInfo.CreationTime.ToString());
                 TaskFiles[indexValue].SetCategory(string.Empty);
                 TaskFiles[indexValue].SetSortOrder(0);
                 TaskFiles[indexValue].ReplaySpeed = string.Empty;
@@ -489,11 +489,13 @@ namespace TALRETRA.Main
                         }
                     }
                 }
-                frmColumn frmColumn = new frmColumn(colurmList);
-                frmColumn.ShowDialog();
-                if (!frmColumn.BtnCancelFlag)
+                using (frmColumn frmColumn = new frmColumn(colurmList))
                 {
-                    return;
+                    frmColumn.ShowDialog();
+                    if (!frmColumn.BtnCancelFlag)
+                    {
+                        return;
+                    }
                 }
                 taskListView.VirtualListSize = 0;
                 LoadTaskListColumns();
