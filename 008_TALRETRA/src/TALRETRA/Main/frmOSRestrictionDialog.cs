@@ -152,6 +152,11 @@ namespace TALRETRA.Main
                 popUp = oPoliciesSubKey.GetValue(Resources2.StringTable.GetText(37028)).Equals(1);
             }
             catch { return true; }
+            finally
+            {
+                if (oPoliciesSubKey != null)
+                    oPoliciesSubKey.Close();
+            }
             if (popUp)
             {
                 WindowsPrincipal pricipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
