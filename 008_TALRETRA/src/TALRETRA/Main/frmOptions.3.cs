@@ -34,7 +34,8 @@ namespace TALRETRA.Main
                     _userSetOptions._optJavaSettings.val_aaOpt_JavaSettings_JavaPath = JavaInstallPath;
 
                     _userSetOptions._optJavaSettings.val_aaOpt_JavaSettings_Bit = JavaBit;
-                    DeleteJavaFiles(JavaInstallPath, JavaBit, true);                    
+                    if (!DeleteJavaFiles(JavaInstallPath, JavaBit, true))
+                        return false;
                     _userSetOptions.DeleteJavaSetting(JavaInstallPath);
                     switch(JavaBit)
                     {
@@ -384,7 +385,8 @@ namespace TALRETRA.Main
             {
                 if (RoiEnabled)
                 {
-                    if (RoiValueTextBox.Text == String.Empty || Convert.ToInt32(RoiValueTextBox.Text) == 0)
+                    int roiValue;
+                    if (RoiValueTextBox.Text == String.Empty || !int.TryParse(RoiValueTextBox.Text, out roiValue) || roiValue == 0)
                     {
                         MessageBox.Show("Please enter a valid ROI value",
                             UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
