@@ -251,16 +251,16 @@ namespace TALRETRA.Main
                         }
                         logXml.WriteToSystemLog();
                     }
-                    if (_userGetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTaskCheck !=
-                       _userSetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTaskCheck &&
-                        _userGetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTaskCheck == "true")
+                    if (_userSetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTaskCheck == "true")
                     {
-                        if (_userGetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTask !=
+                        if (_userGetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTaskCheck !=
+                                _userSetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTaskCheck ||
+                            _userGetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTask !=
                                 _userSetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTask)
                         {
                             logXml.Description = strAdd + logXml.CommaC + logXml.StartInPathC +
                                 Resources2.StringTable.GetString(217844) +
-                                _userGetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTask +
+                                _userSetOptions._optRuntimeSettings.val_aaOpt_Runtime_StartupPathToPlayTask +
                                 logXml.OnC;
                             logXml.WriteToSystemLog();
                         }
@@ -346,7 +346,7 @@ namespace TALRETRA.Main
                             position = strText.IndexOf(patterns[searchIndex], position);
                             for (int checkIndex = 6; checkIndex <= 9; checkIndex++)
                             {
-                                if (strText.IndexOf(patterns[checkIndex], position) == 1)
+                                if (strText.IndexOf(patterns[checkIndex], position) == position)
                                 {
                                     int nextPosition = position + patterns[checkIndex].Length;
                                     foreach (string follower in forbiddenFollowers[checkIndex - 6])
