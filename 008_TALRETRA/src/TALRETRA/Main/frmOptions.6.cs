@@ -72,6 +72,7 @@ namespace TALRETRA.Main
                     TaskStopHotkey.SelectedKey = _userSetOptions._optHotkey.val_aaOpt_Hotkey_TaskStop;
                     IsStartHotkeyChanged = false;
                     IsStopHotkeyChanged = false;
+                    IsTaskStopHotkeyChanged = false;
                 }
                 catch (Exception ex)
                 {
@@ -681,13 +682,13 @@ namespace TALRETRA.Main
             }
             try
             {
-                JavaInstallPath = string.Empty;
                 using (FolderBrowserDialog fBD = new FolderBrowserDialog())
                 {
                     fBD.Description = StringTable.Features.GetString(220536);
                     if (fBD.ShowDialog() == DialogResult.OK)
                     {
                         JavaInstallPath = fBD.SelectedPath;
+                        IsJavaSettingPending = false;
                         if (Directory.Exists(JavaInstallPath + JavaFolderName) || Directory.Exists(JavaInstallPath + AltJavaFolderName))
                         {
                             if (Directory.Exists(JavaInstallPath + JavaFolderName) && Directory.Exists(JavaInstallPath + AltJavaFolderName))
@@ -843,7 +844,15 @@ namespace TALRETRA.Main
             if (clsIdKey == null)
                 return false;
 
-            string[] _subKeyNames = clsIdKey.GetSubKeyNames();
+            string[] _subKeyNames;
+            try
+            {
+                _subKeyNames = clsIdKey.GetSubKeyNames();
+            }
+            finally
+            {
+                clsIdKey.Close();
+            }
             if (_subKeyNames.Contains(StringTable.Features.GetString(221426)))
             {
                 return true;
@@ -862,6 +871,7 @@ namespace TALRETRA.Main
             {
                 System.Windows.Forms.WebBrowser webBrowser = new System.Windows.Forms.WebBrowser();
                 string ieVersion = webBrowser.Version.ToString();
+                webBrowser.Dispose();
                 try
                 {
                     if (!ieVersion.StartsWith(StringTable.Features.GetString(221506)))
