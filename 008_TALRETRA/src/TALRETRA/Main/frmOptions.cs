@@ -321,6 +321,7 @@ namespace TALRETRA.Main
             {
                 frmClientRegistration registration = new frmClientRegistration();
                 registration.ShowDialog();
+                registration.Dispose();
                 this.LoadServerSettings();
             }
         }
