@@ -117,9 +117,17 @@ namespace TALRETRA.Main
 
                     if (File.Exists(oldResourcePath))
                     {
-                        File.Copy(oldResourcePath, newResourcePath, true);
-                        Application.DoEvents();
-                        File.Delete(oldResourcePath);
+                        if (oldResourcePath.ToLower() == newResourcePath.ToLower())
+                        {
+                            if (oldResourcePath != newResourcePath)
+                                File.Move(oldResourcePath, newResourcePath);
+                        }
+                        else
+                        {
+                            File.Copy(oldResourcePath, newResourcePath, true);
+                            Application.DoEvents();
+                            File.Delete(oldResourcePath);
+                        }
                     }
 
                     ApplicationSetup.ApplicationInstaller installer = new ApplicationSetup.ApplicationInstaller();
