@@ -211,11 +211,15 @@ namespace TALRETRA.Main
                     CommonMethods.loadingForm.Show();
 
                     Application.DoEvents();
-                    // To Get User Domain name
-                    this.txtDomain.Text = System.DirectoryServices.ActiveDirectory.Domain.GetCurrentDomain().ToString();
-                    // To Get  Machine Name
-                    string[] arr = System.DirectoryServices.ActiveDirectory.Domain.GetCurrentDomain().GetDirectoryEntry().Options.GetCurrentServerName().ToString().Split('.');
-                    this.txtMachineName.Text = arr[0];
+                    using (System.DirectoryServices.ActiveDirectory.Domain currentDomain = System.DirectoryServices.ActiveDirectory.Domain.GetCurrentDomain())
+                    using (System.DirectoryServices.DirectoryEntry domainEntry = currentDomain.GetDirectoryEntry())
+                    {
+                        // To Get User Domain name
+                        this.txtDomain.Text = currentDomain.ToString();
+                        // To Get  Machine Name
+                        string[] arr = domainEntry.Options.GetCurrentServerName().ToString().Split('.');
+                        this.txtMachineName.Text = arr[0];
+                    }
                 }
                 catch (Exception exc)
                 {
