@@ -1296,6 +1296,12 @@ namespace TALRETRA.Main
                     {
                         AddEwcEvents(String.Empty, currentTypeSchedule, taskToRun);
                     }
+                    else
+                    {
+                        MessageBox.Show(errorMessage, global::TALRETRA.CustomControls.BrandingHelper.ProductName,
+                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                     ScheduleMethods.ScheduleInfo[] dtArray = ScheduleMethods.DateTimeSchedules;
                     ScheduleMethods.DateTimeSchedules = dtArray.Where(sch => sch.scheduleName != deleteSchedule).ToArray();
                     UpdateAfterTakingNewData(false);
@@ -1336,6 +1342,12 @@ namespace TALRETRA.Main
                     {
                         AddEwcEvents(String.Empty, scheduledStripControl.DateTimeSchedule.relativeTaskPath
                                       , scheduledStripControl.DateTimeSchedule.description);
+                    }
+                    else
+                    {
+                        MessageBox.Show(errorMessage, global::TALRETRA.CustomControls.BrandingHelper.ProductName,
+                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                     //The schedule list is also used to build the views when they are refreshed
                     ScheduleMethods.ScheduleInfo[] dtArray = ScheduleMethods.DateTimeSchedules;
@@ -1409,6 +1421,12 @@ namespace TALRETRA.Main
                     if (string.IsNullOrEmpty(errorMessage))
                     {
                         AddEwcEvents(String.Empty, currentTypeSchedule, description);
+                    }
+                    else
+                    {
+                        MessageBox.Show(errorMessage, global::TALRETRA.CustomControls.BrandingHelper.ProductName,
+                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                     ScheduleMethods.ScheduleInfo[] sysArray = theSchObj.SystemSchedules;
                     theSchObj.SystemSchedules = sysArray.Where(sch => sch.scheduleName != deleteSchedule).ToArray();
