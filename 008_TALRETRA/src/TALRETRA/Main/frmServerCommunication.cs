@@ -29,7 +29,7 @@ namespace TALRETRA.Main
         private Result_of_FolderDetail directoryDetailOfSelectedNode;
         private bool isClientSideActive = false;
         private bool isServerSideActive = false;
-        private int clientSortColumn = 0;
+        private int clientSortColumn = -1;
         private string clientSortColumnHeader = string.Empty;
         private int serverSortColumn = -1;
         private string serverSortColumnHeader = string.Empty;
@@ -908,7 +908,7 @@ namespace TALRETRA.Main
                                 if (serveritem.SubItems.Count > 1)
                                 {
                                     var arrStatus = new string[] {
-                                    Constants.UploadnotLoaded,
+                                    Constants.UploadloadCompareClientList,
                                     Constants.UploadCompareBoth,
                                     Constants.UploadCompareServerList
                                     };
@@ -925,7 +925,7 @@ namespace TALRETRA.Main
             catch (Exception ex)
             {
                 Log.Write(Log.Modules.AutomationEdge, Log.LogTypes.Error, "Error occured in function frmServerCommunication.CheckValue()\r\n", string.Empty, ex);
-                Console.WriteLine("Error occured\r\n", ex.ToString());
+                Console.WriteLine("Error occured\r\n" + ex.ToString());
             }
         }
 
