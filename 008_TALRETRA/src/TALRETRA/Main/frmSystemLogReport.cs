@@ -1105,6 +1105,7 @@ namespace TALRETRA.Main
             this.lvloglist.RetrieveVirtualItem += new System.Windows.Forms.RetrieveVirtualItemEventHandler(this.Lvyear_RetrieveVirtualItem);
             this.lvloglist.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lvloglist_MouseClick);
             this.lvloglist.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lvloglist_DoubleClick);
+            this.lvloglist.DrawSubItem += new System.Windows.Forms.DrawListViewSubItemEventHandler(this.lvloglist_DrawSubItem);
             // 
             // btnCheckAll
             // 
