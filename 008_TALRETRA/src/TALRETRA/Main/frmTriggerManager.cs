@@ -122,6 +122,7 @@ namespace TALRETRA.Main
                         if (MessageBox.Show(Resources2.StringTable.e1tGXC4dm57( 238964), Resources2.StringTable.e1tGXC4dm57( 239040), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         {
                             y = false;
+                            isUpdatingCheckAll = true;
                             chkAll.Checked = true;
                         }
                     }
@@ -183,6 +184,8 @@ namespace TALRETRA.Main
                     if (text2 != string.Empty && !string.IsNullOrEmpty(text2))
                     {
                         MessageBox.Show(Resources2.StringTable.e1tGXC4dm57( 239294) + text2, UiStrings.ProductTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        i.NewValue = i.CurrentValue;
+                        return;
                     }
                     else
                     {
