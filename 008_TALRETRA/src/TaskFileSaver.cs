@@ -74,6 +74,11 @@ internal class TaskFileSaver
 						isModified = false;						
 						WriteSystemLog(fullfilename,string.Empty, string.Empty);						
                     }
+                    if (!string.IsNullOrEmpty(errorMessage))
+                    {
+                        MessageBox.Show(errorMessage);
+                        return string.Empty;
+                    }
                     return task.FilePath;
                 }
                 
@@ -82,6 +87,11 @@ internal class TaskFileSaver
                 {                    
 					isModified = true;                    
 					WriteSystemLog(task.FilePath,string.Empty, string.Empty);                   
+                }
+                if (!string.IsNullOrEmpty(errorMessage))
+                {
+                    MessageBox.Show(errorMessage);
+                    return string.Empty;
                 }
                 return task.FilePath;
 			}
