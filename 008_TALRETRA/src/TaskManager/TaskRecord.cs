@@ -175,6 +175,7 @@ namespace TaskManager
             {
                 work = new Task(path, string.Empty, TaskTypes.AAE_Core, TaskOpenModes.Information);
             }
+            SetFilePath(path);
             if (work.Properties != null)
             {
                 SetTotalObjectUsed(work.Properties.TotalObjectUsed);
@@ -298,7 +299,7 @@ namespace TaskManager
             }
             else
             {
-                SetFilePath(objTaskFileInfo.GetFilePath());
+                SetFilePath(path);
 
                 SetIsNotifyEmail(false);
 
@@ -384,7 +385,7 @@ namespace TaskManager
 
             Status = string.Empty;
 
-            SetLastModified(objFileInfo.LastAccessTime.ToString());
+            SetLastModified(objFileInfo.LastWriteTime.ToString());
 
             SetIsNotifyEmail(false);
 
@@ -529,6 +530,7 @@ namespace TaskManager
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -616,7 +618,7 @@ namespace TaskManager
 
             work.SaveProperties();
 
-            this.SetLastModified(record.GetFilePath());
+            this.SetLastModified(System.IO.File.GetLastWriteTime(record.GetFilePath()).ToString());
         }
 
         private void SaveBotProperty(TaskRecord record)
@@ -704,6 +706,7 @@ namespace TaskManager
             }
             catch
             {
+                throw;
             }
             finally
             {
