@@ -140,15 +140,11 @@ namespace UpdateChecker
 		{
 			try
 			{
-				Routines.ProductTypes productType = Routines.GetProductType();
-				if (productType != Routines.ProductTypes.Full && productType != Routines.ProductTypes.UpdateOnlyClient)
-				{
-					this.mainUpdateUrl = this.defaultMainUpdateUrl;
-					this.secondaryUpdateUrl = this.defaultSecondaryUpdateUrl;
-					this.allUpdateUrl = this.defaultAllUpdateUrl;
-					this.selectedUpdateUrl = this.defaultSelectedUpdateUrl;
-					this.updateInfoUrl = this.defaultUpdateInfoUrl;
-				}
+				this.mainUpdateUrl = this.defaultMainUpdateUrl;
+				this.secondaryUpdateUrl = this.defaultSecondaryUpdateUrl;
+				this.allUpdateUrl = this.defaultAllUpdateUrl;
+				this.selectedUpdateUrl = this.defaultSelectedUpdateUrl;
+				this.updateInfoUrl = this.defaultUpdateInfoUrl;
 				ProcessStartInfo processStartInfo = new ProcessStartInfo();
 				processStartInfo.UseShellExecute = true;
 				processStartInfo.Verb = "runas";
