@@ -80,7 +80,8 @@ namespace WebAutomation.WebAutomationForms
 			try
 			{				
 				RegistryKey currentUser = Registry.CurrentUser;				
-				RegistryKey registryKey = currentUser.OpenSubKey(Resources2.StringTable.e1tGXC4dm57(267612), false);				
+				using (RegistryKey registryKey = currentUser.OpenSubKey(Resources2.StringTable.e1tGXC4dm57(267612), false))
+				{
 				registryKey.GetSubKeyNames().ToString();				
 				string[] valueNames = registryKey.GetValueNames();				
 				if (valueNames.Length > 0)
@@ -90,6 +91,7 @@ namespace WebAutomation.WebAutomationForms
 					{						
 						urlComboBox.Items.Add(registryKey.GetValue(valueNames[i]));
 					}
+				}
 				}
 			}
 			catch (Exception ex)
@@ -126,6 +128,7 @@ namespace WebAutomation.WebAutomationForms
 			frmIEFavorites.TopMost = true;			
 			frmIEFavorites.StartPosition = FormStartPosition.CenterScreen;			
 			urlComboBox.Text = frmIEFavorites.ShowDialog() ?? (urlComboBox.Text);
+			frmIEFavorites.Dispose();
 		}
 
 		private void FrmIEStartURL_FormClosed(object sender, FormClosedEventArgs e)
