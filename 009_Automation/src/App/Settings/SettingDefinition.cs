@@ -101,10 +101,15 @@ private bool CheckforExsistingProductCapFileCategory(LicensedXmlItem newfilecat)
                             XmlMenuItem pexistingfileattrib = pExistingcat.FindGroupByName(filetestattrib.Name);
                             if(pexistingfileattrib != null)
                             {
+    if(filetestattrib.GetEntries() != null)
+    {
+        if(pexistingfileattrib.GetEntries() == null)
+            pexistingfileattrib.SetEntries(new List<UiNode>());
     foreach(UiNode nonexisitingsign in filetestattrib.GetEntries())
     {
         pexistingfileattrib.GetEntries().Add(nonexisitingsign);
 
+    }
     }
                             }
                             else
