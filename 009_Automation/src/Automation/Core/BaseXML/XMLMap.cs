@@ -74,9 +74,9 @@ namespace Automation.Core.BaseXML
     {
       try
       {
-        Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(EnvironmentVariables.BaseXmlResourceName);
         XMLMap.CurrentDocument = new XmlDocument();
-        XMLMap.CurrentDocument.Load(manifestResourceStream);
+        using (Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(EnvironmentVariables.BaseXmlResourceName))
+          XMLMap.CurrentDocument.Load(manifestResourceStream);
         if (XMLMap.CurrentDocument.DocumentElement != null)
         {
           this.Version = XmlConfigReader.GetStringAttribute(XMLMap.CurrentDocument.DocumentElement, StringTable.GetString(60558), StringTable.GetString(60576));
@@ -112,9 +112,9 @@ namespace Automation.Core.BaseXML
 
     public string[] GetAllGroupsList()
     {
-      Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(EnvironmentVariables.BaseXmlResourceName);
       XmlDocument xmlDocument = new XmlDocument();
-      xmlDocument.Load(manifestResourceStream);
+      using (Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(EnvironmentVariables.BaseXmlResourceName))
+        xmlDocument.Load(manifestResourceStream);
       if (xmlDocument.DocumentElement != null)
       {
         XmlNodeList xmlNodeList = xmlDocument.SelectNodes(StringTable.GetString(60700));
@@ -125,6 +125,7 @@ namespace Automation.Core.BaseXML
           if (node.Attributes[StringTable.GetString(60714)] != null)
             strArray[index++] = node.Attributes[StringTable.GetString(60730)].Value;
         }
+        Array.Resize(ref strArray, index);
         return strArray;
       }
       else
@@ -133,9 +134,9 @@ namespace Automation.Core.BaseXML
 
     public string[] GetAllCommandsList()
     {
-      Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(EnvironmentVariables.BaseXmlResourceName);
       XmlDocument xmlDocument = new XmlDocument();
-      xmlDocument.Load(manifestResourceStream);
+      using (Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(EnvironmentVariables.BaseXmlResourceName))
+        xmlDocument.Load(manifestResourceStream);
       if (xmlDocument.DocumentElement != null)
       {
         XmlNodeList xmlNodeList = xmlDocument.SelectNodes(StringTable.GetString(60746));
@@ -146,6 +147,7 @@ namespace Automation.Core.BaseXML
           if (node.Attributes[StringTable.GetString(60760)] != null)
             strArray[index++] = node.Attributes[StringTable.GetString(60776)].Value;
         }
+        Array.Resize(ref strArray, index);
         return strArray;
       }
       else
@@ -829,11 +831,7 @@ namespace Automation.Core.BaseXML
       if (node.GetChildren() != null)
       {
         foreach (UiNode recursiveGroup in node.GetChildren())
-        {
-          UiNode recursiveGroupByName = this.FindCommandRecursive(recursiveGroup, groupName, areaName);
-          if (recursiveGroupByName != null)
-            availableCommands.Add(recursiveGroupByName.DeepCopy());
-        }
+          this.CollectCommandsRecursive(recursiveGroup, groupName, areaName, ref availableCommands);
       }
     }
 
