@@ -83,8 +83,9 @@ namespace Automation.Core.CommonFiles
         /// <returns>True if the item was removed, otherwise false.</returns>
         public bool Remove(AbstractEntry item)
         {
-            this.node.RemoveChild(item.Node);
-            return this.collection.Remove(item);
+            bool removed = this.collection.Remove(item);
+            if (removed) this.node.RemoveChild(item.Node);
+            return removed;
         }
         #endregion
 
@@ -115,7 +116,7 @@ namespace Automation.Core.CommonFiles
         /// </summary>
         public void Clear()
         {
-            this.node.RemoveAll();
+            while (this.node.FirstChild != null) this.node.RemoveChild(this.node.FirstChild);
             this.collection.Clear();
         }
         #endregion
