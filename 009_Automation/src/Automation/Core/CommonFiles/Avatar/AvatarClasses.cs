@@ -16,6 +16,7 @@ namespace Automation.Core.CommonFiles.Avatar
         private Avatars intAvatars;
         private TaskModel.Task intTask;
         private System.Threading.Mutex avatarFileMutex = null;
+        private bool avatarFileMutexOwned = false;
         
         #endregion
         
@@ -80,7 +81,7 @@ namespace Automation.Core.CommonFiles.Avatar
             if (!IsLocalAvatar )
             {
                 avatarFileMutex = new System.Threading.Mutex(false, Shared.EnvironmentVariables.UUID);
-                avatarFileMutex.WaitOne(5000);
+                avatarFileMutexOwned = avatarFileMutex.WaitOne(5000);
             }
             if (this.Document != null)
             {
@@ -97,10 +98,10 @@ namespace Automation.Core.CommonFiles.Avatar
                 {
                     try
                     {
-                        if (this.avatarFileMutex.WaitOne(5000))
+                        if (this.avatarFileMutex.WaitOne(0))
                         {
-                            this.avatarFileMutex.SafeWaitHandle.Dispose();
                             this.avatarFileMutex.ReleaseMutex();
+                            this.avatarFileMutex.SafeWaitHandle.Dispose();
                             this.avatarFileMutex.Close();
                             this.avatarFileMutex = null;
                         }
@@ -133,7 +134,7 @@ namespace Automation.Core.CommonFiles.Avatar
                 {
                     for (int ResourceIterator = 0; ResourceIterator < resourceNames.Length; ResourceIterator++)
                     {
-                        string resourceName = resourceNames.GetValue(ResourceIterator).ToString();
+                        string resourceName = resourceNames[ResourceIterator];
                         if (!string.IsNullOrEmpty(resourceName))
                         { 
                             if (!resourceName.StartsWith("/"))
@@ -197,7 +198,7 @@ namespace Automation.Core.CommonFiles.Avatar
         public override void Close()
         {
             base.Close();
-            if(!IsLocalAvatar)
+            if(!IsLocalAvatar || this.avatarFileMutex != null)
             {
                 if (this.avatarFileMutex != null)
                 {
@@ -205,8 +206,10 @@ namespace Automation.Core.CommonFiles.Avatar
                     {
                         if (this.avatarFileMutex.WaitOne(5000))
                         {
-                            this.avatarFileMutex.SafeWaitHandle.Dispose();
                             this.avatarFileMutex.ReleaseMutex();
+                            if (this.avatarFileMutexOwned)
+                                this.avatarFileMutex.ReleaseMutex();
+                            this.avatarFileMutex.SafeWaitHandle.Dispose();
                             this.avatarFileMutex.Close();
                             this.avatarFileMutex = null;
                         }
@@ -235,9 +238,11 @@ namespace Automation.Core.CommonFiles.Avatar
                 bool isLocal = false;
                 if (System.IO.File.Exists(this.FilePath))
                 {
-                    System.Threading.Mutex storyFileMutex = System.Threading.Mutex.OpenExisting(this.FilePath.ToLower().Replace('\\', '*'));
-                    if (storyFileMutex != null)
-                        isLocal = true;
+                    using (System.Threading.Mutex storyFileMutex = System.Threading.Mutex.OpenExisting(this.FilePath.ToLower().Replace('\\', '*')))
+                    {
+                        if (storyFileMutex != null)
+                            isLocal = true;
+                    }
                 }
                 else
                 {
