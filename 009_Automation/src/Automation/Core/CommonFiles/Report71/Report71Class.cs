@@ -159,7 +159,7 @@ namespace Automation.Core.CommonFiles.Report71
             }
             catch 
             {
-                return "";
+                throw;
             }
             
         }
