@@ -97,7 +97,7 @@ namespace Automation.Core.CommonFiles.VisualLog
                 e_Properties = new VisualLogProperties(this, null);
                 e_Logs = new VisualLogs(this);
 
-                p = Package.Open(fileName);
+                p = Package.Open(fileName, FileMode.Open, FileAccess.Read);
                 PackagePartCollection parts = p.GetParts();
 
                 foreach (PackagePart part in parts)
