@@ -174,7 +174,7 @@ namespace Automation.Core.Shared
             {
                 return true;
             }
-            Regex r = new Regex(@"^(?:[\x20-\x7E][:][\\][a-zA-Z0-9_-].*[a-zA-Z0-9s][.][a-zA-Z]{3,5}||[\x20-\x7E][:][\\][a-zA-Z0-9_-].*[a-zA-Z0-9s]||[\x20-\x7E][:][\\][a-zA-Z0-9_-])$");
+            Regex r = new Regex(@"^(?:[\x20-\x7E][:][\\][a-zA-Z0-9_-].*[a-zA-Z0-9s][.][a-zA-Z]{3,5}|[\x20-\x7E][:][\\][a-zA-Z0-9_-].*[a-zA-Z0-9s]|[\x20-\x7E][:][\\][a-zA-Z0-9_-])$");
             return r.IsMatch(value);
         }
         /// <summary>
@@ -189,7 +189,7 @@ namespace Automation.Core.Shared
             {
                 return true;
             }
-            Regex r = new Regex(@"^(?:[\x20-\x7E][:][\\][a-zA-Z0-9_-].*[a-zA-Z0-9s]\\+||[\x20-\x7E][:][\\][a-zA-Z0-9_-].*|[\x20-\x7E][:][\\][a-zA-Z0-9_-])$");
+            Regex r = new Regex(@"^(?:[\x20-\x7E][:][\\][a-zA-Z0-9_-].*[a-zA-Z0-9s]\\+|[\x20-\x7E][:][\\][a-zA-Z0-9_-].*|[\x20-\x7E][:][\\][a-zA-Z0-9_-])$");
             return r.IsMatch(value);
         }
 
