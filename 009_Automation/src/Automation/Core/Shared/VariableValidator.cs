@@ -136,7 +136,7 @@ namespace Automation.Core.Shared
                 isFunctionOut = false;
                 if (arylst[i].ToString().Contains('('))
                 {
-                    d = arylst[i].ToString().Replace("$", "");
+                    d = arylst[i].ToString().Replace("(", "");
                     isFunctionOut = true;
                 }
                 else
@@ -151,7 +151,7 @@ namespace Automation.Core.Shared
                         falg = true;
                         if (isFunctionOut && (v.Type != TaskModel.VariableModel.Variable.Types.DataTable))
                         {
-                            this.errorMsg = "$" + d + "$ is not a iterable variable.";
+                            this.errorMsg = d + " is not a iterable variable.";
                             return false;
                         }
                         break;
@@ -489,6 +489,10 @@ namespace Automation.Core.Shared
                         break;
                     }
                 }
+            }
+            if (string.IsNullOrEmpty(this.errorMsg))
+            {
+                this.errorMsg = "Variable has ended within a function declaration.";
             }
         }
 
