@@ -106,7 +106,7 @@ namespace Automation.Core.TaskModel.CommandModel.ParameterModel
                     inputText = ExpertWord + "=";
                 if (Value != null)
                 {
-                    if (BaseValue.Type.ToString().Equals("BOOLEAN"))
+                    if (BaseValue.Type == BaseObjectsTypes.Boolean)
                     {
                         if (Convert.ToBoolean(Value))
                             inputText += "TRUE";
@@ -145,7 +145,8 @@ namespace Automation.Core.TaskModel.CommandModel.ParameterModel
                         inputText += value;
                     }
                 }
-                inputText += "]";
+                if (Optional)
+                    inputText += "]";
                 return inputText;
             }
         }
@@ -304,7 +305,7 @@ namespace Automation.Core.TaskModel.CommandModel.ParameterModel
 
         public override string ToString()
         {
-            return BaseValue.ToString();
+            return BaseValue != null ? BaseValue.ToString() : string.Empty;
         }
 
         public string TryValue(object value)
