@@ -772,19 +772,33 @@ namespace Automation.Core.TaskModel.RequestModel
         {
             try
             {
-                Response = (Response)DeserializeObject(Convert.ToString(GetParameter("Response")), Response.GetType());
-                URLParameters = (List<URLParameter>)DeserializeObject(Convert.ToString(GetParameter("URLParameters")), URLParameters.GetType());
-                HTTPHeaders = (List<RequestHeader>)DeserializeObject(Convert.ToString(GetParameter("HTTPHeaders")), HTTPHeaders.GetType());
-                PostParameters = (List<PostParameter>)DeserializeObject(Convert.ToString(GetParameter("PostParameters")), PostParameters.GetType());
-                GeneralCorrelationVariables = (List<GeneralCorrelationVariable>)DeserializeObject(Convert.ToString(GetParameter("GeneralCorrelationVariables")), GeneralCorrelationVariables.GetType());
-                AuthorizationParameters = (List<AuthorizationParameter>)DeserializeObject(Convert.ToString(GetParameter("AuthorizationParameters")), AuthorizationParameters.GetType());
-                ManualCorrelationExtractions = (List<Extraction>)DeserializeObject(Convert.ToString(GetParameter("ManualCorrelationExtractions")), ManualCorrelationExtractions.GetType());
-                ManualCorrelationSubstitutions = (List<Substitution>)DeserializeObject(Convert.ToString(GetParameter("ManualCorrelationSubstitutions")), ManualCorrelationSubstitutions.GetType());
+                Response = (Response)DeserializeParameter("Response", Response, Response.GetType());
+                URLParameters = (List<URLParameter>)DeserializeParameter("URLParameters", URLParameters, URLParameters.GetType());
+                HTTPHeaders = (List<RequestHeader>)DeserializeParameter("HTTPHeaders", HTTPHeaders, HTTPHeaders.GetType());
+                PostParameters = (List<PostParameter>)DeserializeParameter("PostParameters", PostParameters, PostParameters.GetType());
+                GeneralCorrelationVariables = (List<GeneralCorrelationVariable>)DeserializeParameter("GeneralCorrelationVariables", GeneralCorrelationVariables, GeneralCorrelationVariables.GetType());
+                AuthorizationParameters = (List<AuthorizationParameter>)DeserializeParameter("AuthorizationParameters", AuthorizationParameters, AuthorizationParameters.GetType());
+                ManualCorrelationExtractions = (List<Extraction>)DeserializeParameter("ManualCorrelationExtractions", ManualCorrelationExtractions, ManualCorrelationExtractions.GetType());
+                ManualCorrelationSubstitutions = (List<Substitution>)DeserializeParameter("ManualCorrelationSubstitutions", ManualCorrelationSubstitutions, ManualCorrelationSubstitutions.GetType());
                 string obj = Convert.ToString(GetParameter("Channel"));
                 if (obj != null)
                     Channel = (WebSocketChannel)DeserializeObject(Convert.ToString(GetParameter("Channel")), typeof(WebSocketChannel));
             }
             catch{}
+        }
+        private object DeserializeParameter(string parameterName, object current, Type objType)
+        {
+            string xml = Convert.ToString(GetParameter(parameterName));
+            if (string.IsNullOrEmpty(xml))
+                return current;
+            try
+            {
+                return DeserializeObject(xml, objType);
+            }
+            catch
+            {
+                return current;
+            }
         }
         public string SerializeObject(object serObject, Type objType)
         {
@@ -975,7 +989,7 @@ namespace Automation.Core.TaskModel.RequestModel
                 {
                     return "Cant find a parameter by name";
                 }
-                if (value.GetType().ToString().Equals(typeof(System.Drawing.Image).ToString()) || value.GetType().ToString().Equals(typeof(Automation.Core.BaseObjects.AAImageData).ToString()))
+                if (value is System.Drawing.Image || value.GetType().ToString().Equals(typeof(Automation.Core.BaseObjects.AAImageData).ToString()))
                 {
                     ImageObject obj = new ImageObject();
 
@@ -984,7 +998,7 @@ namespace Automation.Core.TaskModel.RequestModel
                 }
                 else if (value.GetType().ToString().Equals(typeof(System.IO.MemoryStream).ToString()) ||
                          value.GetType().ToString().Equals(typeof(Automation.Core.BaseObjects.AABinaryData).ToString()) ||
-                         value.GetType().ToString().Equals(typeof(System.IO.Stream).ToString()))
+                         value is System.IO.Stream)
                 {
 
                     BaseObjects.AABinaryData obj = new BaseObjects.AABinaryData();
@@ -1319,7 +1333,7 @@ namespace Automation.Core.TaskModel.RequestModel
                 }
             }
 
-            if (arg.Switches != null)
+            if (arg.Switches != null && mainParameters.Count > 0 && mainParameters[mainParameters.Count - 1].Name.Equals(arg.Name))
             {
                 string commandParam = mainParameters[mainParameters.Count - 1].BaseValue.Value.ToString();
                 for (int i = 0; i < arg.Switches.Count; i++)
@@ -1382,7 +1396,7 @@ namespace Automation.Core.TaskModel.RequestModel
                     eventDataStr = EventData;
                 }
 
-                if (!string.IsNullOrEmpty(rawCommandTextAtrib))
+                if (!string.IsNullOrEmpty(eventDataStr))
                 {
                     e.AddChildElement(node, "FileEventData", eventDataStr);
                 }
