@@ -579,7 +579,7 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
         {
             InitializeParameters();
         }
-        isDisabled = true;
+        isDisabled = false;
     }
     public void SetSerializedParameters()
     {
@@ -996,7 +996,7 @@ public class WebSocketRequest : ILoadCommand, IRequest, IDisposable, ICommand
             {
                 eventText = EventData;
             }
-            if (!string.IsNullOrEmpty(currRegExResult))
+            if (!string.IsNullOrEmpty(eventText))
             {
                 store.AddChildElement(commandNode, EventDataNodeName, eventText);
             }
