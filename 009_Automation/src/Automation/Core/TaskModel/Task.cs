@@ -507,6 +507,10 @@ namespace Automation.Core.TaskModel
                 }
 
                 retVal = openProperties();
+                if (!String.IsNullOrEmpty(retVal))
+                {
+                    return retVal;
+                }
 
                 //Commands
                 Commands = new CommandCollection(this);
@@ -691,6 +695,7 @@ namespace Automation.Core.TaskModel
             catch (Exception ex)
             {
                 Common.Log("Task.readAvatar:" + ex.Message);
+                resourceFile.ClosePackage();
                 return ex.Message;
             }
         }
@@ -843,7 +848,11 @@ namespace Automation.Core.TaskModel
                     _IsPlayTimePassword = askPasswordOnRun;
                 }
 
-                writeTaskProperties(writer, taskNode);
+                retVal = writeTaskProperties(writer, taskNode);
+                if (!string.IsNullOrEmpty(retVal))
+                {
+                    return retVal;
+                }
 
                 retVal = writer.ProcessVariables(Variables, taskNode);
                 if (!string.IsNullOrEmpty(retVal))
@@ -926,6 +935,7 @@ namespace Automation.Core.TaskModel
                 }
                 if (EnvironmentVariables.AvatarSupport)
                 {
+                    resourceFile.ClosePackage();
                     readAvatar();
                 }
             }
@@ -1079,7 +1089,7 @@ namespace Automation.Core.TaskModel
         {
             if (!String.IsNullOrEmpty(_FileResourcePath) && File.Exists(_FileResourcePath))
             {
-                ResourcePackage resourceFile;
+                ResourcePackage resourceFile = null;
                 try
                 {
                     resourceFile = new ResourcePackage();
@@ -1090,6 +1100,10 @@ namespace Automation.Core.TaskModel
                 }
                 catch (Exception e)
                 {
+                    if (resourceFile != null)
+                    {
+                        resourceFile.ClosePackage();
+                    }
                     throw e;
                 }
             }
@@ -2308,10 +2322,11 @@ namespace Automation.Core.TaskModel
                     if (globalAvatarGuids != null && globalAvatarGuids.Count > 0)
                     {
                         AvatarFile globalAvatar = new AvatarFile(GlobalAvatarFilePath);
+                        Package TempDest = null;
                         try
                         {
                             //Dump the NEW Copied resource in the Global File for Studio to View
-                            Package TempDest = Package.Open(NewGlobalAvatarFile, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                            TempDest = Package.Open(NewGlobalAvatarFile, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                             string[] NeedGlobalGUIDs = globalAvatar.GetResourceNames(globalAvatarGuids.ToArray());
                             err = err + Environment.NewLine + globalAvatar.BuildResourceList(NeedGlobalGUIDs, TempDest);
                             TempDest.Flush();
@@ -2320,6 +2335,10 @@ namespace Automation.Core.TaskModel
                         catch (Exception ex)
                         {
                             err = err + Environment.NewLine + ex.Message;
+                            if (TempDest != null)
+                            {
+                                TempDest.Close();
+                            }
                         }
                         finally
                         {
