@@ -171,9 +171,9 @@ namespace Automation.Core.TaskModel.VariableModel
                     {
                         if (this.ValueType == ValueTypes.Value)
                         {
-                            if (_value == null && value.GetType().ToString().StartsWith("System.Data.DataTable"))
+                            if (_value == null && value is Array)
                                 _value = new ArrayObject((Array)value);
-                            else if (value.GetType().ToString().StartsWith("System.Array"))
+                            else if (value is Array)
                                 _value.Value = (Array)value;
                         }
                         else if (this.ValueType == ValueTypes.FromFile)
@@ -444,7 +444,8 @@ namespace Automation.Core.TaskModel.VariableModel
 						{
 							case ValueTypes.Value:
                                 StringListObject lObj = (StringListObject)this.GetBaseObject();
-								lObj.WriteXml(e,node);
+								if (lObj != null)
+									lObj.WriteXml(e,node);
 								break;
 							case ValueTypes.FromFile:
 								StringObject sObj =  new StringObject(this.FilePath);
@@ -545,9 +546,10 @@ namespace Automation.Core.TaskModel.VariableModel
         {
             if (this.Type == Types.Value)
             {
-                IBaseObject sclone = Common.CreateBaseObject(this._value.Type);
-                sclone.Value = this._value.Value;
-                Variable clone = new Variable(this.ParentTask, this.Name, this.ValueType, sclone.Value.ToString(),this.RegularExpression);
+                IBaseObject sclone = this._value != null ? Common.CreateBaseObject(this._value.Type) : null;
+                if (sclone != null)
+                    sclone.Value = this._value.Value;
+                Variable clone = new Variable(this.ParentTask, this.Name, this.ValueType, sclone != null ? sclone.Value.ToString() : this.FilePath, this.RegularExpression);
                 clone.FilePath = this.FilePath;
                 clone.ExcelCsvOption = this.ExcelCsvOption;
                 clone.RowName = this.RowName;
@@ -560,8 +562,9 @@ namespace Automation.Core.TaskModel.VariableModel
             }
             else if (this.Type == Types.List)
             {
-                IBaseObject ioClone = Common.CreateBaseObject(this._value.Type);
-                ioClone.Value = this._value.Value;
+                IBaseObject ioClone = this._value != null ? Common.CreateBaseObject(this._value.Type) : null;
+                if (ioClone != null)
+                    ioClone.Value = this._value.Value;
                 Variable clone = new Variable(this.ParentTask, this.Name, this.MakeRandom, this.ValueType, ArrayOptions.OneDimension);
                 clone.SetBaseObject(ioClone);
                 clone.FilePath = this.FilePath;
@@ -576,8 +579,9 @@ namespace Automation.Core.TaskModel.VariableModel
             }
             else if(this.Type == Types.DataTable || this.Type == Types.Array)
             {
-                IBaseObject ioClone = Common.CreateBaseObject(this._value.Type);
-                ioClone.Value = this._value.Value;
+                IBaseObject ioClone = this._value != null ? Common.CreateBaseObject(this._value.Type) : null;
+                if (ioClone != null)
+                    ioClone.Value = this._value.Value;
                 Variable clone = new Variable(this.ParentTask, this.Name, this.MakeRandom, this.ValueType, ArrayOptions.TwoDimention);
                 clone.SetBaseObject(ioClone);
                 clone.FilePath = this.FilePath;
@@ -593,6 +597,12 @@ namespace Automation.Core.TaskModel.VariableModel
             else if (this.Type == Types.Random)
             {
                 Variable clone = new Variable(this.ParentTask, this.Name, this.RandomType, this.RandomStringLength, this.RandomNoRangeFrom,this.RandomNoRangeTo );                
+                return clone;
+            }
+            else if (this.Type == Types.ManualCorrelation)
+            {
+                Variable clone = new Variable(this.ParentTask, this.Name, (string)this.Value);
+                clone.ValueType = this.ValueType;
                 return clone;
             }
             return null;
