@@ -41,7 +41,7 @@ namespace Automation.Core.TaskModel.WindowModel
         {
             Indicator retVal=new Indicator();
             this.id = p;
-            this.ParentIndicator = this.parentIndicator;
+            this.ParentIndicator = indicator != null ? indicator : this.parentIndicator;
             this.hwnd=winInfo.Handle;
             this.title=winInfo.Title;
             this.windowClass=winInfo.WindowClass;
