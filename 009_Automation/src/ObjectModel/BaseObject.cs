@@ -427,7 +427,7 @@ namespace ObjectModel
                             Switches = new List<ParameterNode>();
                         }
 
-                        if (_nextItem.Value.ToLower().Equals(DefaultValue))
+                        if (_nextItem.Value.ToLower().Equals(DefaultValue.ToLower()))
                         {
                             CurrentValue = _nextItem.Text;
                         }
