@@ -123,8 +123,11 @@ namespace Packaging.Resources2
             {
                 packagePath = fileNameWithFullPath;
                 this.packageMutex = new System.Threading.Mutex(false, fileNameWithFullPath.ToLower().Replace('\\', '*'));
-                this.packageMutex.WaitOne(5000);
-                this.mutexAcquired = true;
+                this.mutexAcquired = this.packageMutex.WaitOne(5000);
+                if (!this.mutexAcquired)
+                {
+                    throw new TimeoutException();
+                }
 
                 if (File.Exists(fileNameWithFullPath))
                 {
@@ -132,7 +135,7 @@ namespace Packaging.Resources2
                 }
                 else
                 {
-                    this.CreatePackage(fileNameWithFullPath);
+                    return this.CreatePackage(fileNameWithFullPath);
                 }
                 return string.Empty;
             }
@@ -151,18 +154,21 @@ namespace Packaging.Resources2
                 {
                     this.currentPackage.Close();
                 }
+                return string.Empty;
+            }
+            catch (Exception ex)
+            {
+                Common.Log(Constants.exception_close_the_package + ex.Message);
+                return ex.Message;
+            }
+            finally
+            {
                 if (this.packageMutex != null && this.mutexAcquired == true)
                 {
                     this.packageMutex.ReleaseMutex();
                     this.mutexAcquired = false;
                 }
                 this.DeleteTempPackage();
-                return string.Empty;
-            }
-            catch (Exception ex)
-            {
-                Common.Log(Constants.exception_close_the_package + ex.Message);
-                return string.Empty;
             }
         }
 
@@ -279,8 +285,9 @@ namespace Packaging.Resources2
                 var eDestinationPart = eOpcDestination.currentPackage.CreatePart(eUri, currentPart.ContentType);
 
                 using (Stream eDestinationStream = eDestinationPart.GetStream())
+                using (Stream eSourceStream = currentPart.GetStream())
                 {
-                    this.CopyStream(currentPart.GetStream(), eDestinationStream);
+                    this.CopyStream(eSourceStream, eDestinationStream);
                 }
             }
             return string.Empty;
@@ -340,7 +347,10 @@ namespace Packaging.Resources2
 
                     try
                     {
-                        Bitmap eBitmap = new Bitmap(eStream,true);
+                        var eMemoryStream = new MemoryStream();
+                        this.CopyStream(eStream, eMemoryStream);
+                        eMemoryStream.Position = 0;
+                        Bitmap eBitmap = new Bitmap(eMemoryStream,true);
                         return eBitmap;
                     }
                     catch
@@ -380,14 +390,23 @@ namespace Packaging.Resources2
                 {
                     var eUri = new Uri(imageGuid, UriKind.Relative);
                     var ePackage = Package.Open(packagePath, FileMode.Open);
-                    var ePart = ePackage.GetPart(eUri);
-
-                    using (var DataStream = ePart.GetStream(FileMode.Open, FileAccess.Read))
+                    try
                     {
-                        var retImg = Image.FromStream(DataStream);
-                        ePackage.Flush();
+                        var ePart = ePackage.GetPart(eUri);
+
+                        using (var DataStream = ePart.GetStream(FileMode.Open, FileAccess.Read))
+                        {
+                            var eMemoryStream = new MemoryStream();
+                            this.CopyStream(DataStream, eMemoryStream);
+                            eMemoryStream.Position = 0;
+                            var retImg = Image.FromStream(eMemoryStream);
+                            ePackage.Flush();
+                            return retImg;
+                        }
+                    }
+                    finally
+                    {
                         ePackage.Close();
-                        return retImg;
                     }
                 }
                 return null;
@@ -406,6 +425,7 @@ namespace Packaging.Resources2
             {
                 var dataStream = new MemoryStream();
                 this.CopyStream(currentPackage.GetPart(eUri).GetStream(), dataStream);
+                dataStream.Position = 0;
                 return dataStream;
             }
             return null;
@@ -441,6 +461,10 @@ namespace Packaging.Resources2
         /// <returns></returns>
         public PackagePartCollection GetResources(string strFilePath)
         {
+            if (currentPackage != null)
+            {
+                currentPackage.Close();
+            }
             currentPackage = Package.Open(strFilePath);
 
             return currentPackage.GetParts();
@@ -862,7 +886,10 @@ namespace Packaging.Resources2
                     }
 
                     // Save the package
-                    eExistingContent.Save(ePart.GetStream());
+                    using (Stream ePartStream = ePart.GetStream())
+                    {
+                        eExistingContent.Save(ePartStream);
+                    }
                 }
 
                 return string.Empty;
@@ -1051,6 +1078,7 @@ namespace Packaging.Resources2
         /// </summary>
         public void Dispose()
         {
+            ClosePackage();
             copyBuffer = null;
             currentPackage = null;
             packagePath = null;
