@@ -566,6 +566,10 @@ internal class ParameterResolver
                 }
                 if (operation == Text(34052))
                 {
+                    if (!IsSet(parameters, 34126))
+                    {
+                        return operation;
+                    }
                     return FirstMatch(parameters, operation,
                         34126, 34144, 34150,
                         34188, 34206, 34212);
