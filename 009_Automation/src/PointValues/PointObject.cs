@@ -86,6 +86,10 @@ namespace PointValues
                 {
                     point = new Point(int.Parse(strpoint[0]), int.Parse(strpoint[1]));
                 }
+                else
+                {
+                    return "Invalid point format: " + str;
+                }
 
                 return "";
 
