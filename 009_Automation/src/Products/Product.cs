@@ -113,6 +113,8 @@ namespace Products
         internal XmlMenuItem FindMember(string name)
         {
             XmlMenuItem item;
+            if (Types == null)
+                return null;
             foreach (SettingDefinition definition in Types)
             {
                 foreach (LicensedXmlItem category in definition.GetCategories())
