@@ -86,7 +86,7 @@ namespace ReferenceSwitches
         {
 
             //step 1.
-            if (value.Trim().Length < 0)
+            if (value.Trim().Length == 0)
             {
                 return VelleVelStrings.LBL_VALUE_PARAM_INVALID;
             }
@@ -97,7 +97,7 @@ namespace ReferenceSwitches
                 return VelleVelStrings.LBL_ERROR_PROCESSING_SWT;
             }
 
-            string[] refsv = node.Attributes[BaseXmlAttribs.REFS.ToString()].Value.Split(new char[] { '|' });
+            string[] refsv = XmlConfigReader.GetStringAttribute(node, BaseXmlAttribs.REFS.ToString(), "").Split(new char[] { '|' });
             Boolean partialmatch = true;
 
             if (refsv != null && refsv.Length > 0)
