@@ -107,7 +107,7 @@ namespace ejKGYE9oldRMBCNEOt
                 strXml = "<LIST>";
                 for (int i = 0; i < this.data.Count; i++)
                 {
-                    strXml = strXml + "<VALUE>" + this.data[i] + "</VALUE>";
+                    strXml = strXml + "<VALUE>" + System.Security.SecurityElement.Escape(this.data[i]) + "</VALUE>";
                 }
                 strXml += "</LIST>";
                 return strXml;
@@ -132,7 +132,8 @@ namespace ejKGYE9oldRMBCNEOt
                 xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
                 list = new List<string>();
-                xmlDoc.LoadXml(strXml);
+                if (!string.IsNullOrEmpty(strXml))
+                    xmlDoc.LoadXml(strXml);
                 if (xmlDoc.ChildNodes != null && xmlDoc.ChildNodes.Count > 0)
                 {
                     foreach (XmlNode node in xmlDoc.ChildNodes[0])
@@ -146,6 +147,7 @@ namespace ejKGYE9oldRMBCNEOt
             catch
             {
                 tempList = null;
+                throw;
             }
             return tempList;
         }
