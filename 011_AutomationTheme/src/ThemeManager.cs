@@ -95,10 +95,19 @@ namespace Automation.Theme
 
 
                 // When the path is missing, the control is looked up alone as if it were a root,
-                // so a top-level element for its type can still style it at any depth; only an
-                // entry keyed by its own type name is used.
+                // so a top-level element for its type can still style it at any depth; the entry
+                // is looked up by the same key ApplyTheme uses for a root.
                 Dictionary<string, object> tagProperties = _theme.GetProperties(control);
-                if (tagProperties.ContainsKey(control.GetType().Name))
+                string rootKey = control.GetType().Name;
+                if (_theme.HasCustomProperty(control))
+                {
+                    rootKey = control.Name;
+                }
+                else if (control is Form || "AAUserControl".Equals(control.GetType().BaseType.Name) || "AAXtraUserControl".Equals(control.GetType().BaseType.Name))
+                {
+                    rootKey = control.GetType().BaseType.Name;
+                }
+                if (tagProperties.ContainsKey(rootKey))
                 {
 
                     Dictionary<string, object> _tprop = _properties;
@@ -108,14 +117,14 @@ namespace Automation.Theme
                     }
                     else
                     {
-                        controlLocation = control.GetType().Name;
+                        controlLocation = rootKey;
                     }
                         
                     
                     // Swapped in for this subtree only, because enumerateAllChild reads
                     // _properties for every descendant.
                     _properties = tagProperties;
-                    Dictionary<string, string> properties = (Dictionary<string, string>)tagProperties[control.GetType().Name];
+                    Dictionary<string, string> properties = (Dictionary<string, string>)tagProperties[rootKey];
                     SetControlProperties(control, properties);
                     enumerateAllChild(control, ref controlLocation);
                     // Restoring the outer dictionary lets the remaining siblings keep matching
