@@ -114,6 +114,7 @@ namespace Automation.EventWatcher.App.Event
                     if (tThread != null)
                     {
                         tThread.Abort();
+                        tThread = null;
                     }
                 }
             }
