@@ -21,6 +21,7 @@ namespace Automation.EventWatcher.App.Event
         private bool m_bClosedByUser;
 
         private bool m_bDisposed;
+        private bool m_bReadFailed;
         private StreamWriter m_writer;
         private StreamReader m_reader;
         private bool m_bIsConnected;
@@ -192,6 +193,8 @@ namespace Automation.EventWatcher.App.Event
                 catch (System.Security.Authentication.AuthenticationException ex)
                 {
                     Log.Write(Log.Modules.Utilities, Log.LogTypes.Exception, "Connect()", "AuthenticationException",ex);
+                    m_pop3Client.Close();
+                    m_pop3Client = null;
                     m_sResponse = TaskMessages.SecondText;
                 }
                 catch (ArgumentOutOfRangeException ex)
@@ -262,14 +265,18 @@ namespace Automation.EventWatcher.App.Event
             m_writer.Dispose();
             m_reader.Dispose();
             m_pop3Client.Close();
+            m_pop3Client = null;
             m_networkStream.Dispose();
         }
 
         private string GetResponse()
         {
+            m_bReadFailed = true;
             try 
             { 
-                m_sResponse = m_reader.ReadLine() + Environment.NewLine; 
+                string sLine = m_reader.ReadLine();
+                m_bReadFailed = sLine == null;
+                m_sResponse = sLine + Environment.NewLine; 
             }
             catch (SocketException x)
             {
@@ -346,7 +353,7 @@ namespace Automation.EventWatcher.App.Event
 
         public EmailParser FetchEmail(int emailId)
         {
-            m_sResponse = SendCommand(StringsEventWatcher.eRETR + emailId + Environment.NewLine);
+            m_sResponse = SendCommand(StringsEventWatcher.eRETR + emailId);
             if (IsResponseOk(m_sResponse))
             {
                 return new EmailParser(RetrieveResponse());
@@ -407,6 +414,7 @@ namespace Automation.EventWatcher.App.Event
             {
                 m_writer.WriteLine(StringsEventWatcher.eQUIT);
                 m_writer.Flush();
+                GetResponse();
                 if (IsResponseOk(m_sResponse))
                     m_sResponse = string.Empty;
             }
@@ -495,7 +503,7 @@ namespace Automation.EventWatcher.App.Event
             while (true)
             {
                 string str = GetResponse();
-                if (str == ".\r\n" || str.IndexOf(@"\r\n.\r\n") != -1)
+                if (m_bReadFailed || str == ".\r\n" || str.IndexOf(@"\r\n.\r\n") != -1)
                 {
                     break;
                 }
