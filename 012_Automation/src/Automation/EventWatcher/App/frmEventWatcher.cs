@@ -836,16 +836,16 @@ namespace Automation.EventWatcher.App
 				string text = strKeys.Substring(strKeys.LastIndexOf('+') + 1).Trim();
 				if (text.Length >= 2)
 				{
-					keys = (Keys)Enum.Parse(typeof(Keys), text.ToUpper());
+					keys = (Keys)Enum.Parse(typeof(Keys), text, true);
 				}
 				else
 				{
-					keys = (Keys)Enum.Parse(typeof(Keys), Convert.ToString((int)text[0]));
+					keys = (Keys)Enum.Parse(typeof(Keys), Convert.ToString((int)char.ToUpper(text[0])));
 				}
 			}
 			else
 			{
-				keys = (Keys)Enum.Parse(typeof(Keys), strKeys.ToUpper());
+				keys = (Keys)Enum.Parse(typeof(Keys), strKeys, true);
 			}
 			if (strKeys.IndexOf("^") >= 0 || strKeys.Contains("Ctrl+"))
 			{
@@ -877,7 +877,10 @@ namespace Automation.EventWatcher.App
 		}
 		public void funcRegister()
 		{
-			RegisterHotKey(base.Handle, this.id, this.modifiers, this.key);
+			if (!RegisterHotKey(base.Handle, this.id, this.modifiers, this.key))
+			{
+				throw new Win32Exception(Marshal.GetLastWin32Error());
+			}
 		}
 		public bool Register(Keys key, KeyModifiers modifier, int id)
 		{
@@ -995,6 +998,11 @@ namespace Automation.EventWatcher.App
 				{
 					this.triggerFileWatcher.Dispose();
 					this.triggerFileWatcher = null;
+				}
+				if (this.taskFilePath != null)
+				{
+					this.taskFilePath.Dispose();
+					this.taskFilePath = null;
 				}
 				this.cmdStart.Enabled = true;
 				this.cmdStop.Enabled = false;
