@@ -23,6 +23,7 @@ namespace EmailMonitor
         internal Thread MonitorThread;
         private System.Timers.Timer pollTimer;
         private int mailCount;
+        private readonly object triggerLock = new object();
 
         public void Stop()
         {
@@ -32,7 +33,10 @@ namespace EmailMonitor
                 {
                     Logger.writeEventLogEntry(TaskMessages.GetMessageText(35), 1);
                     if (pollTimer != null)
+                    {
                         pollTimer.Dispose();
+                        pollTimer = null;
+                    }
                     if (EmailTriggers != null)
                     {
                         EmailTriggers.Clear();
@@ -57,6 +61,7 @@ namespace EmailMonitor
         {
             if (LocalizedStrings.StringTable.eO3weXQ9iK(56))
             {
+                lock (triggerLock)
                 try
                 {
                     DateTime now = DateTime.Now;
@@ -147,11 +152,13 @@ namespace EmailMonitor
                 {
                     if (GlobalVars.IsProcessing)
                     {
+                        lock (triggerLock)
                         if (EmailTriggers != null)
                             EmailTriggers.Clear();
                         GlobalVars.PendingCount++;
                         return;
                     }
+                    lock (triggerLock)
                     if (EmailTriggers != null)
                     {
                         int index = 0;
