@@ -26,6 +26,7 @@ namespace FileMonitor
         public FileSystemWatcher[] Watchers;
         internal List<string> PendingDirectories;
         internal DirectoryMonitor DirectoryWatchRunner;
+        private readonly object triggerLock = new object();
 
         public void Stop()
         {
@@ -36,10 +37,13 @@ namespace FileMonitor
             try
             {
                 Logger.writeEventLogEntry(TaskMessages.GetMessageText(112), 1);
-                if (FileTriggers != null)
+                lock (triggerLock)
                 {
-                    FileTriggers.Clear();
-                    FileTriggers = null;
+                    if (FileTriggers != null)
+                    {
+                        FileTriggers.Clear();
+                        FileTriggers = null;
+                    }
                 }
                 if (Watchers != null)
                 {
@@ -218,11 +222,16 @@ namespace FileMonitor
             }
             Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(15), e.OldName, e.Name, e.FullPath), 1);
             int index;
-            for (index = 0; index <= FileTriggers.Count - 1; index++)
+            lock (triggerLock)
             {
-                if (FileTriggers[index].FilePath == e.OldFullPath & FileTriggers[index].Action == FileActions.Renamed)
+                if (FileTriggers == null)
+                    return;
+                for (index = 0; index <= FileTriggers.Count - 1; index++)
                 {
-                    GlobalVars.ExecuteTask(((ITrigger)FileTriggers[index]).TaskPath, e.OldFullPath);
+                    if (FileTriggers[index].FilePath == e.OldFullPath & FileTriggers[index].Action == FileActions.Renamed)
+                    {
+                        GlobalVars.ExecuteTask(((ITrigger)FileTriggers[index]).TaskPath, e.OldFullPath);
+                    }
                 }
             }
         }
@@ -237,13 +246,18 @@ namespace FileMonitor
             Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(15), e.Name, e.ChangeType, e.FullPath), 1);
             FileSystemWatcher watcher = sender as FileSystemWatcher;
             int index;
-            for (index = 0; index <= FileTriggers.Count - 1; index++)
+            lock (triggerLock)
             {
-                if (FileTriggers[index].FilePath == e.FullPath & FileTriggers[index].Action == FileActions.Changed)
+                if (FileTriggers == null)
+                    return;
+                for (index = 0; index <= FileTriggers.Count - 1; index++)
                 {
-                    watcher.EnableRaisingEvents = false;
-                    GlobalVars.ExecuteTask(((ITrigger)FileTriggers[index]).TaskPath, e.FullPath);
-                    watcher.EnableRaisingEvents = true;
+                    if (FileTriggers[index].FilePath == e.FullPath & FileTriggers[index].Action == FileActions.Changed)
+                    {
+                        watcher.EnableRaisingEvents = false;
+                        GlobalVars.ExecuteTask(((ITrigger)FileTriggers[index]).TaskPath, e.FullPath);
+                        watcher.EnableRaisingEvents = true;
+                    }
                 }
             }
         }
@@ -253,11 +267,16 @@ namespace FileMonitor
             if (LocalizedStrings.StringTable.eO3weXQ9iK(84))
             {
                 Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(16), e.Name, e.ChangeType, e.FullPath), 1);
-                for (int index = 0; index <= FileTriggers.Count - 1; index++)
+                lock (triggerLock)
                 {
-                    if (FileTriggers[index].FilePath == e.FullPath & FileTriggers[index].Action == FileActions.Deleted)
+                    if (FileTriggers == null)
+                        return;
+                    for (int index = 0; index <= FileTriggers.Count - 1; index++)
                     {
-                        GlobalVars.ExecuteTask(((ITrigger)FileTriggers[index]).TaskPath, e.FullPath);
+                        if (FileTriggers[index].FilePath == e.FullPath & FileTriggers[index].Action == FileActions.Deleted)
+                        {
+                            GlobalVars.ExecuteTask(((ITrigger)FileTriggers[index]).TaskPath, e.FullPath);
+                        }
                     }
                 }
             }
@@ -268,11 +287,16 @@ namespace FileMonitor
             if (LocalizedStrings.StringTable.eO3weXQ9iK(88))
             {
                 Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(16), e.Name, e.ChangeType, e.FullPath), 1);
-                for (int index = 0; index <= FileTriggers.Count - 1; index++)
+                lock (triggerLock)
                 {
-                    if (FileTriggers[index].FilePath == e.FullPath & FileTriggers[index].Action == FileActions.Created)
+                    if (FileTriggers == null)
+                        return;
+                    for (int index = 0; index <= FileTriggers.Count - 1; index++)
                     {
-                        GlobalVars.ExecuteTask(((ITrigger)FileTriggers[index]).TaskPath, e.FullPath);
+                        if (FileTriggers[index].FilePath == e.FullPath & FileTriggers[index].Action == FileActions.Created)
+                        {
+                            GlobalVars.ExecuteTask(((ITrigger)FileTriggers[index]).TaskPath, e.FullPath);
+                        }
                     }
                 }
             }
