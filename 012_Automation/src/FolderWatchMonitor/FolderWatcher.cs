@@ -20,6 +20,7 @@ namespace FolderWatchMonitor
         internal List<FolderTrigger> Triggers;
         internal Thread WatcherThread;
         private FileSystemWatcher[] gblWatcher;
+        private readonly object triggerLock = new object();
         internal List<string> PendingPaths;
         internal DirectoryMonitor Notifier;
 
@@ -33,6 +34,7 @@ namespace FolderWatchMonitor
             try
             {
                 Logger.writeEventLogEntry(TaskMessages.GetMessageText(17), 1);
+                lock (triggerLock)
                 if (Triggers != null)
                 {
                     Triggers.Clear();
@@ -260,7 +262,8 @@ namespace FolderWatchMonitor
         {
             int i = 0;
 
-            for (i = 0; i <= Triggers.Count - 1; i++)
+            lock (triggerLock)
+            for (i = 0; Triggers != null && i <= Triggers.Count - 1; i++)
             {
                 if (IsActionOccured(Triggers[i], e.FullPath, FolderActions.RenameFile))
                 {
@@ -275,7 +278,8 @@ namespace FolderWatchMonitor
         {
             int i = 0;
 
-            for (i = 0; i <= Triggers.Count - 1; i++)
+            lock (triggerLock)
+            for (i = 0; Triggers != null && i <= Triggers.Count - 1; i++)
             {
                 if (IsActionOccured(Triggers[i], e.FullPath, FolderActions.ModifyFile))
                 {
@@ -291,7 +295,8 @@ namespace FolderWatchMonitor
         {
             int i = 0;
 
-            for (i = 0; i <= Triggers.Count - 1; i++)
+            lock (triggerLock)
+            for (i = 0; Triggers != null && i <= Triggers.Count - 1; i++)
             {
                 if (IsActionOccured(Triggers[i], e.FullPath, FolderActions.DeleteFile))
                 {
@@ -306,7 +311,8 @@ namespace FolderWatchMonitor
         {
             int i = 0;
 
-            for (i = 0; i <= Triggers.Count - 1; i++)
+            lock (triggerLock)
+            for (i = 0; Triggers != null && i <= Triggers.Count - 1; i++)
             {
                 if (IsActionOccured(Triggers[i], e.FullPath, FolderActions.CreateFile))
                 {
@@ -321,11 +327,12 @@ namespace FolderWatchMonitor
         {
             int i = 0;
 
-            for (i = 0; i <= Triggers.Count - 1; i++)
+            lock (triggerLock)
+            for (i = 0; Triggers != null && i <= Triggers.Count - 1; i++)
             {
                 if (IsActionOccured(Triggers[i], e.OldFullPath, FolderActions.RenameFolder))
                 {
-                    Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(22), e.OldFullPath, Triggers[i].FolderPath), 1);
+                    Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(22), e.OldFullPath, e.FullPath), 1);
                     GlobalVars.ExecuteTask(Triggers[i].TaskPath, e.OldFullPath);
                 }
             }
@@ -336,7 +343,8 @@ namespace FolderWatchMonitor
         {
             int i = 0;
 
-            for (i = 0; i <= Triggers.Count - 1; i++)
+            lock (triggerLock)
+            for (i = 0; Triggers != null && i <= Triggers.Count - 1; i++)
             {
                 if (IsActionOccured(Triggers[i], e.FullPath, FolderActions.AllFile))
                 {
@@ -351,7 +359,8 @@ namespace FolderWatchMonitor
         {
             int i = 0;
 
-            for (i = 0; i <= Triggers.Count - 1; i++)
+            lock (triggerLock)
+            for (i = 0; Triggers != null && i <= Triggers.Count - 1; i++)
             {
                 if (IsActionOccured(Triggers[i], e.FullPath, FolderActions.DeleteFolder))
                 {
@@ -366,7 +375,8 @@ namespace FolderWatchMonitor
         {
             int i = 0;
 
-            for (i = 0; i <= Triggers.Count - 1; i++)
+            lock (triggerLock)
+            for (i = 0; Triggers != null && i <= Triggers.Count - 1; i++)
             {
                 if (IsActionOccured(Triggers[i], e.FullPath, FolderActions.CreateFolder))
                 {
