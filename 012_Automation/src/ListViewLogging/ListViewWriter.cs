@@ -75,9 +75,11 @@ namespace ListViewLogging
         private delegate void UpdateHandler();
         private void WriteEntry()
         {
+            bool locked = false;
             try
             {
                 Monitor.Enter(this);
+                locked = true;
                 if (global::Automation.EventWatcher.App.Global.GlobalVars.ShowEventLog == true)
                 {
 
@@ -112,9 +114,10 @@ namespace ListViewLogging
                 {
                     if (File.Exists(Application.StartupPath + StringTable.GetString(23854) + Automation.EventWatcher.App.Global.GlobalVars.LogFileName) == false)
                     {
-                        FileStream fs =
-        System.IO.File.Create(Application.StartupPath + StringTable.GetString(23860) + Automation.EventWatcher.App.Global.GlobalVars.LogFileName);
-                        StreamWriter sw = new StreamWriter(fs);
+                        using (FileStream fs =
+        System.IO.File.Create(Application.StartupPath + StringTable.GetString(23860) + Automation.EventWatcher.App.Global.GlobalVars.LogFileName))
+                        using (StreamWriter sw = new StreamWriter(fs))
+                        {
 
                         sw.WriteLine(StringTable.GetString(23866));
                         sw.WriteLine(StringTable.GetString(24064) + global::Automation.EventWatcher.App.Global.GlobalVars.HeaderSetting);
@@ -128,17 +131,22 @@ namespace ListViewLogging
                         sw.WriteLine(StringTable.GetString(24732));
                         sw.Close();
                         fs.Close();
+                        }
 
                     }
-                    StreamWriter sw1 = System.IO.File.AppendText(System.Windows.Forms.Application.StartupPath + StringTable.GetString(24932) + Automation.EventWatcher.App.Global.GlobalVars.LogFileName);
+                    using (StreamWriter sw1 = System.IO.File.AppendText(System.Windows.Forms.Application.StartupPath + StringTable.GetString(24932) + Automation.EventWatcher.App.Global.GlobalVars.LogFileName))
+                    {
                     sw1.WriteLine(DateTime.Now.ToString() + StringTable.GetString(24938) + logMessage);
                     sw1.Close();
+                    }
                 }
+                locked = false;
                 Monitor.Exit(this);
                 System.Threading.Thread.Sleep(100);
             }
             catch (Exception ex)
             {
+                if (locked) Monitor.Exit(this);
                 Automation.Common.Log.Write(Automation.Common.Log.Modules.EventWatcher, Automation.Common.Log.LogTypes.Debug, StringTable.GetString(24954), string.Empty, ex);
             }
         }
