@@ -35,6 +35,7 @@ namespace PerformanceMonitoring
         SelectQuery query;
         int i = 0;
         static bool Check;
+        static readonly object checkLock = new object();
 
        
 
@@ -49,11 +50,6 @@ namespace PerformanceMonitoring
                     if (pollTimer != null)
                         pollTimer.Dispose();
 
-                    if (triggers != null)
-                    {
-                        triggers.Clear();
-                        triggers = null;
-                    }
                     if (PerformanceCheckThread != null)
                     {
                         if (PerformanceCheckThread.ThreadState != System.Threading.ThreadState.Aborted)
@@ -61,6 +57,18 @@ namespace PerformanceMonitoring
                             PerformanceCheckThread.Abort();
                         }
                         PerformanceCheckThread = null;
+                    }
+                    lock (checkLock)
+                    {
+                        while (Check)
+                        {
+                            Monitor.Wait(checkLock);
+                        }
+                        if (triggers != null)
+                        {
+                            triggers.Clear();
+                            triggers = null;
+                        }
                     }
                 }
             }
@@ -90,11 +98,14 @@ namespace PerformanceMonitoring
             try
             {
                                 
-                while (Check)
+                lock (checkLock)
                 {
-                    Thread.Sleep(200);
+                    while (Check)
+                    {
+                        Monitor.Wait(checkLock);
+                    }
+                    Check = true;
                 }
-                Check = true;
                 
                 if (triggers == null)
                 {
@@ -116,6 +127,8 @@ namespace PerformanceMonitoring
                     {
                         if (trigger.Enabled)
                         {
+                            try
+                            {
                             PerformanceTrigger pfmTrigger = (PerformanceTrigger)trigger;
                             ((ITrigger)pfmTrigger).TaskPath = Path.Combine(App.Global.GlobalVars.ApplicationPath, ((ITrigger)pfmTrigger).TaskPath);
                             if (File.Exists(((ITrigger)pfmTrigger).TaskPath))
@@ -202,6 +215,12 @@ namespace PerformanceMonitoring
                                 App.Global.Logger.writeEventLogEntry(string.Format(TaskMessages.GetMessageText(12), Path.GetFileName(((ITrigger)pfmTrigger).TaskPath), ((ITrigger)pfmTrigger).TaskPath), 0);
                                 triggerCollection.Delete(((ITrigger)pfmTrigger).Id);
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                Log.Write(Automation.Common.Log.Modules.PERFORMANCEWATCHER, Automation.Common.Log.LogTypes.ERR, "gen_init_monitor", string.Empty, ex);
+                                App.Global.Logger.writeEventLogEntry("gen_init_monitor - " + ex.Message, 0);
+                            }
                         }
                     }
                     #endregion CPU,RAM,HDD Usage Check
@@ -213,7 +232,11 @@ namespace PerformanceMonitoring
                 Log.Write(Automation.Common.Log.Modules.PERFORMANCEWATCHER, Automation.Common.Log.LogTypes.ERR, "gen_init_monitor", string.Empty, ex);
                 App.Global.Logger.writeEventLogEntry("gen_init_monitor - " + ex.Message, 0);
             }
-            Check = false;
+            lock (checkLock)
+            {
+                Check = false;
+                Monitor.PulseAll(checkLock);
+            }
         }
 
         public void StartMonitoring()
@@ -249,6 +272,15 @@ namespace PerformanceMonitoring
                 {
                     try
                     {
+                        lock (checkLock)
+                        {
+                            while (Check)
+                            {
+                                Monitor.Wait(checkLock);
+                            }
+                            Check = true;
+                        }
+
                         if (GlobalVars.IsProcessing)
                         {
                             if (triggers != null)
@@ -258,13 +290,6 @@ namespace PerformanceMonitoring
                             GlobalVars.PendingCount++;
                             break;
                         }
-
-                        while (Check)
-                        {
-                            Thread.Sleep(500);
-                        }
-
-                        Check = true;
 
                         if (triggers != null)
                         {
@@ -446,7 +471,11 @@ namespace PerformanceMonitoring
                     }
                     finally
                     {
-                        Check = false;
+                        lock (checkLock)
+                        {
+                            Check = false;
+                            Monitor.PulseAll(checkLock);
+                        }
                     }
 
                 }
@@ -526,6 +555,7 @@ namespace PerformanceMonitoring
             {
                 Log.Write(Automation.Common.Log.Modules.PERFORMANCEWATCHER, Automation.Common.Log.LogTypes.ERR, "GetCpuPercentage", string.Empty, ex);
                 App.Global.Logger.writeEventLogEntry("GetCpuPercentage " + ex.Message, 0);
+                throw;
             }
             finally
             {
@@ -584,7 +614,10 @@ namespace PerformanceMonitoring
                     collection = searcher.Get();
                     foreach (ManagementObject data in collection)
                     {
-                        freeSpace = Convert.ToDouble(data.Properties["FreeSpace"].Value.ToString());
+                        using (data)
+                        {
+                            freeSpace = Convert.ToDouble(data.Properties["FreeSpace"].Value.ToString());
+                        }
                     }
                     }
                     catch (NotImplementedException)
@@ -613,6 +646,11 @@ namespace PerformanceMonitoring
             }
             finally
             {
+                if (collection != null)
+                {
+                    collection.Dispose();
+                    collection = null;
+                }
                 GC.Collect();
             }
             return -1;
@@ -659,6 +697,10 @@ namespace PerformanceMonitoring
                 }
                 catch
                 {
+                }
+                finally
+                {
+                    currentProcess.Dispose();
                 }
                 if (skipProcess)
                     processCount -= 1;
