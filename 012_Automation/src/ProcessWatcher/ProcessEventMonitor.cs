@@ -16,18 +16,13 @@ namespace ProcessWatcher
     {
         internal List<ProcessTrigger> ProcessTriggers;
         public Thread MonitorThread;
+        private readonly object _triggerLock = new object();
 
         public void Stop()
         {
             try
             {
                 Logger.writeEventLogEntry(Messages.TaskMessages.GetMessageText(27), 1);
-
-                if(ProcessTriggers!=null)
-                {
-                    ProcessTriggers.Clear();
-                    ProcessTriggers = null;
-                }
 
                 if (MonitorThread != null)
                 {
@@ -38,6 +33,15 @@ namespace ProcessWatcher
                 }
 
                 MonitorThread = null;               
+
+                lock (_triggerLock)
+                {
+                    if(ProcessTriggers!=null)
+                    {
+                        ProcessTriggers.Clear();
+                        ProcessTriggers = null;
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -50,6 +54,8 @@ namespace ProcessWatcher
         {
             try
             {
+                lock (_triggerLock)
+                {
                 if (ProcessTriggers == null)
                 { ProcessTriggers = new List<ProcessTrigger>(); }
                 else
@@ -83,6 +89,7 @@ namespace ProcessWatcher
                     }
                 }
 
+                }
             }
             catch (Exception ex)
             {
@@ -143,6 +150,12 @@ namespace ProcessWatcher
             {
                 for (; ; )
                 {
+                    lock (_triggerLock)
+                    {
+                    if (ProcessTriggers == null)
+                    {
+                        break;
+                    }
                     if (GlobalVars.IsProcessing == true)
                     {
                         GlobalVars.PendingCount++;
@@ -235,6 +248,8 @@ namespace ProcessWatcher
                             Log.Write(Log.Modules.windows, Log.LogTypes.error, "ProcessEventWatcher.AlertUser.", string.Empty, ex);
                             Logger.writeEventLogEntry("Exception occured in ProcessEventWatcher.AlertUser. " + ex.Message, 0);                               
                         }
+                    }
+
                     }
 
                     Thread.Sleep(500);
