@@ -17,18 +17,13 @@ namespace ServiceWatcher
 
         internal List<ServiceTrigger> ServiceTriggers;
         public Thread MonitorThread;
+        private readonly object _triggerLock = new object();
 
         public void Stop()
         {
             try
             {
                 Logger.writeEventLogEntry(Messages.TaskMessages.GetMessageText(31), 1);
-
-                if (ServiceTriggers != null)
-                {
-                    ServiceTriggers.Clear();
-                    ServiceTriggers = null;
-                }
 
                 if (MonitorThread != null)
                 {
@@ -39,6 +34,13 @@ namespace ServiceWatcher
                 }
 
                 MonitorThread = null;
+
+                lock (_triggerLock)
+                if (ServiceTriggers != null)
+                {
+                    ServiceTriggers.Clear();
+                    ServiceTriggers = null;
+                }
             }
             catch (Exception ex)
             {
@@ -51,6 +53,8 @@ namespace ServiceWatcher
         {
             try
             {
+                lock (_triggerLock)
+                {
                 if (ServiceTriggers == null)
                 { ServiceTriggers = new List<ServiceTrigger>(); }
                 else
@@ -85,6 +89,7 @@ namespace ServiceWatcher
                     }
                 }
 
+                }
             }
             catch (Exception ex)
             {
@@ -125,6 +130,7 @@ namespace ServiceWatcher
             }
             catch (Exception ex)
             {
+                serviceAction = previousAction;
                 Log.Write(Log.Modules.windows, Log.LogTypes.error, "ServiceEventWatcher.GetServiceAction.", string.Empty, ex);
                 Logger.writeEventLogEntry("Exception occured in ServiceEventWatcher.GetServiceAction. " + ex.Message, 0);               
             }
@@ -172,6 +178,12 @@ namespace ServiceWatcher
             {
                 for (; ; )
                 {
+                    lock (_triggerLock)
+                    {
+                    if (ServiceTriggers == null)
+                    {
+                        break;
+                    }
                     if (GlobalVars.IsProcessing == true)
                     {
                         GlobalVars.PendingCount++;
@@ -213,6 +225,8 @@ namespace ServiceWatcher
                             Log.Write(Log.Modules.windows, Log.LogTypes.error, "ServiceEventWatcher._listeningProcess.", string.Empty, ex);
                             Logger.writeEventLogEntry("Exception occured in ServiceEventWatcher._listeningProcess. " + ex.Message, 0);
                         }
+                    }
+
                     }
 
                     System.Threading.Thread.Sleep(100); 
