@@ -39,6 +39,10 @@ namespace TALRETRA.CustomControls
                 {
                     toolTip.SetToolTip(this, _toolTip);
                 }
+                else
+                {
+                    toolTip.SetToolTip(this, String.Empty);
+                }
             }
         }
 
@@ -247,7 +251,7 @@ namespace TALRETRA.CustomControls
                 {
                     DrawButton(graphic);
                 }
-                if (!string.IsNullOrEmpty(ButtonText))
+                if (!string.IsNullOrEmpty(Text))
                 {
                     DrawString(graphic);
                 }
@@ -262,7 +266,6 @@ namespace TALRETRA.CustomControls
             }
             catch
             {
-                this.Refresh();
             }
         }
 
@@ -315,9 +318,9 @@ namespace TALRETRA.CustomControls
 
         private void DrawString(Graphics graphic)
         {
-            Font titleFont = new Font(FontConfig.FontFamily, 8.25F);
+            Font titleFont = ButtonTextFont ?? new Font(FontConfig.FontFamily, 8.25F);
             Color textcolor;
-            if (this.Enabled || ButtonEnabled)
+            if (this.Enabled)
                 textcolor = this.ForeColor;
             else
                 textcolor = _foreColor1;
@@ -328,6 +331,9 @@ namespace TALRETRA.CustomControls
             Rectangle imageRect = GetExcludeRect();
             Point textPoint = PointAt(this.TextAlign, imageRect, (int)titleSize.Width, (int)titleSize.Height);
             graphic.DrawString(this.Text, titleFont, brush, textPoint);
+            brush.Dispose();
+            if (titleFont != ButtonTextFont)
+                titleFont.Dispose();
         }
 
         private void DrawImage(Graphics graphic)
@@ -459,6 +465,10 @@ namespace TALRETRA.CustomControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
