@@ -48,6 +48,10 @@ namespace TALRETRA.CustomControls
                 {
                     toolTipProvider.SetToolTip(this, toolTipText);
                 }
+                else
+                {
+                    toolTipProvider.SetToolTip(this, string.Empty);
+                }
             }
         }
 
@@ -65,10 +69,19 @@ namespace TALRETRA.CustomControls
         {
             base.OnKeyDown(e);
             Form form = F2Form as Form;
-            if (e.KeyCode == Keys.F2 && EnableF2Support && form != null)
+            if (e.KeyCode == Keys.F2 && EnableF2Support && form != null && !form.IsDisposed)
             {
                 form.Show();
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                toolTipProvider.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }
