@@ -293,6 +293,26 @@ namespace Tests
             }
         }
 
+        // Paste over a variable whose name differs only in letter case replaces it, in the task and in the list.
+        [Fact]
+        public void PastedVariableReplacesOneNamedInOtherCase()
+        {
+            string path = NewTaskFile("Paste", "city=Paris");
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                TaskViewer viewer = Field<TaskViewer>(editor, "_taskViewer");
+                Assert.True((bool)Call(editor, "createNewTask", "Paste", false, path));
+                VariableManagerControl.CopyVariablesList.Clear();
+                VariableManagerControl.CopyVariablesList.Add(new Variable(viewer.Task, "$City$", Variable.ValueTypes.Value, "Rome"));
+                responder.Answer = "Yes";
+                Call(viewer.NormalView.VariableManager, "PasteVariable_Click", null, EventArgs.Empty);
+                Assert.Equal("Rome", viewer.Task.Variables["$city$"].Value.ToString());
+                TreeView variables = Field<TreeView>(viewer.NormalView.VariableManager, "treeView");
+                Assert.Contains("City", variables.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
         // The editor's first tab is a new task (009 Task.Create): its default variables are listed by their names.
         [Fact]
         public void NewTaskListsItsDefaultVariablesByName()
