@@ -313,6 +313,23 @@ namespace Tests
             }
         }
 
+        // A task with a list variable read from a file lists its variables.
+        [Fact]
+        public void TaskWithAListVariableFromAFileListsItsVariables()
+        {
+            string path = NewTaskFile("List", "greeting=hello");
+            Task task = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Edit);
+            task.Variables.Add(new Variable(task, "$names$", false, Variable.ValueTypes.FromFile, Variable.ArrayOptions.OneDimension) { FilePath = "names.txt" });
+            Assert.Equal(string.Empty, task.Save(path));
+            using (Responder responder = new Responder())
+            using (TaskEditor editor = StartEditor())
+            {
+                Assert.True((bool)Call(editor, "createNewTask", "List", false, path));
+                TreeView variables = Field<TreeView>(Field<TaskViewer>(editor, "_taskViewer").NormalView.VariableManager, "treeView");
+                Assert.Contains("names", variables.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
         // The editor's first tab is a new task (009 Task.Create): its default variables are listed by their names.
         [Fact]
         public void NewTaskListsItsDefaultVariablesByName()
