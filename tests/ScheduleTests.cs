@@ -210,6 +210,34 @@ namespace Tests
             sm.Close();
         }
 
+        // The schedule's Windows log-in with autologin on: a ticked Disable Autologin is written as off.
+        [Fact]
+        public void ScheduleLoginWritesAutologinOffWhenDisableIsTicked()
+        {
+            var options = Automation.Common.Configuration.ProductComponents.Options;
+            string before = Automation.Common.Configuration.ProductConfiguration.GetValue(options, "Autologin", "Autologin", "No");
+            Automation.Common.Configuration.ProductConfiguration.SetValue(options, "Autologin", "Autologin", "Yes");
+            try
+            {
+                var login = new TALRETRA.Main.WindowLogin.frmWinLogin { IsFromSchedule = true };
+                using (new Modal())
+                {
+                    login.Show();
+                    // its Load handler, not hooked here: the designer code stops at the form's resources, not in this build
+                    Click(login, "OnWindowsLoginLoad");
+                    ((CheckBox)Get(login, "aacbAutologin")).Checked = true;
+                    ((TextBox)Get(login, "aatxtUsername")).Text = Environment.UserName;
+                    ((TextBox)Get(login, "aatxtPassword")).Text = ((TextBox)Get(login, "aatxtConfirmPassword")).Text = "pw";
+                    Click(login, "OnOKButtonClick");
+                }
+                Assert.Equal("No", Automation.Common.Configuration.ProductConfiguration.GetValue(options, "Autologin", "Autologin", "Yes"));
+            }
+            finally
+            {
+                Automation.Common.Configuration.ProductConfiguration.SetValue(options, "Autologin", "Autologin", before);
+            }
+        }
+
         [Fact]
         public void ScheduleListsAreFilteredByTask()
         {
