@@ -190,6 +190,10 @@ namespace Tests
             Assert.Equal("Line#7.png", shotEntry.LineNumber);
             Assert.Equal(4, shotEntry.VisualImage.Width);
             visualLog.Close();
+            // a missing log is refused, and no package is made in its place
+            string missing = TempPath(".vlgx");
+            Assert.Throws<IOException>(() => new VisualLogFile(missing));
+            Assert.False(File.Exists(missing));
         }
 
         // A run suite lists the tests added to it by file, name and state.

@@ -96,6 +96,25 @@ namespace Tests
             Assert.Contains(Path.GetFileName(path), log);
         }
 
+        // A save the task refuses (a database connection left open) is not reported as saved.
+        [Fact]
+        public void RefusedSaveIsNotReportedAsSaved()
+        {
+            var task = new Automation.Core.TaskModel.Task();
+            task.Commands.Add(new Automation.Core.TaskModel.CommandModel.Command(task, "Database", "Connect"));
+            task.FilePath = NewFileInMyTasks(".atmx");
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open.GetType().Name == "MessageBoxForm") { open.Close(); break; }
+            };
+            timer.Start();
+            Assert.Equal("", TaskFileSaver.SaveTask(task, false));
+            timer.Dispose();
+            Assert.False(File.Exists(task.FilePath));
+        }
+
         // A new file name in the product's own task folder.
         static string NewFileInMyTasks(string extension)
         {
@@ -176,6 +195,26 @@ namespace Tests
             reread.OpenFile(path);
             Assert.Equal("nightly", reread.Description);
             Assert.Equal(2, reread.GetRepeatType());
+        }
+
+        // The record of a task file read from the file writes its changed properties back into the task.
+        [Fact]
+        public void TaskPropertiesAreWrittenAndReadBack()
+        {
+            string path = NewFileInMyTasks(".atmx");
+            var task = new Automation.Core.TaskModel.Task();
+            Assert.Equal("", task.Save(path));
+            task.Close();
+
+            var record = new TaskManager.TaskRecord();
+            record.OpenFile(path);
+            record.SetIsActive(true);
+            record.Description = "nightly";
+            record.SaveToFile(record);
+
+            var reread = new TaskManager.TaskRecord();
+            reread.OpenFile(path);
+            Assert.Equal("nightly", reread.Description);
         }
 
         // An orchestra opens in its designer window, one window per file, where tasks take the slots;
