@@ -316,6 +316,26 @@ namespace Tests
             Assert.Equal("Ctrl + Shift + F7", ((Automation.EventWatcherLibrary.Triggers.HotKeyTrigger)triggers.Single()).Key);
         }
 
+        // Hotkey box: a function key pressed while Ctrl is held down is taken as Ctrl and that key.
+        [Fact]
+        public void HotkeyBoxTakesAFunctionKeyPressedWithCtrl()
+        {
+            using (Form host = new Form())
+            {
+                var box = new TALRETRA.Main.UserControls.HotkeyControl();
+                host.Controls.Add(box);
+                host.Show();
+                TextBox text = Field<TextBox>(box, "txtSelectedKey");
+                MethodInfo keyDown = box.GetType().GetMethod("SelectedKey_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                AnsweringMessageBoxes(() =>
+                {
+                    keyDown.Invoke(box, new object[] { text, new KeyEventArgs(Keys.ControlKey | Keys.Control) });
+                    keyDown.Invoke(box, new object[] { text, new KeyEventArgs(Keys.F5 | Keys.Control) });
+                });
+                Assert.Equal("Ctrl+F5", text.Text);
+            }
+        }
+
         // The client's Resources folder as the build makes it (008's output); under the test host the client's folder
         // is the host's own, so the built files are put beside it.
         internal static void PutBuiltResources()
