@@ -17,6 +17,7 @@ namespace WindowWatch
         private List<string> strList;
 		internal List<WindowTrigger> Triggers;
 		public Thread monitorThread;
+		private readonly object triggerLock = new object();
 		
 		private delegate bool WindowEnumProc(IntPtr hWnd, int lParam);
 
@@ -105,11 +106,6 @@ namespace WindowWatch
 			try
 			{
                 Logger.writeEventLogEntry(TaskMessages.GetMessageText(109), 1);
-				if (Triggers != null)
-				{
-					Triggers.Clear();
-					Triggers = null;
-				}
 				if (monitorThread != null)
 				{
 					if (monitorThread.ThreadState != ThreadState.Aborted)
@@ -117,6 +113,12 @@ namespace WindowWatch
                         monitorThread.Abort();
 					}
 					monitorThread = null;
+				}
+				lock (triggerLock)
+				if (Triggers != null)
+				{
+					Triggers.Clear();
+					Triggers = null;
 				}
 			}
 			catch (Exception ex)
@@ -131,6 +133,8 @@ namespace WindowWatch
 		{
 			try
 			{
+				lock (triggerLock)
+				{
                 if (Triggers == null)
                 {
                     Triggers = new List<WindowTrigger>();
@@ -164,6 +168,7 @@ namespace WindowWatch
 					}
 				}
 				triggerList = null;
+				}
 			}
 			catch(Exception ex)
 			{
@@ -225,6 +230,8 @@ namespace WindowWatch
 			{
 				while (true)
 				{
+					lock (triggerLock)
+					{
 					if (Triggers == null)
 					{
 						break;
@@ -310,6 +317,7 @@ namespace WindowWatch
                             Log.Write(Log.Modules.EW, Log.LogTypes.Error, "Error occurred while monitoring window opened or closed events", string.Empty, ex);
                             Logger.writeEventLogEntry("Error occurred while monitoring window opened or closed events" + ex.Message, 0);
                         }
+					}
 					}
 					Thread.Sleep(100);
 				}
