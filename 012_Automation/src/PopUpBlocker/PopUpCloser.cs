@@ -26,6 +26,7 @@ namespace PopUpBlocker
         internal List<string> popUpTitles;
         private string popUpFileName;
         private delegate bool EnumWindowsProc(IntPtr hWnd, int lParam);
+        private readonly object titleLock = new object();
 
         /// <summary>
         /// Constructor
@@ -54,6 +55,8 @@ namespace PopUpBlocker
         {
             try
             {
+                lock (titleLock)
+                {
                 if (popUpTitles == null)
                 {
                     popUpTitles = new List<string>();
@@ -65,6 +68,7 @@ namespace PopUpBlocker
 
                 PopUpTriggerCollection popUpTriggers = new PopUpTriggerCollection();
                 popUpTitles = popUpTriggers.GetPopUpCollection(Path.Combine(Routines.GetApplicationPath(), popUpFileName));
+                }
             }
             catch (Exception EX)
             {
@@ -106,10 +110,13 @@ namespace PopUpBlocker
                 {
                     try
                     {
+                        lock (titleLock)
+                        {
                         if (popUpTitles == null)
                             break;
 
                         CheckExeWindows();
+                        }
                     }
                     catch (Exception ex1)
                     {
@@ -226,13 +233,6 @@ namespace PopUpBlocker
             try
             {
                 // Cleanup any resources
-                // Free up the collection box listing
-                if (popUpTitles != null)
-                {
-                    popUpTitles.Clear();
-                    popUpTitles = null;
-                }
-
                 // Stop the monitor thread
                 if (monitorThread != null && monitorThread.ThreadState != System.Threading.ThreadState.Aborted)
                 {
@@ -240,6 +240,14 @@ namespace PopUpBlocker
                 }
 
                 monitorThread = null;
+
+                // Free up the collection box listing
+                lock (titleLock)
+                if (popUpTitles != null)
+                {
+                    popUpTitles.Clear();
+                    popUpTitles = null;
+                }
             }
             catch (Exception EX)
             {
