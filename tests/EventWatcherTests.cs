@@ -187,6 +187,22 @@ namespace Tests
             Assert.True(PlayerRan(task));
         }
 
+        // A file event the file and folder watchers raise on a pool thread while the watcher stops finds their
+        // triggers gone: it is dropped, not thrown (which would end the process).
+        [Fact]
+        public void FileEventRaisedWhileTheWatcherStopsIsDropped()
+        {
+            AddTrigger(new FileTrigger { FilePath = Path.Combine(work, "S11374"), Action = FileActions.Created }, "file");
+            AddTrigger(new FolderTrigger { FolderPath = work, Action = FolderActions.FileCreated }, "folder");
+            StartWatcher();
+            object files = typeof(Event).GetField("fileWatcherEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(watcher);
+            object folders = typeof(Event).GetField("folderWatcher", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(watcher);
+            watcher.dispose_all();
+            var created = new FileSystemEventArgs(WatcherChangeTypes.Created, work, "S11374");
+            files.GetType().GetMethod("OnFileCreated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(files, new object[] { null, created });
+            folders.GetType().GetMethod("FileCreated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(folders, new object[] { null, created });
+        }
+
         [Fact]
         public void ProcessTriggerRunsTaskWhenProcessStarts()
         {
