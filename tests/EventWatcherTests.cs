@@ -259,6 +259,8 @@ namespace Tests
         public void PerformanceTriggerRunsTaskWhenFreeDiskFallsBelowValue()
         {
             long freeMb = new DriveInfo("/").TotalFreeSpace / 1024 / 1024;
+            // A trigger stored before it whose value is no number is left out; it does not keep this one from being watched.
+            AddTrigger(new PerformanceTrigger { Category = PerformanceCategories.LogicalDisk, DriveName = "/", Value = "", Action = PerformaceActions.Falls }, "nonumber");
             string task = AddTrigger(new PerformanceTrigger { Category = PerformanceCategories.LogicalDisk, DriveName = "/", Value = (freeMb - 100).ToString(), Action = PerformaceActions.Falls }, "disk");
             StartWatcher();
             using (FileStream fill = File.Create(Path.Combine(work, "fill")))
