@@ -296,6 +296,8 @@ namespace Tests
             // The hotkey registry joins a task path that starts with the hidden string S33802 to the data folder as it is.
             string task = Path.Combine(App, "S33802hotkey" + EnvironmentVariables.EXT_TASKFILE);
             File.WriteAllText(task, "<Task />");
+            // A hotkey stored before it on a named key (Alt+Home) does not keep F8 from being registered.
+            new TriggerCollection().Add(new HotKeyTrigger { Key = "Alt+Home", TaskPath = Path.GetFileName(task) });
             new TriggerCollection().Add(new HotKeyTrigger { Key = "F8", TaskPath = Path.GetFileName(task) });
             StartWatcherWindow();
             // The watcher has a process of its own: the client's windows of other tests, which take every WM_HOTKEY
