@@ -104,7 +104,7 @@ internal static class Instances
         return socket.Handle;
     }
 
-    /// <summary>lParam of WM_COPYDATA: the callers' copy-data struct (int tag, int size, data pointer at 8).</summary>
+    /// <summary>lParam of WM_COPYDATA: the callers' copy-data struct (pointer-sized tag, int size, data pointer).</summary>
     internal static IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
     {
         if (OnWindows)
@@ -115,9 +115,9 @@ internal static class Instances
         found.Remove(hWnd);
         using (NetworkStream stream = new NetworkStream(socket, true))
         {
-            byte[] data = new byte[Marshal.ReadInt32(lParam, 4)];
+            byte[] data = new byte[Marshal.ReadInt32(lParam, IntPtr.Size)];
             if (data.Length > 0)
-                Marshal.Copy(Marshal.ReadIntPtr(lParam, 8), data, 0, data.Length);
+                Marshal.Copy(Marshal.ReadIntPtr(lParam, 2 * IntPtr.Size), data, 0, data.Length);
             BinaryWriter writer = new BinaryWriter(stream);
             writer.Write(Marshal.ReadInt32(lParam, 0));
             writer.Write(data.Length);
@@ -131,12 +131,12 @@ internal static class Instances
     private static IntPtr CopyData(IntPtr hWnd, int tag, byte[] data)
     {
         GCHandle pinned = GCHandle.Alloc(data, GCHandleType.Pinned);
-        IntPtr copyData = Marshal.AllocHGlobal(8 + IntPtr.Size);
+        IntPtr copyData = Marshal.AllocHGlobal(3 * IntPtr.Size);
         try
         {
-            Marshal.WriteInt32(copyData, 0, tag);
-            Marshal.WriteInt32(copyData, 4, data.Length);
-            Marshal.WriteIntPtr(copyData, 8, pinned.AddrOfPinnedObject());
+            Marshal.WriteIntPtr(copyData, 0, new IntPtr(tag));
+            Marshal.WriteInt32(copyData, IntPtr.Size, data.Length);
+            Marshal.WriteIntPtr(copyData, 2 * IntPtr.Size, pinned.AddrOfPinnedObject());
             object[] message = { Message.Create(hWnd, WM_COPYDATA, IntPtr.Zero, copyData) };
             typeof(NativeWindow).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(NativeWindow.FromHandle(hWnd), message);
             return ((Message)message[0]).Result;
