@@ -202,12 +202,17 @@ namespace Tests
             Directory.CreateDirectory(localTasks);
             File.WriteAllText(Path.Combine(localTasks, "t3.atmx"), "<Task/>");
             File.WriteAllText(Path.Combine(localTasks, "t3" + EnvironmentVariables.EXT_TASK_RES_FILE), "resources");
+            Directory.CreateDirectory(Path.Combine(appPath, product, "Template Images")); // folders the client tree leaves out
+            Directory.CreateDirectory(Path.Combine(appPath, product, "Template Texts"));
             using (var form = new frmServerCommunication())
             {
                 Answer(() => { form.Show(); return true; });
                 var tree = (TreeView)Field(form, "ServerTreeView");
                 Assert.Equal(product, tree.Nodes[0].Text);
                 Assert.Contains(TALRETRA.Main.Constants.Tasks, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                var clientFolders = ((TreeView)Field(form, "ClientTreeView")).Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToList();
+                Assert.Contains(TALRETRA.Main.Constants.Tasks, clientFolders);
+                Assert.DoesNotContain(clientFolders, n => n.StartsWith("Template"));
                 var files = (ListView)Field(form, "serverCommListView");
                 Assert.Equal(new[] { "t2.atmx" }, files.Items.Cast<ListViewItem>().Select(i => i.Text));
 
