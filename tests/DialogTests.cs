@@ -57,7 +57,7 @@ namespace Tests
         }
 
         // Runs the action, answering each message box it opens; returns how many opened.
-        static int AnsweringMessageBoxes(Action action)
+        static int AnsweringMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
         {
             int opened = 0;
             using (Timer timer = new Timer { Interval = 50 })
@@ -67,7 +67,7 @@ namespace Tests
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         opened++;
-                        box.DialogResult = DialogResult.OK;
+                        box.DialogResult = answer;
                         box.Close();
                     }
                 };
@@ -296,6 +296,27 @@ namespace Tests
             }
             Task opened = new Task(taskPath, "");
             Assert.Equal("", opened.LastErrorMessage);
+            opened.Close();
+        }
+
+        // Security tab: with both options unticked and going on without protection confirmed, the password is removed.
+        [Fact]
+        public void PropertiesPanelRemovesThePasswordWhenGoingOnWithoutProtection()
+        {
+            string taskPath = NewTask(NewFolder(), "Unlocked");
+            Assert.Equal("", Task.ResetPassword(taskPath, "", "secret", Automation.Core.Shared.Enums.PasswordOptions.Both));
+            using (Form host = new Form())
+            {
+                PropertiesControl panel = NewPanel(host);
+                panel._taskFilePath = taskPath;
+                panel.Task = new Task(taskPath, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
+                Field<CheckBox>(panel, "protectCheckBox").Checked = false;
+                Field<CheckBox>(panel, "lockCheckBox").Checked = false;
+                Field<TextBox>(panel, "groupTextBox").Text = "secret";
+                AnsweringMessageBoxes(() => Call(panel, "OnTaskChanged"), DialogResult.Yes);
+            }
+            Task opened = new Task(taskPath, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
+            Assert.False(opened.IsPasswordRequired(Automation.Core.Shared.Enums.PasswordOptions.Any));
             opened.Close();
         }
 
