@@ -493,7 +493,7 @@ namespace Automation.Core.TaskModel.CommandModel
                 string eventdata = FileEventData;
                 if (eventdata == null || string.IsNullOrEmpty(eventdata))
                     eventdata = EventData;
-                if (!string.IsNullOrEmpty(this.parameterValue))
+                if (!string.IsNullOrEmpty(eventdata))
                     wXmlDoc.AddChildElement(cmdNode, "EventData", eventdata);
                 if (Group.Trim().Length > 0 && Name.Trim().Length > 0 && Parameters != null)
                     Parameters.SaveParameters(wXmlDoc, cmdNode);
