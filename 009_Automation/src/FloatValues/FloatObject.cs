@@ -89,7 +89,7 @@ namespace FloatValues
             {
                 return CoreErrors.InvalidScriptManagerObject.ToString();
             }
-            xmldoc.SetText(xmlnode, currentValue.ToString());
+            xmldoc.SetText(xmlnode, currentValue == null ? "" : currentValue.ToString());
             return "";
         }
 
