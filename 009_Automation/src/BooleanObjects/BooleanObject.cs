@@ -81,7 +81,7 @@ namespace BooleanObjects
                 return CoreErrors.InvalidScriptManagerObject.ToString();
             try
             {
-                engine.SetText(parentNode, this._data.ToString());
+                engine.SetText(parentNode, this._data == null ? "" : this._data.ToString());
                 return "";
             }
             catch (Exception ex)
