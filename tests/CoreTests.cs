@@ -31,6 +31,9 @@ namespace Tests
             Task task = new Task();
             Assert.Equal("", task.LastErrorMessage);
             task.Variables.Add(new Variable(task, "City", Variable.ValueTypes.Value, "Pune"));
+            IVariable grid = new Variable(task, "Grid", false, Variable.ValueTypes.Value, Variable.ArrayOptions.TwoDimention);
+            grid.Value = new string[,] { { "a", "b" } };
+            task.Variables.Add(grid);
             Command command = new Command(task, "Delay", "Wait");
             Assert.Equal("", command.SetParameter("Milliseconds", 2500));
             task.Commands.Add(command);
@@ -44,9 +47,10 @@ namespace Tests
             Assert.Equal(1, opened.Commands.Count);
             Assert.Equal("Wait", opened.Commands[0].Name);
             Assert.Equal("2500", opened.Commands[0].Parameters["Milliseconds"].Value.ToString());
-            IVariable city = null;
-            foreach (IVariable v in opened.Variables) if (v.Name == "City") city = v;
+            IVariable city = null, table = null;
+            foreach (IVariable v in opened.Variables) if (v.Name == "City") city = v; else if (v.Name == "Grid") table = v;
             Assert.Equal("Pune", city.Value.ToString());
+            Assert.NotNull(table);
             opened.Close();
         }
             // A task file whose sealed section was changed on disk is refused.
@@ -131,6 +135,7 @@ namespace Tests
             command.SetParameter("WindowTitle", "Notepad");
             command.SetParameter("Keystrokes", "hello");
             Assert.Equal("Insert keystrokes hello in window Notepad", command.EventData);
+            Assert.Equal("WindowTitle=Notepad,Keystrokes=hello", command.InputText);
             task.Close();
         }
 
