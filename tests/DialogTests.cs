@@ -175,7 +175,7 @@ namespace Tests
             }
         }
 
-        // Tools > Options (issue 18): a box ticked or cleared on the record and play pages shows so when the options
+        // Tools > Options: a box ticked or cleared on the record and play pages shows so when the options
         // reopen (toggled twice, so the settings end as they were).
         [Fact]
         public void OptionsShowTheTicksTheySaved()
@@ -367,7 +367,7 @@ namespace Tests
                 File.Copy(file, Path.Combine(resources, Path.GetFileName(file)), true);
         }
 
-        // Report manager (issue 18): a report file the client opens is handed to the report manager program beside the
+        // Report manager: a report file the client opens is handed to the report manager program beside the
         // client (the stand-in records it), with the report designer option and the file.
         [Fact]
         public void ReportFileStartsTheReportManager()

@@ -341,7 +341,7 @@ namespace Tests
             }
         }
 
-        // Issue 24: the watcher started as Program.Main starts it (its settings, then its window), the window shown (the
+        // The watcher started as Program.Main starts it (its settings, then its window), the window shown (the
         // console's hidden setting S22206/S22224) and the product's certificate ESL: with no licence file, and with a
         // made-up one, its Load shows the restriction dialog and closes the window, and no task runs.
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The forms the client's window opens from its menu, its buttons and its properties panel (issues 9 and 10).
+    // The forms the client's window opens from its menu, its buttons and its properties panel.
     [Collection("MainWindow")]
     public class MainWindowFormsTests
     {
@@ -77,7 +77,7 @@ namespace Tests
             return path;
         }
 
-        // J28 (issue 9): the window's server-communication item, with an unregistered client, opens the registration;
+        // The window's server-communication item, with an unregistered client, opens the registration;
         // registered with the control room (the stand-in on 127.0.0.1), the repository window shows its folders.
         [Fact]
         public void ServerCommunicationMenuRegistersAndShowsTheRepository()
@@ -130,7 +130,7 @@ namespace Tests
             }
         }
 
-        // J23 (issue 17): the task list's Upload to server item sends the selected task with its resource file to the
+        // The task list's Upload to server item sends the selected task with its resource file to the
         // same folder on the control room (the stand-in on 127.0.0.1), the client registered there.
         [Fact]
         public void UploadToServerItemSendsTheSelectedTask()
@@ -169,7 +169,7 @@ namespace Tests
             }
         }
 
-        // J35 (issue 10): the window's Options item opens the options; a changed option is saved by OK and read
+        // The window's Options item opens the options; a changed option is saved by OK and read
         // back (changed twice, so the setting ends as it was).
         [Fact]
         public void OptionsMenuSavesAChangedOption()
@@ -195,7 +195,7 @@ namespace Tests
             }
         }
 
-        // Issue 18: a start hotkey chosen in Options (shown for Controller products) is the one the window registers
+        // A start hotkey chosen in Options (shown for Controller products) is the one the window registers
         // when they close: another window can no longer take that combination.
         [Fact]
         public void OptionsStartHotkeyIsRegisteredByTheWindow()
@@ -222,7 +222,7 @@ namespace Tests
             }
         }
 
-        // J2 (issue 10): a description typed into the properties panel of the selected task is written into the
+        // A description typed into the properties panel of the selected task is written into the
         // task file when the focus leaves the panel for the task list.
         [Fact]
         public void PropertiesPanelSavesTheDescriptionOfTheSelectedTaskWhenLeft()
@@ -238,7 +238,7 @@ namespace Tests
             task.Close();
         }
 
-        // J13 (issue 16): File > save a copy writes the selected task under the name chosen in the save dialog; the copy
+        // File > save a copy writes the selected task under the name chosen in the save dialog; the copy
         // opens with the task's commands and description and is entered in the system log.
         [Fact]
         public void SaveACopyWritesTheTaskWithItsCommandsAndDescription()
@@ -271,7 +271,7 @@ namespace Tests
             Assert.Contains("copied.atmx", File.ReadAllText(new Automation.Common.SystemLog.LogXml().SystemLogPath));
         }
 
-        // Issue 16: a password set in the properties panel's Security tab is written into the task file; save a copy then
+        // A password set in the properties panel's Security tab is written into the task file; save a copy then
         // asks for it (frmLoginBoxUI), and the panel clears it again with the password.
         [Fact]
         public void PasswordSetInThePropertiesPanelIsInTheFileAskedOnCopyAndCleared()
@@ -309,7 +309,7 @@ namespace Tests
             task.Close();
         }
 
-        // J21 (issue 10): Create EXE for the selected task, with no licence, goes through the window's own gates: no
+        // Create EXE for the selected task, with no licence, goes through the window's own gates: no
         // trial certificate, so no evaluation dialog; the files an EXE is built from are not installed beside the
         // client, so it refuses with its message and opens no save dialog.
         [Fact]
@@ -322,7 +322,7 @@ namespace Tests
             Assert.Empty(forms);
         }
 
-        // Issue 15: a made-up licence file installed through the client's install step (what its install-licence items
+        // A made-up licence file installed through the client's install step (what its install-licence items
         // run) stands beside the program, yet no gate opens on it: the licence menu's licensed branch shows the
         // restriction notice, and the editor's start stops at its gate.
         [Fact]
@@ -356,7 +356,7 @@ namespace Tests
             }
         }
 
-        // Create EXE (issue 18): the window's steps after its installed-files check (above). The save dialog takes the
+        // Create EXE: the window's steps after its installed-files check (above). The save dialog takes the
         // default EXE folder, which the client's start makes in the data folder, and the exporter packs the player and
         // certificate that the build puts in the client's Resources folder (see DialogTests.PutBuiltResources).
         [Fact]
@@ -383,7 +383,7 @@ namespace Tests
             File.Delete(exe);
         }
 
-        // J35 (issue 10): a new application folder set in Options and confirmed by the window is moved there
+        // A new application folder set in Options and confirmed by the window is moved there
         // (frmProcessIndicator): the data folder's files stand in the new folder, which the product then uses.
         [Fact]
         public void OptionsMoveTheApplicationFolder()

@@ -126,7 +126,7 @@ namespace Tests
             return folder;
         }
 
-        // J1/J49: a folder that appears on disk is shown in the tree by the watcher; clicked, it lists its files;
+        // A folder that appears on disk is shown in the tree by the watcher; clicked, it lists its files;
         // a folder that goes leaves the tree.
         [Fact]
         public void TaskListShowsTheFolderAndFollowsItsFiles()
@@ -188,7 +188,7 @@ namespace Tests
             dialog.DialogResult = DialogResult.Yes;
         }
 
-        // J2: the selected task's properties show in the panel below the list.
+        // The selected task's properties show in the panel below the list.
         [Fact]
         public void SelectedTaskShowsItsProperties()
         {
@@ -199,7 +199,7 @@ namespace Tests
             Assert.Equal("shown.atmx", ((Label)typeof(PropertiesControl).GetField("createdLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).Text);
         }
 
-        // J3: Run hands the selected task to the player.
+        // Run hands the selected task to the player.
         [Fact]
         public void RunHandsTheSelectedTaskToThePlayer()
         {
@@ -217,7 +217,7 @@ namespace Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
         }
 
-        // J5: Edit hands the selected task to the task editor (007), which the client starts from its own folder
+        // Edit hands the selected task to the task editor (007), which the client starts from its own folder
         // (Global.OpenEditor); in the test host that folder is the host's, so the client says where it looked.
         [Fact]
         public void EditLooksForTheEditorBesideTheProgram()
@@ -233,7 +233,7 @@ namespace Tests
             Assert.Equal("Editor not found at: " + Path.Combine(Application.StartupPath, "TALRETRA.EditorX.App.exe"), message);
         }
 
-        // J12: Delete asks first; No keeps the task, Yes deletes it with its resource file and its triggers.
+        // Delete asks first; No keeps the task, Yes deletes it with its resource file and its triggers.
         [Fact]
         public void DeleteAsksAndRemovesTheTaskWithItsResources()
         {
@@ -248,7 +248,7 @@ namespace Tests
             Assert.False(File.Exists(Path.ChangeExtension(task, EnvironmentVariables.EXT_TASK_RES_FILE)));
         }
 
-        // J14: Rename through the window's menu: the dialog's new name moves the task file; its triggers follow.
+        // Rename through the window's menu: the dialog's new name moves the task file; its triggers follow.
         [Fact]
         public void RenameMovesTheSelectedTask()
         {
@@ -265,7 +265,7 @@ namespace Tests
             Assert.Single(new TriggerCollection().GetCollection(Routines.ConvertToRelativePath(Path.Combine(folder, "after.atmx"))));
         }
 
-        // J18: Copy puts the task and its resource file into the personal folder.
+        // Copy puts the task and its resource file into the personal folder.
         [Fact]
         public void CopyPutsTheTaskIntoThePersonalFolder()
         {
@@ -280,7 +280,7 @@ namespace Tests
             File.Delete(Path.Combine(personal, Path.ChangeExtension(name, EnvironmentVariables.EXT_TASK_RES_FILE)));
         }
 
-        // J25: the folder tree's menu creates a folder in the selected one, renames it and deletes it.
+        // The folder tree's menu creates a folder in the selected one, renames it and deletes it.
         [Fact]
         public void FolderMenuCreatesRenamesAndDeletesAFolder()
         {
@@ -312,7 +312,7 @@ namespace Tests
             Assert.True(window.Pump(() => window.Node(renamed) == null));
         }
 
-        // J8/J10: File > New opens the new-task choices; Recorder opens the object recorder.
+        // File > New opens the new-task choices; Recorder opens the object recorder.
         [Fact]
         public void NewTaskRecorderChoiceOpensTheObjectRecorder()
         {
@@ -328,7 +328,7 @@ namespace Tests
             Assert.Equal(new[] { "frmCreateNewTask", "frmObjectRecorder" }, shown);
         }
 
-        // J23 (issue 18): New > web recorder opens the start-URL window (its Load brings it to the front through the
+        // New > web recorder opens the start-URL window (its Load brings it to the front through the
         // user32 stand-in) and hands the address to the web recorder; the client's window stays and shows again.
         [Fact]
         public void NewTaskWebRecorderChoiceOpensTheStartUrlWindow()

@@ -20,7 +20,7 @@ namespace Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        // J24: the Standard product's bar shows its groups; Tasks opens with the tree of the task folder, and a
+        // The Standard product's bar shows its groups; Tasks opens with the tree of the task folder, and a
         // click on a folder in it is handed on as the bar's OnItemClicked (what lists that folder's files).
         [Fact]
         public void NavigationBarShowsTheTaskFolderTreeAndHandsOnAFolderClick()

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Tools, tray, idle time-out and command line of the client's window (issues 7 and 8), through frmMain's own handlers.
+    // Tools, tray, idle time-out and command line of the client's window, through frmMain's own handlers.
     [Collection("MainWindow")]
     public class MainWindowToolsTests : IDisposable
     {
@@ -102,7 +102,7 @@ namespace Tests
             return path;
         }
 
-        // J26, J27, J34: the Tools menu opens the trigger manager, the schedule manager and the system log report.
+        // The Tools menu opens the trigger manager, the schedule manager and the system log report.
         [Theory]
         [InlineData("expandAllMenuItem", "frmTriggerManager")]
         [InlineData("moveDownMenuItem", "frmScheduleManager")]
@@ -113,7 +113,7 @@ namespace Tests
             Assert.Contains(form, Answering(() => Item(item).PerformClick()));
         }
 
-        // Issue 8: the schedule manager opened from the menu adds a daily schedule for the task and lists it.
+        // The schedule manager opened from the menu adds a daily schedule for the task and lists it.
         [Fact]
         public void ScheduleManagerOfTheWindowAddsADailySchedule()
         {
@@ -144,7 +144,7 @@ namespace Tests
             new Schedule().DeleteScheduleByTask(task);
         }
 
-        // Issue 8: the trigger manager opened from the menu takes the selected task and adds a file trigger to the trigger
+        // The trigger manager opened from the menu takes the selected task and adds a file trigger to the trigger
         // file. (The trigger's task path joins the product folder and the task by a hidden string, so the manager's next
         // listing drops it as a trigger of no task: see README.)
         [Fact]
@@ -177,7 +177,7 @@ namespace Tests
             Assert.EndsWith(taskName, saved.TaskPath);
         }
 
-        // J48: closing the window hides it to the tray; the tray's show item and a double-click bring it back; its Exit
+        // Closing the window hides it to the tray; the tray's show item and a double-click bring it back; its Exit
         // lets the window close (stopped here only to keep the shared window).
         [Fact]
         public void ClosedWindowGoesToTheTrayAndComesBack()
@@ -203,7 +203,7 @@ namespace Tests
             Assert.True(closes);
         }
 
-        // J51: with the idle time-out on, a window left idle shows the time-out pop-up.
+        // With the idle time-out on, a window left idle shows the time-out pop-up.
         [Fact]
         public void IdleWindowShowsTheTimeOutPopup()
         {
@@ -224,7 +224,7 @@ namespace Tests
             }
         }
 
-        // J50: the client started with a task file opens the task in the editor.
+        // The client started with a task file opens the task in the editor.
         [Fact]
         public void TaskFileOnTheCommandLineOpensInTheEditor()
         {
@@ -245,7 +245,7 @@ namespace Tests
             }
         }
 
-        // Issue 21: a second start with a task file hands it to the running client and ends at once; the running
+        // A second start with a task file hands it to the running client and ends at once; the running
         // client opens that task in the editor.
         [Fact]
         public void SecondStartHandsItsTaskToTheRunningClient()

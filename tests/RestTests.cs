@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs of the client's smaller pieces (issue 11): auto-login hand-over, system-log upgrade, licence dialogs.
+    // Jobs of the client's smaller pieces: auto-login hand-over, system-log upgrade, licence dialogs.
     [Collection("ProductConfiguration")]
     public class RestTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs of the schedule manager and the trigger manager (issue 8), driven through the forms' own handlers.
+    // Jobs of the schedule manager and the trigger manager, driven through the forms' own handlers.
     // Modal windows (schedule/trigger dialogs, Windows log-in, message boxes) are answered by Modal below.
     [Collection("WinForms")]
     public class ScheduleTests : IDisposable

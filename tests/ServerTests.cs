@@ -137,7 +137,7 @@ namespace Tests
             return list.SelectedItems;
         }
 
-        // J3 + J1: registration saves the client config and the registry flag; the next start logs in from them.
+        // Registration saves the client config and the registry flag; the next start logs in from them.
         [Fact]
         public void RegisterThenAutoLoginFromSavedClientConfig()
         {
@@ -151,7 +151,7 @@ namespace Tests
             Assert.Equal("bob", Global.ClientInfo.UserName);
         }
 
-        // J2: a wrong password is refused with the client's message; the right one logs in.
+        // A wrong password is refused with the client's message; the right one logs in.
         [Fact]
         public void LoginRefusesWrongPassword()
         {
@@ -161,7 +161,7 @@ namespace Tests
             Assert.True(Answer(() => client.LoginUser(string.Empty, string.Empty, "bob", "secret")));
         }
 
-        // J8, J9, J10: a task goes up with its resource file, comes back into the task folder, and is deleted on the server.
+        // A task goes up with its resource file, comes back into the task folder, and is deleted on the server.
         [Fact]
         public void UploadDownloadDeleteTaskWithItsResourceFile()
         {
@@ -190,7 +190,7 @@ namespace Tests
             return target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
         }
 
-        // J7 + J8 from the window: the repository window shows the server's folder tree and the files of the task
+        // From the window: the repository window shows the server's folder tree and the files of the task
         // folder, and its Upload button sends the selected local task with its resource file.
         [Fact]
         public void RepositoryWindowBrowsesTheServerFolders()
@@ -233,7 +233,7 @@ namespace Tests
             }
         }
 
-        // J1 + J2: an auto-login the server refuses opens the log-in dialog; it refuses a wrong password and logs in.
+        // An auto-login the server refuses opens the log-in dialog; it refuses a wrong password and logs in.
         [Fact]
         public void RefusedAutoLoginOpensTheLoginDialog()
         {
@@ -264,7 +264,7 @@ namespace Tests
             Assert.True(Global.IsOnline);
         }
 
-        // J6 + J8: the upload gate refuses a user the server lets download only.
+        // The upload gate refuses a user the server lets download only.
         [Fact]
         public void UploadGateRefusesUserWithoutUploadPermission()
         {
@@ -277,7 +277,7 @@ namespace Tests
             Assert.Contains(messages, m => m.StartsWith("You do not have permission to upload"));
         }
 
-        // J15: the create permission the other forms ask is the server's answer for the logged-in user.
+        // The create permission the other forms ask is the server's answer for the logged-in user.
         [Fact]
         public void CreatePermissionFollowsTheServer()
         {
@@ -287,7 +287,7 @@ namespace Tests
             Assert.True(client.GetCreatePermission());
         }
 
-        // J5: unregistering clears the flag, and the server no longer lets the client log in.
+        // Unregistering clears the flag, and the server no longer lets the client log in.
         [Fact]
         public void UnregisterClearsTheRegistration()
         {
@@ -303,7 +303,7 @@ namespace Tests
                 return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
         }
 
-        // J4: the discovery broadcast goes to the BroadcastIP setting (this machine) and lists the server that answers.
+        // The discovery broadcast goes to the BroadcastIP setting (this machine) and lists the server that answers.
         [Fact]
         public void DiscoveryFindsTheControlRoomOnThisMachine()
         {
