@@ -253,7 +253,7 @@ namespace TALRETRA.Main
 			}
 			#endregion
 			#region Copy Data
-			else if (m.Msg == 0x004A)
+			else if (m.Msg == NativeMethods.WM_COPYDATA)
 			{
 				SingleInstanceApplication.NativeMethods.CopyDataStruct c = (SingleInstanceApplication.NativeMethods.CopyDataStruct)Marshal.PtrToStructure(m.LParam, typeof(SingleInstanceApplication.NativeMethods.CopyDataStruct));
 				string str = Marshal.PtrToStringUni(c.DataPointer);
