@@ -396,8 +396,7 @@ namespace TALRETRA.Main
             {
                 var triggers = triggerCollection.GetCollection()
                                     .Where(x => !string.IsNullOrEmpty(x.Id))
-                                    .OrderBy( dummy => dummy.Id)
-                                    .Select( dummy => dummy).ToArray();
+                                    .OrderBy( dummy => dummy.Id).ToArray();
                 lstTriggers.Items.Clear();
 
                 if (triggers != null && triggers.Length > 0)
@@ -412,7 +411,7 @@ namespace TALRETRA.Main
                         bool @checked = triggers[k].Enabled;
                         if (triggers[k].GetType().Equals(typeof(WindowTrigger)))
                         {
-                            WindowTrigger windowTrigger = (WindowTrigger)((object)triggers[k]);
+                            WindowTrigger windowTrigger = (WindowTrigger)triggers[k];
                             text = windowTrigger.TaskPath;
                             text5 = Resources2.StringTable.e1tGXC4dm57( 239480) + windowTrigger.WindowTitle + Resources2.StringTable.e1tGXC4dm57( 239496);
                             if (windowTrigger.Action == Actions.Appear)
@@ -426,7 +425,7 @@ namespace TALRETRA.Main
                         }
                         else if (triggers[k].GetType().Equals(typeof(FileTrigger)))
                         {
-                            FileTrigger fileTrigger = (FileTrigger)((object)triggers[k]);
+                            FileTrigger fileTrigger = (FileTrigger)triggers[k];
                             text = fileTrigger.TaskPath;
                             text5 = Resources2.StringTable.e1tGXC4dm57( 239548)+fileTrigger.FilePath+Resources2.StringTable.e1tGXC4dm57( 239564);
                             switch (fileTrigger.Action)
@@ -449,7 +448,7 @@ namespace TALRETRA.Main
                         }
                         else if (triggers[k].GetType().Equals(typeof(FolderTrigger)))
                         {
-                            FolderTrigger folderTrigger = (FolderTrigger)((object)triggers[k]);
+                            FolderTrigger folderTrigger = (FolderTrigger)triggers[k];
                             text = folderTrigger.TaskPath;
                             text5 = Resources2.StringTable.e1tGXC4dm57( 239662) + folderTrigger.FolderPath + Resources2.StringTable.e1tGXC4dm57( 239678);
                             switch (folderTrigger.Action)
@@ -483,7 +482,7 @@ namespace TALRETRA.Main
                         }
                         else if (triggers[k].GetType().Equals(typeof(PerformanceTrigger)))
                         {
-                            PerformanceTrigger performanceTrigger = (PerformanceTrigger)((object)triggers[k]);
+                            PerformanceTrigger performanceTrigger = (PerformanceTrigger)triggers[k];
                             text = performanceTrigger.TaskPath;
                             string text6 = string.Empty;
                             switch (performanceTrigger.Category)
@@ -513,7 +512,7 @@ namespace TALRETRA.Main
                         }
                         else if (triggers[k].GetType().Equals(typeof(ProcessTrigger)))
                         {
-                            ProcessTrigger processTrigger = (ProcessTrigger)((object)triggers[k]);
+                            ProcessTrigger processTrigger = (ProcessTrigger)triggers[k];
                             text = processTrigger.TaskPath;
                             text5 = Resources2.StringTable.e1tGXC4dm57( 240230) + processTrigger.ProcessName + Resources2.StringTable.e1tGXC4dm57( 240244);
                             switch (processTrigger.Action)
@@ -534,7 +533,7 @@ namespace TALRETRA.Main
                             {
                                 continue;
                             }
-                            ServiceTrigger serviceTrigger = (ServiceTrigger)((object)triggers[k]);
+                            ServiceTrigger serviceTrigger = (ServiceTrigger)triggers[k];
                             text = serviceTrigger.TaskPath;
                             text5 = Resources2.StringTable.e1tGXC4dm57( 240296)+serviceTrigger.DisplayName+Resources2.StringTable.e1tGXC4dm57( 240312);
                             switch (serviceTrigger.Action)
@@ -561,7 +560,7 @@ namespace TALRETRA.Main
                             {
                                 continue;
                             }
-                            EmailTrigger emailTrigger = (EmailTrigger)((object)triggers[k]);
+                            EmailTrigger emailTrigger = (EmailTrigger)triggers[k];
                             text = emailTrigger.TaskPath;
                             text5 = Resources2.StringTable.e1tGXC4dm57( 240400);
                         }
