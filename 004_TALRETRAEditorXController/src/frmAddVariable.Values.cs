@@ -458,7 +458,7 @@ namespace TALRETRA.EditorX.Controller
                     chkArrRndm.Checked = _variableToAdd.MakeRandom;
                     if (_variableToAdd.ValueType == Variable.ValueTypes.Value)
                     {
-                        cmbValType.SelectedItem = (object)_ResourceManager.GetString(ControllerConstants.Manual_Entry_ValType);
+                        cmbValType.SelectedItem = _ResourceManager.GetString(ControllerConstants.Manual_Entry_ValType);
 
                         chkArrRndm.Checked = _variableToAdd.MakeRandom;
                         if (_variableToAdd.Value != null)
@@ -484,13 +484,13 @@ namespace TALRETRA.EditorX.Controller
                     {
                         if (_variableToAdd.ValueType == Variable.ValueTypes.FromFile)
                         {
-                            cmbValType.SelectedItem = (object)_ResourceManager.GetString(ControllerConstants.Folder_ValType);
+                            cmbValType.SelectedItem = _ResourceManager.GetString(ControllerConstants.Folder_ValType);
                             txtExcelArrFile.SelectedPath = _variableToAdd.Value.ToString();
                         }
                         else if (_variableToAdd.ValueType == Variable.ValueTypes.ReadFromExcelOrCsv)
                         {
                             txtExcelArrFile.SelectedPath = _variableToAdd.FilePath.ToString();
-                            cmbValType.SelectedItem = (object)_ResourceManager.GetString(ControllerConstants.Excel_CSV_ValType);
+                            cmbValType.SelectedItem = _ResourceManager.GetString(ControllerConstants.Excel_CSV_ValType);
                             if (_variableToAdd.ExcelCsvOption == Variable.ExcelCSVOptions.EntireColumn)
                             {
                                 cmbExcelCsv.SelectedItem = _ResourceManager.GetString(ControllerConstants.Csv_ColumnName);
@@ -516,7 +516,7 @@ namespace TALRETRA.EditorX.Controller
                         }
                         else if (_variableToAdd.ValueType == Variable.ValueTypes.ReadFromDatabase)
                         {
-                            cmbValType.SelectedItem = (object)_ResourceManager.GetString(ControllerConstants.Database_Valtype);
+                            cmbValType.SelectedItem = _ResourceManager.GetString(ControllerConstants.Database_Valtype);
                             txtConnString.Text = _variableToAdd.ConnString;
                             txtQueryArr.Text = _variableToAdd.SqlQuery;
                         }
