@@ -37,10 +37,10 @@ namespace TALRETRA.Main
                     //load new values
                     propertyEntry.RelatvitePath = Routines.ConvertToRelativePath(_taskFilePath);
                     propertyEntry.IsSendEmail = emailNotifyCheckBox.Checked;
-                    propertyEntry.Email = limitValueTextBox.Text.ToString();
+                    propertyEntry.Email = limitValueTextBox.Text;
                     propertyEntry.IsTimeBetReps = delayCheckBox.Checked;
                     propertyEntry.IsUponErrorContinue = retryCheckBox.Checked;
-                    propertyEntry.LastRunTime = versionLabel.Text.ToString();
+                    propertyEntry.LastRunTime = versionLabel.Text;
                     propertyEntry.RepeatMode = focusedFieldIndex;
                     propertyEntry.RepeatTimes = emailAddressTextBox.Text;
                     propertyEntry.Status = statusLabelValue.Text;
@@ -88,9 +88,9 @@ namespace TALRETRA.Main
                         propertyEntry.IsSendEmail = emailNotifyCheckBox.Checked;
                         bIsRowCountChanged = true;
                        
-                        if (propertyEntry.Email != limitValueTextBox.Text.ToString() && !limitValueTextBox.Text.Equals(Resources.Values.NO_VALUE))
+                        if (propertyEntry.Email != limitValueTextBox.Text && !limitValueTextBox.Text.Equals(Resources.Values.NO_VALUE))
                         {
-                            propertyEntry.Email = limitValueTextBox.Text.ToString();
+                            propertyEntry.Email = limitValueTextBox.Text;
                             bIsRowCountChanged = true;
                             AddSystemLog(Convert.ToInt32(SystemLog.PropertiesEnum.CHANGE_EMAIL), propertyEntry.Email.ToString());
                         }
@@ -109,9 +109,9 @@ namespace TALRETRA.Main
                         bIsRowCountChanged = true;
                         AddSystemLog(Convert.ToInt32(SystemLog.PropertiesEnum.CHANGE_ERROR_CONTINUE), propertyEntry.IsUponErrorContinue.ToString());
                     }
-                    if (propertyEntry.LastRunTime != versionLabel.Text.ToString())
+                    if (propertyEntry.LastRunTime != versionLabel.Text)
                     {
-                        propertyEntry.LastRunTime = versionLabel.Text.ToString();
+                        propertyEntry.LastRunTime = versionLabel.Text;
                         bIsRowCountChanged = true;
                     }
 

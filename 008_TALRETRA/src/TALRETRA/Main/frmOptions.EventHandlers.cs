@@ -735,11 +735,11 @@ namespace TALRETRA.Main
             {
                 if (JavaListView.SelectedIndices.Count > 0)
                 {
-                    if (DeleteJavaFiles(JavaListView.SelectedItems[0].Text.ToString(),
+                    if (DeleteJavaFiles(JavaListView.SelectedItems[0].Text,
                         JavaListView.SelectedItems[0].SubItems[1].Text.Replace(StringTable.Features.GetString(220810), ""), false))
                     {
                         logXml = new SystemLog.LogXml();
-                        _userGetOptions.DeleteJavaSetting(JavaListView.SelectedItems[0].Text.ToString());
+                        _userGetOptions.DeleteJavaSetting(JavaListView.SelectedItems[0].Text);
                         JavaListView.Items.Remove(JavaListView.SelectedItems[0]);
                         if (JavaListView.Items.Count.Equals(0))
                         {
@@ -774,7 +774,7 @@ namespace TALRETRA.Main
         {
             if (JavaListView.SelectedItems.Count > 0)
             {
-                JavaPathTextBox.Text = JavaListView.SelectedItems[0].Text.ToString();
+                JavaPathTextBox.Text = JavaListView.SelectedItems[0].Text;
                 EnableDisable(true);
                 IsSelectionPending = true;
                 Automation.Common.JavaAPI.javarunflag = false;

@@ -103,7 +103,7 @@ namespace TALRETRA.Main
             {
                 if (JavaListView.SelectedItems.Count > 0)
                 {
-                    JavaPathTextBox.Text = JavaListView.SelectedItems[0].Text.ToString();
+                    JavaPathTextBox.Text = JavaListView.SelectedItems[0].Text;
                     JavaListView.FocusedItem= JavaListView.SelectedItems[0];
                     JavaListView.SelectedItems[0].Selected = true;
                     JavaListView.HideSelection = false;
