@@ -367,7 +367,7 @@ namespace TALRETRA.Main
 					}
 					File.Delete(e);
 					installer.DeleteTask(e);
-					WriteSystemLogEntry2(e, string.Empty, string.Empty);
+					WriteTaskDeleteLog(e, string.Empty, string.Empty);
 					WriteRoiLog(e);
 				}
 				catch (Exception ex)
@@ -378,7 +378,7 @@ namespace TALRETRA.Main
 			}
 		}
 
-		private void WriteSystemLogEntry2(string e, string i, string k)
+		private void WriteTaskDeleteLog(string e, string i, string k)
 		{
 			try
 			{

@@ -1345,7 +1345,7 @@ namespace TALRETRA.Main
                 this.newFolderMenuItem.Name = StringTable.Features.GetString(207134);
                 this.newFolderMenuItem.Size = new System.Drawing.Size(329, 22);
                 this.newFolderMenuItem.Text = StringTable.Features.GetString(207184);
-                this.newFolderMenuItem.Click += new EventHandler(this.OnHelpClick2);
+                this.newFolderMenuItem.Click += new EventHandler(this.OnHelpContentsClick);
                 this.trayCreateTaskMenuItem.Font = new Font(StringTable.Features.GetString(207272), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 this.trayCreateTaskMenuItem.Name = StringTable.Features.GetString(207286);
                 this.trayCreateTaskMenuItem.Size = new System.Drawing.Size(329, 22);
@@ -1368,7 +1368,7 @@ namespace TALRETRA.Main
                 this.trayAboutMenuItem.Name = StringTable.Features.GetString(207708);
                 this.trayAboutMenuItem.Size = new System.Drawing.Size(329, 22);
                 this.trayAboutMenuItem.Text = StringTable.Features.GetString(207738);
-                this.trayAboutMenuItem.Click += new EventHandler(this.OnRefreshClick3);
+                this.trayAboutMenuItem.Click += new EventHandler(this.OnExitClick);
                 base.Appearance.Options.UseFont = true;
                 base.AutoScaleMode = AutoScaleMode.None;
                 base.ClientSize = new System.Drawing.Size(1104, 667);

@@ -172,7 +172,7 @@ namespace TALRETRA.Main
 
         /// <summary> Invoked when the Help/Contents menu is clicked. Opens the help page.
         /// </summary>
-        private void OnHelpClick2( object sender, EventArgs e )
+        private void OnHelpContentsClick( object sender, EventArgs e )
         {
             Routines.ShowHelp( 5009, false, 0, Routines.GetHelpFilePath() );
         }
@@ -216,7 +216,7 @@ namespace TALRETRA.Main
             RestoreTrayMenu();
         }
 
-        private void OnRefreshClick3(object sender, EventArgs e)
+        private void OnExitClick(object sender, EventArgs e)
         {
             ExitApplication();
         }

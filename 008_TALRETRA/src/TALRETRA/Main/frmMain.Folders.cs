@@ -342,7 +342,7 @@ namespace TALRETRA.Main
             }
         }
 
-        private void OnRefreshClick2(object sender, EventArgs e)
+        private void OnOpenSelectedFileClick(object sender, EventArgs e)
         {
             OpenSelectedFile(null, null);
         }

@@ -121,7 +121,7 @@ namespace TALRETRA.Main
 			this.PropertiesMenuItem.Name = "propertiesToolStripMenuItem";
 			this.PropertiesMenuItem.Size = new System.Drawing.Size(152, 22);
 			this.PropertiesMenuItem.Text = "P&roperties";
-			this.PropertiesMenuItem.Click += new System.EventHandler(this.OnRefreshClick2);
+			this.PropertiesMenuItem.Click += new System.EventHandler(this.OnOpenSelectedFileClick);
 			//
 			this.OpenInEditorMenuItem.Name = "viewItemInPToolStripMenuItem";
 			this.OpenInEditorMenuItem.Size = new System.Drawing.Size(152, 22);
