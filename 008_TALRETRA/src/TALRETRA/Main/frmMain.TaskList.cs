@@ -212,16 +212,6 @@ namespace TALRETRA.Main
 			return input.Substring(1);
 		}
 
-		private static string StripFirstChar2(string input)
-		{
-			return input.Substring(1);
-		}
-
-		private static string StripFirstChar3(string input)
-		{
-			return input.Substring(1);
-		}
-
 		private void RefreshTree()
 		{
 			SelectTaskByFileName();

@@ -69,7 +69,7 @@ namespace TALRETRA.Main
                     return;
                 }
 
-                string[] files = Array.ConvertAll(SearchPatterns, StripFirstChar3);
+                string[] files = Array.ConvertAll(SearchPatterns, StripFirstChar);
 
                 if (Directory.Exists(fp) || files.Contains(ext) ||
                     System.IO.Path.GetDirectoryName(fp).Contains(ApplicationFolders.UserAuditReportFolder))

@@ -547,7 +547,7 @@ namespace TALRETRA.Main
 
                 if (nameConverter == null)
                 {
-                    nameConverter = new Converter<string, string>(StripFirstChar2);
+                    nameConverter = new Converter<string, string>(StripFirstChar);
                 }
                 string[] extensions = Array.ConvertAll(SearchPatterns, nameConverter);
 
