@@ -6,14 +6,14 @@ namespace TALRETRA.Main
 	// Plain layout of the properties panel, built from the fields and handlers its pieces use.
 	public partial class PropertiesControl
 	{
-		private Panel edgGTaenMpY;
+		private Panel securityDetailsPanel;
 		private readonly TaskFileContent _taskFileContent = new TaskFileContent();
 		private readonly TaskOptions taskOptions = new TaskOptions();
 
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.edgGTaenMpY = new Panel();
+			this.securityDetailsPanel = new Panel();
 			this.mainPanel = new Panel();
 			this.titleLabel = new AALabel();
 			this.nameLabel = new AALabel();
@@ -132,12 +132,12 @@ namespace TALRETRA.Main
 			this.hintLabel = new AALabel();
 			this.certificateLabel = new AALabel();
 			this.statusPanel = new Panel();
-			this.edgGTaenMpY = new Panel();
+			this.securityDetailsPanel = new Panel();
 			this.SuspendLayout();
-			this.edgGTaenMpY.Name = "edgGTaenMpY";
-			this.edgGTaenMpY.Location = new System.Drawing.Point(8, 4);
-			this.securityTabPanel.Controls.Add(this.edgGTaenMpY);
-			this.edgGTaenMpY.Visible = false;
+			this.securityDetailsPanel.Name = "securityDetailsPanel";
+			this.securityDetailsPanel.Location = new System.Drawing.Point(8, 4);
+			this.securityTabPanel.Controls.Add(this.securityDetailsPanel);
+			this.securityDetailsPanel.Visible = false;
 			this.mainPanel.Name = "mainPanel";
 			this.mainPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.mainPanel.Height = 24;
@@ -491,10 +491,10 @@ namespace TALRETRA.Main
 			this.statusPanel.Name = "statusPanel";
 			this.statusPanel.Location = new System.Drawing.Point(8, 52);
 			this.mainPanel.Controls.Add(this.statusPanel);
-			this.edgGTaenMpY.Name = "edgGTaenMpY";
-			this.edgGTaenMpY.Location = new System.Drawing.Point(8, 364);
-			this.securityTabPanel.Controls.Add(this.edgGTaenMpY);
-			this.edgGTaenMpY.Visible = false;
+			this.securityDetailsPanel.Name = "securityDetailsPanel";
+			this.securityDetailsPanel.Location = new System.Drawing.Point(8, 364);
+			this.securityTabPanel.Controls.Add(this.securityDetailsPanel);
+			this.securityDetailsPanel.Visible = false;
 			this.Load += new System.EventHandler(this.InitializeControls);
 			this.Resize += new System.EventHandler(this.OnResizeLayout);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.OnPaintBorder);

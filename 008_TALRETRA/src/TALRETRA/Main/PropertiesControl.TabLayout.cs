@@ -465,11 +465,11 @@ namespace TALRETRA.Main
         {
             if (option2CheckBox.Checked)
             {
-                edgGTaenMpY.Visible = true;
+                securityDetailsPanel.Visible = true;
             }
             else
             {
-                edgGTaenMpY.Visible = false;
+                securityDetailsPanel.Visible = false;
             }
         }
             
