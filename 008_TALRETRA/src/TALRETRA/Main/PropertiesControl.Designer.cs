@@ -34,7 +34,7 @@ namespace TALRETRA.Main
 			this.createdLabel = new AALabel();
 			this.descriptionValueLabel = new AALabel();
 			this.statusLabelValue = new AALabel();
-			this.versionLabel = new AALabel();
+			this.lastRunValueLabel = new AALabel();
 			this.priorityValueLabel = new AALabel();
 			this.retryCountLabel = new AALabel();
 			this.delayLabel = new AALabel();
@@ -198,9 +198,9 @@ namespace TALRETRA.Main
 			this.statusLabelValue.Name = "statusLabelValue";
 			this.statusLabelValue.Location = new System.Drawing.Point(8, 364);
 			this.generalTabPanel.Controls.Add(this.statusLabelValue);
-			this.versionLabel.Name = "versionLabel";
-			this.versionLabel.Location = new System.Drawing.Point(8, 388);
-			this.generalTabPanel.Controls.Add(this.versionLabel);
+			this.lastRunValueLabel.Name = "lastRunValueLabel";
+			this.lastRunValueLabel.Location = new System.Drawing.Point(8, 388);
+			this.generalTabPanel.Controls.Add(this.lastRunValueLabel);
 			this.priorityValueLabel.Name = "priorityValueLabel";
 			this.priorityValueLabel.Location = new System.Drawing.Point(8, 412);
 			this.generalTabPanel.Controls.Add(this.priorityValueLabel);

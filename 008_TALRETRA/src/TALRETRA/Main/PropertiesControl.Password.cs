@@ -173,7 +173,7 @@ namespace TALRETRA.Main
             createdLabel.Text = string.Empty;
             descriptionValueLabel.Text = string.Empty;
             statusLabelValue.Text = string.Empty;
-            versionLabel.Text = string.Empty;
+            lastRunValueLabel.Text = string.Empty;
 
             // default combobox selection to first index
             queueCombo.SelectedIndex = 0;
@@ -196,7 +196,7 @@ namespace TALRETRA.Main
             createdLabel.Text = string.Empty;
             descriptionValueLabel.Text = string.Empty;
             statusLabelValue.Text = string.Empty;
-            versionLabel.Text = string.Empty;
+            lastRunValueLabel.Text = string.Empty;
 
             // default combobox selection to first index
             queueCombo.SelectedIndex = 0;

@@ -40,7 +40,7 @@ namespace TALRETRA.Main
                     propertyEntry.Email = limitValueTextBox.Text;
                     propertyEntry.IsTimeBetReps = delayCheckBox.Checked;
                     propertyEntry.IsUponErrorContinue = retryCheckBox.Checked;
-                    propertyEntry.LastRunTime = versionLabel.Text;
+                    propertyEntry.LastRunTime = lastRunValueLabel.Text;
                     propertyEntry.RepeatMode = focusedFieldIndex;
                     propertyEntry.RepeatTimes = emailAddressTextBox.Text;
                     propertyEntry.Status = statusLabelValue.Text;
@@ -109,9 +109,9 @@ namespace TALRETRA.Main
                         bIsRowCountChanged = true;
                         AddSystemLog(Convert.ToInt32(SystemLog.PropertiesEnum.CHANGE_ERROR_CONTINUE), propertyEntry.IsUponErrorContinue.ToString());
                     }
-                    if (propertyEntry.LastRunTime != versionLabel.Text)
+                    if (propertyEntry.LastRunTime != lastRunValueLabel.Text)
                     {
-                        propertyEntry.LastRunTime = versionLabel.Text;
+                        propertyEntry.LastRunTime = lastRunValueLabel.Text;
                         bIsRowCountChanged = true;
                     }
 
@@ -326,7 +326,7 @@ namespace TALRETRA.Main
                     limitValueTextBox.Text = ProductConfiguration.GetValue(ProductComponents.Options, "EmailNotification", AAOptionEnums.To.ToString(), string.Empty);
                 }
                 retryCheckBox.Checked = propertyEntry.IsUponErrorContinue;
-                versionLabel.Text = string.IsNullOrEmpty(propertyEntry.LastRunTime) ? string.Empty : propertyEntry.LastRunTime;
+                lastRunValueLabel.Text = string.IsNullOrEmpty(propertyEntry.LastRunTime) ? string.Empty : propertyEntry.LastRunTime;
 
                 switch (propertyEntry.RepeatMode)
                 {
@@ -434,7 +434,7 @@ namespace TALRETRA.Main
                         {
                             limitValueTextBox.Text = ProductConfiguration.GetValue(ProductComponents.Options, "EmailNotification", AAOptionEnums.To.ToString(), string.Empty);
                         }
-                        versionLabel.Text = string.IsNullOrEmpty(reportFile.Properties.LastRunTime) ? string.Empty : reportFile.Properties.LastRunTime;
+                        lastRunValueLabel.Text = string.IsNullOrEmpty(reportFile.Properties.LastRunTime) ? string.Empty : reportFile.Properties.LastRunTime;
                         statusLabelValue.Text = string.IsNullOrEmpty(reportFile.Properties.Status) ? string.Empty : reportFile.Properties.Status;
                         descriptionValueLabel.Text = reportFile.Properties.Created;
                         searchTextBox.Text = reportFile.Properties.Description;

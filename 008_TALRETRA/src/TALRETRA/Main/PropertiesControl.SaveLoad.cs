@@ -25,7 +25,7 @@ namespace TALRETRA.Main
                 if (this.createExeMode)
                 {
                     this.statusLabelValue.Text = string.Empty;
-                    this.versionLabel.Text = string.Empty;
+                    this.lastRunValueLabel.Text = string.Empty;
                     this.searchTextBox.Text = string.Empty;
                     createExeMode = false;
                 }
@@ -47,9 +47,9 @@ namespace TALRETRA.Main
                     _taskFileContent.SetXmlContent(true);
                 }
 
-                if (_taskFileContent.LastRunTime != this.versionLabel.Text)
+                if (_taskFileContent.LastRunTime != this.lastRunValueLabel.Text)
                 {
-                    _taskFileContent.LastRunTime = this.versionLabel.Text;
+                    _taskFileContent.LastRunTime = this.lastRunValueLabel.Text;
                     _taskFileContent.SetXmlContent(true);
                 }
 
@@ -152,9 +152,9 @@ namespace TALRETRA.Main
                     this.descriptionValueLabel.Text = this._taskFileContent.GetCreatedOnTime();
                 //
                 if (string.IsNullOrEmpty(this._taskFileContent.LastRunTime))
-                    this.versionLabel.Text = "Not run yet...";
+                    this.lastRunValueLabel.Text = "Not run yet...";
                 else
-                    this.versionLabel.Text = this._taskFileContent.LastRunTime;
+                    this.lastRunValueLabel.Text = this._taskFileContent.LastRunTime;
 
                 this.queueCombo.SelectedIndex = _taskFileContent.EncryptMode;
 
@@ -169,7 +169,7 @@ namespace TALRETRA.Main
                 {
                     this.descriptionValueLabel.Text = string.Format("{0:g}", fileInfo.CreationTime);
                     this.statusLabelValue.Text = string.IsNullOrEmpty(this._taskFileContent.Status) ? "Successful" : this._taskFileContent.Status;
-                    this.versionLabel.Text = string.IsNullOrEmpty(this._taskFileContent.LastRunTime) ? "Not Available" : this._taskFileContent.LastRunTime;
+                    this.lastRunValueLabel.Text = string.IsNullOrEmpty(this._taskFileContent.LastRunTime) ? "Not Available" : this._taskFileContent.LastRunTime;
                 }
                 this.hintLabel.Visible = false;
             }

@@ -60,7 +60,7 @@ namespace TALRETRA.Main
 		private AALabel createdLabel;
 		private AALabel descriptionValueLabel;
 		private AALabel statusLabelValue;
-		private AALabel versionLabel;
+		private AALabel lastRunValueLabel;
 		private AALabel priorityValueLabel;
 		private AALabel retryCountLabel;
 		private AALabel delayLabel;
