@@ -316,16 +316,16 @@ namespace Tests
             try
             {
                 ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", "Standard");
-                WorkflowWindows.HelpLauncher.ShowWorkflow(workflow);
-                Assert.False(WorkflowWindows.HelpLauncher.WindowHandles.ContainsKey(workflow));
+                WorkflowWindows.WorkflowLauncher.ShowWorkflow(workflow);
+                Assert.False(WorkflowWindows.WorkflowLauncher.WindowHandles.ContainsKey(workflow));
 
                 ProductConfiguration.SetValue(ProductComponents.Common, "Product", "ProductType", "Bot");
-                WorkflowWindows.HelpLauncher.ShowWorkflow(workflow);
-                IntPtr handle = WorkflowWindows.HelpLauncher.WindowHandles[workflow];
-                WorkflowWindows.HelpLauncher.ShowWorkflow(workflow);
-                Assert.Equal(handle, WorkflowWindows.HelpLauncher.WindowHandles[workflow]);
+                WorkflowWindows.WorkflowLauncher.ShowWorkflow(workflow);
+                IntPtr handle = WorkflowWindows.WorkflowLauncher.WindowHandles[workflow];
+                WorkflowWindows.WorkflowLauncher.ShowWorkflow(workflow);
+                Assert.Equal(handle, WorkflowWindows.WorkflowLauncher.WindowHandles[workflow]);
                 ((Form)Control.FromHandle(handle)).Close();
-                Assert.False(WorkflowWindows.HelpLauncher.WindowHandles.ContainsKey(workflow));
+                Assert.False(WorkflowWindows.WorkflowLauncher.WindowHandles.ContainsKey(workflow));
             }
             finally
             {

@@ -169,7 +169,7 @@ namespace TALRETRA.Main
         {
             try
             {
-                WorkflowWindows.HelpLauncher.CreateNewWorkflow();
+                WorkflowWindows.WorkflowLauncher.CreateNewWorkflow();
             }
             catch (Exception ex)
             {

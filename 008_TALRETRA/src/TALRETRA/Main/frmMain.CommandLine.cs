@@ -96,7 +96,7 @@ namespace TALRETRA.Main
 					}
 					else
 					{
-						WorkflowWindows.HelpLauncher.ShowWorkflow(commandLineArgs[1]);
+						WorkflowWindows.WorkflowLauncher.ShowWorkflow(commandLineArgs[1]);
 					}
 					IsStartupPending = false;
 					break;

@@ -378,7 +378,7 @@ namespace TALRETRA.Main
                 this.collapseAllMenuItem.ShortcutKeyDisplayString = StringTable.Features.GetString(201430);
                 this.collapseAllMenuItem.Size = new System.Drawing.Size(218, 22);
                 this.collapseAllMenuItem.Text = StringTable.Features.GetString(201446);
-                this.collapseAllMenuItem.Click += new EventHandler(this.OnHelpClick);
+                this.collapseAllMenuItem.Click += new EventHandler(this.OnNewWorkflowClick);
                 this.helpOnlineMenuItem.Name = StringTable.Features.GetString(201484);
                 this.helpOnlineMenuItem.ShortcutKeys = Keys.T | Keys.Control;
                 this.helpOnlineMenuItem.Size = new System.Drawing.Size(218, 22);

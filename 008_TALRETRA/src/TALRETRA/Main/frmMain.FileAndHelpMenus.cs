@@ -140,7 +140,7 @@ namespace TALRETRA.Main
                         }
                         else if(selectedTaskFile.Extension.Equals(Automation.Common.EnvironmentVariables.EXT_TASKFILE_ATMX))
                         {
-                            HelpLauncher.ShowWorkflow(selectedTaskFile.FullName);
+                            WorkflowLauncher.ShowWorkflow(selectedTaskFile.FullName);
                         }
                         else if (selectedTaskFile.Extension.Equals(Automation.Common.EnvironmentVariables.EXT_BOT))
                         {

@@ -305,7 +305,7 @@ namespace TALRETRA.Main
                         }
                         else if (fileInfo.Extension == Resources2.StringTable.GetString(176356))
                         {
-                            WorkflowWindows.HelpLauncher.ShowWorkflow(filePath);
+                            WorkflowWindows.WorkflowLauncher.ShowWorkflow(filePath);
                         }
                         else if (fileInfo.Extension == Resources2.StringTable.GetString(176370))
                         {

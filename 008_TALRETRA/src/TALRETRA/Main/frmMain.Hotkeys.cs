@@ -175,9 +175,9 @@ namespace TALRETRA.Main
             RenameSelectedItemInEditor();
         }
 
-        private void OnHelpClick(object sender, EventArgs e)
+        private void OnNewWorkflowClick(object sender, EventArgs e)
         {
-            WorkflowWindows.HelpLauncher.CreateNewWorkflow();
+            WorkflowWindows.WorkflowLauncher.CreateNewWorkflow();
         }
 
         public bool PreFilterMessage(ref Message m)

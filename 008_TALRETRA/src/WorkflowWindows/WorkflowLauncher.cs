@@ -10,7 +10,7 @@ namespace WorkflowWindows
     using TALRETRA.EditorX.UI;
     using TALRETRA.Main;
 
-    internal class HelpLauncher
+    internal class WorkflowLauncher
     {
         public static Dictionary<string, IntPtr> WindowHandles = new Dictionary<string, IntPtr>();
 
@@ -71,10 +71,10 @@ namespace WorkflowWindows
 
         public static void SubscribeWorkflowEvents(frmWorkFlow flow)
         {
-            flow.OnSave += new frmWorkFlow.SaveWorkflowDel(HelpLauncher.SaveWorkFlow);
-            flow.OnShowCommadUI += new frmWorkFlow.ShowCommadUI(HelpLauncher.ShowCommandUI);
-            flow.OnWorkflowOperation += new frmWorkFlow.WorkflowOperations(HelpLauncher.OnWorkflowOperation);
-            flow.OnWFFormHandleAction += new frmWorkFlow.WFFormHandle(HelpLauncher.OnFormHandleAction);
+            flow.OnSave += new frmWorkFlow.SaveWorkflowDel(WorkflowLauncher.SaveWorkFlow);
+            flow.OnShowCommadUI += new frmWorkFlow.ShowCommadUI(WorkflowLauncher.ShowCommandUI);
+            flow.OnWorkflowOperation += new frmWorkFlow.WorkflowOperations(WorkflowLauncher.OnWorkflowOperation);
+            flow.OnWFFormHandleAction += new frmWorkFlow.WFFormHandle(WorkflowLauncher.OnFormHandleAction);
         }
 
         private static void OnFormHandleAction(Actions action, string taskId, IntPtr hWindowHandle)
