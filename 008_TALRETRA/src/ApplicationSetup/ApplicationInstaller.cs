@@ -606,13 +606,13 @@ namespace ApplicationSetup
 
 		public ApplicationInstaller()
 		{
-			Bootstrapper.SLV0fFIsptsZtjvFft17();
+			Bootstrapper.Run();
 			this.applicationPath = Routines.GetApplicationPath();
 		}
 
 		static ApplicationInstaller()
 		{
-			Bootstrapper.SLV0fFIsptsZtjvFft17();
+			Bootstrapper.Run();
 		}
 
 		private string applicationPath;

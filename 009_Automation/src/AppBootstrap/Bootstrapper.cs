@@ -6,7 +6,7 @@ namespace AppBootstrap
     /// </summary>
     public static class Bootstrapper
     {
-        public static void SLV0fFIsptsZtjvFft17()
+        public static void Run()
         {
         }
     }

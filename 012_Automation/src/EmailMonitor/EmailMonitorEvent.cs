@@ -237,7 +237,7 @@ namespace EmailMonitor
 
         public EmailMonitorEvent()
         {
-            AppBootstrap.Bootstrapper.SLV0fFIsptsZtjvFft17();
+            AppBootstrap.Bootstrapper.Run();
         }
     }
 }

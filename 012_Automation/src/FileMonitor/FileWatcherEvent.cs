@@ -414,7 +414,7 @@ namespace FileMonitor
 
         public FileWatcherEvent()
         {
-            AppBootstrap.Bootstrapper.SLV0fFIsptsZtjvFft17();
+            AppBootstrap.Bootstrapper.Run();
             PendingDirectories = new List<string>();
         }
     }

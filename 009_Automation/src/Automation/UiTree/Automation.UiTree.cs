@@ -50,7 +50,7 @@ internal class UiNode
 
     public UiNode(string parentIndex)
     {
-        Bootstrap.Initializer.SLV0fFIsptsZtjvFft17();
+        Bootstrap.Initializer.Run();
 
         this.parentIndex = parentIndex;
     }
@@ -59,7 +59,7 @@ internal class UiNode
 
     public UiNode(string parentIndex, bool useRawEventData)
     {
-        Bootstrap.Initializer.SLV0fFIsptsZtjvFft17();
+        Bootstrap.Initializer.Run();
 
         this.parentIndex = parentIndex;
         this.useRawEventData = useRawEventData;
