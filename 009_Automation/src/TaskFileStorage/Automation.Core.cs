@@ -201,7 +201,7 @@ namespace TaskFileStorage
 
             catch
             {
-                return string.Format(Integrity.StringTable.eP6ceQ9J7g(64492), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower(), filePath);
+                return string.Format(Integrity.StringTable.eP6ceQ9J7g(64492), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower(), filePath);
             }
         }
 
@@ -216,7 +216,7 @@ namespace TaskFileStorage
                 {
                     if (!XmlConfig.XmlConfigReader.ComputeChecksum(node).Equals(checksum) && !this.AllowMissingNodes)
                     {
-                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(64696), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower());
+                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(64696), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower());
                     }
 
                     node = XmlConfig.XmlConfigReader.DecryptNodeContent(node);
@@ -279,13 +279,13 @@ namespace TaskFileStorage
 
                     else
                     {
-                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(64992), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower(), this._filePath);
+                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(64992), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower(), this._filePath);
                     }
                 }
 
                 else
                 {
-                    return string.Format(Integrity.StringTable.eP6ceQ9J7g(65104), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower(), this._filePath);
+                    return string.Format(Integrity.StringTable.eP6ceQ9J7g(65104), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower(), this._filePath);
                 }
 
                 return "";
@@ -308,7 +308,7 @@ namespace TaskFileStorage
                 {
                     if (!XmlConfig.XmlConfigReader.ComputeChecksum(node).Equals(checksum) && !this.AllowMissingNodes)
                     {
-                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(65358), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower());
+                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(65358), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower());
                     }
 
                     node = XmlConfig.XmlConfigReader.DecryptNodeContent(node);
@@ -326,13 +326,13 @@ namespace TaskFileStorage
 
                     else if (!this.AllowMissingNodes)
                     {
-                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(65554), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower());
+                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(65554), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower());
                     }
                 }
 
                 else
                 {
-                    return string.Format(Integrity.StringTable.eP6ceQ9J7g(65750), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower(), this._filePath);
+                    return string.Format(Integrity.StringTable.eP6ceQ9J7g(65750), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower(), this._filePath);
                 }
 
                 return "";
@@ -357,7 +357,7 @@ namespace TaskFileStorage
                 {
                     if (!XmlConfig.XmlConfigReader.ComputeChecksum(node).Equals(checksum) && !this.AllowMissingNodes)
                     {
-                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(66000), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower());
+                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(66000), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower());
                     }
 
                     node = XmlConfig.XmlConfigReader.DecryptNodeContent(node);
@@ -381,13 +381,13 @@ namespace TaskFileStorage
 
                     else if (!this.AllowMissingNodes)
                     {
-                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(66196), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower());
+                        return string.Format(Integrity.StringTable.eP6ceQ9J7g(66196), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower());
                     }
                 }
 
                 else
                 {
-                    return string.Format(Integrity.StringTable.eP6ceQ9J7g(66392), Automation.Core.Shared.EnvironmentVariables.eHZlci2M0Q.ToLower(), this._filePath);
+                    return string.Format(Integrity.StringTable.eP6ceQ9J7g(66392), Automation.Core.Shared.EnvironmentVariables.ApplicationName.ToLower(), this._filePath);
                 }
 
                 return "";

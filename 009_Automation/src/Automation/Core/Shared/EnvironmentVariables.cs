@@ -9,8 +9,6 @@ namespace Automation.Core.Shared
 
         public static string APPLICATION_NAME { get { return ApplicationName; } }
 
-        internal static string eHZlci2M0Q { get { return ApplicationName; } }
-
         /// <summary>Name of the task file kind, used in messages.</summary>
         public static string PKG_FILE_EXTENSION = "ATMX";
 
