@@ -332,12 +332,12 @@ namespace TALRETRA.EditorX.App
 
 		private void SetRedoEnabled(bool enabled)
 		{
-			esiBJ6C9Ix.Enabled = enabled;
+			redoMenuItem.Enabled = enabled;
 		}
 
 		private void SetUndoEnabled(bool enabled)
 		{
-			e6mB0xCyRA.Enabled = enabled;
+			undoMenuItem.Enabled = enabled;
 		}
 
 		private bool HasSnapPoints()
@@ -413,17 +413,17 @@ namespace TALRETRA.EditorX.App
 					_taskViewer.NormalView.IsDebugStarted = true;
 					if (!runFromStep)
 					{
-						eW2fCKUKLQ = 0;
-						while (eW2fCKUKLQ < taskViewer.Task.Commands.Count)
+						debugCommandIndex = 0;
+						while (debugCommandIndex < taskViewer.Task.Commands.Count)
 						{
-							if (!taskViewer.Task.Commands[eW2fCKUKLQ].IsDisabled)
+							if (!taskViewer.Task.Commands[debugCommandIndex].IsDisabled)
 							{
 								break;
 							}
-							eW2fCKUKLQ++;
+							debugCommandIndex++;
 						}
 					}
-					if (!eNkfASQ0AV)
+					if (!debugStarted)
 					{
 						_eventTracker = new Server();
 						_eventTracker.OnClientConnected += new Server.OnClientConnectedHandler(Server_OnClientConnected);
@@ -448,8 +448,8 @@ namespace TALRETRA.EditorX.App
 				try
 				{
 					Thread.Sleep(300);
-					evLf1kiIF5 = taskViewer.Task.FilePath;
-					CommonMethods.Start(taskViewer.Task.FilePath, CommonMethods.PlayerSource.Application, "debug=" + _SelectToViewSnapInfoEnabled + ";runFromStep=" + runFromStep + ";index=" + eW2fCKUKLQ);
+					debugTaskPath = taskViewer.Task.FilePath;
+					CommonMethods.Start(taskViewer.Task.FilePath, CommonMethods.PlayerSource.Application, "debug=" + _SelectToViewSnapInfoEnabled + ";runFromStep=" + runFromStep + ";index=" + debugCommandIndex);
 					efJjiJWCKs.Enabled = true;
 					Thread.Sleep(300);
 				}
@@ -463,7 +463,7 @@ namespace TALRETRA.EditorX.App
 
 		private void RunToBreakPoint()
 		{
-			while (Breakonok() && (eNkfASQ0AV && _DisplaySnapPointTreeView))
+			while (Breakonok() && (debugStarted && _DisplaySnapPointTreeView))
 			{
 				ExecuteNextStep();
 			}
@@ -472,12 +472,12 @@ namespace TALRETRA.EditorX.App
 
 		private bool Breakonok()
 		{
-			if (eW2fCKUKLQ.Equals(-1))
+			if (debugCommandIndex.Equals(-1))
 			{
 				return false;
 			}
 			TaskViewer taskViewer = GetActiveTaskViewer();
-			if (eW2fCKUKLQ >= 0 && eW2fCKUKLQ < taskViewer.Task.Commands.Count && taskViewer.Task.Commands[eW2fCKUKLQ].HasBreakPoint)
+			if (debugCommandIndex >= 0 && debugCommandIndex < taskViewer.Task.Commands.Count && taskViewer.Task.Commands[debugCommandIndex].HasBreakPoint)
 			{
 				return false;
 			}
@@ -525,7 +525,7 @@ namespace TALRETRA.EditorX.App
 				return true;
 			}
 			Thread.Sleep(100);
-			if (eW2fCKUKLQ <= -1)
+			if (debugCommandIndex <= -1)
 			{
 				EndDebugSession();
 				return true;
@@ -534,24 +534,24 @@ namespace TALRETRA.EditorX.App
 			{
 				MessageBox.Show(Resources.Debug_ConnectFailure, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				_DisplaySnapPointTreeView = false;
-				eNkfASQ0AV = false;
+				debugStarted = false;
 				return false;
 			}
 			InvokeSelectDebugTask();
 			TaskViewer taskViewer = GetActiveTaskViewer();
-			if (eW2fCKUKLQ >= taskViewer.Task.Commands.Count)
+			if (debugCommandIndex >= taskViewer.Task.Commands.Count)
 			{
 				return true;
 			}
 			SetCommandSelection();
-			if (eW2fCKUKLQ >= 0 && taskViewer.Task.Commands[eW2fCKUKLQ].HasHook)
+			if (debugCommandIndex >= 0 && taskViewer.Task.Commands[debugCommandIndex].HasHook)
 			{
 				Message hookMessage = new Message();
 				hookMessage.ActionName = Message.Actions.Hook;
 				_eventTracker.SendMessage(hookMessage);
 				Thread.Sleep(50);
 			}
-			if (eW2fCKUKLQ >= 0 && taskViewer.Task.Commands[eW2fCKUKLQ].HasSnapPoint)
+			if (debugCommandIndex >= 0 && taskViewer.Task.Commands[debugCommandIndex].HasSnapPoint)
 			{
 				Message snapMessage = new Message();
 				snapMessage.ActionName = Message.Actions.SnapPoint;
@@ -560,12 +560,12 @@ namespace TALRETRA.EditorX.App
 			}
 			Message message = new Message();
 			message.ActionName = Message.Actions.CmdExecuted;
-			eOdfz8sEh7 = false;
+			playerClosed = false;
 			_eventTracker.SendMessage(message);
 			DateTime sentAt = DateTime.Now;
-			if (eW2fCKUKLQ != -1)
+			if (debugCommandIndex != -1)
 			{
-				while (!eOdfz8sEh7)
+				while (!playerClosed)
 				{
 					Thread.Sleep(100);
 					if ((DateTime.Now - sentAt).TotalSeconds > 2.0)
@@ -609,7 +609,7 @@ namespace TALRETRA.EditorX.App
 				return;
 			case Message.Actions.DebugStarted:
 				InitializeDebugVariables();
-				eNkfASQ0AV = true;
+				debugStarted = true;
 				return;
 			case Message.Actions.DebugDone:
 				if (debugDoneInvoker == null)
@@ -619,8 +619,8 @@ namespace TALRETRA.EditorX.App
 				base.BeginInvoke(debugDoneInvoker);
 				return;
 			case Message.Actions.NavigateCmnd:
-				eW2fCKUKLQ = Convert.ToInt32(message.Parameters["CommandIndex"]);
-				if (eW2fCKUKLQ.Equals(-1))
+				debugCommandIndex = Convert.ToInt32(message.Parameters["CommandIndex"]);
+				if (debugCommandIndex.Equals(-1))
 				{
 					EndDebugSession();
 					return;
@@ -637,7 +637,7 @@ namespace TALRETRA.EditorX.App
 			case Message.Actions.View:
 			{
 				TaskViewer taskViewer = GetActiveTaskViewer();
-				if (taskViewer.Task.Commands[eW2fCKUKLQ].Parameters["Image"] == null || message.Parameters == null || message.Parameters.Count <= 0)
+				if (taskViewer.Task.Commands[debugCommandIndex].Parameters["Image"] == null || message.Parameters == null || message.Parameters.Count <= 0)
 				{
 					return;
 				}
@@ -646,7 +646,7 @@ namespace TALRETRA.EditorX.App
 				{
 					return;
 				}
-				taskViewer.Task.Commands[eW2fCKUKLQ].SetParameter("Image", Image.FromFile(text));
+				taskViewer.Task.Commands[debugCommandIndex].SetParameter("Image", Image.FromFile(text));
 				eNrfGqlysR = true;
 				return;
 			}
@@ -659,13 +659,13 @@ namespace TALRETRA.EditorX.App
 				}
 				foreach (KeyValuePair<string, string> current in message.Parameters)
 				{
-					taskViewer2.Task.Commands[eW2fCKUKLQ].SetParameter(current.Key, current.Value);
+					taskViewer2.Task.Commands[debugCommandIndex].SetParameter(current.Key, current.Value);
 				}
 				eNrfGqlysR = true;
 				return;
 			}
 			case Message.Actions.ClosePlayer:
-				eOdfz8sEh7 = true;
+				playerClosed = true;
 				return;
 			}
 		}
@@ -727,7 +727,7 @@ namespace TALRETRA.EditorX.App
 					return;
 				}
 				TaskViewer taskViewer = GetActiveTaskViewer();
-				taskViewer.RefreshDebugLine(eW2fCKUKLQ);
+				taskViewer.RefreshDebugLine(debugCommandIndex);
 			}
 			catch (Exception ex)
 			{
@@ -744,7 +744,7 @@ namespace TALRETRA.EditorX.App
 					return;
 				}
 				TaskViewer taskViewer = GetActiveTaskViewer();
-				if (evLf1kiIF5 != taskViewer.Task.FilePath)
+				if (debugTaskPath != taskViewer.Task.FilePath)
 				{
 					Form[] mdiChildren = MdiChildren;
 					for (int i = 0; i < mdiChildren.Length; i++)
@@ -753,7 +753,7 @@ namespace TALRETRA.EditorX.App
 						if (form != null && form.Controls.Count > 0)
 						{
 							taskViewer = (TaskViewer)form.Controls["TaskViewer"];
-							if (taskViewer.Task != null && evLf1kiIF5.Equals(taskViewer.Task.FilePath))
+							if (taskViewer.Task != null && debugTaskPath.Equals(taskViewer.Task.FilePath))
 							{
 								form.Select();
 								break;

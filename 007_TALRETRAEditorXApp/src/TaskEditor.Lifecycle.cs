@@ -52,7 +52,7 @@ namespace TALRETRA.EditorX.App
                     eHqf9Dmwpt = false;
                     _DisplaySnapPointTreeView = false;
                     enbfvjFktJ = false;
-                    eNkfASQ0AV = false;
+                    debugStarted = false;
 
                     if (_eventTracker != null)
                     {
@@ -148,7 +148,7 @@ namespace TALRETRA.EditorX.App
                         return true;
                     }
                     eHqf9Dmwpt = true;
-                    eW2fCKUKLQ = index;
+                    debugCommandIndex = index;
                     DebugPlay(true);
                 }
                 return true;
@@ -194,7 +194,7 @@ namespace TALRETRA.EditorX.App
                             if (_DisplaySnapPointTreeView == true || eSZfZTl9Wc == true)
                             {
                                 MessageBox.Show("", AppConstants.ElveRoTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                eBBfPouZBv = false;
+                                closeRequested = false;
                                 e.Cancel = true;
                                 return;
                             }
@@ -209,9 +209,9 @@ namespace TALRETRA.EditorX.App
                     {
                         this.Hide();
                     }
-                    if (eBBfPouZBv || eEijDimRhV)
+                    if (closeRequested || eEijDimRhV)
                     {
-                        eBBfPouZBv = false;
+                        closeRequested = false;
                         e.Cancel = false;
                         SaveOpenTasks("LastOpenTasks.json");
                     }
@@ -222,7 +222,7 @@ namespace TALRETRA.EditorX.App
                 }
                 else
                 {
-                    eBBfPouZBv = false;
+                    closeRequested = false;
                     e.Cancel = true;
                 }
             }
@@ -398,14 +398,14 @@ namespace TALRETRA.EditorX.App
 
         private void SetChatButtonVisibility()
         {
-            encBLyOUAZ.Visible = FeatureAvailability.IsChatEnabled();
-            if (encBLyOUAZ.Visible)
+            chatPictureBox.Visible = FeatureAvailability.IsChatEnabled();
+            if (chatPictureBox.Visible)
             {
-                encBLyOUAZ.Image = Routines.GetImage("");
+                chatPictureBox.Image = Routines.GetImage("");
             }
             else
             {
-                e8KjMKQov2.Left = encBLyOUAZ.Left + encBLyOUAZ.Width - e8KjMKQov2.Width;
+                e8KjMKQov2.Left = chatPictureBox.Left + chatPictureBox.Width - e8KjMKQov2.Width;
             }
         }
 
@@ -455,12 +455,12 @@ namespace TALRETRA.EditorX.App
                     }
                     else if (command == "")
                     {
-                        eBBfPouZBv = true;
+                        closeRequested = true;
                         this.Close();
                     }
                     else if (command == "")
                     {
-                        eBBfPouZBv = false;
+                        closeRequested = false;
                         this.Close();
                     }
                     else if (command == "")

@@ -177,16 +177,16 @@ namespace TALRETRA.EditorX.App
         private int executingTaskId = -1;
         private Point pos;
         private ToolTip myToolTip;
-        // Debug state of the player session (names of the obfuscated build)
-        private int eW2fCKUKLQ;
+        // Debug state of the player session
+        private int debugCommandIndex;
         private int eXtfKBYd5o;
         private string eLCfrT28XJ = string.Empty;
-        private string evLf1kiIF5;
-        private bool eBBfPouZBv;
+        private string debugTaskPath;
+        private bool closeRequested;
         private bool eEijDimRhV;
         private bool edqftmYTy4;
-        private bool eNkfASQ0AV;
-        private bool eOdfz8sEh7;
+        private bool debugStarted;
+        private bool playerClosed;
         private bool eNrfGqlysR;
         private bool eHqf9Dmwpt;
         private bool enbfvjFktJ;
@@ -199,7 +199,7 @@ namespace TALRETRA.EditorX.App
         private Control e8pjfkpo18;
         private Control e0OjuZu4CJ;
         private Control eeaBECHkJ2;
-        private PictureBox encBLyOUAZ;
+        private PictureBox chatPictureBox;
         private Control efUjnZdex6;
         private Control efJjiJWCKs;
         private Control aaLblOR;
@@ -228,8 +228,8 @@ namespace TALRETRA.EditorX.App
         private ToolStripItem eImjx3QA6k;
         private ToolStripItem es5jJOQcpQ;
         private ToolStripItem e2yBxR03Pt;
-        private ToolStripItem esiBJ6C9Ix;
-        private ToolStripItem e6mB0xCyRA;
+        private ToolStripItem redoMenuItem;
+        private ToolStripItem undoMenuItem;
         private ToolStripItem saveAllTasksToolStripMenuItem;
         private ToolStripItem toolStripButtonSave;
         #endregion " DECLARATIONS "
@@ -343,7 +343,7 @@ namespace TALRETRA.EditorX.App
             e8pjfkpo18 = new Control();
             e0OjuZu4CJ = new Control();
             eeaBECHkJ2 = new Control();
-            encBLyOUAZ = new PictureBox();
+            chatPictureBox = new PictureBox();
             efUjnZdex6 = new Control();
             efJjiJWCKs = new Control();
             aaLblOR = new Control();
@@ -372,8 +372,8 @@ namespace TALRETRA.EditorX.App
             eImjx3QA6k = new ToolStripMenuItem();
             es5jJOQcpQ = new ToolStripMenuItem();
             e2yBxR03Pt = new ToolStripMenuItem();
-            esiBJ6C9Ix = new ToolStripMenuItem();
-            e6mB0xCyRA = new ToolStripMenuItem();
+            redoMenuItem = new ToolStripMenuItem();
+            undoMenuItem = new ToolStripMenuItem();
             saveAllTasksToolStripMenuItem = new ToolStripMenuItem();
             toolStripButtonSave = new ToolStripMenuItem();
         }
@@ -645,7 +645,7 @@ namespace TALRETRA.EditorX.App
 
         private void OnNavigateCommand()
         {
-            _taskViewer.RefreshDebugLine(eW2fCKUKLQ);
+            _taskViewer.RefreshDebugLine(debugCommandIndex);
         }
 
         private void OnDebugClientConnected()
