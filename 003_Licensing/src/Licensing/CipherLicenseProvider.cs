@@ -114,7 +114,7 @@ namespace Licensing
         public static extern uint GetModuleFileName([In] IntPtr hModule, [Out] StringBuilder fileName, [In][MarshalAs(UnmanagedType.U4)] Int32 size);
         /// <summary>
         /// Called with a process handle, TerminateProcess ends that process at once, without unwinding
-        /// or running finalizers. GetCurrentProcess is the managed wrapper in CipherLicenseProvider.2.cs.
+        /// or running finalizers. GetCurrentProcess is the managed wrapper in CipherLicenseProvider.Wrappers.cs.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "TerminateProcess", SetLastError = true, CharSet = CharSet.Auto)]
         internal static extern bool TerminateProcess([In] IntPtr processHandle, [In] int exitCode);

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-// SwapLicenseFiles of frmMain.10.cs, kept apart: it activates licence files through the licence runtime
+// SwapLicenseFiles of frmMain.Notifications.cs, kept apart: it activates licence files through the licence runtime
 // (App.Activation.LicenseMonitor, NviHelpers.cs), whose engine is not part of this build; nothing calls it.
 namespace TALRETRA.Main
 {
