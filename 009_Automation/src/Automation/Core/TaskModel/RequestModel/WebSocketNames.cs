@@ -1,7 +1,7 @@
 // Names the WebSocket request reads its parameters, texts and checks by.
 using Automation.Core.Shared;
 
-namespace eeE9wnx5cyin8pkTcO
+namespace Automation.Core.TaskModel.RequestModel
 {
     /// <summary>Parameter names of a WebSocket request (the same keys WebSocketRequest declares).</summary>
     internal static class ADVSCommandAttib

@@ -20,7 +20,6 @@ using Packaging.Resources2;
 using TaskFileStorage;
 using XmlConfig;
 using ImageValues;
-using eeE9wnx5cyin8pkTcO;
 using static Automation.Core.Shared.Common;
 
 namespace Automation.Core.TaskModel.RequestModel
