@@ -6,7 +6,7 @@ using System.Xml;
 using System.IO;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using App.Validation2;
+using App.Validation;
 using ParameterValues;
 using XmlConfig;
 

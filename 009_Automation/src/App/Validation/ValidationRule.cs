@@ -3,7 +3,7 @@ using System.Xml;
 using XmlConfig;
 using Automation.Core.Shared;
 
-namespace App.Validation2
+namespace App.Validation
 {
     [Serializable]
     
