@@ -273,6 +273,27 @@ namespace Tests
             Assert.True(new LogXml().GenerateLog(0, DateTime.Now, DateTime.Now).Count(row => row["Description"].ToString().Contains(relative)) >= 3);
         }
 
+        // A script's properties live in the property record: its time between repetitions (minutes:seconds) loads
+        // back into its two boxes, and a changed time of its at-time repetition is saved.
+        [Fact]
+        public void ScriptPropertiesLoadTheirIntervalAndSaveAChangedRepeatTime()
+        {
+            string script = Path.Combine(NewFolder(), "job.js");
+            File.WriteAllText(script, "");
+            string relative = Automation.Common.Routines.ConvertToRelativePath(script);
+            new Property { RepeatMode = 3, RepeatTimes = "10:00:00", IsTimeBetReps = true, TimeBetRepsInterval = "2:30", Description = "nightly" }.SaveEntry(relative);
+            using (Form host = new Form())
+            {
+                PropertiesControl panel = NewPanel(host);
+                panel._taskFilePath = script;
+                AnsweringMessageBoxes(panel.SetPropertyTabForScripts);
+                Assert.Equal(new[] { "2", "30", "nightly" }, new[] { "delayValueTextBox", "delayUnitTextBox", "searchTextBox" }.Select(name => Field<TextBox>(panel, name).Text));
+                Field<TextBox>(panel, "authorTextBox").Text = "30";
+                AnsweringMessageBoxes(() => typeof(PropertiesControl).GetMethod("UpdateEntry", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, null));
+            }
+            Assert.Equal("10:00:30", Property.LoadEntry(relative, false).RepeatTimes);
+        }
+
         // Security tab: a password set on a task is required afterwards, and cleared with the old one.
         [Fact]
         public void PropertiesPanelSetsAndClearsATaskPassword()

@@ -235,6 +235,8 @@ namespace Tests
             Answering(() => { window.Field<ListView>("taskListView").Focus(); Application.DoEvents(); }, form => form.Close());
             Automation.Core.TaskModel.Task task = new Automation.Core.TaskModel.Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
             Assert.Equal("Monthly report", task.Properties.Description);
+            // the general tab's texts for a task that never ran are not written as its status and last run
+            Assert.True(string.IsNullOrEmpty(task.Properties.Status) && string.IsNullOrEmpty(task.Properties.LastRunTime));
             task.Close();
         }
 

@@ -451,13 +451,13 @@ namespace TALRETRA.Main
 			this.radioGroupPanel.Controls.Add(this.radioOption4);
 			this.radioOption5.Name = "radioOption5";
 			this.radioOption5.Location = new System.Drawing.Point(8, 100);
-			this.radioGroupPanel.Controls.Add(this.radioOption5);
+			this.radioPanel.Controls.Add(this.radioOption5);
 			this.radioOption6.Name = "radioOption6";
 			this.radioOption6.Location = new System.Drawing.Point(8, 124);
-			this.radioGroupPanel.Controls.Add(this.radioOption6);
+			this.radioPanel.Controls.Add(this.radioOption6);
 			this.radioOption7.Name = "radioOption7";
 			this.radioOption7.Location = new System.Drawing.Point(8, 148);
-			this.radioGroupPanel.Controls.Add(this.radioOption7);
+			this.radioPanel.Controls.Add(this.radioOption7);
 			this.separatorPanel.Name = "separatorPanel";
 			this.separatorPanel.Location = new System.Drawing.Point(8, 244);
 			this.securityTabPanel.Controls.Add(this.separatorPanel);

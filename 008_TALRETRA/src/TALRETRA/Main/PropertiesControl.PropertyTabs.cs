@@ -140,10 +140,15 @@ namespace TALRETRA.Main
                     }
                     else if (propertyEntry.RepeatMode == (int)RepeatValue.AT)
                     {
-                       propertyEntry.RepeatTimes = commentTextBox.Text + Resources.Values.COLON_SEPERATOR + versionTextBox.Text + Resources.Values.COLON_SEPERATOR + authorTextBox.Text;
-                       if ((bIsRepeatModeChanged == true))
-                           AddSystemLog(Convert.ToInt32(SystemLog.PropertiesEnum.CHANGE_REPEAT_MODE), propertyEntry.RepeatMode.ToString());
-                            AddSystemLog(Convert.ToInt32(SystemLog.PropertiesEnum.CHANGE_REPEAT_TIMES), propertyEntry.RepeatTimes.ToString());
+                       string atTimes = commentTextBox.Text + Resources.Values.COLON_SEPERATOR + versionTextBox.Text + Resources.Values.COLON_SEPERATOR + authorTextBox.Text;
+                       if (propertyEntry.RepeatTimes != atTimes)
+                       {
+                           propertyEntry.RepeatTimes = atTimes;
+                           bIsRowCountChanged = true;
+                           if ((bIsRepeatModeChanged == true))
+                               AddSystemLog(Convert.ToInt32(SystemLog.PropertiesEnum.CHANGE_REPEAT_MODE), propertyEntry.RepeatMode.ToString());
+                           AddSystemLog(Convert.ToInt32(SystemLog.PropertiesEnum.CHANGE_REPEAT_TIMES), propertyEntry.RepeatTimes.ToString());
+                       }
                     }
                     if (propertyEntry.Status != statusLabelValue.Text)
                     {
@@ -364,14 +369,14 @@ namespace TALRETRA.Main
                 else
                 {
                     string[] intervalParts = propertyEntry.TimeBetRepsInterval.Split(':');
-                    if (!string.IsNullOrEmpty(intervalParts[1]) && !string.IsNullOrEmpty(intervalParts[2]))
+                    if (!string.IsNullOrEmpty(intervalParts[0]) && !string.IsNullOrEmpty(intervalParts[1]))
                     {
-                        bool isDefaultInterval = intervalParts[1] == "00" && intervalParts[2] == "00";
-                        if (isDefaultInterval || Convert.ToInt32(intervalParts[1]) > 0 || Convert.ToInt32(intervalParts[2]) > 0)
+                        bool isDefaultInterval = intervalParts[0] == "00" && intervalParts[1] == "00";
+                        if (isDefaultInterval || Convert.ToInt32(intervalParts[0]) > 0 || Convert.ToInt32(intervalParts[1]) > 0)
                         {
                             delayCheckBox.Checked = true;
                         }
-                        else if (Convert.ToInt32(intervalParts[1]) < 1 && Convert.ToInt32(intervalParts[2]) < 1)
+                        else if (Convert.ToInt32(intervalParts[0]) < 1 && Convert.ToInt32(intervalParts[1]) < 1)
                         {
                             delayCheckBox.Checked = false;
                         }
@@ -380,8 +385,8 @@ namespace TALRETRA.Main
                     {
                         delayCheckBox.Checked = false;
                     }
-                    delayValueTextBox.Text = intervalParts[1];
-                    delayUnitTextBox.Text = intervalParts[2];
+                    delayValueTextBox.Text = intervalParts[0];
+                    delayUnitTextBox.Text = intervalParts[1];
                 }
 
                 switch (propertyEntry.ReplaySpeed)

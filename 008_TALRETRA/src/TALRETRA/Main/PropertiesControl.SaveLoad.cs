@@ -41,19 +41,19 @@ namespace TALRETRA.Main
                     gp_Properties_Log.Add(entityLog);
                 }
 
-                if (_taskFileContent.Status != this.statusLabelValue.Text)
+                if (!string.IsNullOrEmpty(_taskFileContent.Status) && _taskFileContent.Status != this.statusLabelValue.Text)
                 {
                     _taskFileContent.Status = this.statusLabelValue.Text;
                     _taskFileContent.SetXmlContent(true);
                 }
 
-                if (_taskFileContent.LastRunTime != this.lastRunValueLabel.Text)
+                if (!string.IsNullOrEmpty(_taskFileContent.LastRunTime) && _taskFileContent.LastRunTime != this.lastRunValueLabel.Text)
                 {
                     _taskFileContent.LastRunTime = this.lastRunValueLabel.Text;
                     _taskFileContent.SetXmlContent(true);
                 }
 
-                if (_taskFileContent.GetCreatedOnTime() != this.descriptionValueLabel.Text)
+                if (!string.IsNullOrEmpty(_taskFileContent.GetCreatedOnTime()) && _taskFileContent.GetCreatedOnTime() != this.descriptionValueLabel.Text)
                 {
                     _taskFileContent.SetCreatedOnTime(this.descriptionValueLabel.Text);
                     _taskFileContent.SetXmlContent(true);

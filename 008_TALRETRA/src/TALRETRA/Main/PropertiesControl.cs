@@ -33,7 +33,7 @@ namespace TALRETRA.Main
 		private bool isLoadingTriggers;
 		private Font listFont;
 		private Cursor handCursor;
-		private List<PropertiesControl.LogPropertyEntry> pendingItems;
+		private List<PropertiesControl.LogPropertyEntry> pendingItems = new List<PropertiesControl.LogPropertyEntry>();
 		public bool ScriptFlag;
 		private Color borderColor;
 		private Color panelBorderColor;
