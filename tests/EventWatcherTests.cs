@@ -287,6 +287,18 @@ namespace Tests
                 monitor.GetType().GetMethod("OnTimerElapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(monitor, new object[] { null, null });
                 Assert.True(PlayerRan(pop3));
                 Assert.True(PlayerRan(imap));
+                // The IMAP client reads each reply to its tagged end, and counts all and the unread mail of the inbox.
+                var client = new IMAPClass();
+                Assert.Equal("", client.Connect("127.0.0.1", MailServer.ImapPort, false));
+                Assert.Equal("", client.AuthenticateUser("ew", "secret"));
+                Assert.Equal("", client.SelectInbox());
+                int total, unread, read;
+                client.GetTotalMail(out total);
+                client.GetTotalUnreadMail(out unread);
+                client.GetTotalReadMail(out read);
+                client.Disconnect();
+                client.CleanSocket();
+                Assert.Equal(new[] { 1, 1, 0 }, new[] { total, unread, read });
             }
         }
 

@@ -216,7 +216,7 @@ namespace Automation.EventWatcher.App.Event
             while (!currentResponse.StartsWith("A") && (currentResponse != "* BAD"))
             {
                 currentResponse = reader.ReadLine();
-                if (currentResponse.Contains(" OK ") || currentResponse.StartsWith("+ "))
+                if (currentResponse.StartsWith("+ "))
                 {
                     strResult.AppendLine(currentResponse);
                     break;
@@ -235,7 +235,7 @@ namespace Automation.EventWatcher.App.Event
         {
             totalUnreadMail = 0;
 
-            strErrorMessage = Command("UID SEARCH UNSEEN");
+            strErrorMessage = Command("A STATUS INBOX (UNSEEN)");
 
 
             if (IsSuccess(strErrorMessage))
@@ -571,7 +571,7 @@ namespace Automation.EventWatcher.App.Event
         /// <returns>Response</returns>
         public string GetTotalMail(out int mailCount)
         {
-            this.Command("A EXISTS");
+            this.Command("A STATUS INBOX (MESSAGES)");
             if (IsSuccess(this.strErrorMessage))
             {
                 Match srchMail = Regex.Match(this.strErrorMessage, "[0-9]+");
