@@ -43,6 +43,7 @@ namespace ReportLauncher
 
         static ReportType ReportTypeSelected = ReportType.Dashboard;
         static bool DisableReportingWindowCache = false;
+        static System.Threading.SynchronizationContext uiContext;
 
         #region Methods
 
@@ -166,6 +167,7 @@ namespace ReportLauncher
             process.OutputDataReceived += new DataReceivedEventHandler(ProcessOutputDataReceived);
             process.StartInfo.CreateNoWindow = true;
 
+            uiContext = System.Threading.SynchronizationContext.Current;
             process.Start();
             process.BeginOutputReadLine();
 
@@ -207,7 +209,8 @@ namespace ReportLauncher
                     ReportTypeSelected = (Automation.Reports.ReportType)Enum.Parse(typeof(Automation.Reports.ReportType), Arguments[1]);
                     break;
                 case ArgROIType:
-                    OpenROISettingsInMDI(GetIntPtr(Arguments[1]));
+                    IntPtr owner = GetIntPtr(Arguments[1]);
+                    uiContext.Post(state => OpenROISettingsInMDI(owner), null);
                     break;
                 case ShowHelpCommand:
                     ShowHelpPage(Arguments[1]);

@@ -104,6 +104,7 @@ namespace TALRETRA.Main
                         if (selectedNode.Text != frmF.FolderName)
                         {
                             string[] files = Directory.GetFiles(CurrentPath);
+                            Directory.Move(CurrentPath, destFolder);
                             ApplicationInstaller _objControlRoom = new ApplicationInstaller();
                             for (int index = 0; index < files.Length; index++)
                             {
@@ -112,8 +113,6 @@ namespace TALRETRA.Main
                                     _objControlRoom.ChangeTaskPath(Path.Combine(CurrentPath, Path.GetFileName(files[index])), Path.Combine(destFolder, Path.GetFileName(files[index])));
                                 }
                             }
-
-                            Directory.Move(CurrentPath, destFolder);
 
                             var strMessage = selectedNode.Text + " to " + frmF.FolderName;
                             WriteSystemLog(destFolder, Convert.ToInt32(SysLogSubCat.Rename), strMessage);
@@ -149,15 +148,17 @@ namespace TALRETRA.Main
                     if (result == DialogResult.Yes)
                     {
                         string[] files = Directory.GetFiles(DirName, "*", SearchOption.AllDirectories);
+                        bool deleted = DeleteDirectory(DirName);
                         ApplicationInstaller _objControlRoom = new ApplicationInstaller();
                         for (int index = 0; index < files.Length; index++)
                         {
-                            if (EnvironmentVariables.ValidProductExtensions.Contains(Path.GetExtension(files[index]).ToLower()))
+                            if (EnvironmentVariables.ValidProductExtensions.Contains(Path.GetExtension(files[index]).ToLower()) && !File.Exists(files[index]))
                             {
                                 _objControlRoom.DeleteTask(files[index]);
                             }
                         }
-                        DeleteDirectory(DirName);
+                        if (!deleted)
+                            return;
                         WriteSystemLog(DirName, Convert.ToInt32(SysLogSubCat.Delete), string.Empty);
 
                         if (Routines.GetProductType() == Routines.ProductTypes.Control)

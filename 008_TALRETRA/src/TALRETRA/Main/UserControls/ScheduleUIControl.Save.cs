@@ -258,6 +258,7 @@ namespace TALRETRA.Main.UserControls
             catch (Exception exception)
             {
                 Automation.Common.Log.Write(Automation.Common.Log.Modules.AAMain, Automation.Common.Log.LogTypes.Error, Resources.SchMgrMsg19, string.Empty, exception);
+                str3 = exception.Message;
             }
             if (!string.IsNullOrEmpty(str3))
             {
