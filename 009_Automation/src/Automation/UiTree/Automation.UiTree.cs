@@ -835,7 +835,7 @@ internal class UiNode
     internal void SetImageId(int value) { ImageId = value; }
     internal List<ObjectModel.BaseObject> GetParameters() { return Parameters; }
     internal void SetParameters(List<ObjectModel.BaseObject> value) { Parameters = value; }
-    internal void SetEventData(string value) { EventData = value; }
+    internal void SetEventData(string value) { EventData = value; EventDataFormat = value; }
     internal CommandNode GetCommand() { return Command; }
     internal void SetCommand(CommandNode value) { Command = value; }
     internal string GetCommandName() { return Name; }

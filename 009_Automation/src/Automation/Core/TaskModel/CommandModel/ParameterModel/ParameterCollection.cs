@@ -160,7 +160,7 @@ namespace Automation.Core.TaskModel.CommandModel.ParameterModel
                         parameter.BaseValue.Type == Enums.BaseObjectsTypes.Numeric ||
                         parameter.BaseValue.Type == Enums.BaseObjectsTypes.Double)
                     {
-                        parameter.Value = System.Int32.Parse(definition.DefaultValue);
+                        parameter.Value = parameter.BaseValue.Type == Enums.BaseObjectsTypes.Integer ? (object)System.Int32.Parse(definition.DefaultValue) : System.Double.Parse(definition.DefaultValue);
                     }
                     else
                     {
