@@ -91,6 +91,19 @@ namespace Tests
             return editor;
         }
 
+        // A category view's filter takes the add, edit, delete, read and write entries out of its own tree.
+        [Fact]
+        public void CategoryViewFilterTakesTheDataEntriesOutOfItsTree()
+        {
+            TreeView tree = new TreeView();
+            foreach (string name in new[] { "Add", "Read", "Open" })
+                tree.Nodes.Add(name, name);
+            CatagoryViewControl view = new CatagoryViewControl();
+            view.AddCategory(tree);
+            view.Filter();
+            Assert.Equal(new[] { "Open" }, view.Controls.OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(node => node.Name));
+        }
+
         [Fact]
         public void MainWithoutLicenceFileShowsRestrictionDialogAndEnds()
         {

@@ -424,7 +424,7 @@ namespace TALRETRA.EditorX.Controller
                     this.chkRanVal.Checked = _variableToAdd.MakeRandom;
                     if (_variableToAdd.ValueType == Variable.ValueTypes.Value)
                     {
-                        cmbValType1.SelectedItem = _ResourceManager.GetString(ControllerConstants.Text_ValType);
+                        cmbListValType.SelectedItem = _ResourceManager.GetString(ControllerConstants.Text_ValType);
                         if (_variableToAdd.Value != null)
                         {
                             List<string> objTempList = (List<string>)_variableToAdd.Value;

@@ -491,6 +491,7 @@ namespace TALRETRA.EditorX.Controller
             chkEncrypted = new AACheckBox();
             checkBox_reg_expr = new AACheckBox();
             cmbValType1 = new AACombobox();
+            cmbListValType = new AACombobox();
             browsefolder = new AABrowseControl();
             browseSourceFile = new AABrowseControl();
 

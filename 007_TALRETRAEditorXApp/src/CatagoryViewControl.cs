@@ -135,14 +135,14 @@ namespace TALRETRA.EditorX.App
 
         public void Filter()
         {
-            foreach (Control tabPage in this.Controls)
+            foreach (Control tabPage in new Control[] { this })
             {
                 if (typeof(CatagoryViewControl) == tabPage.GetType())
                 {
                     foreach (Control nControl in tabPage.Controls)
                     {
                         CatagoryViewControl cv = (CatagoryViewControl)tabPage;
-                        if (typeof(TreeView) == nControl.GetType())
+                        if (nControl is TreeView)
                         {
 
                             TreeView tv = (TreeView)nControl;

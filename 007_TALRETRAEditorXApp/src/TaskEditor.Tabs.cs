@@ -94,7 +94,8 @@ namespace TALRETRA.EditorX.App
                     {
                         MessageBox.Show(string.Format(AppConstants.editiorx_MsgBoxTaskNotification, FeatureAvailibility.FeatureName), FeatureAvailibility.FeatureName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Application.DoEvents();
-                        this.Hide();
+                        if (TrapLoaderCtrl.Controls.Count == 0)
+                        { this.Hide(); }
                         return false;
                     }
                     //BugID: 10101 -- End

@@ -171,7 +171,7 @@ namespace TALRETRA.EditorX.App
                         foreach (Control childControl in control.Controls)
                         {
                             CatagoryViewControl catagoryView = (CatagoryViewControl)control;
-                            if (childControl.GetType() == typeof(TreeView))
+                            if (childControl is TreeView)
                             {
                                 TreeView treeView = (TreeView)childControl;
                                 if (catagoryView.CategoryName == "Logic")
@@ -187,7 +187,7 @@ namespace TALRETRA.EditorX.App
                                 }
                                 if (catagoryView.CategoryName.Equals("Web Commands"))
                                 {
-                                    foreach (TreeNode node in treeView.Nodes)
+                                    foreach (TreeNode node in new System.Collections.ArrayList(treeView.Nodes))
                                     {
                                         if (node.Text == "WebForm Commands")
                                         {
