@@ -172,6 +172,33 @@ namespace Tests
             }
         }
 
+        // A task made by the e-mail notification feature is refused while the feature is off; the editor stays shown
+        // with the tabs it has open.
+        [Fact]
+        public void NotificationTaskIsRefusedAndTheEditorStaysWithItsTabs()
+        {
+            string path = NewTaskFile("Notify");
+            Task task = new Task(path, Automation.Core.Shared.Enums.TaskOpenModes.Properties);
+            task.Properties.IsNotifyEMail = true;
+            Assert.Equal("", task.SaveProperties());
+            task.Close();
+            Automation.Common.FeatureAvailibility.EmailNotificationFeature = false;
+            try
+            {
+                using (Responder responder = new Responder())
+                using (TaskEditor editor = StartEditor())
+                {
+                    Assert.False((bool)Call(editor, "createNewTask", "Notify", false, path));
+                    Assert.Single(Field<MultiTaskViewControl>(editor, "TrapLoaderCtrl").Controls);
+                    Assert.True(editor.Visible);
+                }
+            }
+            finally
+            {
+                Automation.Common.FeatureAvailibility.EmailNotificationFeature = true;
+            }
+        }
+
         // The variable manager's New opens frmAddVariable: an empty name is refused, a named one is handed
         // back, added to the task and listed, and the tab is marked unsaved.
         [Fact]
