@@ -168,6 +168,10 @@ namespace Tests
             Assert.Equal("Smoke", testLogRead.Properties.Name);
             Assert.Equal("Passed", ((TestLog)new System.Collections.Generic.List<Automation.Core.CommonFiles.AbstractEntry>(testLogRead.Logs)[0]).Status);
             testLogRead.Close();
+            // a save that cannot write the properties (a log opened for its properties alone) is not taken as done
+            TestLogFile propertiesOnly = new TestLogFile(testLogPath, 0);
+            Assert.ThrowsAny<Exception>(() => propertiesOnly.Save());
+            propertiesOnly.Close();
 
             string runLogPath = TempPath(".rlgx");
             RunSuiteLogFile runLog = new RunSuiteLogFile(runLogPath);

@@ -687,7 +687,7 @@ namespace Automation.Core.CommonFiles
 
             {
 
-                Uri uri = new Uri(uriAdd, UriKind.Relative);
+                Uri uri = new Uri(uriAdd.StartsWith(@"/") ? uriAdd : "/" + uriAdd, UriKind.Relative);
 
                 if (newPkg.PartExists(uri))
 
@@ -828,6 +828,8 @@ namespace Automation.Core.CommonFiles
                         {
 
                             Automation.Core.Shared.Common.Log("\r\nsave " + ex.Message);
+
+                            throw;
 
                         }
 
