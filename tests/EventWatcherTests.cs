@@ -296,9 +296,31 @@ namespace Tests
                 client.GetTotalMail(out total);
                 client.GetTotalUnreadMail(out unread);
                 client.GetTotalReadMail(out read);
+                // A message deleted by its index leaves the inbox.
+                string deleted = client.DeleteMail(1);
+                int left;
+                client.GetTotalMail(out left);
                 client.Disconnect();
                 client.CleanSocket();
                 Assert.Equal(new[] { 1, 1, 0 }, new[] { total, unread, read });
+                Assert.Equal("", deleted);
+                Assert.Equal(0, left);
+                // A server that closes the connection while a reply is awaited gives an error, not an exception or a success.
+                var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                listener.Start();
+                Task.Run(() =>
+                {
+                    using (var peer = listener.AcceptTcpClient())
+                    {
+                        new StreamWriter(peer.GetStream()) { AutoFlush = true }.WriteLine("* OK ready");
+                        new StreamReader(peer.GetStream()).ReadLine();
+                    }
+                });
+                var closing = new IMAPClass();
+                Assert.Equal("", closing.Connect("127.0.0.1", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port, false));
+                Assert.NotEqual("", closing.GetTotalMail(out left));
+                closing.CleanSocket();
+                listener.Stop();
             }
         }
 

@@ -216,6 +216,8 @@ namespace Automation.EventWatcher.App.Event
             while (!currentResponse.StartsWith("A") && (currentResponse != "* BAD"))
             {
                 currentResponse = reader.ReadLine();
+                if (currentResponse == null)
+                    throw new EndOfStreamException();
                 if (currentResponse.StartsWith("+ "))
                 {
                     strResult.AppendLine(currentResponse);
@@ -633,12 +635,14 @@ namespace Automation.EventWatcher.App.Event
         {
             try
             {
-                writer.WriteLine("A DELE " + mailIndex);
-                writer.Flush();
-                strErrorMessage = reader.ReadLine();
-                if (strErrorMessage.Contains("+OK"))
+                strErrorMessage = Command("A STORE " + mailIndex + " +FLAGS (\\Deleted)");
+                if (IsSuccess(strErrorMessage))
                 {
-                    strErrorMessage = string.Empty;
+                    strErrorMessage = Command("A EXPUNGE");
+                    if (IsSuccess(strErrorMessage))
+                    {
+                        strErrorMessage = string.Empty;
+                    }
                 }
 
             }
@@ -686,6 +690,10 @@ namespace Automation.EventWatcher.App.Event
                 if (retried == true)
                 {
                     strErrorMessage = reader.ReadLine();
+                }
+                else
+                {
+                    strErrorMessage = ioex.Message;
                 }
             }
             return strErrorMessage;
